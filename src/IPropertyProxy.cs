@@ -1,0 +1,10 @@
+namespace OblaLio
+{
+    internal interface IPropertyProxy
+    {
+        /// <summary>
+        /// The evaluation object this proxy exposes.
+        /// </summary>
+        IEvaluation Target { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace OblaLio
+{
+    /// <summary>
+    /// Adds nothing to the base converter beyond a distinct type.
+    /// </summary>
+    internal sealed class NominalChamferRightDistanceStringConverter : DefaultValuesStringConverter
+    {
+        public NominalChamferRightDistanceStringConverter()
+        { }
+    }
+}
