@@ -28,7 +28,7 @@ namespace OblaLio
             IColorHelper helper = e.Value as IColorHelper;
             if (helper != null)
             {
-                Graphics g = e.Graphics;
+                System.Drawing.Graphics g = e.Graphics;
                 IColorMaterial mat = helper.ColorMaterial;
                 // The image lookup may fail for a material, in which case painting falls through
                 // to the plain color fill below.

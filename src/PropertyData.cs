@@ -87,8 +87,8 @@ namespace OblaLio
             SetterDelegate setterDelegate,
             GetterDelegate getterDelegate,
             PropertyDataComparer comparerDelegate,
-            bool requestHelp,
-            string undoTag)
+            bool requestHelp = false,
+            string undoTag = null)
             : this(journalName,
             name,
             type == null ? null : type.AssemblyQualifiedName,
@@ -114,8 +114,8 @@ namespace OblaLio
             Object defaultValue,
             SetterDelegate setterDelegate,
             GetterDelegate getterDelegate,
-            PropertyDataComparer comparerDelegate,
-            string undoTag)
+            PropertyDataComparer comparerDelegate = null,
+            string undoTag = null)
             : this(journalName,
             name,
             type,

@@ -10,10 +10,6 @@ using OblaLio.UserInterface;
 namespace OblaLio {
     public partial class PropertyGridControl : UserControl, INotifyDisposed
     {
-        /// <summary>
-        /// Static, so the setting is shared by every grid in the process.
-        /// </summary>
-        static bool showDebugProperties;
         ContextMenuStrip contextMenu;
         readonly IPropertiesDockItem parent;
         ICollection<ICommonProperties> commonProperties;
@@ -24,9 +20,13 @@ namespace OblaLio {
             session.HandleUpdated(this, SessionUpdated);
         }
 
+        /// <summary>
+        /// Static, so the setting is shared by every grid in the process; it is the one the proxies
+        /// read.
+        /// </summary>
         public static bool ShowDebugProperties {
-            get { return PropertyGridControl.showDebugProperties; }
-            set { PropertyGridControl.showDebugProperties = value; }
+            get { return PropertyGridPanel.ShowDebugProperties; }
+            set { PropertyGridPanel.ShowDebugProperties = value; }
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace OblaLio {
             Type t = propertyGrid1.GetType();
             // Reads the grid's private toolStrip field by reflection; if the field is not found,
             // the cast gives null and the button is left in place.
-            ToolStrip toolStrip = t.InvokeMember("toolStrip", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.GetField, null, propertyGrid1, new Object[] { }) as ToolStrip;
+            ToolStrip toolStrip = t.GetField("toolStrip", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(propertyGrid1) as ToolStrip;
             if (toolStrip != null && toolStrip.Items.Count > 0) {
                 string toolTipText = toolStrip.Items[toolStrip.Items.Count - 1].ToolTipText;
                 if (!String.IsNullOrEmpty(toolTipText) && toolTipText.Equals("Property Pages")) {
@@ -96,7 +96,7 @@ namespace OblaLio {
             // caught by the message filter, since the view control doesn't raise the events
             // itself.
             Control viewControl = propertyGrid1.GetChildAtPoint(new Point(4, 4));
-            Application.AddMessageFilter(new PropertyGridMessageFilter(viewControl, OnPropGridViewMouseUp));
+            System.Windows.Forms.Application.AddMessageFilter(new PropertyGridMessageFilter(viewControl, OnPropGridViewMouseUp));
 
             contextMenu = new ContextMenuStrip();
         }
@@ -281,7 +281,7 @@ namespace OblaLio {
             /// mouse-up on the view control.
             /// </summary>
             public bool PreFilterMessage(ref Message m) {
-                if (!control.IsDisposed && m.HWnd == control.Handle && mouseEventHandler != null) {
+                if (control != null && !control.IsDisposed && m.HWnd == control.Handle && mouseEventHandler != null) {
                     MouseButtons button = MouseButtons.None;
                     switch (m.Msg) {
                         case WM.WM_LBUTTONUP:

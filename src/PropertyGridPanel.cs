@@ -126,10 +126,8 @@ namespace OblaLio
 			base.OnLoad(e);
 			// The grid's tool strip is a non-public field, so it is read by reflection. The last
 			// button is removed only when its tooltip is exactly "Property Pages".
-			ToolStrip toolStrip = propertyGrid1.GetType().InvokeMember("toolStrip",
-																					 BindingFlags.Instance | BindingFlags.NonPublic |
-																					 BindingFlags.GetField, null, propertyGrid1,
-																					 new object[] { }) as ToolStrip;
+			ToolStrip toolStrip = propertyGrid1.GetType().GetField("toolStrip",
+																					 BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(propertyGrid1) as ToolStrip;
 			if (toolStrip != null && toolStrip.Items.Count > 0) {
 				string tooltipText = toolStrip.Items[toolStrip.Items.Count - 1].ToolTipText;
 				if (!string.IsNullOrEmpty(tooltipText) && tooltipText.Equals("Property Pages"))
@@ -139,7 +137,7 @@ namespace OblaLio
 			// The point (4, 4) hits the grid's inner view. If nothing is there, the first visible
 			// child is used, and the filter tests for null.
 			var propContentControl = propertyGrid1.GetChildAtPoint(new Point( 4, 4 )) ?? propertyGrid1.Controls.Cast<Control>().FirstOrDefault(control => control.Visible);
-			Application.AddMessageFilter( new PropertyGridMessageFilter( propContentControl, OnPropGridViewMouseUp ) );
+			System.Windows.Forms.Application.AddMessageFilter( new PropertyGridMessageFilter( propContentControl, OnPropGridViewMouseUp ) );
 			contextMenu = new System.Windows.Forms.ContextMenuStrip();
 		}
 
@@ -270,7 +268,7 @@ namespace OblaLio
 			// grid sees them. Objects that are not proxies are left untouched.
 			foreach (ICommonProperties commonProxy in commonProxies)
 			{
-				foreach (IMultiPropertyProxy proxy in Collections.Filter<IMultiPropertyProxy>(selectedObjects))
+				foreach (IMultiPropertyProxy proxy in Collections.Walk.Filter<IMultiPropertyProxy>(selectedObjects))
 				{
 					commonProxy.ApplyToProxy(proxy);
 				}

@@ -9,15 +9,6 @@ namespace OblaLio
         No
     }
 
-    public enum MaterialOperation
-    {
-        New,
-        Delete,
-        Copy,
-        Rename,
-        Apply
-    }
-
     /// <summary>
     /// Values other than Default and Decimal are the fraction denominator, e.g. Sixteenth = 16
     /// means steps of 1/16. Default is -1 so it cannot clash with a denominator.

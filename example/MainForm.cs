@@ -1,0 +1,49 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using OblaLio.UserInterface;
+
+namespace OblaLio.Example
+{
+    /// <summary>The document's objects on the left; the property panel of the selected ones on the right.</summary>
+    public class MainForm : Form
+    {
+        private readonly ListBox objectList = new ListBox();
+        private readonly PropertiesDockItem dockItem = new PropertiesDockItem();
+
+        public MainForm(Session session, Document document)
+        {
+            Text = "Property panel example";
+            ClientSize = new Size(760, 480);
+
+            dockItem.Control = new PropertyGridControl(session, dockItem) { Dock = DockStyle.Fill, HelpVisible = true };
+            objectList.Dock = DockStyle.Left;
+            objectList.Width = 220;
+            objectList.SelectionMode = SelectionMode.MultiExtended;
+            objectList.Items.AddRange(document.Objects.ToArray());
+            objectList.SelectedIndexChanged += (sender, e) => ShowSelection();
+
+            Controls.Add(dockItem.Control);
+            Controls.Add(objectList);
+            dockItem.ResetPropertyGrid();
+        }
+
+        public ListBox ObjectList
+        {
+            get { return objectList; }
+        }
+
+        public PropertyGridControl Grid
+        {
+            get { return dockItem.Control; }
+        }
+
+        private void ShowSelection()
+        {
+            dockItem.ResetPropertyGrid();
+            var proxies = ProxyFactory.CreateProxies(objectList.SelectedItems.Cast<IEvaluation>());
+            dockItem.SetPropertyGrid(proxies, new ICommonProperties[0]);
+        }
+    }
+}

@@ -1,0 +1,494 @@
+namespace OblaLio.Properties {
+    using System;
+    
+    
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    // Written in the style of DebugResources.Designer.cs; images are kept as PNG bytes in the resx.
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal Resources() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("OblaLio.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        private static global::System.Drawing.Bitmap GetBitmap(string name) {
+            byte[] bytes = (byte[])ResourceManager.GetObject(name, resourceCulture);
+            return new global::System.Drawing.Bitmap(new global::System.IO.MemoryStream(bytes));
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap AddToLibrary16 {
+            get {
+                return GetBitmap("AddToLibrary16");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Appearance.
+        /// </summary>
+        internal static string AppearanceGroup {
+            get {
+                return ResourceManager.GetString("AppearanceGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ARGB.
+        /// </summary>
+        internal static string ARGB {
+            get {
+                return ResourceManager.GetString("ARGB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Automatic.
+        /// </summary>
+        internal static string Automatic {
+            get {
+                return ResourceManager.GetString("Automatic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Boolean.
+        /// </summary>
+        internal static string BoolType {
+            get {
+                return ResourceManager.GetString("BoolType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Color.
+        /// </summary>
+        internal static string ChangeColor {
+            get {
+                return ResourceManager.GetString("ChangeColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Material Properties.
+        /// </summary>
+        internal static string ChangeMaterialProperties {
+            get {
+                return ResourceManager.GetString("ChangeMaterialProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change {0}.
+        /// </summary>
+        internal static string ChangeProperty {
+            get {
+                return ResourceManager.GetString("ChangeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap copyToolStripButton_Image {
+            get {
+                return GetBitmap("copyToolStripButton_Image");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Date.
+        /// </summary>
+        internal static string DateType {
+            get {
+                return ResourceManager.GetString("DateType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Cover Curves.
+        /// </summary>
+        internal static string DatumChangeCoverCurves {
+            get {
+                return ResourceManager.GetString("DatumChangeCoverCurves", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clip Face Color.
+        /// </summary>
+        internal static string DatumClipFace {
+            get {
+                return ResourceManager.GetString("DatumClipFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cover Curves.
+        /// </summary>
+        internal static string DatumCoverCurves {
+            get {
+                return ResourceManager.GetString("DatumCoverCurves", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fill.
+        /// </summary>
+        internal static string DatumFill {
+            get {
+                return ResourceManager.GetString("DatumFill", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Outline.
+        /// </summary>
+        internal static string DatumOutline {
+            get {
+                return ResourceManager.GetString("DatumOutline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Default.
+        /// </summary>
+        internal static string Default {
+            get {
+                return ResourceManager.GetString("Default", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap Delete16 {
+            get {
+                return GetBitmap("Delete16");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to .
+        /// </summary>
+        internal static string EmptyHelp {
+            get {
+                return ResourceManager.GetString("EmptyHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Properties.
+        /// </summary>
+        internal static string ExecuteSetterDelegateListCommandName {
+            get {
+                return ResourceManager.GetString("ExecuteSetterDelegateListCommandName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hatch.
+        /// </summary>
+        internal static string Hatch {
+            get {
+                return ResourceManager.GetString("Hatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Fluid.
+        /// </summary>
+        internal static string IsFluid {
+            get {
+                return ResourceManager.GetString("IsFluid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Line.
+        /// </summary>
+        internal static string Line {
+            get {
+                return ResourceManager.GetString("Line", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Copy.
+        /// </summary>
+        internal static string MaterialCopyName {
+            get {
+                return ResourceManager.GetString("MaterialCopyName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Density.
+        /// </summary>
+        internal static string MaterialDensity {
+            get {
+                return ResourceManager.GetString("MaterialDensity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Elastic Modulus.
+        /// </summary>
+        internal static string MaterialElasticModulus {
+            get {
+                return ResourceManager.GetString("MaterialElasticModulus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Poisson&#x27;s Ratio.
+        /// </summary>
+        internal static string MaterialPoissonsRatio {
+            get {
+                return ResourceManager.GetString("MaterialPoissonsRatio", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Materials added to the library..
+        /// </summary>
+        internal static string MaterialsAdded {
+            get {
+                return ResourceManager.GetString("MaterialsAdded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shear Modulus.
+        /// </summary>
+        internal static string MaterialShearModulus {
+            get {
+                return ResourceManager.GetString("MaterialShearModulus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Materials could not be added to the library..
+        /// </summary>
+        internal static string MaterialsNotAdded {
+            get {
+                return ResourceManager.GetString("MaterialsNotAdded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Specific Heat.
+        /// </summary>
+        internal static string MaterialSpecificHeat {
+            get {
+                return ResourceManager.GetString("MaterialSpecificHeat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Tensile Strength.
+        /// </summary>
+        internal static string MaterialTensileStrength {
+            get {
+                return ResourceManager.GetString("MaterialTensileStrength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thermal Conductivity.
+        /// </summary>
+        internal static string MaterialThermalConductivity {
+            get {
+                return ResourceManager.GetString("MaterialThermalConductivity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Units.
+        /// </summary>
+        internal static string MaterialUnits {
+            get {
+                return ResourceManager.GetString("MaterialUnits", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value.
+        /// </summary>
+        internal static string MaterialValue {
+            get {
+                return ResourceManager.GetString("MaterialValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Misc.
+        /// </summary>
+        internal static string MiscGroup {
+            get {
+                return ResourceManager.GetString("MiscGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New Material.
+        /// </summary>
+        internal static string NewMaterialString {
+            get {
+                return ResourceManager.GetString("NewMaterialString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap newToolStripButton_Image {
+            get {
+                return GetBitmap("newToolStripButton_Image");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No.
+        /// </summary>
+        internal static string No {
+            get {
+                return ResourceManager.GetString("No", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No Fill.
+        /// </summary>
+        internal static string NoFill {
+            get {
+                return ResourceManager.GetString("NoFill", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string None {
+            get {
+                return ResourceManager.GetString("None", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No Outline.
+        /// </summary>
+        internal static string NoOutline {
+            get {
+                return ResourceManager.GetString("NoOutline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number.
+        /// </summary>
+        internal static string NumberType {
+            get {
+                return ResourceManager.GetString("NumberType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pinned.
+        /// </summary>
+        internal static string Pinned {
+            get {
+                return ResourceManager.GetString("Pinned", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Plane.
+        /// </summary>
+        internal static string Plane {
+            get {
+                return ResourceManager.GetString("Plane", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Point.
+        /// </summary>
+        internal static string Point {
+            get {
+                return ResourceManager.GetString("Point", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap Refresh {
+            get {
+                return GetBitmap("Refresh");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap Rename16 {
+            get {
+                return GetBitmap("Rename16");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Text.
+        /// </summary>
+        internal static string TextType {
+            get {
+                return ResourceManager.GetString("TextType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Yes.
+        /// </summary>
+        internal static string Yes {
+            get {
+                return ResourceManager.GetString("Yes", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,311 @@
+// Stand-in for the CAD host's collection helpers (OblaLio.Collections and the small helper types
+// beside them): plain in-memory implementations of the members the panel calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.ComponentModel;
+
+namespace OblaLio
+{
+    /// <summary>Base for objects that release what they hold once.</summary>
+    public abstract class Disposable : IDisposable
+    {
+        public bool IsDisposed { get; private set; }
+
+        public void Dispose()
+        {
+            if (IsDisposed)
+                return;
+            Dispose(true);
+            IsDisposed = true;
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+    }
+
+    /// <summary>An object that can tell whether it has been disposed.</summary>
+    public interface INotifyDisposed
+    {
+        bool IsDisposed { get; }
+    }
+
+    /// <summary>A shared boolean that a SetFlag scope can change.</summary>
+    public class Flag
+    {
+        public Flag(bool value)
+        {
+            Value = value;
+        }
+
+        public bool Value { get; set; }
+
+        public static implicit operator bool(Flag flag)
+        {
+            return flag != null && flag.Value;
+        }
+    }
+
+    /// <summary>Sets a flag for the length of a using block, and puts the old value back after it when restore is true.</summary>
+    public sealed class SetFlag : IDisposable
+    {
+        private readonly Flag flag;
+        private readonly bool oldValue;
+        private readonly bool restore;
+
+        public SetFlag(Flag flag, bool value, bool restore)
+        {
+            this.flag = flag;
+            this.restore = restore;
+            oldValue = flag.Value;
+            flag.Value = value;
+        }
+
+        public void Dispose()
+        {
+            if (restore)
+                flag.Value = oldValue;
+        }
+    }
+
+    public delegate TResult GetValue<TResult>();
+
+    public delegate TResult GetValue<TArg, TResult>(TArg arg);
+}
+
+namespace OblaLio.Collections
+{
+    public class Pair<TFirst, TSecond>
+    {
+        public Pair()
+        {
+        }
+
+        public Pair(TFirst first, TSecond second)
+        {
+            First = first;
+            Second = second;
+        }
+
+        public TFirst First { get; set; }
+
+        public TSecond Second { get; set; }
+    }
+
+    /// <summary>A two-way map between keys and values.</summary>
+    public class Association<TKey, TValue>
+    {
+        private readonly Dictionary<TKey, TValue> values = new Dictionary<TKey, TValue>();
+        private readonly Dictionary<TValue, TKey> keys = new Dictionary<TValue, TKey>();
+
+        public void Add(TKey key, TValue value)
+        {
+            values.Add(key, value);
+            keys.Add(value, key);
+        }
+
+        public ICollection<TKey> Keys
+        {
+            get { return values.Keys; }
+        }
+
+        public int Count
+        {
+            get { return values.Count; }
+        }
+
+        public bool TryGetValue(TKey key, out TValue value)
+        {
+            return values.TryGetValue(key, out value);
+        }
+
+        public bool TryGetKey(TValue value, out TKey key)
+        {
+            return keys.TryGetValue(value, out key);
+        }
+
+        /// <summary>The value of a key, or the default when the key has none.</summary>
+        public TValue GetValue(TKey key)
+        {
+            TValue value;
+            values.TryGetValue(key, out value);
+            return value;
+        }
+
+        /// <summary>The key of a value, or the default when no key has it.</summary>
+        public TKey GetKey(TValue value)
+        {
+            TKey key;
+            keys.TryGetValue(value, out key);
+            return key;
+        }
+    }
+
+    public static class EmptyArray<T>
+    {
+        public static readonly T[] Default = new T[0];
+    }
+
+    public static class EmptyCollection<T>
+    {
+        public static readonly ICollection<T> Default = new System.Collections.ObjectModel.ReadOnlyCollection<T>(new T[0]);
+    }
+
+    public static class EmptyList<T>
+    {
+        public static readonly IList<T> Default = new System.Collections.ObjectModel.ReadOnlyCollection<T>(new T[0]);
+    }
+
+    /// <summary>Makes its list on the first Add; List is empty until then.</summary>
+    public class LazyList<T>
+    {
+        private List<T> list;
+
+        public void Add(T item)
+        {
+            if (list == null)
+                list = new List<T>();
+            list.Add(item);
+        }
+
+        public IList<T> List
+        {
+            get { return list ?? EmptyList<T>.Default; }
+        }
+    }
+
+    public static class Walk
+    {
+        /// <summary>The items of the sequence that are of type T, in order.</summary>
+        public static IEnumerable<T> Filter<T>(IEnumerable items)
+        {
+            if (items == null)
+                yield break;
+            foreach (object item in items)
+            {
+                if (item is T)
+                    yield return (T)item;
+            }
+        }
+    }
+
+    public static class ListHelper
+    {
+        public static IList<T> Create<T>(IEnumerable<T> items)
+        {
+            return items == null ? new List<T>() : new List<T>(items);
+        }
+    }
+
+    public static class CollectionHelper
+    {
+        /// <summary>The first item, or the default of T for an empty or null sequence.</summary>
+        public static T GetFirstMember<T>(IEnumerable<T> items)
+        {
+            if (items != null)
+            {
+                foreach (T item in items)
+                    return item;
+            }
+            return default(T);
+        }
+
+        public static ICollection<TOutput> ConvertAll<TInput, TOutput>(ICollection<TInput> items)
+            where TInput : TOutput
+        {
+            var result = new List<TOutput>(items == null ? 0 : items.Count);
+            if (items != null)
+            {
+                foreach (TInput item in items)
+                    result.Add(item);
+            }
+            return result;
+        }
+
+        public static T[] ToArray<T>(ICollection<T> items)
+        {
+            var result = new T[items.Count];
+            items.CopyTo(result, 0);
+            return result;
+        }
+    }
+
+    public static class ArrayHelper
+    {
+        /// <summary>A new array with the items after those of the given array, which may be null.</summary>
+        public static T[] AppendOrCreate<T>(this T[] array, params T[] items)
+        {
+            var result = new List<T>();
+            if (array != null)
+                result.AddRange(array);
+            if (items != null)
+                result.AddRange(items);
+            return result.ToArray();
+        }
+    }
+
+    public static class StringConversion
+    {
+        /// <summary>Converts invariant-culture text to T through T's type converter.</summary>
+        public static T ConvertFromInvariantStringTo<T>(this string text)
+        {
+            return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromInvariantString(text);
+        }
+    }
+}
+
+namespace OblaLio
+{
+    /// <summary>
+    /// A value that may be unset, for grid rows whose converter offers "unset" as a choice. Its
+    /// static conversion methods are what NullableWrapperConverter calls.
+    /// </summary>
+    public struct NullableWrapper<T> where T : struct
+    {
+        public NullableWrapper(T? value)
+            : this()
+        {
+            Value = value;
+        }
+
+        public T? Value { get; private set; }
+
+        public static implicit operator NullableWrapper<T>(T? value)
+        {
+            return new NullableWrapper<T>(value);
+        }
+
+        public static bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string);
+        }
+
+        public static bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
+        {
+            return destinationType == typeof(string);
+        }
+
+        /// <summary>Empty text is the unset value; other text is converted to T.</summary>
+        public static object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            string text = value as string;
+            if (string.IsNullOrEmpty(text))
+                return new NullableWrapper<T>(null);
+            return new NullableWrapper<T>((T)TypeDescriptor.GetConverter(typeof(T)).ConvertFrom(context, culture, text));
+        }
+
+        public static object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            var wrapper = (NullableWrapper<T>)value;
+            return wrapper.Value.HasValue ? TypeDescriptor.GetConverter(typeof(T)).ConvertTo(context, culture, wrapper.Value.Value, destinationType) : string.Empty;
+        }
+
+        public override string ToString()
+        {
+            return Value.HasValue ? Value.Value.ToString() : string.Empty;
+        }
+    }
+}

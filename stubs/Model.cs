@@ -1,0 +1,285 @@
+// Stand-in for the CAD host's document model (evaluations, occurrences, documents, custom
+// properties, options and licence): plain in-memory objects that the example and the tests build.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using OblaLio.Numeric;
+
+namespace OblaLio
+{
+    public enum UpdateState
+    {
+        UpToDate,
+        NeedsUpdate
+    }
+
+    public interface IDefinition
+    {
+        Guid Id { get; }
+
+        UpdateState UpdateState { get; }
+    }
+
+    public interface IConfiguration
+    {
+        bool IsDeleted { get; }
+    }
+
+    public interface IDocument
+    {
+    }
+
+    public interface IDesignContext
+    {
+        IDocument Document { get; }
+
+        IConfiguration SourceConfiguration { get; }
+    }
+
+    /// <summary>An object of a document, as the session hands it to the panel.</summary>
+    public interface IEvaluation
+    {
+        bool IsDeleted { get; }
+
+        bool IsImplicit { get; }
+
+        IDefinition Definition { get; }
+
+        string Moniker { get; }
+
+        IEvaluation Parent { get; }
+
+        IDesignContext Context { get; }
+    }
+
+    /// <summary>An instance of a master object placed elsewhere.</summary>
+    public interface IOccurrence : IEvaluation
+    {
+        IEvaluation Master { get; }
+    }
+
+    public static class Occurrence
+    {
+        /// <summary>The master of an occurrence, or the object itself.</summary>
+        public static T GetMaster<T>(T eval) where T : class
+        {
+            var occurrence = eval as IOccurrence;
+            return occurrence == null ? eval : (T)occurrence.Master;
+        }
+
+        public static ICollection<T> GetMasters<T>(ICollection<T> evals) where T : class
+        {
+            var masters = new List<T>();
+            foreach (T eval in evals)
+            {
+                T master = GetMaster(eval);
+                if (!masters.Contains(master))
+                    masters.Add(master);
+            }
+            return masters;
+        }
+    }
+
+    public class Definition : IDefinition
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+
+        public UpdateState UpdateState { get; set; }
+    }
+
+    /// <summary>A document of the stand-in: its units and the objects made in it.</summary>
+    public class Document : IDocument, IDesignContext
+    {
+        public Document()
+        {
+            Units = Units.Default;
+            UnitsSecondary = new Units("in", 0.0254, 3);
+            DetailSettings = new DetailSettings();
+        }
+
+        public Units Units { get; set; }
+
+        public Units UnitsSecondary { get; set; }
+
+        public DetailSettings DetailSettings { get; private set; }
+
+        public MaterialSettings Materials { get; } = new MaterialSettings();
+
+        public List<IEvaluation> Objects { get; } = new List<IEvaluation>();
+
+        IDocument IDesignContext.Document
+        {
+            get { return this; }
+        }
+
+        IConfiguration IDesignContext.SourceConfiguration
+        {
+            get { return null; }
+        }
+    }
+
+    /// <summary>The plain base of the stand-in's objects; Delete marks an object deleted.</summary>
+    public abstract class Evaluation : IEvaluation
+    {
+        private readonly Definition definition = new Definition();
+
+        protected Evaluation(Document document, string name)
+        {
+            Document = document;
+            Name = name;
+            document.Objects.Add(this);
+        }
+
+        public Document Document { get; private set; }
+
+        public string Name { get; set; }
+
+        public bool IsDeleted { get; private set; }
+
+        public bool IsImplicit { get; set; }
+
+        public IDefinition Definition
+        {
+            get { return definition; }
+        }
+
+        public string Moniker
+        {
+            get { return GetType().Name + ":" + definition.Id.ToString("N"); }
+        }
+
+        public IEvaluation Parent { get; set; }
+
+        public IDesignContext Context
+        {
+            get { return Document; }
+        }
+
+        public void Delete()
+        {
+            IsDeleted = true;
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+
+    public interface IDetailSettings
+    {
+    }
+
+    public class DetailSettings : IDetailSettings
+    {
+    }
+
+    public static class DetailSettingsHelper
+    {
+        public static IDetailSettings GetSettings(IDesignContext context)
+        {
+            var document = context == null ? null : context.Document as Document;
+            return document == null ? null : document.DetailSettings;
+        }
+    }
+
+    public interface IHasUnits
+    {
+        IUnits Units { get; }
+    }
+
+    /// <summary>A property that an add-in adds to every object it gives a value for.</summary>
+    public interface ICustomProperty
+    {
+        string Name { get; }
+
+        string Category { get; }
+
+        bool IsReadOnly { get; }
+
+        bool HasEditor { get; }
+
+        /// <summary>The values to choose from, or null for free text.</summary>
+        ICollection<string> ValidValues { get; }
+
+        /// <summary>The value for an object, or null when the property does not apply to it.</summary>
+        string GetValue(IEvaluation eval);
+
+        void SetValue(IEvaluation eval, string value);
+
+        Control CreateEditor(ICustomPropertyEditorContext context);
+    }
+
+    public interface ICustomPropertyEditorContext
+    {
+        string Value { get; set; }
+
+        void CloseEditor();
+    }
+
+    public class HostApplication
+    {
+        public List<ICustomProperty> CustomProperties { get; } = new List<ICustomProperty>();
+    }
+
+    public static class ApplicationManager
+    {
+        public static HostApplication Application { get; } = new HostApplication();
+    }
+
+    public static class IncubatorOptions
+    {
+        public static bool SubdivisionSurfaces { get; set; }
+    }
+
+    public interface INominalEdge : IEvaluation
+    {
+        object ModelerEdge { get; }
+    }
+
+    /// <summary>The licence of the host; the stand-in licenses no optional module.</summary>
+    public sealed class License
+    {
+        public static License Instance { get; } = new License();
+
+        private License()
+        {
+        }
+
+        public bool IsSuperSketcherEnabled
+        {
+            get { return false; }
+        }
+    }
+
+    public static class Argument
+    {
+        public static void IsNotNull(string name, object value)
+        {
+            if (value == null)
+                throw new ArgumentNullException(name);
+        }
+    }
+}
+
+namespace OblaLio.UndoRedo
+{
+    /// <summary>Reports whether the document asks for the behaviour of an older version.</summary>
+    public static class LegacyBehavior
+    {
+        /// <summary>The version whose behaviour documents follow; 0 means the current one.</summary>
+        public static double Version { get; set; }
+
+        public static bool IsLegacy(double version)
+        {
+            return Version > 0 && Version <= version;
+        }
+    }
+}
+
+namespace OblaLio.Modeler
+{
+    public interface ISubDivEdge
+    {
+    }
+}
