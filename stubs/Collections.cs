@@ -11,14 +11,14 @@ namespace OblaLio
     /// <summary>Base for objects that release what they hold once.</summary>
     public abstract class Disposable : IDisposable
     {
-        public bool IsDisposed { get; private set; }
+        private bool disposed;
 
         public void Dispose()
         {
-            if (IsDisposed)
+            if (disposed)
                 return;
             Dispose(true);
-            IsDisposed = true;
+            disposed = true;
             GC.SuppressFinalize(this);
         }
 
@@ -71,8 +71,6 @@ namespace OblaLio
         }
     }
 
-    public delegate TResult GetValue<TResult>();
-
     public delegate TResult GetValue<TArg, TResult>(TArg arg);
 }
 
@@ -105,26 +103,6 @@ namespace OblaLio.Collections
         {
             values.Add(key, value);
             keys.Add(value, key);
-        }
-
-        public ICollection<TKey> Keys
-        {
-            get { return values.Keys; }
-        }
-
-        public int Count
-        {
-            get { return values.Count; }
-        }
-
-        public bool TryGetValue(TKey key, out TValue value)
-        {
-            return values.TryGetValue(key, out value);
-        }
-
-        public bool TryGetKey(TValue value, out TKey key)
-        {
-            return keys.TryGetValue(value, out key);
         }
 
         /// <summary>The value of a key, or the default when the key has none.</summary>

@@ -9,8 +9,7 @@ namespace OblaLio
 {
     public enum DatumType
     {
-        Plane,
-        Axis
+        Plane
     }
 
     public interface IDatum : IEvaluation

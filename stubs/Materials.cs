@@ -39,7 +39,6 @@ namespace OblaLio
 
     public class MaterialGaugeTable
     {
-        public string Name { get; set; }
     }
 
     /// <summary>Named material property values, kept as text.</summary>

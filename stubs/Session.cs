@@ -22,7 +22,6 @@ namespace OblaLio.UserInterface
     public enum StatusMessageType
     {
         Information,
-        Warning,
         Error
     }
 
