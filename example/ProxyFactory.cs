@@ -13,6 +13,13 @@ namespace OblaLio.Example
             AddProxy<IDatum>(selected, proxies, items => new DatumPlanePropertiesProxy(items, true));
             AddProxy<IDatumLine>(selected, proxies, items => new DatumLinePropertiesProxy(items, true));
             AddProxy<IDatumPoint>(selected, proxies, items => new DatumPointPropertiesProxy(items, true));
+            AddProxy<IAnalysisMeshAspect>(selected, proxies, items => new AnalysisMeshPropertiesProxy(items, true));
+            AddProxy<IAnalysisMeshBoundaryLayersControl>(selected, proxies, items => new AnalysisMeshBoundaryLayersControlPropertiesProxy(items, true));
+            AddProxy<IAnalysisMeshEdgeControl>(selected, proxies, items => new AnalysisMeshEdgeControlPropertiesProxy(items, true));
+            AddProxy<IAnalysisMeshFaceControl>(selected, proxies, items => new AnalysisMeshFaceControlPropertiesProxy(items, true));
+            AddProxy<IAnalysisMeshFaceStyleControl>(selected, proxies, items => new AnalysisMeshFaceStyleControlPropertiesProxy(items, true));
+            AddProxy<INominalBoundaryCondition>(selected, proxies, items => new BoundaryConditionsControlPropertiesProxy(items, true));
+            AddProxy<IBlocking>(selected, proxies, items => new BlockingPropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

@@ -1,3 +1,5 @@
+using AnsysInterfaces.MeshModeler;
+using OblaLio.BlockModeler;
 using OblaLio.Geometry;
 
 namespace OblaLio.Example
@@ -16,6 +18,29 @@ namespace OblaLio.Example
             new DatumPlane(document, "Datum Plane (sketch)", new Plane(new Point3D(0.02, 0, 0), y, z)) { CurveCount = 3 };
             new DatumLine(document, "Datum Line", new Line(new Point3D(0.005, 0.0125, 0), new Direction(1, 1, 0)));
             new DatumPoint(document, "Datum Point", new Point3D(0.001, 0.002, 0.003)) { Pinned = true };
+
+            // Analysis mesh: the mesh rows are an incubator option of the host, on here.
+            IncubatorOptions.AnsysMeshingIntegration = true;
+            var blockMesh = new AnalysisMeshAspect(document, "Analysis Mesh (Block)") { MeshBody = new AnsysMesh { MeshState = AnsysMeshState.PermanentCornerNodes }, ElementCount = 1200, NodeCount = 300 };
+            var plateMesh = new AnalysisMeshAspect(document, "Analysis Mesh (Plate)") { MeshBody = new AnsysMesh { MeshState = AnsysMeshState.PermanentCornerNodes }, ElementCount = 800, NodeCount = 450 };
+            new AnalysisMeshAspect(document, "Analysis Mesh (Lid, not meshed)");
+            new AnalysisMeshBoundaryLayersControl(document, "Boundary Layers (first layer)") { InflationOptions = InflationOptions.First, NumLayers = 5, MaxLayers = 8 };
+            new AnalysisMeshBoundaryLayersControl(document, "Boundary Layers (maximum)") { MaxLayers = 5 };
+            new AnalysisMeshEdgeControl(document, "Edge Mesh Control 1") { ElementSize = 0.002, EdgeDivision = 4 };
+            new AnalysisMeshEdgeControl(document, "Edge Mesh Control 2") { ElementSize = 0.002, EdgeDivision = 6 };
+            new AnalysisMeshFaceControl(document, "Face Mesh Control 1") { ElementSize = 0.005 };
+            new AnalysisMeshFaceControl(document, "Face Mesh Control 2") { ElementSize = 0.005 };
+            new AnalysisMeshFaceStyleControl(document, "Face Style Control 1") { NumberDivision = 3, ElementSize = 0.01 };
+            new AnalysisMeshFaceStyleControl(document, "Face Style Control 2") { NumberDivision = 3, ElementSize = 0.02 };
+            new NominalBoundaryCondition(document, "Temperature (inlet)", "Temperature") { Value = 68 };
+            new NominalBoundaryCondition(document, "Temperature (outlet)", "Temperature") { Value = 68 };
+            new NominalBoundaryCondition(document, "Force", "Force") { IsVectorBC = true };
+            var block = new Blocking(document, "Blocking (Block)") { BlockingDimension = 3, HexaBlocking = new HexaBlocking { HasPreMesh = true, MinElementQuality = 0.42 } };
+            block.Volumes.AddRange(new[] { new BlockVolume(HexaBlockType.Mapped), new BlockVolume(HexaBlockType.Mapped), new BlockVolume(HexaBlockType.Swept), new BlockVolume(HexaBlockType.Free) });
+            block.Children.Add(blockMesh);
+            var plate = new Blocking(document, "Blocking (Plate)") { BlockingDimension = 2, HexaBlocking = new HexaBlocking { HasPreMesh = true, MinElementQuality = 0.35 } };
+            plate.Volumes.AddRange(new[] { new BlockVolume(HexaBlockType.Mapped), new BlockVolume(HexaBlockType.Swept) });
+            plate.Children.Add(plateMesh);
             return document;
         }
     }

@@ -95,7 +95,7 @@ namespace OblaLio
                 // The caption is chosen once, here, from the state at construction; the getter
                 // passed below refreshes only the value, so a later state change does not relabel
                 // the row between corner nodes and all nodes.
-                string numberOfNodes = GetAnsysMeshState().Equals(AnsysMeshState.PermanentCornerNodes) ? Resources.NumberOfCornerNodes : Resources.NumberOfNodes;
+                string numberOfNodes = Equals(GetAnsysMeshState(), AnsysMeshState.PermanentCornerNodes) ? Resources.NumberOfCornerNodes : Resources.NumberOfNodes;
                 Properties.Add(new PropertyData("Number of Nodes",
                     numberOfNodes,
                     typeof(int),

@@ -270,7 +270,7 @@ namespace OblaLio
                     properties.Add(new PropertyData(
                         "Element Size",
                         Resources.AmiAutomaticElementSize,
-                        typeof(string),
+                        typeof(bool),
                         Resources.AmiSolidOptionsGroup,
                         Resources.EmptyHelp,
                         GetAutomaticElementSize(),
@@ -753,7 +753,7 @@ namespace OblaLio
             var targetsList = WalkLiveTargets().OfType<INominalBody>().ToList();
 
             var removeSmallHoles = AmiMeshSettingsHelper.ResolveBooleanProperty(
-                AnalysisMeshSettingsParameterType.RemoveSmallHole,
+                AnalysisMeshSettingsParameterType.RemoveSmallHoles,
                 targetsList);
 
             return removeSmallHoles.HasValue ? removeSmallHoles.Value : (object)null;

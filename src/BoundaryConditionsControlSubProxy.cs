@@ -31,8 +31,8 @@ namespace OblaLio
             // selections get a row with no getter or setter.
             if (bcControls.All(b => !b.IsVectorBC && !b.IsNoValueBC))
             {
-                // If the type strings differ, GetBCType gives the common-value result, and its
-                // string becomes the row name.
+                // The row is named after the shared type string; if the type strings differ,
+                // GetBCType gives the Varies text instead.
                 bcProperty = new PropertyData(GetBCType().ToString(), GetBCType().ToString(), typeof(string), "Boundary Condition", OblaLio.Properties.Resources.EmptyHelp, GetScalarValue(), SetScalarValue, GetScalarValue, null, "Set Boundary Condition");
             }
             else if(bcControls.All(b => b.IsVectorBC))
@@ -63,7 +63,7 @@ namespace OblaLio
         private object GetBCType()
         {
             return GetCommonValueInLiveTargets(
-                (INominalBoundaryCondition bcs) => { return bcs.TypeString; });
+                (INominalBoundaryCondition bcs) => { return bcs.TypeString; }) ?? OblaLio.Properties.Resources.Varies;
         }
 
         private object GetScalarValue()

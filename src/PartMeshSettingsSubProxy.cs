@@ -146,7 +146,7 @@ namespace OblaLio
             object automaticElementSize = GetAutomaticElementSize();
             if ((sizeFunction == null || isAdaptive) && automaticElementSize != null)
             {
-                properties.Add(new PropertyData("Element Size", Resources.AmiAutomaticElementSize, typeof(string), Resources.AmiSolidOptionsGroup, Resources.EmptyHelp,
+                properties.Add(new PropertyData("Element Size", Resources.AmiAutomaticElementSize, typeof(bool), Resources.AmiSolidOptionsGroup, Resources.EmptyHelp,
                                                 GetAutomaticElementSize(), SetAutomaticElementSize, GetAutomaticElementSize, null, Resources.AmiSetAutomaticElementSize));
                 // A seed size only applies when the element size is not automatic. With Element
                 // Size set to true, the Seed Size row is hidden.
@@ -542,7 +542,7 @@ namespace OblaLio
         {
             if (!WalkLiveTargets().OfType<IPart>().Any())
                 return null;
-            double? value = AmiMeshSettingsHelper.GetRootDoubleProperty(AnalysisMeshSettingsParameterType.CurvatureRefinementLevel);
+            double? value = AmiMeshSettingsHelper.GetRootDoubleProperty(AnalysisMeshSettingsParameterType.AdaptiveResolution);
             if (value == null)
                 return null;
             return Convert.ToString(value.Value);

@@ -209,6 +209,16 @@ namespace OblaLio.Collections
             items.CopyTo(result, 0);
             return result;
         }
+
+        /// <summary>Adds each item that the collection does not hold yet.</summary>
+        public static void AddUnique<T>(ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (T item in items)
+            {
+                if (!collection.Contains(item))
+                    collection.Add(item);
+            }
+        }
     }
 
     public static class ArrayHelper

@@ -230,6 +230,8 @@ namespace OblaLio
     public static class IncubatorOptions
     {
         public static bool SubdivisionSurfaces { get; set; }
+
+        public static bool AnsysMeshingIntegration { get; set; }
     }
 
     public interface INominalEdge : IEvaluation

@@ -93,6 +93,29 @@ namespace OblaLio.Numeric
                 text += (spaceBeforeSymbol ? " " : string.Empty) + length.Symbol;
             return text;
         }
+
+        /// <summary>A length given in metres, rounded and with the symbol, as the grid shows sizes.</summary>
+        public static string Format(double meters, IUnits units, bool showPlus)
+        {
+            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, true);
+        }
+
+        /// <summary>Reads a number in the units' length unit, with or without its symbol, as metres.</summary>
+        public static bool Parse(string text, IUnits units, out double meters)
+        {
+            meters = 0;
+            if (text == null)
+                return false;
+            string symbol = units.LengthProperties.Symbol;
+            text = text.Trim();
+            if (text.EndsWith(symbol))
+                text = text.Substring(0, text.Length - symbol.Length).Trim();
+            double value;
+            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                return false;
+            meters = value * units.LengthProperties.MetersPerUnit;
+            return true;
+        }
     }
 
     /// <summary>Densities in kg/m³.</summary>

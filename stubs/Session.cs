@@ -96,7 +96,7 @@ namespace OblaLio.UserInterface
                     succeeded = !command.IsAborted;
                 }
             }
-            catch (OblaLio.Commands.CommandException ex)
+            catch (OblaLio.CommandException ex)
             {
                 if (!string.IsNullOrEmpty(ex.Message))
                     StatusQueue.ReportStatus(ex.Message, StatusMessageType.Error);
@@ -211,14 +211,6 @@ namespace OblaLio.Commands
     {
     }
 
-    public class CommandException : Exception
-    {
-        public CommandException(string message)
-            : base(message)
-        {
-        }
-    }
-
     /// <summary>The stand-in keeps no undo record, so a transaction only marks a unit of work.</summary>
     public sealed class Transaction : IDisposable
     {
@@ -244,6 +236,23 @@ namespace OblaLio.Commands
         public static IUnits GetUnitsSecondary(InteractionWindow window)
         {
             return window == null ? Units.Default : window.Document.UnitsSecondary;
+        }
+    }
+}
+
+namespace OblaLio
+{
+    /// <summary>The failure of a command: its message is reported, and the command does not count as done.</summary>
+    public class CommandException : Exception
+    {
+        public CommandException(string message)
+            : base(message)
+        {
+        }
+
+        public static CommandException Create(string message)
+        {
+            return new CommandException(message);
         }
     }
 }
