@@ -1,3 +1,4 @@
+using OblaLio.Annotation;
 using OblaLio.Geometry;
 
 namespace OblaLio.Example
@@ -16,6 +17,11 @@ namespace OblaLio.Example
             new DatumPlane(document, "Datum Plane (sketch)", new Plane(new Point3D(0.02, 0, 0), y, z)) { CurveCount = 3 };
             new DatumLine(document, "Datum Line", new Line(new Point3D(0.005, 0.0125, 0), new Direction(1, 1, 0)));
             new DatumPoint(document, "Datum Point", new Point3D(0.001, 0.002, 0.003)) { Pinned = true };
+            var tappedHole = new CylindricalFace(document, 0.0034, new Line(new Point3D(0.03, 0, 0), z)) { Hole = new NominalHole() };
+            new NominalThread(document, "Thread M8 (tapped hole)", tappedHole, true, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M8"), 0.012);
+            new NominalThread(document, "Thread M10 (bolt)", new CylindricalFace(document, 0.005, new Line(new Point3D(0.06, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M10"), null);
+            new NominalThread(document, "Thread 1/4-20 (stud)", new CylindricalFace(document, 0.003175, new Line(new Point3D(0.09, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("UNC", "1/4-20"), 0.01);
+            new NominalThread(document, "Thread custom (bore)", new CylindricalFace(document, 0.00425, new Line(new Point3D(0.12, 0, 0), x)), true, new NominalThreadCustomSizeChoice(0.00075), null);
             return document;
         }
     }

@@ -35,7 +35,7 @@ namespace OblaLio
             // Each mapping pairs one enum value with one resource string; adding a value to the
             // enum without a mapping here leaves it without localized text.
             AddMapping(NominalThreadType.Custom, NominalThreadResources.NominalThreadTypeCustom);
-            AddMapping(NominalThreadType.Standard, NominalThreadResources.NominalThreadTypeStandard);
+            AddMapping(NominalThreadType.StandardTable, NominalThreadResources.NominalThreadTypeStandard);
             AddMapping(NominalThreadType.Unknown, NominalThreadResources.NominalThreadTypeUnknown);
         }
     }
@@ -50,10 +50,10 @@ namespace OblaLio
         /// </summary>
         public NominalThreadDepthTypeConverter()
         {
-            // Only the blind and through-next depth types get display text here, so only those two
-            // appear as localized choices.
+            // Blind and through-all are the depth types the proxy sets, so only those two appear
+            // as localized choices.
             AddMapping(NominalThreadDepthType.Blind, NominalThreadResources.NominalThreadBlind);
-            AddMapping(NominalThreadDepthType.ThroughNext, NominalThreadResources.NominalThreadThroughNext);
+            AddMapping(NominalThreadDepthType.ThroughAll, NominalThreadResources.NominalThreadThroughAll);
         }
     }
 

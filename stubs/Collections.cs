@@ -138,7 +138,7 @@ namespace OblaLio.Collections
     }
 
     /// <summary>Makes its list on the first Add; List is empty until then.</summary>
-    public class LazyList<T>
+    public struct LazyList<T> : IEnumerable<T>
     {
         private List<T> list;
 
@@ -153,10 +153,45 @@ namespace OblaLio.Collections
         {
             get { return list ?? EmptyList<T>.Default; }
         }
+
+        public int Count
+        {
+            get { return List.Count; }
+        }
+
+        public T this[int index]
+        {
+            get { return List[index]; }
+        }
+
+        public bool Contains(T item)
+        {
+            return List.Contains(item);
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            return List.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 
     public static class Walk
     {
+        /// <summary>The given items that are not null, in order.</summary>
+        public static IEnumerable<T> Over<T>(params T[] items) where T : class
+        {
+            foreach (T item in items)
+            {
+                if (item != null)
+                    yield return item;
+            }
+        }
+
         /// <summary>The items of the sequence that are of type T, in order.</summary>
         public static IEnumerable<T> Filter<T>(IEnumerable items)
         {

@@ -80,7 +80,11 @@ namespace OblaLio.Geometry
         public Direction DirZ { get; private set; }
     }
 
-    public class Line
+    public interface ILine
+    {
+    }
+
+    public class Line : ILine
     {
         public Line(Point3D origin, Direction direction)
         {

@@ -8,3 +8,7 @@ namespace OblaLio.ModelInterface { internal static class NamespaceMarker { } }
 namespace OblaLio.ComponentConstraintSolver { internal static class NamespaceMarker { } }
 namespace OblaLio.MeshedModes.ModelInterface { internal static class NamespaceMarker { } }
 namespace OblaLio.Application.Geometry.ModelInterface { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18 { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18.Custom { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18.Geometry { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18.Modeler { internal static class NamespaceMarker { } }

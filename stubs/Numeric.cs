@@ -65,6 +65,12 @@ namespace OblaLio.Numeric
             DefaultAllowNegative = AllowNegative
         }
 
+        /// <summary>A length in metres, rounded to the units' decimals, localized, with the symbol after a space.</summary>
+        public static string Format(double meters, IUnits units, bool showPlus)
+        {
+            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, true);
+        }
+
         /// <summary>
         /// Formats a length given in metres in the units' length unit: rounded to the units'
         /// decimals when round is set (else with the fixed format, or in full), with trailing zeros

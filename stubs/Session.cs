@@ -219,10 +219,30 @@ namespace OblaLio.Commands
         }
     }
 
-    /// <summary>The stand-in keeps no undo record, so a transaction only marks a unit of work.</summary>
+    /// <summary>
+    /// A unit of work. What stand-in objects record while it is open is undone, newest first, when
+    /// it ends without Commit; on Commit the records pass to the enclosing transaction.
+    /// </summary>
     public sealed class Transaction : IDisposable
     {
+        [ThreadStatic]
+        private static Transaction current;
+        private readonly Transaction outer;
+        private readonly List<Action> undo = new List<Action>();
+
+        public Transaction()
+        {
+            outer = current;
+            current = this;
+        }
+
         public bool IsCommitted { get; private set; }
+
+        internal static void Record(Action undoAction)
+        {
+            if (current != null)
+                current.undo.Add(undoAction);
+        }
 
         public void Commit()
         {
@@ -231,6 +251,14 @@ namespace OblaLio.Commands
 
         public void Dispose()
         {
+            if (current != this)
+                return;
+            current = outer;
+            if (IsCommitted && outer != null)
+                outer.undo.AddRange(undo);
+            else if (!IsCommitted)
+                for (int i = undo.Count - 1; i >= 0; i--)
+                    undo[i]();
         }
     }
 

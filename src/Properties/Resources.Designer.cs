@@ -231,6 +231,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The value is not valid for this property..
+        /// </summary>
+        internal static string InvalidProperty {
+            get {
+                return ResourceManager.GetString("InvalidProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Is Fluid.
         /// </summary>
         internal static string IsFluid {
@@ -398,6 +407,42 @@ namespace OblaLio.Properties {
         internal static string NoFill {
             get {
                 return ResourceManager.GetString("NoFill", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string NominalThreadCustomOffset {
+            get {
+                return ResourceManager.GetString("NominalThreadCustomOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thread.
+        /// </summary>
+        internal static string NominalThreadGroup {
+            get {
+                return ResourceManager.GetString("NominalThreadGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Series.
+        /// </summary>
+        internal static string NominalThreadStandardSeries {
+            get {
+                return ResourceManager.GetString("NominalThreadStandardSeries", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size.
+        /// </summary>
+        internal static string NominalThreadStandardSize {
+            get {
+                return ResourceManager.GetString("NominalThreadStandardSize", resourceCulture);
             }
         }
         
