@@ -231,7 +231,8 @@ namespace OblaLio.Tests
             Assert.Equal(new[] { "6.35 mm", "8 mm", "10 mm" }, Choices(proxy, "Major Diameter"));
             Assert.Equal(new[] { "4.98 mm", "6.65 mm", "8.38 mm" }, Choices(proxy, "Minor Diameter"));
             Assert.False(TestHost.Row(proxy, "Minor Diameter").Converter.GetStandardValuesExclusive());
-            Assert.False(TestHost.Row(Proxy(Bore), "Major Diameter").Converter.GetStandardValuesSupported(new Context(Proxy(Bore))));
+            object bore = Proxy(Bore);
+            Assert.False(TestHost.Row(bore, "Major Diameter").Converter.GetStandardValuesSupported(new Context(bore)));
         }
 
         [Fact]
@@ -247,5 +248,4 @@ namespace OblaLio.Tests
             Assert.Null(proxy.CreateRefreshedCopy());
         }
     }
-
 }
