@@ -20,6 +20,7 @@ namespace OblaLio.Example
             AddProxy<IAnalysisMeshFaceStyleControl>(selected, proxies, items => new AnalysisMeshFaceStyleControlPropertiesProxy(items, true));
             AddProxy<INominalBoundaryCondition>(selected, proxies, items => new BoundaryConditionsControlPropertiesProxy(items, true));
             AddProxy<IBlocking>(selected, proxies, items => new BlockingPropertiesProxy(items, true));
+            AddProxy<INominalThread>(selected, proxies, items => new NominalThreadPropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

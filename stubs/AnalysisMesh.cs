@@ -678,6 +678,12 @@ namespace OblaLio.Geometry
         {
             return value > DoubleAccuracy;
         }
+
+        /// <summary>Lengths (in metres) within a hundredth of a micrometre are equal.</summary>
+        public static bool EqualLengths(double first, double second)
+        {
+            return Math.Abs(first - second) <= LengthAccuracy;
+        }
     }
 }
 

@@ -65,6 +65,12 @@ namespace OblaLio.Numeric
             DefaultAllowNegative = AllowNegative
         }
 
+        /// <summary>A length in metres, rounded to the units' decimals, localized, with the symbol after a space.</summary>
+        public static string Format(double meters, IUnits units, bool showPlus)
+        {
+            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, true);
+        }
+
         /// <summary>
         /// Formats a length given in metres in the units' length unit: rounded to the units'
         /// decimals when round is set (else with the fixed format, or in full), with trailing zeros
@@ -92,12 +98,6 @@ namespace OblaLio.Numeric
             if (length.SymbolDisplay)
                 text += (spaceBeforeSymbol ? " " : string.Empty) + length.Symbol;
             return text;
-        }
-
-        /// <summary>A length given in metres, rounded and with the symbol, as the grid shows sizes.</summary>
-        public static string Format(double meters, IUnits units, bool showPlus)
-        {
-            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, true);
         }
 
         /// <summary>Reads a number in the units' length unit, with or without its symbol, as metres.</summary>

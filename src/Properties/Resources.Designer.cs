@@ -1275,6 +1275,42 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string NominalThreadCustomOffset {
+            get {
+                return ResourceManager.GetString("NominalThreadCustomOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thread.
+        /// </summary>
+        internal static string NominalThreadGroup {
+            get {
+                return ResourceManager.GetString("NominalThreadGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Series.
+        /// </summary>
+        internal static string NominalThreadStandardSeries {
+            get {
+                return ResourceManager.GetString("NominalThreadStandardSeries", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size.
+        /// </summary>
+        internal static string NominalThreadStandardSize {
+            get {
+                return ResourceManager.GetString("NominalThreadStandardSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to None.
         /// </summary>
         internal static string None {
