@@ -13,6 +13,8 @@ namespace OblaLio.Example
             AddProxy<IDatum>(selected, proxies, items => new DatumPlanePropertiesProxy(items, true));
             AddProxy<IDatumLine>(selected, proxies, items => new DatumLinePropertiesProxy(items, true));
             AddProxy<IDatumPoint>(selected, proxies, items => new DatumPointPropertiesProxy(items, true));
+            AddProxy<IBeam>(selected, proxies, items => new BeamPropertiesProxy(items, true));
+            AddProxy<ISketchCurve>(selected, proxies, items => new SketchCurvePropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

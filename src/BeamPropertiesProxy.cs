@@ -27,17 +27,17 @@ namespace OblaLio
         /// </summary>
         public static string Translated_X
         {
-            get { return Properties.Resources.X; }
+            get { return OblaLio.Properties.Resources.X; }
         }
 
         public static string Translated_Y
         {
-            get { return Properties.Resources.Y; }
+            get { return OblaLio.Properties.Resources.Y; }
         }
 
         public static string Translated_ChangeBeamSectionAnchor
         {
-            get { return Properties.Resources.SetBeamSectionAnchor; }
+            get { return OblaLio.Properties.Resources.SetBeamSectionAnchor; }
         }
 
         private readonly BeamSubProxy<IBeam> beamSubProxy;

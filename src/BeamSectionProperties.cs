@@ -2,6 +2,7 @@ namespace OblaLio
 {
     using System;
     using System.Collections.Generic;
+    using System.ComponentModel;
     using System.Linq;
     using OblaLio.Application;
     using OblaLio.Collections;
@@ -741,7 +742,7 @@ namespace OblaLio
         {
             AddMapping(SectionAnchor.AreaCentroid, Resources.BeamAreaCentroid);
             AddMapping(SectionAnchor.ShearCenter, Resources.BeamShearCenter);
-            AddMapping(SectionAnchor.Location, Resources.BeamLocation);
+            AddMapping(SectionAnchor.Custom, Resources.BeamLocation);
         }
     }
 

@@ -209,6 +209,47 @@ namespace OblaLio.Collections
             items.CopyTo(result, 0);
             return result;
         }
+
+        /// <summary>True with the value when there are values and all are equal.</summary>
+        public static bool TryGetCommonValue<T>(IEnumerable<T> values, out T value)
+        {
+            value = default(T);
+            bool any = false;
+            foreach (T item in values)
+            {
+                if (!any)
+                {
+                    value = item;
+                    any = true;
+                }
+                else if (!Equals(value, item))
+                {
+                    value = default(T);
+                    return false;
+                }
+            }
+            return any;
+        }
+
+        /// <summary>The result the test gives for every item, or null when results differ or there are no items.</summary>
+        public static TResult? TestAll<T, TResult>(IEnumerable<T> items, Func<T, TResult> test) where TResult : struct
+        {
+            TResult common;
+            var results = new List<TResult>();
+            foreach (T item in items)
+                results.Add(test(item));
+            return TryGetCommonValue(results, out common) ? common : (TResult?)null;
+        }
+
+        /// <summary>Adds the items that the collection does not hold yet.</summary>
+        public static void AddUnique<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (T item in items)
+            {
+                if (!collection.Contains(item))
+                    collection.Add(item);
+            }
+        }
     }
 
     public static class ArrayHelper

@@ -153,6 +153,19 @@ namespace OblaLio.UserInterface
     public static class AppearanceHelper
     {
         private static readonly ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute> attributes = new ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute>();
+        private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
+
+        /// <summary>The object's colour, or no colour; the stand-in's windows override none.</summary>
+        public static Color GetColor(IEvaluation eval, VisualOverrides overrides)
+        {
+            StrongBox<Color> color;
+            return colors.TryGetValue(eval, out color) ? color.Value : Color.Empty;
+        }
+
+        public static void SetColor(IEvaluation eval, Color color, VisualOverrides overrides)
+        {
+            colors.GetOrCreateValue(eval).Value = color;
+        }
 
         public static bool GetDatumPlaneAttribute(IDatum datum, out DatumPlaneGraphicsAttribute attribute)
         {

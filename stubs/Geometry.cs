@@ -80,7 +80,7 @@ namespace OblaLio.Geometry
         public Direction DirZ { get; private set; }
     }
 
-    public class Line
+    public class Line : ILine
     {
         public Line(Point3D origin, Direction direction)
         {

@@ -318,6 +318,10 @@ namespace OblaLio
     public interface IPart : IHasMaterial
     {
         IEnumerable<IComponent> Components { get; }
+
+        PartType Type { get; }
+
+        IEnumerable<IDatum> Datums { get; }
     }
 
     public interface IPartOcc : IPart, IOccurrence

@@ -34,6 +34,8 @@ namespace OblaLio
         IDocument Document { get; }
 
         IConfiguration SourceConfiguration { get; }
+
+        IPart MasterPart { get; }
     }
 
     /// <summary>An object of a document, as the session hands it to the panel.</summary>
@@ -115,6 +117,11 @@ namespace OblaLio
         IConfiguration IDesignContext.SourceConfiguration
         {
             get { return null; }
+        }
+
+        IPart IDesignContext.MasterPart
+        {
+            get { return Design.Of(this).MasterPart; }
         }
     }
 

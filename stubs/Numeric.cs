@@ -9,6 +9,9 @@ namespace OblaLio.Numeric
     {
         LengthProperties LengthProperties { get; }
 
+        /// <summary>Length units per metre (1000 for millimetres).</summary>
+        double LengthFactor { get; }
+
         Units CreateLocalCopy();
     }
 
@@ -46,6 +49,20 @@ namespace OblaLio.Numeric
         }
 
         public LengthProperties LengthProperties { get; private set; }
+
+        public double LengthFactor
+        {
+            get { return 1 / LengthProperties.MetersPerUnit; }
+        }
+
+        /// <summary>Makes these units those of a length to the power, such as mm^4 for 4, and returns them.</summary>
+        public Units RaiseToPower(int power)
+        {
+            if (power != 1)
+                LengthProperties.Symbol += "^" + power;
+            LengthProperties.MetersPerUnit = Math.Pow(LengthProperties.MetersPerUnit, power);
+            return this;
+        }
 
         public Units CreateLocalCopy()
         {
@@ -92,6 +109,35 @@ namespace OblaLio.Numeric
             if (length.SymbolDisplay)
                 text += (spaceBeforeSymbol ? " " : string.Empty) + length.Symbol;
             return text;
+        }
+
+        /// <summary>A length in the owner's units, rounded, as the grid shows it.</summary>
+        public static string Format(double meters, IHasUnits owner, FormatOptions options)
+        {
+            return Format(meters, owner.Units, options, false, true, null, true, true, false);
+        }
+
+        /// <summary>Reads a number in the owner's units, with or without their symbol, as metres.</summary>
+        public static bool Parse(string text, IHasUnits owner, out double meters)
+        {
+            return ParsePowerofLength(text, owner.Units, 1, out meters);
+        }
+
+        /// <summary>Reads a number in the units to the power (mm^2 for 2), with or without the symbol, as metres to that power.</summary>
+        public static bool ParsePowerofLength(string text, IUnits units, int power, out double value)
+        {
+            value = 0;
+            if (text == null)
+                return false;
+            LengthProperties length = units.CreateLocalCopy().RaiseToPower(power).LengthProperties;
+            text = text.Trim();
+            if (text.EndsWith(length.Symbol, StringComparison.Ordinal))
+                text = text.Substring(0, text.Length - length.Symbol.Length).Trim();
+            double number;
+            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out number))
+                return false;
+            value = number * length.MetersPerUnit;
+            return true;
         }
     }
 

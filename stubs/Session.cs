@@ -39,11 +39,19 @@ namespace OblaLio.UserInterface
         {
             messages.Add(new KeyValuePair<string, StatusMessageType>(message, type));
         }
+
+        /// <summary>Reports a failure about the given objects; the stand-in highlights none of them.</summary>
+        public void ReportStatus(string message, ICollection<IEvaluation> objects)
+        {
+            ReportStatus(message, StatusMessageType.Error);
+        }
     }
 
     public class ScriptingContext
     {
         public bool IsFeatureTrackingActive { get; set; }
+
+        public ScriptRecordManager ScriptRecordManager { get; } = new ScriptRecordManager();
     }
 
     public class Session : ISession
@@ -158,11 +166,12 @@ namespace OblaLio.UserInterface
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>
-    public class InteractionWindow : IHostWindow
+    public partial class InteractionWindow : IHostWindow
     {
         public InteractionWindow(Document document)
         {
             Document = document;
+            windows.Add(this);
         }
 
         public static InteractionWindow ActiveWindow { get; set; }
@@ -216,6 +225,11 @@ namespace OblaLio.Commands
         public CommandException(string message)
             : base(message)
         {
+        }
+
+        public static CommandException Create(string message)
+        {
+            return new CommandException(message);
         }
     }
 

@@ -60,6 +60,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Constraints Needed for a Well-Defined Sketch.
+        /// </summary>
+        internal static string AdvSkConstraintsForWellDefined {
+            get {
+                return ResourceManager.GetString("AdvSkConstraintsForWellDefined", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Appearance.
         /// </summary>
         internal static string AppearanceGroup {
@@ -87,6 +96,267 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Area Centroid.
+        /// </summary>
+        internal static string BeamAreaCentroid {
+            get {
+                return ResourceManager.GetString("BeamAreaCentroid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Centroid.
+        /// </summary>
+        internal static string BeamCentroid {
+            get {
+                return ResourceManager.GetString("BeamCentroid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Centroid X.
+        /// </summary>
+        internal static string BeamCentroidX {
+            get {
+                return ResourceManager.GetString("BeamCentroidX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Centroid Y.
+        /// </summary>
+        internal static string BeamCentroidY {
+            get {
+                return ResourceManager.GetString("BeamCentroidY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Beam.
+        /// </summary>
+        internal static string BeamGroup {
+            get {
+                return ResourceManager.GetString("BeamGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ixx.
+        /// </summary>
+        internal static string BeamIxx {
+            get {
+                return ResourceManager.GetString("BeamIxx", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ixy.
+        /// </summary>
+        internal static string BeamIxy {
+            get {
+                return ResourceManager.GetString("BeamIxy", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Iyy.
+        /// </summary>
+        internal static string BeamIyy {
+            get {
+                return ResourceManager.GetString("BeamIyy", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location.
+        /// </summary>
+        internal static string BeamLocation {
+            get {
+                return ResourceManager.GetString("BeamLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation.
+        /// </summary>
+        internal static string BeamOrientation {
+            get {
+                return ResourceManager.GetString("BeamOrientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Area.
+        /// </summary>
+        internal static string BeamProfileArea {
+            get {
+                return ResourceManager.GetString("BeamProfileArea", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Profile.
+        /// </summary>
+        internal static string BeamProfileName {
+            get {
+                return ResourceManager.GetString("BeamProfileName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Section Properties.
+        /// </summary>
+        internal static string BeamPropertyCustomization {
+            get {
+                return ResourceManager.GetString("BeamPropertyCustomization", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reversed.
+        /// </summary>
+        internal static string BeamReversed {
+            get {
+                return ResourceManager.GetString("BeamReversed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rigid.
+        /// </summary>
+        internal static string BeamRigid {
+            get {
+                return ResourceManager.GetString("BeamRigid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Anchor.
+        /// </summary>
+        internal static string BeamSectionAnchor {
+            get {
+                return ResourceManager.GetString("BeamSectionAnchor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Properties.
+        /// </summary>
+        internal static string BeamSectionPropertiesGroup {
+            get {
+                return ResourceManager.GetString("BeamSectionPropertiesGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shear Center.
+        /// </summary>
+        internal static string BeamShearCenter {
+            get {
+                return ResourceManager.GetString("BeamShearCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shear Center X.
+        /// </summary>
+        internal static string BeamShearCenterX {
+            get {
+                return ResourceManager.GetString("BeamShearCenterX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shear Center Y.
+        /// </summary>
+        internal static string BeamShearCenterY {
+            get {
+                return ResourceManager.GetString("BeamShearCenterY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Torsional Constant.
+        /// </summary>
+        internal static string BeamTorsionalConstant {
+            get {
+                return ResourceManager.GetString("BeamTorsionalConstant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Beam Type.
+        /// </summary>
+        internal static string BeamType {
+            get {
+                return ResourceManager.GetString("BeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Beam.
+        /// </summary>
+        internal static string BeamTypeBeam {
+            get {
+                return ResourceManager.GetString("BeamTypeBeam", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cable.
+        /// </summary>
+        internal static string BeamTypeCable {
+            get {
+                return ResourceManager.GetString("BeamTypeCable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pipe.
+        /// </summary>
+        internal static string BeamTypePipe {
+            get {
+                return ResourceManager.GetString("BeamTypePipe", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spring.
+        /// </summary>
+        internal static string BeamTypeSpring {
+            get {
+                return ResourceManager.GetString("BeamTypeSpring", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thermal Fluid.
+        /// </summary>
+        internal static string BeamTypeThermalFluid {
+            get {
+                return ResourceManager.GetString("BeamTypeThermalFluid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Truss.
+        /// </summary>
+        internal static string BeamTypeTruss {
+            get {
+                return ResourceManager.GetString("BeamTypeTruss", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Warping Constant.
+        /// </summary>
+        internal static string BeamWarpingConstant {
+            get {
+                return ResourceManager.GetString("BeamWarpingConstant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Boolean.
         /// </summary>
         internal static string BoolType {
@@ -105,11 +375,65 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Construction.
+        /// </summary>
+        internal static string ChangeConstruction {
+            get {
+                return ResourceManager.GetString("ChangeConstruction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Feedrate.
+        /// </summary>
+        internal static string ChangeFeedrate {
+            get {
+                return ResourceManager.GetString("ChangeFeedrate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Layout.
+        /// </summary>
+        internal static string ChangeLayout {
+            get {
+                return ResourceManager.GetString("ChangeLayout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Material Properties.
         /// </summary>
         internal static string ChangeMaterialProperties {
             get {
                 return ResourceManager.GetString("ChangeMaterialProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Mirror.
+        /// </summary>
+        internal static string ChangeMirror {
+            get {
+                return ResourceManager.GetString("ChangeMirror", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Number of Sides.
+        /// </summary>
+        internal static string ChangeNumberOfSides {
+            get {
+                return ResourceManager.GetString("ChangeNumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Periodic.
+        /// </summary>
+        internal static string ChangePeriodic {
+            get {
+                return ResourceManager.GetString("ChangePeriodic", resourceCulture);
             }
         }
         
@@ -123,11 +447,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Color.
+        /// </summary>
+        internal static string Color {
+            get {
+                return ResourceManager.GetString("Color", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Construction.
+        /// </summary>
+        internal static string Construction {
+            get {
+                return ResourceManager.GetString("Construction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Whether the line is a construction line, which helps to sketch but makes no geometry..
+        /// </summary>
+        internal static string ConstructionHelp {
+            get {
+                return ResourceManager.GetString("ConstructionHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap copyToolStripButton_Image {
             get {
                 return GetBitmap("copyToolStripButton_Image");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Curve Table.
+        /// </summary>
+        internal static string CurveTableGroup {
+            get {
+                return ResourceManager.GetString("CurveTableGroup", resourceCulture);
             }
         }
         
@@ -222,6 +582,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Failed to set the beam type of beams whose path is not a straight line..
+        /// </summary>
+        internal static string FailedToSetBeamType {
+            get {
+                return ResourceManager.GetString("FailedToSetBeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Feedrate.
+        /// </summary>
+        internal static string Feedrate {
+            get {
+                return ResourceManager.GetString("Feedrate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Hatch.
         /// </summary>
         internal static string Hatch {
@@ -231,11 +609,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The value is not valid..
+        /// </summary>
+        internal static string InvalidProperty {
+            get {
+                return ResourceManager.GetString("InvalidProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Is Fluid.
         /// </summary>
         internal static string IsFluid {
             get {
                 return ResourceManager.GetString("IsFluid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Layout.
+        /// </summary>
+        internal static string Layout {
+            get {
+                return ResourceManager.GetString("Layout", resourceCulture);
             }
         }
         
@@ -272,6 +668,24 @@ namespace OblaLio.Properties {
         internal static string MaterialElasticModulus {
             get {
                 return ResourceManager.GetString("MaterialElasticModulus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Material.
+        /// </summary>
+        internal static string MaterialGroup {
+            get {
+                return ResourceManager.GetString("MaterialGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Material Name.
+        /// </summary>
+        internal static string MaterialName {
+            get {
+                return ResourceManager.GetString("MaterialName", resourceCulture);
             }
         }
         
@@ -357,6 +771,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Mirror.
+        /// </summary>
+        internal static string Mirror {
+            get {
+                return ResourceManager.GetString("Mirror", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Whether the curve is mirrored about the selected mirror line..
+        /// </summary>
+        internal static string MirrorHelp {
+            get {
+                return ResourceManager.GetString("MirrorHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Misc.
         /// </summary>
         internal static string MiscGroup {
@@ -393,6 +825,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No Cross Section.
+        /// </summary>
+        internal static string NoCrossSection {
+            get {
+                return ResourceManager.GetString("NoCrossSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to No Fill.
         /// </summary>
         internal static string NoFill {
@@ -420,11 +861,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Number of Sides.
+        /// </summary>
+        internal static string NumberOfSides {
+            get {
+                return ResourceManager.GetString("NumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The number of sides of the polygon, from 3 to 64..
+        /// </summary>
+        internal static string NumberOfSidesHelp {
+            get {
+                return ResourceManager.GetString("NumberOfSidesHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Number.
         /// </summary>
         internal static string NumberType {
             get {
                 return ResourceManager.GetString("NumberType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Periodic.
+        /// </summary>
+        internal static string Periodic {
+            get {
+                return ResourceManager.GetString("Periodic", resourceCulture);
             }
         }
         
@@ -456,6 +924,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Location.
+        /// </summary>
+        internal static string RefImageLocation {
+            get {
+                return ResourceManager.GetString("RefImageLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap Refresh {
@@ -474,11 +951,92 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Set Beam Orientation.
+        /// </summary>
+        internal static string SetBeamOrientation {
+            get {
+                return ResourceManager.GetString("SetBeamOrientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Profile.
+        /// </summary>
+        internal static string SetBeamProfileName {
+            get {
+                return ResourceManager.GetString("SetBeamProfileName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Reversed.
+        /// </summary>
+        internal static string SetBeamReversed {
+            get {
+                return ResourceManager.GetString("SetBeamReversed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Rigid.
+        /// </summary>
+        internal static string SetBeamRigid {
+            get {
+                return ResourceManager.GetString("SetBeamRigid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Section Anchor.
+        /// </summary>
+        internal static string SetBeamSectionAnchor {
+            get {
+                return ResourceManager.GetString("SetBeamSectionAnchor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Type.
+        /// </summary>
+        internal static string SetBeamType {
+            get {
+                return ResourceManager.GetString("SetBeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The color of the sketch curve..
+        /// </summary>
+        internal static string SketchColorHelp {
+            get {
+                return ResourceManager.GetString("SketchColorHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Text.
         /// </summary>
         internal static string TextType {
             get {
                 return ResourceManager.GetString("TextType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X.
+        /// </summary>
+        internal static string X {
+            get {
+                return ResourceManager.GetString("X", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y.
+        /// </summary>
+        internal static string Y {
+            get {
+                return ResourceManager.GetString("Y", resourceCulture);
             }
         }
         
