@@ -21,6 +21,8 @@ namespace OblaLio.Example
             AddProxy<INominalBoundaryCondition>(selected, proxies, items => new BoundaryConditionsControlPropertiesProxy(items, true));
             AddProxy<IBlocking>(selected, proxies, items => new BlockingPropertiesProxy(items, true));
             AddProxy<INominalThread>(selected, proxies, items => new NominalThreadPropertiesProxy(items, true));
+            AddProxy<IBeam>(selected, proxies, items => new BeamPropertiesProxy(items, true));
+            AddProxy<ISketchCurve>(selected, proxies, items => new SketchCurvePropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

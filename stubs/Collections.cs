@@ -245,8 +245,39 @@ namespace OblaLio.Collections
             return result;
         }
 
-        /// <summary>Adds each item that the collection does not hold yet.</summary>
-        public static void AddUnique<T>(ICollection<T> collection, IEnumerable<T> items)
+        /// <summary>True with the value when there are values and all are equal.</summary>
+        public static bool TryGetCommonValue<T>(IEnumerable<T> values, out T value)
+        {
+            value = default(T);
+            bool any = false;
+            foreach (T item in values)
+            {
+                if (!any)
+                {
+                    value = item;
+                    any = true;
+                }
+                else if (!Equals(value, item))
+                {
+                    value = default(T);
+                    return false;
+                }
+            }
+            return any;
+        }
+
+        /// <summary>The result the test gives for every item, or null when results differ or there are no items.</summary>
+        public static TResult? TestAll<T, TResult>(IEnumerable<T> items, Func<T, TResult> test) where TResult : struct
+        {
+            TResult common;
+            var results = new List<TResult>();
+            foreach (T item in items)
+                results.Add(test(item));
+            return TryGetCommonValue(results, out common) ? common : (TResult?)null;
+        }
+
+        /// <summary>Adds the items that the collection does not hold yet.</summary>
+        public static void AddUnique<T>(this ICollection<T> collection, IEnumerable<T> items)
         {
             foreach (T item in items)
             {
@@ -329,6 +360,29 @@ namespace OblaLio
         public override string ToString()
         {
             return Value.HasValue ? Value.Value.ToString() : string.Empty;
+        }
+    }
+}
+
+namespace OblaLio.Collections
+{
+    /// <summary>A set whose &amp; operator gives the items both sets hold.</summary>
+    public class Set<T> : HashSet<T>
+    {
+        public Set()
+        {
+        }
+
+        public Set(IEnumerable<T> items)
+            : base(items)
+        {
+        }
+
+        public static Set<T> operator &(Set<T> first, Set<T> second)
+        {
+            var result = new Set<T>(first);
+            result.IntersectWith(second);
+            return result;
         }
     }
 }

@@ -80,10 +80,6 @@ namespace OblaLio.Geometry
         public Direction DirZ { get; private set; }
     }
 
-    public interface ILine
-    {
-    }
-
     public class Line : ILine
     {
         public Line(Point3D origin, Direction direction)
@@ -95,5 +91,34 @@ namespace OblaLio.Geometry
         public Point3D Origin { get; private set; }
 
         public Direction Direction { get; private set; }
+    }
+
+    /// <summary>The tolerances within which the host counts numbers, lengths and angles as equal.</summary>
+    public static class Accuracy
+    {
+        public const double LengthAccuracy = 1e-8;
+        public const double AngleAccuracy = 1e-6;
+        public const double DoubleAccuracy = 1e-12;
+
+        public static bool LengthIsPositive(double length)
+        {
+            return length > LengthAccuracy;
+        }
+
+        public static bool AngleIsPositive(double angle)
+        {
+            return angle > AngleAccuracy;
+        }
+
+        public static bool DoubleIsPositive(double value)
+        {
+            return value > DoubleAccuracy;
+        }
+
+        /// <summary>Lengths (in metres) within a hundredth of a micrometre are equal.</summary>
+        public static bool EqualLengths(double first, double second)
+        {
+            return Math.Abs(first - second) <= LengthAccuracy;
+        }
     }
 }

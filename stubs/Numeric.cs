@@ -9,6 +9,9 @@ namespace OblaLio.Numeric
     {
         LengthProperties LengthProperties { get; }
 
+        /// <summary>Length units per metre (1000 for millimetres).</summary>
+        double LengthFactor { get; }
+
         Units CreateLocalCopy();
     }
 
@@ -46,6 +49,20 @@ namespace OblaLio.Numeric
         }
 
         public LengthProperties LengthProperties { get; private set; }
+
+        public double LengthFactor
+        {
+            get { return 1 / LengthProperties.MetersPerUnit; }
+        }
+
+        /// <summary>Makes these units those of a length to the power, such as mm^4 for 4, and returns them.</summary>
+        public Units RaiseToPower(int power)
+        {
+            if (power != 1)
+                LengthProperties.Symbol += "^" + power;
+            LengthProperties.MetersPerUnit = Math.Pow(LengthProperties.MetersPerUnit, power);
+            return this;
+        }
 
         public Units CreateLocalCopy()
         {
@@ -103,18 +120,64 @@ namespace OblaLio.Numeric
         /// <summary>Reads a number in the units' length unit, with or without its symbol, as metres.</summary>
         public static bool Parse(string text, IUnits units, out double meters)
         {
-            meters = 0;
+            return ParsePowerofLength(text, units, 1, out meters);
+        }
+
+        /// <summary>A length in the owner's units, rounded, as the grid shows it.</summary>
+        public static string Format(double meters, IHasUnits owner, FormatOptions options)
+        {
+            return Format(meters, owner.Units, options, false, true, null, true, true, false);
+        }
+
+        /// <summary>Reads a number in the owner's units, with or without their symbol, as metres.</summary>
+        public static bool Parse(string text, IHasUnits owner, out double meters)
+        {
+            return ParsePowerofLength(text, owner.Units, 1, out meters);
+        }
+
+        /// <summary>Reads a number in the units to the power (mm^2 for 2), with or without the symbol, as metres to that power.</summary>
+        public static bool ParsePowerofLength(string text, IUnits units, int power, out double value)
+        {
+            value = 0;
             if (text == null)
                 return false;
-            string symbol = units.LengthProperties.Symbol;
+            LengthProperties length = units.CreateLocalCopy().RaiseToPower(power).LengthProperties;
             text = text.Trim();
-            if (text.EndsWith(symbol))
-                text = text.Substring(0, text.Length - symbol.Length).Trim();
-            double value;
-            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+            if (text.EndsWith(length.Symbol, StringComparison.Ordinal))
+                text = text.Substring(0, text.Length - length.Symbol.Length).Trim();
+            double number;
+            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out number))
                 return false;
-            meters = value * units.LengthProperties.MetersPerUnit;
+            value = number * length.MetersPerUnit;
             return true;
+        }
+    }
+
+    /// <summary>Angles in degrees, shown with the units' decimals and a degree sign.</summary>
+    public static class Angle
+    {
+        public static string Format(double degrees, IUnits units)
+        {
+            string text = Math.Round(degrees, units.LengthProperties.Decimals).ToString(CultureInfo.CurrentCulture);
+            return text + "°";
+        }
+
+        /// <summary>Reads degrees, with or without "°", "deg" or "degrees" after the number.</summary>
+        public static bool Parse(string text, out double degrees)
+        {
+            degrees = 0;
+            if (text == null)
+                return false;
+            text = text.Trim();
+            foreach (string unit in new[] { "°", "degrees", "deg" })
+            {
+                if (text.EndsWith(unit, StringComparison.OrdinalIgnoreCase))
+                {
+                    text = text.Substring(0, text.Length - unit.Length).Trim();
+                    break;
+                }
+            }
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out degrees);
         }
     }
 

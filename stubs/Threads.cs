@@ -794,32 +794,4 @@ namespace OblaLio.Collections
             get { return GetItem(index); }
         }
     }
-
-    /// <summary>An unordered set; a &amp; b holds the items both hold.</summary>
-    public class Set<T>
-    {
-        private readonly HashSet<T> items;
-
-        public Set(IEnumerable<T> items)
-        {
-            this.items = new HashSet<T>(items);
-        }
-
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public bool Contains(T item)
-        {
-            return items.Contains(item);
-        }
-
-        public static Set<T> operator &(Set<T> first, Set<T> second)
-        {
-            var result = new Set<T>(first.items);
-            result.items.IntersectWith(second.items);
-            return result;
-        }
-    }
 }

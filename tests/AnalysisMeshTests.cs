@@ -278,7 +278,7 @@ namespace OblaLio.Tests
         public void PartRowsReadTheRootPartAndShowWhatTheirSettersWrite()
         {
             Document document = TestHost.Open();
-            var root = new Part(document, "Root");
+            var root = (Part)Design.Of(document).MasterPart;
             root.MeshSettings[AnalysisMeshSettingsParameterType.SizeFunction] = ((int)SizeFunctionType.Adaptive).ToString();
             root.MeshSettings[AnalysisMeshSettingsParameterType.AdaptiveResolution] = "1";
             root.MeshSettings[AnalysisMeshSettingsParameterType.UseAllProcessors] = "False";
@@ -298,7 +298,7 @@ namespace OblaLio.Tests
         public void PartShapeCheckingOfTheLicenceSpecificCheckFollowsPhysics()
         {
             Document document = TestHost.Open();
-            var root = new Part(document, "Root");
+            var root = (Part)Design.Of(document).MasterPart;
             root.MeshSettings[AnalysisMeshSettingsParameterType.ShapeChecking] = ((int)ShapeCheckingType.LicensingSpecific).ToString();
             root.MeshSettings[AnalysisMeshSettingsParameterType.Physics] = ((int)PhysicsType.Explicit).ToString();
 
