@@ -13,6 +13,7 @@ namespace OblaLio.Example
             AddProxy<IDatum>(selected, proxies, items => new DatumPlanePropertiesProxy(items, true));
             AddProxy<IDatumLine>(selected, proxies, items => new DatumLinePropertiesProxy(items, true));
             AddProxy<IDatumPoint>(selected, proxies, items => new DatumPointPropertiesProxy(items, true));
+            AddProxy<ISheetMetalJunction>(selected, proxies, items => new SheetMetalBendPropertiesProxy(UserInterface.Session.Current, items, true));
             return proxies.ToArray();
         }
 

@@ -686,7 +686,7 @@ namespace OblaLio
                         if (strings.Length == 1)
                         {
                             double dValue;
-                            if (Length.Parse(strings[0], Units.Default, out dValue))
+                            if (Length.Parse(strings[0], Numeric.Units.Default, out dValue))
                                 return new VeeDieWidthWrapper(strings[0], dValue);
                         }
                         else if (strings.Length == 2)

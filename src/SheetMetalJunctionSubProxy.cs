@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using OblaLio.Collections;
+using OblaLio.Commands;
 using OblaLio.Geometry;
 using OblaLio.Commands.SheetMetal;
 using OblaLio.Numeric;
@@ -27,7 +29,7 @@ namespace OblaLio {
         /// the same parent adds the rows again.
         /// </summary>
         public SheetMetalJunctionSubProxy(MultiObjectProxy<TEvaluation> parentProxy, Session session, ICollection<TEvaluation> nomFaces, bool modifiesDocument)
-            : base(nomFaces, modifiesDocument) {
+            : base(nomFaces, modifiesDocument, true, true) {
             this.parentProxy = parentProxy;
             this.session = session;
             // Each row gets its initial value now and a getter delegate for later refreshes; the
@@ -43,7 +45,7 @@ namespace OblaLio {
             Properties.Add(new PropertyData("Bend Relief Width", Resources.SheetMetalBendReliefWidth, typeof(string), Resources.SheetMetalGroup, Resources.EmptyHelp, GetSheetMetalBendReliefWidth(),
             delegate(object value) { SetSheetMetalBendReliefWidth(value); }, delegate() { return GetSheetMetalBendReliefWidth(); }, null, Resources.ChangeSheetMetalBendReliefWidth));
             PropertyData bendAllowance = new PropertyData("Bend Allowance", Resources.SheetMetalBendAllowance, typeof(string), Resources.SheetMetalGroup, Resources.EmptyHelp, GetSheetMetalBendAllowance(),
-            delegate(object value) { SetSheetMetalBendAllowance(value); }, delegate() { return GetSheetMetalBendAllowance(); }, null, Resources.ChangeSheetMetalBendAllowane);
+            delegate(object value) { SetSheetMetalBendAllowance(value); }, delegate() { return GetSheetMetalBendAllowance(); }, null, Resources.ChangeSheetMetalBendAllowance);
             // Bold marks a bend allowance that all targets override with one common value; a null
             // common override leaves it regular.
             bendAllowance.ShowAsBoldDelegate = delegate(object value)
@@ -119,12 +121,12 @@ namespace OblaLio {
                     ISheetMetalBehavior commonBehavior = SheetMetalPropertiesHelper.GetCommonSheetMetalBehavior(new CollectionConverter<TEvaluation, IEvaluation>(Targets));
                     if (commonBehavior != null) {
                         if (!string.IsNullOrEmpty(commonBehavior.BendTable)) {
-                            BendDeductionTable bendTable = BendTableDB.Instance.GetBendTable(commonBehavior.BendTable);
+                            BendTable bendTable = BendTableDB.GetBendTable(commonBehavior.BendTable);
                             if (bendTable != null) {
-                                IEnumerable<double> widths = bendTable.GetVeeDieWidths(commonBehavior.Thickness);
+                                IEnumerable<double?> widths = bendTable.GetCompensationVeeDieWidths(commonBehavior.Thickness);
 
                                 List<string> result = new List<string>();
-                                foreach (double width in widths) {
+                                foreach (double width in widths.Where(w => w.HasValue)) {
                                     result.Add(Length.Format(width, Units));
                                 }
                                 // Add an option with empty value
@@ -257,7 +259,7 @@ namespace OblaLio {
         }
 
         void SetSheetMetalVeeDieWidth(object value) {
-            SheetMetalPropertiesHelper.SetVeeDieWidth(session, this, new CollectionConverter<TEvaluation, IEvaluation>(Targets), value as string);
+            SheetMetalPropertiesHelper.LegacySetVeeDieWidth(session, this, new CollectionConverter<TEvaluation, IEvaluation>(Targets), value as string);
         }
     }
 }

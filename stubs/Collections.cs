@@ -56,6 +56,11 @@ namespace OblaLio
         private readonly bool oldValue;
         private readonly bool restore;
 
+        public SetFlag(Flag flag, bool value)
+            : this(flag, value, true)
+        {
+        }
+
         public SetFlag(Flag flag, bool value, bool restore)
         {
             this.flag = flag;
@@ -189,6 +194,41 @@ namespace OblaLio.Collections
                     return item;
             }
             return default(T);
+        }
+
+        public static ICollection<T> Create<T>(T item)
+        {
+            return new List<T> { item };
+        }
+
+        public static bool IsEmpty<T>(ICollection<T> items)
+        {
+            return items == null || items.Count == 0;
+        }
+
+        /// <summary>Whether the items give one value, within the comparison; false, with the default, for none or for several values.</summary>
+        public static bool TryGetCommonValue<T, TValue>(this IEnumerable<T> items, Func<T, TValue> getValue, Func<TValue, TValue, bool> equal, out TValue value)
+        {
+            value = default(TValue);
+            bool any = false;
+            foreach (T item in items)
+            {
+                TValue itemValue = getValue(item);
+                if (!any)
+                    value = itemValue;
+                else if (!equal(value, itemValue))
+                {
+                    value = default(TValue);
+                    return false;
+                }
+                any = true;
+            }
+            return any;
+        }
+
+        public static bool TryGetCommonValue<T, TValue>(this IEnumerable<T> items, Func<T, TValue> getValue, out TValue value)
+        {
+            return TryGetCommonValue(items, getValue, EqualityComparer<TValue>.Default.Equals, out value);
         }
 
         public static ICollection<TOutput> ConvertAll<TInput, TOutput>(ICollection<TInput> items)

@@ -318,6 +318,8 @@ namespace OblaLio
     public interface IPart : IHasMaterial
     {
         IEnumerable<IComponent> Components { get; }
+
+        PartType Type { get; }
     }
 
     public interface IPartOcc : IPart, IOccurrence

@@ -8,3 +8,12 @@ namespace OblaLio.ModelInterface { internal static class NamespaceMarker { } }
 namespace OblaLio.ComponentConstraintSolver { internal static class NamespaceMarker { } }
 namespace OblaLio.MeshedModes.ModelInterface { internal static class NamespaceMarker { } }
 namespace OblaLio.Application.Geometry.ModelInterface { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18 { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18.Geometry { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18.Modeler { internal static class NamespaceMarker { } }
+namespace OblaLio.AddInLibrary { internal static class NamespaceMarker { } }
+namespace OblaLio.Enums { internal static class NamespaceMarker { } }
+namespace OblaLio.InstancingGeometry { internal static class NamespaceMarker { } }
+namespace OblaLio.Settings { internal static class NamespaceMarker { } }
+namespace OblaLio.Geometry.Constructors { internal static class NamespaceMarker { } }
+namespace OblaLio.SheetMetal.Features { internal static class NamespaceMarker { } }

@@ -57,17 +57,80 @@ namespace OblaLio.Numeric
 
     public static class Length
     {
-        [Flags]
-        public enum FormatOptions
+        /// <summary>
+        /// How a length is written: whether a negative value keeps its sign, whether a positive
+        /// one gets a plus sign, whether trailing zeros go, and to how many decimals it is rounded
+        /// (the units' own when less than 0).
+        /// </summary>
+        public sealed class FormatOptions
         {
-            Default = 0,
-            AllowNegative = 1,
-            DefaultAllowNegative = AllowNegative
+            public static readonly FormatOptions Default = new FormatOptions(false, false, true, -1);
+
+            public static readonly FormatOptions DefaultAllowNegative = new FormatOptions(true, false, true, -1);
+
+            public FormatOptions(bool allowNegative, bool showPlus, bool trimZeros, int decimals)
+            {
+                AllowNegative = allowNegative;
+                ShowPlus = showPlus;
+                TrimZeros = trimZeros;
+                Decimals = decimals;
+            }
+
+            public bool AllowNegative { get; private set; }
+
+            public bool ShowPlus { get; private set; }
+
+            public bool TrimZeros { get; private set; }
+
+            public int Decimals { get; private set; }
+        }
+
+        public static string Format(double meters, IUnits units)
+        {
+            return Format(meters, units, FormatOptions.Default);
+        }
+
+        public static string Format(double meters, IHasUnits context)
+        {
+            return Format(meters, context.Units);
+        }
+
+        /// <summary>In full, not rounded to the units' decimals, when round is false.</summary>
+        public static string Format(double meters, IUnits units, bool round)
+        {
+            return Format(meters, units, FormatOptions.Default, false, round, null, true, true, false);
+        }
+
+        public static string Format(double meters, IUnits units, FormatOptions options)
+        {
+            return Format(meters, units, options, options.ShowPlus, true, null, options.TrimZeros, true, false);
+        }
+
+        public static string Format(double meters, IHasUnits context, FormatOptions options)
+        {
+            return Format(meters, context.Units, options);
+        }
+
+        /// <summary>A number in the current culture, with or without the units' symbol, in metres.</summary>
+        public static bool Parse(string text, IUnits units, out double meters)
+        {
+            meters = 0;
+            if (text == null)
+                return false;
+            text = text.Trim();
+            string symbol = units.LengthProperties.Symbol;
+            if (text.EndsWith(symbol))
+                text = text.Substring(0, text.Length - symbol.Length).TrimEnd();
+            double value;
+            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                return false;
+            meters = value * units.LengthProperties.MetersPerUnit;
+            return true;
         }
 
         /// <summary>
-        /// Formats a length given in metres in the units' length unit: rounded to the units'
-        /// decimals when round is set (else with the fixed format, or in full), with trailing zeros
+        /// Formats a length given in metres in the units' length unit: rounded to the options'
+        /// (or else the units') decimals when round is set (else with the fixed format, or in full), with trailing zeros
         /// trimmed, in the current culture when localize is set (else invariant), with a leading
         /// plus sign for positive values when showPlus is set, and with the symbol when the units
         /// display it. Negative values lose their sign unless the options allow it.
@@ -77,10 +140,10 @@ namespace OblaLio.Numeric
         {
             LengthProperties length = units.LengthProperties;
             double value = meters / length.MetersPerUnit;
-            if ((options & FormatOptions.AllowNegative) == 0)
+            if (!options.AllowNegative)
                 value = Math.Abs(value);
             CultureInfo culture = localize ? CultureInfo.CurrentCulture : CultureInfo.InvariantCulture;
-            string format = round ? "F" + length.Decimals : (fixedFormat ?? "R");
+            string format = round ? "F" + (options.Decimals < 0 ? length.Decimals : options.Decimals) : (fixedFormat ?? "R");
             string text = value.ToString(format, culture);
             string separator = culture.NumberFormat.NumberDecimalSeparator;
             if (trimZeros && text.Contains(separator) && text.IndexOf('E') < 0)

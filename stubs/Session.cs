@@ -12,6 +12,7 @@ namespace OblaLio.UserInterface
 
     public interface ISession
     {
+        bool ExecuteCommand(OblaLio.Commands.ICommand command);
     }
 
     /// <summary>An interactive tool of the host, such as a sketch or selection tool.</summary>
@@ -22,7 +23,8 @@ namespace OblaLio.UserInterface
     public enum StatusMessageType
     {
         Information,
-        Error
+        Error,
+        Warning
     }
 
     /// <summary>Keeps the status messages that commands report, newest last.</summary>
@@ -38,6 +40,17 @@ namespace OblaLio.UserInterface
         public void ReportStatus(string message, StatusMessageType type)
         {
             messages.Add(new KeyValuePair<string, StatusMessageType>(message, type));
+        }
+
+        public void ReportStatus(string message)
+        {
+            ReportStatus(message, StatusMessageType.Information);
+        }
+
+        /// <summary>Reports an error about the objects.</summary>
+        public void ReportStatus(string message, ICollection<IEvaluation> objects)
+        {
+            ReportStatus(message, StatusMessageType.Error);
         }
     }
 
@@ -158,12 +171,14 @@ namespace OblaLio.UserInterface
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>
-    public class InteractionWindow : IHostWindow
+    public class InteractionWindow : IHostWindow, IHasRootContext
     {
         public InteractionWindow(Document document)
         {
             Document = document;
         }
+
+        public RootContext RootContext { get; } = new RootContext();
 
         public static InteractionWindow ActiveWindow { get; set; }
 

@@ -51,6 +51,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Absolute Value.
+        /// </summary>
+        internal static string AbsoluteValueText {
+            get {
+                return ResourceManager.GetString("AbsoluteValueText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap AddToLibrary16 {
@@ -83,6 +92,24 @@ namespace OblaLio.Properties {
         internal static string Automatic {
             get {
                 return ResourceManager.GetString("Automatic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Basic.
+        /// </summary>
+        internal static string Basic {
+            get {
+                return ResourceManager.GetString("Basic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend.
+        /// </summary>
+        internal static string Bend {
+            get {
+                return ResourceManager.GetString("Bend", resourceCulture);
             }
         }
         
@@ -123,11 +150,146 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Bend Allowance.
+        /// </summary>
+        internal static string ChangeSheetMetalBendAllowance {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Angle.
+        /// </summary>
+        internal static string ChangeSheetMetalBendAngle {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Deduction.
+        /// </summary>
+        internal static string ChangeSheetMetalBendDeduction {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Radius.
+        /// </summary>
+        internal static string ChangeSheetMetalBendRadius {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Relief Depth.
+        /// </summary>
+        internal static string ChangeSheetMetalBendReliefDepth {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendReliefDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Relief Type.
+        /// </summary>
+        internal static string ChangeSheetMetalBendReliefType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendReliefType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Relief Width.
+        /// </summary>
+        internal static string ChangeSheetMetalBendReliefWidth {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendReliefWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Steps.
+        /// </summary>
+        internal static string ChangeSheetMetalBendSteps {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendSteps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Junction Gap.
+        /// </summary>
+        internal static string ChangeSheetMetalJunctionGap {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJunctionGap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Junction Type.
+        /// </summary>
+        internal static string ChangeSheetMetalJunctionType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJunctionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Overlap Proportion.
+        /// </summary>
+        internal static string ChangeSheetMetalOverlapProportion {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Vee Die Width.
+        /// </summary>
+        internal static string ChangeSheetMetalVeeDieWidth {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalVeeDieWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Circular.
+        /// </summary>
+        internal static string Circular {
+            get {
+                return ResourceManager.GetString("Circular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap copyToolStripButton_Image {
             get {
                 return GetBitmap("copyToolStripButton_Image");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Corner.
+        /// </summary>
+        internal static string Corner {
+            get {
+                return ResourceManager.GetString("Corner", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cylindrical.
+        /// </summary>
+        internal static string Cylindrical {
+            get {
+                return ResourceManager.GetString("Cylindrical", resourceCulture);
             }
         }
         
@@ -204,6 +366,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Diagonal.
+        /// </summary>
+        internal static string Diagonal {
+            get {
+                return ResourceManager.GetString("Diagonal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to .
         /// </summary>
         internal static string EmptyHelp {
@@ -213,11 +384,83 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The length must be greater than zero..
+        /// </summary>
+        internal static string ErrorLengthValueMustBePositive {
+            get {
+                return ResourceManager.GetString("ErrorLengthValueMustBePositive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Properties.
         /// </summary>
         internal static string ExecuteSetterDelegateListCommandName {
             get {
                 return ResourceManager.GetString("ExecuteSetterDelegateListCommandName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Filled.
+        /// </summary>
+        internal static string Filled {
+            get {
+                return ResourceManager.GetString("Filled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flange.
+        /// </summary>
+        internal static string Flange {
+            get {
+                return ResourceManager.GetString("Flange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flat.
+        /// </summary>
+        internal static string Flat {
+            get {
+                return ResourceManager.GetString("Flat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No Flatten.
+        /// </summary>
+        internal static string FlattenFormTypeNoFlatten {
+            get {
+                return ResourceManager.GetString("FlattenFormTypeNoFlatten", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Outline.
+        /// </summary>
+        internal static string FlattenFormTypeOutline {
+            get {
+                return ResourceManager.GetString("FlattenFormTypeOutline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remove.
+        /// </summary>
+        internal static string FlattenFormTypeRemove {
+            get {
+                return ResourceManager.GetString("FlattenFormTypeRemove", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Full Overlap.
+        /// </summary>
+        internal static string FullOverlap {
+            get {
+                return ResourceManager.GetString("FullOverlap", resourceCulture);
             }
         }
         
@@ -236,6 +479,42 @@ namespace OblaLio.Properties {
         internal static string IsFluid {
             get {
                 return ResourceManager.GetString("IsFluid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Constant.
+        /// </summary>
+        internal static string KFactorTypeConstant {
+            get {
+                return ResourceManager.GetString("KFactorTypeConstant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Variable.
+        /// </summary>
+        internal static string KFactorTypeVariable {
+            get {
+                return ResourceManager.GetString("KFactorTypeVariable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Laser Edge.
+        /// </summary>
+        internal static string LaserEdge {
+            get {
+                return ResourceManager.GetString("LaserEdge", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Laser Symmetric.
+        /// </summary>
+        internal static string LaserSymmetric {
+            get {
+                return ResourceManager.GetString("LaserSymmetric", resourceCulture);
             }
         }
         
@@ -357,6 +636,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Middle.
+        /// </summary>
+        internal static string Middle {
+            get {
+                return ResourceManager.GetString("Middle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Misc.
         /// </summary>
         internal static string MiscGroup {
@@ -420,11 +708,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No Overlap.
+        /// </summary>
+        internal static string NoOverlap {
+            get {
+                return ResourceManager.GetString("NoOverlap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Number.
         /// </summary>
         internal static string NumberType {
             get {
                 return ResourceManager.GetString("NumberType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Oblong.
+        /// </summary>
+        internal static string Oblong {
+            get {
+                return ResourceManager.GetString("Oblong", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Other Face.
+        /// </summary>
+        internal static string OtherFace {
+            get {
+                return ResourceManager.GetString("OtherFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Partial Overlap.
+        /// </summary>
+        internal static string PartialOverlap {
+            get {
+                return ResourceManager.GetString("PartialOverlap", resourceCulture);
             }
         }
         
@@ -456,6 +780,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Punch.
+        /// </summary>
+        internal static string Punch {
+            get {
+                return ResourceManager.GetString("Punch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rectangular.
+        /// </summary>
+        internal static string Rectangular {
+            get {
+                return ResourceManager.GetString("Rectangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap Refresh {
@@ -474,11 +816,227 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Rip.
+        /// </summary>
+        internal static string Rip {
+            get {
+                return ResourceManager.GetString("Rip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rounded.
+        /// </summary>
+        internal static string Rounded {
+            get {
+                return ResourceManager.GetString("Rounded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sharp.
+        /// </summary>
+        internal static string Sharp {
+            get {
+                return ResourceManager.GetString("Sharp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Allowance.
+        /// </summary>
+        internal static string SheetMetalBendAllowance {
+            get {
+                return ResourceManager.GetString("SheetMetalBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Angle.
+        /// </summary>
+        internal static string SheetMetalBendAngle {
+            get {
+                return ResourceManager.GetString("SheetMetalBendAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Deduction.
+        /// </summary>
+        internal static string SheetMetalBendDeduction {
+            get {
+                return ResourceManager.GetString("SheetMetalBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Relief Depth.
+        /// </summary>
+        internal static string SheetMetalBendReliefDepth {
+            get {
+                return ResourceManager.GetString("SheetMetalBendReliefDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Relief Type.
+        /// </summary>
+        internal static string SheetMetalBendReliefType {
+            get {
+                return ResourceManager.GetString("SheetMetalBendReliefType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Relief Width.
+        /// </summary>
+        internal static string SheetMetalBendReliefWidth {
+            get {
+                return ResourceManager.GetString("SheetMetalBendReliefWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Steps.
+        /// </summary>
+        internal static string SheetMetalBendSteps {
+            get {
+                return ResourceManager.GetString("SheetMetalBendSteps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sheet Metal.
+        /// </summary>
+        internal static string SheetMetalGroup {
+            get {
+                return ResourceManager.GetString("SheetMetalGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inner Radius.
+        /// </summary>
+        internal static string SheetMetalInnerRadius {
+            get {
+                return ResourceManager.GetString("SheetMetalInnerRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value.
+        /// </summary>
+        internal static string SheetMetalInnerRadiusValue {
+            get {
+                return ResourceManager.GetString("SheetMetalInnerRadiusValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Junction Gap.
+        /// </summary>
+        internal static string SheetMetalJunctionGap {
+            get {
+                return ResourceManager.GetString("SheetMetalJunctionGap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Junction Type.
+        /// </summary>
+        internal static string SheetMetalJunctionType {
+            get {
+                return ResourceManager.GetString("SheetMetalJunctionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Overlap Proportion.
+        /// </summary>
+        internal static string SheetMetalOverlapProportion {
+            get {
+                return ResourceManager.GetString("SheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thickness Ratio.
+        /// </summary>
+        internal static string SheetMetalThicknessRatioText {
+            get {
+                return ResourceManager.GetString("SheetMetalThicknessRatioText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Vee Die Width.
+        /// </summary>
+        internal static string SheetMetalVeeDieWidth {
+            get {
+                return ResourceManager.GetString("SheetMetalVeeDieWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Smooth.
+        /// </summary>
+        internal static string Smooth {
+            get {
+                return ResourceManager.GetString("Smooth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Square.
+        /// </summary>
+        internal static string Square {
+            get {
+                return ResourceManager.GetString("Square", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Text.
         /// </summary>
         internal static string TextType {
             get {
                 return ResourceManager.GetString("TextType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This Face.
+        /// </summary>
+        internal static string ThisFace {
+            get {
+                return ResourceManager.GetString("ThisFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Triangular.
+        /// </summary>
+        internal static string Triangular {
+            get {
+                return ResourceManager.GetString("Triangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type.
+        /// </summary>
+        internal static string TypeProperty {
+            get {
+                return ResourceManager.GetString("TypeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Watertight.
+        /// </summary>
+        internal static string Watertight {
+            get {
+                return ResourceManager.GetString("Watertight", resourceCulture);
             }
         }
         
