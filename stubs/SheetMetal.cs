@@ -141,11 +141,6 @@ namespace OblaLio
         bool TryGetParameter(SheetMetalFormParameterType type, out ISheetMetalObjectParameterValue value);
     }
 
-    public interface INominalFace : IEvaluation
-    {
-        Face ModelerFace { get; }
-    }
-
     /// <summary>A junction of a sheet-metal part, with its bend faces, first edge and relief.</summary>
     public class SheetMetalJunction : Evaluation, ISheetMetalJunction
     {
@@ -244,10 +239,7 @@ namespace OblaLio
             get { return Parent.IsDeleted; }
         }
 
-        public bool IsImplicit
-        {
-            get { return true; }
-        }
+        public bool IsImplicit { get; set; }
 
         public IDefinition Definition
         {
@@ -265,22 +257,6 @@ namespace OblaLio
         {
             get { return Parent.Context; }
         }
-
-        public override string ToString()
-        {
-            return Parent + " " + GetType().Name;
-        }
-    }
-
-    public class NominalFace : OwnedEvaluation, INominalFace
-    {
-        public NominalFace(IEvaluation owner, object geometry)
-            : base(owner)
-        {
-            ModelerFace = new Face(geometry);
-        }
-
-        public Face ModelerFace { get; private set; }
     }
 
     public class SheetMetalBendRelief : OwnedEvaluation, ISheetMetalBendRelief
@@ -606,122 +582,6 @@ namespace OblaLio.UserInterface
     }
 }
 
-namespace OblaLio.Modeler
-{
-    /// <summary>A face of the modeler: its surface.</summary>
-    public class Face
-    {
-        private readonly object geometry;
-
-        public Face(object geometry)
-        {
-            this.geometry = geometry;
-        }
-
-        /// <summary>The surface, when it is of type T; else null.</summary>
-        public T GetGeometry<T>() where T : class
-        {
-            return geometry as T;
-        }
-    }
-
-    /// <summary>An edge of the modeler.</summary>
-    public class Edge
-    {
-        internal INominalEdge NominalEdge { get; set; }
-
-        /// <summary>One of the document's edges that stand on this one.</summary>
-        public INominalEdge GetOneNominalEdge()
-        {
-            return NominalEdge;
-        }
-    }
-
-    public class NominalEdge : OwnedEvaluation, INominalEdge
-    {
-        public NominalEdge(IEvaluation owner, Edge edge)
-            : base(owner)
-        {
-            ModelerEdge = edge;
-        }
-
-        public object ModelerEdge { get; private set; }
-    }
-}
-
-namespace OblaLio.Modeler.Wrappers
-{
-    public static class SheetWrapper
-    {
-        /// <summary>The radius of the face half-way along it; false for a face without one.</summary>
-        public static bool GetMidRadius(Face face, out double radius)
-        {
-            var geometry = face.GetGeometry<IHasRadiusGeometry>();
-            radius = geometry == null ? 0 : geometry.Radius;
-            return geometry != null;
-        }
-    }
-}
-
-namespace OblaLio.Geometry
-{
-    public interface IHasRadius
-    {
-        double Radius { get; }
-    }
-
-    public interface IHasRadiusGeometry : IHasRadius
-    {
-    }
-
-    public class Cylinder : IHasRadiusGeometry
-    {
-        public Cylinder(double radius)
-        {
-            Radius = radius;
-        }
-
-        public double Radius { get; set; }
-    }
-
-    /// <summary>The tolerances within which lengths (metres) and angles (radians) count as equal.</summary>
-    public static class Accuracy
-    {
-        public const double LengthAccuracy = 1e-8;
-
-        public const double AngleAccuracy = 1e-6;
-
-        public static bool EqualLengths(double a, double b)
-        {
-            return Math.Abs(a - b) <= LengthAccuracy;
-        }
-
-        public static bool LengthIsPositive(double length)
-        {
-            return length > LengthAccuracy;
-        }
-    }
-}
-
-namespace OblaLio.Commands
-{
-    /// <summary>The options of a geometry command; the stand-in has no geometry and keeps them as given.</summary>
-    public class GeometryCommandOptions
-    {
-        public GeometryCommandOptions(params bool[] flags)
-        {
-            Flags = flags;
-        }
-
-        public bool[] Flags { get; private set; }
-    }
-
-    /// <summary>What a geometry command pulled; the stand-in pulls no geometry.</summary>
-    public class PullResults
-    {
-    }
-}
-
 namespace OblaLio.Commands.SheetMetal
 {
     public static class SheetMetalCommandHelper
@@ -756,12 +616,12 @@ namespace OblaLio.Commands.SheetMetal
         protected ModifySheetMetalPropertiesCommand(string name, ICollection<ISheetMetalJunction> junctions)
         {
             Name = name;
-            Junctions = junctions;
+            this.junctions = junctions;
         }
 
-        public string Name { get; private set; }
+        private readonly ICollection<ISheetMetalJunction> junctions;
 
-        public ICollection<ISheetMetalJunction> Junctions { get; private set; }
+        public string Name { get; private set; }
 
         public bool IsAborted
         {
@@ -774,7 +634,7 @@ namespace OblaLio.Commands.SheetMetal
 
         public void Apply()
         {
-            foreach (ISheetMetalJunction junction in Junctions)
+            foreach (ISheetMetalJunction junction in junctions)
                 Modify((SheetMetalJunction)Occurrence.GetMaster(junction));
         }
 
@@ -900,10 +760,7 @@ namespace OblaLio.Commands.SheetMetal
             : base("Modify Bend Angle", junctions)
         {
             this.angle = angle;
-            SecondarySelection = secondarySelection;
         }
-
-        public ICollection<IEvaluation> SecondarySelection { get; private set; }
 
         protected override void Modify(SheetMetalJunction junction)
         {
@@ -990,17 +847,14 @@ namespace OblaLio.Commands.SheetMetal
         private readonly SheetMetalJunctionType type;
         private readonly SheetMetalBendReliefType reliefType;
 
-        /// <summary>Changes the junctions, at the given edges, to the type, and gives them the relief type.</summary>
+        /// <summary>Changes the junctions to the type, and gives them the relief type; the stand-in has no edges to rebuild them at.</summary>
         public ModifySheetMetalJunctionCommand(RootContext context, GeometryCommandOptions options, ICollection<ISheetMetalJunction> junctions,
             ICollection<INominalEdge> edges, SheetMetalJunctionType type, SheetMetalBendReliefType reliefType, PullResults pullResults)
             : base("Modify Junction", junctions)
         {
-            Edges = edges;
             this.type = type;
             this.reliefType = reliefType;
         }
-
-        public ICollection<INominalEdge> Edges { get; private set; }
 
         protected override void Modify(SheetMetalJunction junction)
         {
@@ -1048,7 +902,7 @@ namespace OblaLio.Commands.SheetMetal
                 var part = eval.GetParent<IPart>();
                 var behavior = SheetMetalBehavior.GetBehavior(part) as SheetMetalBehavior;
                 if (behavior == null)
-                    throw new CommandException(eval + " is in no sheet-metal part.");
+                    throw new CommandException(eval.Moniker + " is in no sheet-metal part.");
                 var junction = new SheetMetalJunction((Document)eval.Context.Document, "Junction", part, type, behavior.InnerRadius, Math.PI / 2);
                 junction.Relief.Type = reliefType;
             }
@@ -1078,7 +932,8 @@ namespace OblaLio.Commands.SheetMetal
     }
 }
 
-// Also used by analysis mesh (IPart) and by other areas (model, selection, numbers, collections): merged by the lead
+// Also used by analysis mesh (IPart) and by other areas (model, selection, numbers, collections,
+// geometry, geometry commands, modeler wrappers): merged by the lead
 namespace OblaLio
 {
     public enum PartType
@@ -1269,7 +1124,139 @@ namespace OblaLio.Collections
     }
 }
 
+namespace OblaLio.Geometry
+{
+    public interface IHasRadius
+    {
+        double Radius { get; }
+    }
+
+    public interface IHasRadiusGeometry : IHasRadius
+    {
+    }
+
+    public class Cylinder : IHasRadiusGeometry
+    {
+        public Cylinder(double radius)
+        {
+            Radius = radius;
+        }
+
+        public double Radius { get; set; }
+    }
+
+    /// <summary>The tolerances within which lengths (metres) and angles (radians) count as equal.</summary>
+    public static class Accuracy
+    {
+        public const double LengthAccuracy = 1e-8;
+
+        public const double AngleAccuracy = 1e-6;
+
+        public static bool EqualLengths(double a, double b)
+        {
+            return Math.Abs(a - b) <= LengthAccuracy;
+        }
+
+        public static bool LengthIsPositive(double length)
+        {
+            return length > LengthAccuracy;
+        }
+    }
+}
+
+namespace OblaLio.Commands
+{
+    /// <summary>The options of a geometry command; the stand-in has no geometry for them to act on.</summary>
+    public class GeometryCommandOptions
+    {
+        public GeometryCommandOptions(params bool[] flags)
+        {
+        }
+    }
+
+    /// <summary>What a geometry command pulled; the stand-in pulls no geometry.</summary>
+    public class PullResults
+    {
+    }
+}
+
+namespace OblaLio.Modeler.Wrappers
+{
+    public static class SheetWrapper
+    {
+        /// <summary>The radius of the face half-way along it; false for a face without one.</summary>
+        public static bool GetMidRadius(Face face, out double radius)
+        {
+            var geometry = face.GetGeometry<IHasRadiusGeometry>();
+            radius = geometry == null ? 0 : geometry.Radius;
+            return geometry != null;
+        }
+    }
+}
+
 // Also used by faces and edges: merged by the lead
+namespace OblaLio
+{
+    public interface INominalFace : IEvaluation
+    {
+        Face ModelerFace { get; }
+    }
+
+    public class NominalFace : OwnedEvaluation, INominalFace
+    {
+        public NominalFace(IEvaluation owner, object geometry)
+            : base(owner)
+        {
+            ModelerFace = new Face(geometry);
+        }
+
+        public Face ModelerFace { get; private set; }
+    }
+}
+
+namespace OblaLio.Modeler
+{
+    /// <summary>A face of the modeler: its surface.</summary>
+    public class Face
+    {
+        private readonly object geometry;
+
+        public Face(object geometry)
+        {
+            this.geometry = geometry;
+        }
+
+        /// <summary>The surface, when it is of type T; else null.</summary>
+        public T GetGeometry<T>() where T : class
+        {
+            return geometry as T;
+        }
+    }
+
+    /// <summary>An edge of the modeler.</summary>
+    public class Edge
+    {
+        internal INominalEdge NominalEdge { get; set; }
+
+        /// <summary>One of the document's edges that stand on this one.</summary>
+        public INominalEdge GetOneNominalEdge()
+        {
+            return NominalEdge;
+        }
+    }
+
+    public class NominalEdge : OwnedEvaluation, INominalEdge
+    {
+        public NominalEdge(IEvaluation owner, Edge edge)
+            : base(owner)
+        {
+            ModelerEdge = edge;
+        }
+
+        public object ModelerEdge { get; private set; }
+    }
+}
+
 namespace OblaLio.Commands
 {
     /// <summary>The face a thin wall is offset from.</summary>
