@@ -23,6 +23,7 @@ namespace OblaLio.Example
             AddProxy<INominalThread>(selected, proxies, items => new NominalThreadPropertiesProxy(items, true));
             AddProxy<IBeam>(selected, proxies, items => new BeamPropertiesProxy(items, true));
             AddProxy<ISketchCurve>(selected, proxies, items => new SketchCurvePropertiesProxy(items, true));
+            AddProxy<ISheetMetalJunction>(selected, proxies, items => new SheetMetalBendPropertiesProxy(UserInterface.Session.Current, items, true));
             return proxies.ToArray();
         }
 

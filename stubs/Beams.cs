@@ -97,7 +97,7 @@ namespace OblaLio
     {
         BeamProfileAspect BeamProfileAspect { get; }
 
-        /// <summary>The turn of the section about the path, in degrees.</summary>
+        /// <summary>The turn of the section about the path, in radians.</summary>
         double Orientation { get; }
 
         bool IsPathReversed { get; }
@@ -264,14 +264,14 @@ namespace OblaLio.Commands
 
     public class SetBeamOrientationCommand : BeamCommand
     {
-        private SetBeamOrientationCommand(ICollection<IBeam> beams, double degrees)
-            : base("Set Beam Orientation", beams, beam => beam.Orientation = degrees)
+        private SetBeamOrientationCommand(ICollection<IBeam> beams, double radians)
+            : base("Set Beam Orientation", beams, beam => beam.Orientation = radians)
         {
         }
 
-        public static ICommand Create(ICollection<IBeam> beams, double degrees)
+        public static ICommand Create(ICollection<IBeam> beams, double radians)
         {
-            return new SetBeamOrientationCommand(beams, degrees);
+            return new SetBeamOrientationCommand(beams, radians);
         }
     }
 

@@ -74,12 +74,52 @@ namespace OblaLio.Numeric
 
     public static class Length
     {
-        [Flags]
-        public enum FormatOptions
+        /// <summary>
+        /// How a length is written: whether a negative value keeps its sign, whether a positive
+        /// one gets a plus sign, whether trailing zeros go, and to how many decimals it is rounded
+        /// (the units' own when less than 0).
+        /// </summary>
+        public sealed class FormatOptions
         {
-            Default = 0,
-            AllowNegative = 1,
-            DefaultAllowNegative = AllowNegative
+            public static readonly FormatOptions Default = new FormatOptions(false, false, true, -1);
+
+            public static readonly FormatOptions DefaultAllowNegative = new FormatOptions(true, false, true, -1);
+
+            public FormatOptions(bool allowNegative, bool showPlus, bool trimZeros, int decimals)
+            {
+                AllowNegative = allowNegative;
+                ShowPlus = showPlus;
+                TrimZeros = trimZeros;
+                Decimals = decimals;
+            }
+
+            public bool AllowNegative { get; private set; }
+
+            public bool ShowPlus { get; private set; }
+
+            public bool TrimZeros { get; private set; }
+
+            public int Decimals { get; private set; }
+        }
+
+        public static string Format(double meters, IUnits units)
+        {
+            return Format(meters, units, FormatOptions.Default);
+        }
+
+        public static string Format(double meters, IHasUnits context)
+        {
+            return Format(meters, context.Units);
+        }
+
+        public static string Format(double meters, IUnits units, FormatOptions options)
+        {
+            return Format(meters, units, options, options.ShowPlus, true, null, options.TrimZeros, true, false);
+        }
+
+        public static string Format(double meters, IHasUnits context, FormatOptions options)
+        {
+            return Format(meters, context.Units, options);
         }
 
         /// <summary>A length in metres, rounded to the units' decimals, localized, with the symbol after a space.</summary>
@@ -89,8 +129,8 @@ namespace OblaLio.Numeric
         }
 
         /// <summary>
-        /// Formats a length given in metres in the units' length unit: rounded to the units'
-        /// decimals when round is set (else with the fixed format, or in full), with trailing zeros
+        /// Formats a length given in metres in the units' length unit: rounded to the options'
+        /// (or else the units') decimals when round is set (else with the fixed format, or in full), with trailing zeros
         /// trimmed, in the current culture when localize is set (else invariant), with a leading
         /// plus sign for positive values when showPlus is set, and with the symbol when the units
         /// display it. Negative values lose their sign unless the options allow it.
@@ -100,10 +140,10 @@ namespace OblaLio.Numeric
         {
             LengthProperties length = units.LengthProperties;
             double value = meters / length.MetersPerUnit;
-            if ((options & FormatOptions.AllowNegative) == 0)
+            if (!options.AllowNegative)
                 value = Math.Abs(value);
             CultureInfo culture = localize ? CultureInfo.CurrentCulture : CultureInfo.InvariantCulture;
-            string format = round ? "F" + length.Decimals : (fixedFormat ?? "R");
+            string format = round ? "F" + (options.Decimals < 0 ? length.Decimals : options.Decimals) : (fixedFormat ?? "R");
             string text = value.ToString(format, culture);
             string separator = culture.NumberFormat.NumberDecimalSeparator;
             if (trimZeros && text.Contains(separator) && text.IndexOf('E') < 0)
@@ -121,12 +161,6 @@ namespace OblaLio.Numeric
         public static bool Parse(string text, IUnits units, out double meters)
         {
             return ParsePowerofLength(text, units, 1, out meters);
-        }
-
-        /// <summary>A length in the owner's units, rounded, as the grid shows it.</summary>
-        public static string Format(double meters, IHasUnits owner, FormatOptions options)
-        {
-            return Format(meters, owner.Units, options, false, true, null, true, true, false);
         }
 
         /// <summary>Reads a number in the owner's units, with or without their symbol, as metres.</summary>
@@ -153,19 +187,19 @@ namespace OblaLio.Numeric
         }
     }
 
-    /// <summary>Angles in degrees, shown with the units' decimals and a degree sign.</summary>
+    /// <summary>Angles, kept in radians and shown in degrees with the units' decimals and a degree sign.</summary>
     public static class Angle
     {
-        public static string Format(double degrees, IUnits units)
+        public static string Format(double radians, IUnits units)
         {
-            string text = Math.Round(degrees, units.LengthProperties.Decimals).ToString(CultureInfo.CurrentCulture);
-            return text + "°";
+            double degrees = Math.Round(radians * 180 / Math.PI, units.LengthProperties.Decimals);
+            return degrees.ToString(CultureInfo.CurrentCulture) + "°";
         }
 
-        /// <summary>Reads degrees, with or without "°", "deg" or "degrees" after the number.</summary>
-        public static bool Parse(string text, out double degrees)
+        /// <summary>Reads degrees, with or without "°", "deg" or "degrees" after the number, as radians.</summary>
+        public static bool Parse(string text, out double radians)
         {
-            degrees = 0;
+            radians = 0;
             if (text == null)
                 return false;
             text = text.Trim();
@@ -177,7 +211,29 @@ namespace OblaLio.Numeric
                     break;
                 }
             }
-            return double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out degrees);
+            double degrees;
+            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out degrees))
+                return false;
+            radians = degrees * Math.PI / 180;
+            return true;
+        }
+    }
+
+    /// <summary>Proportions shown as percentages.</summary>
+    public static class Percentage
+    {
+        public static string Format(double proportion)
+        {
+            return (proportion * 100).ToString("0.##", CultureInfo.CurrentCulture) + "%";
+        }
+
+        /// <summary>A percentage, with or without the percent sign, as a proportion.</summary>
+        public static bool Parse(string text, out double proportion)
+        {
+            double percent = 0;
+            bool parsed = text != null && double.TryParse(text.Trim().TrimEnd('%'), NumberStyles.Float, CultureInfo.CurrentCulture, out percent);
+            proportion = parsed ? percent / 100 : 0;
+            return parsed;
         }
     }
 

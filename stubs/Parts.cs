@@ -10,7 +10,8 @@ namespace OblaLio
     public enum PartType
     {
         Standard,
-        BeamProfile
+        BeamProfile,
+        Folding
     }
 
     public interface IDesign
@@ -56,6 +57,11 @@ namespace OblaLio
     /// <summary>A part of a document's design, such as a beam profile with its section.</summary>
     public class Part : Evaluation, IPart
     {
+        public Part(Document document, string name)
+            : this(document, name, PartType.Standard)
+        {
+        }
+
         public Part(Document document, string name, PartType type)
             : this(document, name, type, Design.Of(document))
         {
@@ -68,7 +74,7 @@ namespace OblaLio
             design.Add(this);
         }
 
-        public PartType Type { get; private set; }
+        public PartType Type { get; set; }
 
         public BeamProfileAspect BeamProfileAspect { get; set; }
 

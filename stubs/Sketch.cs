@@ -609,7 +609,7 @@ namespace OblaLio.UserInterface
     }
 
     /// <summary>The root context of a window on a design.</summary>
-    public class DesignWindowContext : IInteractionContext, IDesignContext
+    public class DesignWindowContext : IInteractionContext, IDesignContext, IHasSelection
     {
         private readonly Document document;
 
@@ -621,6 +621,8 @@ namespace OblaLio.UserInterface
         public IDictionary<SelectionBucket, ICollection<IEvaluation>> BucketSelections { get; } = new Dictionary<SelectionBucket, ICollection<IEvaluation>>();
 
         public Plane SketchingPlane { get; set; }
+
+        public ICollection<IEvaluation> SecondarySelection { get; } = new List<IEvaluation>();
 
         public IDocument Document
         {

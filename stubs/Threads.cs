@@ -248,6 +248,11 @@ namespace OblaLio
 
         public double Radius { get; private set; }
 
+        public Modeler.Face ModelerFace
+        {
+            get { return new Modeler.Face(new Cylinder(Radius)); }
+        }
+
         public double Diameter
         {
             get { return 2 * Radius; }
@@ -738,18 +743,7 @@ namespace OblaLio.Commands
     }
 }
 
-// Also used by faces and other areas: merged by the lead
-namespace OblaLio
-{
-    public interface INominalFace : IEvaluation
-    {
-    }
-
-    public interface IDesignFace
-    {
-    }
-}
-
+// Also used by other areas: merged by the lead
 namespace OblaLio.Collections
 {
     public class ReadOnlyCollection<T> : IEnumerable<T>

@@ -52,7 +52,7 @@ namespace OblaLio.Tests
             TestHost.Row(proxy, "Orientation").SetValue(proxy, "45°");
 
             Assert.Equal("45°", TestHost.Value(proxy, "Orientation"));
-            Assert.Equal(45, TestHost.Get<Beam>(document, "Beam 2").Orientation);
+            Assert.Equal(System.Math.PI / 4, TestHost.Get<Beam>(document, "Beam 2").Orientation, 9);
             Assert.Equal("Set Beam Orientation", Session.Current.History.Last());
         }
 
@@ -63,7 +63,7 @@ namespace OblaLio.Tests
             object proxy = Proxy(document, "Beam 2");
 
             Assert.Throws<CommandException>(() => TestHost.Row(proxy, "Orientation").SetValue(proxy, "steep"));
-            Assert.Equal(90, TestHost.Get<Beam>(document, "Beam 2").Orientation);
+            Assert.Equal(System.Math.PI / 2, TestHost.Get<Beam>(document, "Beam 2").Orientation, 9);
             TestHost.Row(proxy, "Orientation").SetValue(proxy, "-10");
             Assert.Equal("0°", TestHost.Value(proxy, "Orientation"));
         }
