@@ -42,6 +42,7 @@ namespace OblaLio.Example
         private void ShowSelection()
         {
             dockItem.ResetPropertyGrid();
+            InteractionWindow.ActiveWindow.RootContext.Selection = objectList.SelectedItems.Cast<IEvaluation>().ToList();
             var proxies = ProxyFactory.CreateProxies(objectList.SelectedItems.Cast<IEvaluation>());
             dockItem.SetPropertyGrid(proxies, new ICommonProperties[0]);
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using OblaLio.Scene;
 
 namespace OblaLio.Example
 {
@@ -13,6 +14,7 @@ namespace OblaLio.Example
             AddProxy<IDatum>(selected, proxies, items => new DatumPlanePropertiesProxy(items, true));
             AddProxy<IDatumLine>(selected, proxies, items => new DatumLinePropertiesProxy(items, true));
             AddProxy<IDatumPoint>(selected, proxies, items => new DatumPointPropertiesProxy(items, true));
+            AddProxy<IRefImage>(selected, proxies, items => new RefImagePropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

@@ -50,6 +50,8 @@ namespace OblaLio
             imageWidth = host.PreviewImage.Width;
             imageHeight = host.PreviewImage.Height;
             imageSize = host.PreviewImage.Size;
+            viewWidth = Width;
+            viewHeight = Height;
             // The fit scale is also the lowest zoom, so a new image always starts fully visible.
             zoom = minZoom = GetZoomToFit(Size,imageSize);
             UpdatePreviewImageInfo();
@@ -272,7 +274,7 @@ namespace OblaLio
                     else
                         host.ColorInfoText = string.Format(" R:{0} G:{1} B:{2} A:{3}", color.R, color.G, color.B, color.A);
 
-                    using (Graphics g = Graphics.FromImage(colorImage))
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(colorImage))
                     {
                         // Back.png is drawn first so that a partly transparent colour shows
                         // blended over it in the swatch. colorImage is static, so all instances

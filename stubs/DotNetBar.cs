@@ -1,5 +1,6 @@
 // Stand-in for the DotNetBar renderer (DevComponents.DotNetBar.Rendering): a global Office 2007
-// renderer whose colour table holds the system colours.
+// renderer whose colour table holds the system colours; and for its controls
+// (DevComponents.DotNetBar.Controls) as thin subclasses of the Windows Forms controls they stand for.
 using System.Drawing;
 
 namespace DevComponents.DotNetBar.Rendering
@@ -30,5 +31,25 @@ namespace DevComponents.DotNetBar.Rendering
     public static class GlobalManager
     {
         public static BaseRenderer Renderer { get; set; } = new Office2007Renderer();
+    }
+}
+
+namespace DevComponents.DotNetBar.Controls
+{
+    using System.Windows.Forms;
+
+    /// <summary>DotNetBar's slider: a track bar from 0 to 100, without ticks.</summary>
+    public class Slider : TrackBar
+    {
+        public Slider()
+        {
+            AutoSize = false;
+            Maximum = 100;
+            TickStyle = TickStyle.None;
+        }
+
+        public bool FocusCuesEnabled { get; set; }
+
+        public bool LabelVisible { get; set; }
     }
 }

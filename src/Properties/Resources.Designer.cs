@@ -87,6 +87,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to False.
+        /// </summary>
+        internal static string Boolean_False {
+            get {
+                return ResourceManager.GetString("Boolean_False", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to True.
+        /// </summary>
+        internal static string Boolean_True {
+            get {
+                return ResourceManager.GetString("Boolean_True", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Boolean.
         /// </summary>
         internal static string BoolType {
@@ -105,6 +123,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Keep Aspect Ratio.
+        /// </summary>
+        internal static string ChangeKeepAspect {
+            get {
+                return ResourceManager.GetString("ChangeKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Lock.
+        /// </summary>
+        internal static string ChangeLocked {
+            get {
+                return ResourceManager.GetString("ChangeLocked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Material Properties.
         /// </summary>
         internal static string ChangeMaterialProperties {
@@ -119,6 +155,15 @@ namespace OblaLio.Properties {
         internal static string ChangeProperty {
             get {
                 return ResourceManager.GetString("ChangeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Transparency.
+        /// </summary>
+        internal static string ChangeTransparency {
+            get {
+                return ResourceManager.GetString("ChangeTransparency", resourceCulture);
             }
         }
         
@@ -452,6 +497,78 @@ namespace OblaLio.Properties {
         internal static string Point {
             get {
                 return ResourceManager.GetString("Point", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Advanced.
+        /// </summary>
+        internal static string RefImageAdvanced {
+            get {
+                return ResourceManager.GetString("RefImageAdvanced", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Advanced Settings.
+        /// </summary>
+        internal static string RefImageAdvancedSettings {
+            get {
+                return ResourceManager.GetString("RefImageAdvancedSettings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Keep Aspect Ratio.
+        /// </summary>
+        internal static string RefImageKeepAspect {
+            get {
+                return ResourceManager.GetString("RefImageKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location.
+        /// </summary>
+        internal static string RefImageLocation {
+            get {
+                return ResourceManager.GetString("RefImageLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location and Size.
+        /// </summary>
+        internal static string RefImageLocationAndSize {
+            get {
+                return ResourceManager.GetString("RefImageLocationAndSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Locked.
+        /// </summary>
+        internal static string RefImageLocked {
+            get {
+                return ResourceManager.GetString("RefImageLocked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size.
+        /// </summary>
+        internal static string RefImageSize {
+            get {
+                return ResourceManager.GetString("RefImageSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Opacity.
+        /// </summary>
+        internal static string RefImageTransparency {
+            get {
+                return ResourceManager.GetString("RefImageTransparency", resourceCulture);
             }
         }
         
