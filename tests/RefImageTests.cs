@@ -166,6 +166,24 @@ namespace OblaLio.Tests
         }
 
         [Fact]
+        public void PreviewFormShowsThePictureCentredInItsView()
+        {
+            Document document = TestHost.Open();
+            using (var form = new RefImagePreviewForm(new int[0], Front(document).Image, null))
+            {
+                form.Show();
+                Control preview = form.Controls.Find("preview", false).Single();
+                using (var shot = new Bitmap(preview.Width, preview.Height))
+                {
+                    preview.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+
+                    Assert.Equal(Color.ForestGreen.ToArgb(), shot.GetPixel(preview.Width / 2, preview.Height / 2 + 30).ToArgb());
+                    Assert.Equal(Color.SkyBlue.ToArgb(), shot.GetPixel(preview.Width / 2 - 60, preview.Height / 2 - 40).ToArgb());
+                }
+            }
+        }
+
+        [Fact]
         public void CancelledAdvancedSettingsLeaveTheValue()
         {
             Document document = TestHost.Open();
