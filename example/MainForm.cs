@@ -44,7 +44,12 @@ namespace OblaLio.Example
             dockItem.ResetPropertyGrid();
             InteractionWindow.ActiveWindow.RootContext.Selection = objectList.SelectedItems.Cast<IEvaluation>().ToList();
             var proxies = ProxyFactory.CreateProxies(objectList.SelectedItems.Cast<IEvaluation>());
-            dockItem.SetPropertyGrid(proxies, new ICommonProperties[0]);
+            var commonProxies = ProxyFactory.CreateCommonProperties(objectList.SelectedItems.Cast<IEvaluation>());
+            // With no proxy to apply them to, the common properties are shown by themselves.
+            if (proxies.Length == 0)
+                dockItem.SetPropertyGrid(commonProxies.Cast<object>().ToArray(), new ICommonProperties[0]);
+            else
+                dockItem.SetPropertyGrid(proxies, commonProxies);
         }
     }
 }

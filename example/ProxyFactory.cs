@@ -15,7 +15,17 @@ namespace OblaLio.Example
             AddProxy<IDatumLine>(selected, proxies, items => new DatumLinePropertiesProxy(items, true));
             AddProxy<IDatumPoint>(selected, proxies, items => new DatumPointPropertiesProxy(items, true));
             AddProxy<IRefImage>(selected, proxies, items => new RefImagePropertiesProxy(items, true));
+            AddProxy<ITraceline>(selected, proxies, items => new TracelinePropertiesProxy(items, true));
             return proxies.ToArray();
+        }
+
+        /// <summary>The host's part: makes the common properties that the grid applies over the selection's proxies.</summary>
+        public static ICommonProperties[] CreateCommonProperties(IEnumerable<IEvaluation> selection)
+        {
+            var selected = selection.ToList();
+            var proxies = new List<object>();
+            AddProxy<IMatingCondition>(selected, proxies, items => new MatingConditionPropertiesProxy(UserInterface.Session.Current, items, true));
+            return proxies.Cast<ICommonProperties>().ToArray();
         }
 
         private static void AddProxy<T>(List<IEvaluation> selected, List<object> proxies, System.Func<ICollection<T>, object> create)

@@ -23,6 +23,12 @@ namespace OblaLio.Example
             new RefImage(document, "Reference Image (front)", "front.png", Picture(Color.SkyBlue)) { KeepAspect = true };
             new RefImage(document, "Reference Image (top)", "top.png", Picture(Color.Khaki)) { KeepAspect = true, Lock = RefImageLock.Location, Transparency = 0.5f };
             new RefImage(document, "Reference Video", "walkthrough.mp4", null);
+            var gearbox = new AssemblyPart(document, "Gearbox (assembly)", "Default", "Open", "Service");
+            new Traceline(document, "Traceline 1", gearbox, "Default", "Open");
+            new Traceline(document, "Traceline 2", gearbox, "Default");
+            new MatingCondition(document, "Mate (distance)", MatingConditionType.Distance) { Offset = 0.005 };
+            new MatingCondition(document, "Mate (angle)", MatingConditionType.Angle) { IsReversed = true };
+            new MatingCondition(document, "Mate (cylindrical)", MatingConditionType.Cylindrical);
             return document;
         }
 

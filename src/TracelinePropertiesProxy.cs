@@ -64,9 +64,7 @@ namespace OblaLio
                     }
                 }, delegate ()
                 {
-                    // Reads the state cached when this proxy was built, not the lines' current
-                    // affiliations.
-                    return this.GetCommonValueInLiveTargets(traceline => this.configurations[configuration]);
+                    return this.GetCommonValueInLiveTargets(traceline => traceline.AffiliatedWith.Contains(configuration));
                 }, null, false, string.Format(Resources.TracelineChangeAffiliation, configuration.Name));
                 this.Properties.Add(propertyData);
             }

@@ -318,6 +318,9 @@ namespace OblaLio
     public interface IPart : IHasMaterial
     {
         IEnumerable<IComponent> Components { get; }
+
+        /// <summary>The top of the design the part lies in, whose configurations apply to it.</summary>
+        IConfigurableRoot ConfigurableRoot { get; }
     }
 
     public interface IPartOcc : IPart, IOccurrence

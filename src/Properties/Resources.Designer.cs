@@ -141,6 +141,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Mate Reversed.
+        /// </summary>
+        internal static string ChangeMateIsReversed {
+            get {
+                return ResourceManager.GetString("ChangeMateIsReversed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Mate Offset.
+        /// </summary>
+        internal static string ChangeMateOffset {
+            get {
+                return ResourceManager.GetString("ChangeMateOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Material Properties.
         /// </summary>
         internal static string ChangeMaterialProperties {
@@ -155,6 +173,15 @@ namespace OblaLio.Properties {
         internal static string ChangeProperty {
             get {
                 return ResourceManager.GetString("ChangeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reverse Rotation Direction.
+        /// </summary>
+        internal static string ChangeRotation {
+            get {
+                return ResourceManager.GetString("ChangeRotation", resourceCulture);
             }
         }
         
@@ -290,6 +317,24 @@ namespace OblaLio.Properties {
         internal static string Line {
             get {
                 return ResourceManager.GetString("Line", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mate.
+        /// </summary>
+        internal static string MateGroup {
+            get {
+                return ResourceManager.GetString("MateGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reversed.
+        /// </summary>
+        internal static string MateReversed {
+            get {
+                return ResourceManager.GetString("MateReversed", resourceCulture);
             }
         }
         
@@ -474,6 +519,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string Offset {
+            get {
+                return ResourceManager.GetString("Offset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Pinned.
         /// </summary>
         internal static string Pinned {
@@ -596,6 +650,33 @@ namespace OblaLio.Properties {
         internal static string TextType {
             get {
                 return ResourceManager.GetString("TextType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Affiliated with {0}.
+        /// </summary>
+        internal static string TracelineAffiliatedWith {
+            get {
+                return ResourceManager.GetString("TracelineAffiliatedWith", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Affiliation with {0}.
+        /// </summary>
+        internal static string TracelineChangeAffiliation {
+            get {
+                return ResourceManager.GetString("TracelineChangeAffiliation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Configurations.
+        /// </summary>
+        internal static string TracelineConfigurationsAffiliation {
+            get {
+                return ResourceManager.GetString("TracelineConfigurationsAffiliation", resourceCulture);
             }
         }
         
