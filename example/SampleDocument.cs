@@ -9,6 +9,11 @@ using System;
 using OblaLio.Collections;
 using OblaLio.Geometry;
 using OblaLio.SheetMetal;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using OblaLio.Geometry;
+using OblaLio.Scene;
 
 namespace OblaLio.Example
 {
@@ -93,7 +98,33 @@ namespace OblaLio.Example
             fold.Relief.Type = SheetMetalBendReliefType.Square;
             fold.Relief.ReliefDepth = 0.002;
             fold.Relief.Width = 0.0015;
+            new RefImage(document, "Reference Image (front)", "front.png", Picture(Color.SkyBlue)) { KeepAspect = true };
+            new RefImage(document, "Reference Image (top)", "top.png", Picture(Color.Khaki)) { KeepAspect = true, Lock = RefImageLock.Location, Transparency = 0.5f };
+            new RefImage(document, "Reference Video", "walkthrough.mp4", null);
+            var gearbox = new AssemblyPart(document, "Gearbox (assembly)", "Default", "Open", "Service");
+            new Traceline(document, "Traceline 1", gearbox, "Default", "Open");
+            new Traceline(document, "Traceline 2", gearbox, "Default");
+            new MatingCondition(document, "Mate (distance)", MatingConditionType.Distance) { Offset = 0.005 };
+            new MatingCondition(document, "Mate (angle)", MatingConditionType.Angle) { IsReversed = true };
+            new MatingCondition(document, "Mate (cylindrical)", MatingConditionType.Cylindrical);
             return document;
+        }
+
+        /// <summary>A small picture of a few flat colours, encoded as PNG, for a reference image.</summary>
+        private static byte[] Picture(Color background)
+        {
+            using (var bitmap = new Bitmap(160, 120))
+            using (var stream = new MemoryStream())
+            {
+                using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(background);
+                    graphics.FillRectangle(Brushes.ForestGreen, 0, 80, 160, 40);
+                    graphics.FillEllipse(Brushes.OrangeRed, 60, 20, 40, 40);
+                }
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
         }
     }
 }

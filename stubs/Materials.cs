@@ -322,6 +322,9 @@ namespace OblaLio
         PartType Type { get; }
 
         IEnumerable<IDatum> Datums { get; }
+
+        /// <summary>The top of the design the part lies in, whose configurations apply to it.</summary>
+        IConfigurableRoot ConfigurableRoot { get; }
     }
 
     public interface IPartOcc : IPart, IOccurrence

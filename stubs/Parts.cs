@@ -97,6 +97,18 @@ namespace OblaLio
             get { return ComponentList; }
         }
 
+        /// <summary>The part at the top of the parent chain, when it is a configurable root.</summary>
+        public IConfigurableRoot ConfigurableRoot
+        {
+            get
+            {
+                IEvaluation root = this;
+                while (root.Parent != null)
+                    root = root.Parent;
+                return root as IConfigurableRoot;
+            }
+        }
+
         public IMaterial OverrideMaterial { get; set; }
 
         public IMaterial EffectiveMaterial

@@ -950,6 +950,8 @@ namespace OblaLio.UserInterface
 {
     public interface IHasSelection
     {
+        ICollection<IEvaluation> Selection { get; }
+
         ICollection<IEvaluation> SecondarySelection { get; }
     }
 }

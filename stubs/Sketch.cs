@@ -586,6 +586,8 @@ namespace OblaLio.UserInterface
 
     public interface IInteractionContext
     {
+        ICollection<IEvaluation> Selection { get; }
+
         /// <summary>The objects picked for a tool's secondary roles, such as a mirror line.</summary>
         IDictionary<SelectionBucket, ICollection<IEvaluation>> BucketSelections { get; }
 
@@ -601,6 +603,8 @@ namespace OblaLio.UserInterface
     public interface IInteractionWindow
     {
         IInteractionContext RootContext { get; }
+
+        void UpdateScenes(UpdateSceneType updateType, bool immediate, bool allViews);
     }
 
     /// <summary>A window's own display colours; the stand-in's windows keep none.</summary>
@@ -621,6 +625,9 @@ namespace OblaLio.UserInterface
         public IDictionary<SelectionBucket, ICollection<IEvaluation>> BucketSelections { get; } = new Dictionary<SelectionBucket, ICollection<IEvaluation>>();
 
         public Plane SketchingPlane { get; set; }
+
+        /// <summary>The selected objects; the host sets them when the user selects.</summary>
+        public ICollection<IEvaluation> Selection { get; set; } = new List<IEvaluation>();
 
         public ICollection<IEvaluation> SecondarySelection { get; } = new List<IEvaluation>();
 
@@ -645,9 +652,19 @@ namespace OblaLio.UserInterface
         private static readonly List<InteractionWindow> windows = new List<InteractionWindow>();
         private DesignWindowContext rootContext;
 
-        public IInteractionContext RootContext
+        public DesignWindowContext RootContext
         {
             get { return rootContext ?? (rootContext = new DesignWindowContext(Document)); }
+        }
+
+        IInteractionContext IHasRootContext.RootContext
+        {
+            get { return RootContext; }
+        }
+
+        IInteractionContext IInteractionWindow.RootContext
+        {
+            get { return RootContext; }
         }
 
         public VisualOverrides VisualOverrides { get; } = new VisualOverrides();

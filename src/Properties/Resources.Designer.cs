@@ -1230,6 +1230,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to False.
+        /// </summary>
+        internal static string Boolean_False {
+            get {
+                return ResourceManager.GetString("Boolean_False", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to True.
+        /// </summary>
+        internal static string Boolean_True {
+            get {
+                return ResourceManager.GetString("Boolean_True", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Boolean.
         /// </summary>
         internal static string BoolType {
@@ -1266,11 +1284,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Keep Aspect Ratio.
+        /// </summary>
+        internal static string ChangeKeepAspect {
+            get {
+                return ResourceManager.GetString("ChangeKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Layout.
         /// </summary>
         internal static string ChangeLayout {
             get {
                 return ResourceManager.GetString("ChangeLayout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Lock.
+        /// </summary>
+        internal static string ChangeLocked {
+            get {
+                return ResourceManager.GetString("ChangeLocked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Mate Reversed.
+        /// </summary>
+        internal static string ChangeMateIsReversed {
+            get {
+                return ResourceManager.GetString("ChangeMateIsReversed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Mate Offset.
+        /// </summary>
+        internal static string ChangeMateOffset {
+            get {
+                return ResourceManager.GetString("ChangeMateOffset", resourceCulture);
             }
         }
         
@@ -1316,6 +1370,15 @@ namespace OblaLio.Properties {
         internal static string ChangeProperty {
             get {
                 return ResourceManager.GetString("ChangeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reverse Rotation Direction.
+        /// </summary>
+        internal static string ChangeRotation {
+            get {
+                return ResourceManager.GetString("ChangeRotation", resourceCulture);
             }
         }
         
@@ -1424,6 +1487,15 @@ namespace OblaLio.Properties {
         internal static string ChangeSheetMetalVeeDieWidth {
             get {
                 return ResourceManager.GetString("ChangeSheetMetalVeeDieWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Transparency.
+        /// </summary>
+        internal static string ChangeTransparency {
+            get {
+                return ResourceManager.GetString("ChangeTransparency", resourceCulture);
             }
         }
         
@@ -1766,6 +1838,24 @@ namespace OblaLio.Properties {
         internal static string Line {
             get {
                 return ResourceManager.GetString("Line", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mate.
+        /// </summary>
+        internal static string MateGroup {
+            get {
+                return ResourceManager.GetString("MateGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reversed.
+        /// </summary>
+        internal static string MateReversed {
+            get {
+                return ResourceManager.GetString("MateReversed", resourceCulture);
             }
         }
         
@@ -2157,6 +2247,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string Offset {
+            get {
+                return ResourceManager.GetString("Offset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Other Face.
         /// </summary>
         internal static string OtherFace {
@@ -2229,11 +2328,74 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Advanced.
+        /// </summary>
+        internal static string RefImageAdvanced {
+            get {
+                return ResourceManager.GetString("RefImageAdvanced", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Advanced Settings.
+        /// </summary>
+        internal static string RefImageAdvancedSettings {
+            get {
+                return ResourceManager.GetString("RefImageAdvancedSettings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Keep Aspect Ratio.
+        /// </summary>
+        internal static string RefImageKeepAspect {
+            get {
+                return ResourceManager.GetString("RefImageKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Location.
         /// </summary>
         internal static string RefImageLocation {
             get {
                 return ResourceManager.GetString("RefImageLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location and Size.
+        /// </summary>
+        internal static string RefImageLocationAndSize {
+            get {
+                return ResourceManager.GetString("RefImageLocationAndSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Locked.
+        /// </summary>
+        internal static string RefImageLocked {
+            get {
+                return ResourceManager.GetString("RefImageLocked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size.
+        /// </summary>
+        internal static string RefImageSize {
+            get {
+                return ResourceManager.GetString("RefImageSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Opacity.
+        /// </summary>
+        internal static string RefImageTransparency {
+            get {
+                return ResourceManager.GetString("RefImageTransparency", resourceCulture);
             }
         }
         
@@ -2531,6 +2693,33 @@ namespace OblaLio.Properties {
         internal static string ThisFace {
             get {
                 return ResourceManager.GetString("ThisFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Affiliated with {0}.
+        /// </summary>
+        internal static string TracelineAffiliatedWith {
+            get {
+                return ResourceManager.GetString("TracelineAffiliatedWith", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Affiliation with {0}.
+        /// </summary>
+        internal static string TracelineChangeAffiliation {
+            get {
+                return ResourceManager.GetString("TracelineChangeAffiliation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Configurations.
+        /// </summary>
+        internal static string TracelineConfigurationsAffiliation {
+            get {
+                return ResourceManager.GetString("TracelineConfigurationsAffiliation", resourceCulture);
             }
         }
         
