@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using OblaLio.Annotations;
+using OblaLio.Drawing;
 
 namespace OblaLio.Example
 {
@@ -13,6 +15,10 @@ namespace OblaLio.Example
             AddProxy<IDatum>(selected, proxies, items => new DatumPlanePropertiesProxy(items, true));
             AddProxy<IDatumLine>(selected, proxies, items => new DatumLinePropertiesProxy(items, true));
             AddProxy<IDatumPoint>(selected, proxies, items => new DatumPointPropertiesProxy(items, true));
+            AddProxy<ITable>(selected, proxies, items => new TablePropertiesProxy(items, true, new TableCellSelection(items).TryGet));
+            AddProxy<ICarGridPresentation>(selected, proxies, items => new CarGridPropertiesProxy(items, true));
+            AddProxy<ISurfaceFinish>(selected, proxies, items => new SurfaceFinishPropertiesProxy(items, true));
+            AddProxy<IBarcodeLabel>(selected, proxies, items => new BarcodeLabelPropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

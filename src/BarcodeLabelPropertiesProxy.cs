@@ -16,12 +16,11 @@ namespace OblaLio
 	public sealed class BarcodeLabelPropertiesProxy : MultiObjectProxy<IBarcodeLabel>
 	{
 		/// <summary>
-		/// The uniquePerDocumentPerType flag is passed to the base class as true and
-		/// uniquePerDocument as false. Properties are built once here, so a changed selection or
-		/// symbology needs CreateRefreshedCopy.
+		/// The base class is asked for debug rows and told this is no sub-proxy. Properties are
+		/// built once here, so a changed selection or symbology needs CreateRefreshedCopy.
 		/// </summary>
 		public BarcodeLabelPropertiesProxy(ICollection<IBarcodeLabel> barcodeLabels, bool modifiesDocument)
-			: base(barcodeLabels, modifiesDocument, uniquePerDocumentPerType: true, uniquePerDocument: false)
+			: base(barcodeLabels, modifiesDocument, showDebugProps: true, isSubProxy: false)
 		{
 			// These flags decide which symbology groups get added. A group appears if any selected
 			// label uses that symbology, even in a mixed selection.
@@ -55,12 +54,12 @@ namespace OblaLio
 					anyAztec = true;
 				}
 			}
-			PropertyData spaceProperty = new PropertyData("Space", Resources.CosmeticSpaceType, typeof(CosmeticSpaceType), Resources.CosmeticSpaceGroup, Resources.EmptyHelp, null, typeof(CosmeticSpaceTypeConverter), GetCosmeticSpace(), SetCosmeticSpace, GetCosmeticSpace, null, isReadOnly: false, Resources.ChangeCosmeticSpaceType);
-			PropertyData barcodeTypeProperty = new PropertyData("Barcode Type", Resources.BarcodeType, typeof(BarcodeType), Resources.BarcodeGroup, Resources.EmptyHelp, null, typeof(BarcodeTypeConverter), GetBarcodeType(), SetBarcodeType, GetBarcodeType, null, isReadOnly: false, Resources.BarcodeChangeBarcodeType);
-			PropertyData checkDigitMethodProperty = new PropertyData("Check Digit Method", Resources.BarcodeCheckDigitMethod, typeof(CheckDigitMethod), Resources.BarcodeGroup, Resources.EmptyHelp, null, typeof(BarcodeCheckDigitMethodConverter), GetBarcodeCheckDigitMethod(), SetBarcodeCheckDigitMethod, GetBarcodeCheckDigitMethod, null, isReadOnly: false, Resources.BarcodeChangeBarcodeCheckDigitMethod);
+			PropertyData spaceProperty = new PropertyData("Space", Resources.CosmeticSpaceType, typeof(CosmeticSpaceType), Resources.CosmeticSpaceGroup, Resources.EmptyHelp, null, typeof(CosmeticSpaceTypeConverter), GetCosmeticSpace(), SetCosmeticSpace, GetCosmeticSpace, null, requestHelp: false, Resources.ChangeCosmeticSpaceType);
+			PropertyData barcodeTypeProperty = new PropertyData("Barcode Type", Resources.BarcodeType, typeof(BarcodeType), Resources.BarcodeGroup, Resources.EmptyHelp, null, typeof(BarcodeTypeConverter), GetBarcodeType(), SetBarcodeType, GetBarcodeType, null, requestHelp: false, Resources.BarcodeChangeBarcodeType);
+			PropertyData checkDigitMethodProperty = new PropertyData("Check Digit Method", Resources.BarcodeCheckDigitMethod, typeof(CheckDigitMethod), Resources.BarcodeGroup, Resources.EmptyHelp, null, typeof(BarcodeCheckDigitMethodConverter), GetBarcodeCheckDigitMethod(), SetBarcodeCheckDigitMethod, GetBarcodeCheckDigitMethod, null, requestHelp: false, Resources.BarcodeChangeBarcodeCheckDigitMethod);
 			PropertyData barcodeDataProperty = new PropertyData("Barcode Data", Resources.BarcodeData, typeof(string), Resources.BarcodeGroup, Resources.EmptyHelp, GetBarcodeData(), SetBarcodeData, GetBarcodeData, null, Resources.BarcodeChangeBarcodeData);
 			PropertyData checkDigitsProperty = new PropertyData("Check Digits", Resources.BarcodeCheckDigits, typeof(string), Resources.BarcodeGroup, Resources.EmptyHelp, GetBarcodeCheckDigits(), SetBarcodeCheckDigits, GetBarcodeCheckDigits, null, Resources.BarcodeChangeBarcodeCheckDigits);
-			PropertyData showTextProperty = new PropertyData("Show Barcode Text", Resources.BarcodeShowText, typeof(bool), Resources.BarcodeGroup, Resources.EmptyHelp, null, typeof(BooleanConverter), GetShowText(), SetShowText, GetShowText, null, isReadOnly: false, Resources.BarcodeShowOrHideBarcodeText);
+			PropertyData showTextProperty = new PropertyData("Show Barcode Text", Resources.BarcodeShowText, typeof(bool), Resources.BarcodeGroup, Resources.EmptyHelp, null, typeof(BooleanConverter), GetShowText(), SetShowText, GetShowText, null, requestHelp: false, Resources.BarcodeShowOrHideBarcodeText);
 			PropertyData moduleWidthProperty = new PropertyData("Barcode Module Width", Resources.BarcodeModuleWidth, typeof(double), Resources.BarcodeGroup, Resources.EmptyHelp, GetBarcodeModuleWidth(), SetBarcodeModuleWidth, GetBarcodeModuleWidth, null, Resources.BarcodeChangeBarcodeModuleWidth);
 			PropertyData widthProperty = new PropertyData("Barcode Width", Resources.BarcodeWidth, typeof(double), Resources.BarcodeGroup, Resources.EmptyHelp, GetBarcodeWidth(), SetBarcodeWidth, GetBarcodeWidth, null, Resources.BarcodeChangeBarcodeWidth);
 			PropertyData heightProperty = new PropertyData("Barcode Height", Resources.BarcodeHeight, typeof(double), Resources.BarcodeGroup, Resources.EmptyHelp, GetBarcodeHeight(), SetBarcodeHeight, GetBarcodeHeight, null, Resources.BarcodeChangeBarcodeHeight);
@@ -103,8 +102,8 @@ namespace OblaLio
 			// real values.
 			if (anyDataMatrix)
 			{
-				PropertyData dataMatrixSizeProperty = new PropertyData("Data Matrix Size", Resources.BarcodeDataMatrixSize, typeof(DataMatrixSize), Resources.BarcodeDataMatrixGroup, Resources.EmptyHelp, null, typeof(DataMatrixSizeConverter), GetDataMatrixSize(), SetDataMatrixSize, GetDataMatrixSize, null, isReadOnly: false, Resources.BarcodeChangeDataMatrixSize);
-				PropertyData dataMatrixRectangularProperty = new PropertyData("Data Matrix Rectangular", Resources.BarcodeDataMatrixRectangular, typeof(bool), Resources.BarcodeDataMatrixGroup, Resources.EmptyHelp, null, typeof(BooleanConverter), GetDataMatrixRectangular(), SetDataMatrixRectangular, GetDataMatrixRectangular, null, isReadOnly: false, Resources.BarcodeChangeDataMatrixRectangular);
+				PropertyData dataMatrixSizeProperty = new PropertyData("Data Matrix Size", Resources.BarcodeDataMatrixSize, typeof(DataMatrixSize), Resources.BarcodeDataMatrixGroup, Resources.EmptyHelp, null, typeof(DataMatrixSizeConverter), GetDataMatrixSize(), SetDataMatrixSize, GetDataMatrixSize, null, requestHelp: false, Resources.BarcodeChangeDataMatrixSize);
+				PropertyData dataMatrixRectangularProperty = new PropertyData("Data Matrix Rectangular", Resources.BarcodeDataMatrixRectangular, typeof(bool), Resources.BarcodeDataMatrixGroup, Resources.EmptyHelp, null, typeof(BooleanConverter), GetDataMatrixRectangular(), SetDataMatrixRectangular, GetDataMatrixRectangular, null, requestHelp: false, Resources.BarcodeChangeDataMatrixRectangular);
 				if (anyAreIndependent)
 				{
 					dataMatrixSizeProperty.Attributes = readOnly;
@@ -115,8 +114,8 @@ namespace OblaLio
 			}
 			if (anyQRCode)
 			{
-				PropertyData qrErrorCorrectionProperty = new PropertyData("QRCode Error Correction Level", Resources.BarcodeQRCodeErrorCorrectionLevel, typeof(QRCodeErrorCorrectionLevel), Resources.BarcodeQRCodeGroup, Resources.EmptyHelp, null, typeof(QRCodeErrorCorrectionLevelConverter), GetQRCodeErrorCorrectionLevel(), SetQRCodeErrorCorrectionLevel, GetQRCodeErrorCorrectionLevel, null, isReadOnly: false, Resources.BarcodeChangeQRCodeErrorCorrectionLevel);
-				PropertyData qrEncodingProperty = new PropertyData("QRCode Encoding", Resources.BarcodeQRCodeEncoding, typeof(BarcodeCodePage), Resources.BarcodeQRCodeGroup, Resources.EmptyHelp, null, typeof(BarcodeCodePageConverter), GetBarcodeCodePage(), SetBarcodeCodePage, GetBarcodeCodePage, null, isReadOnly: false, Resources.BarcodeChangeQRCodeEncoding);
+				PropertyData qrErrorCorrectionProperty = new PropertyData("QRCode Error Correction Level", Resources.BarcodeQRCodeErrorCorrectionLevel, typeof(QRCodeErrorCorrectionLevel), Resources.BarcodeQRCodeGroup, Resources.EmptyHelp, null, typeof(QRCodeErrorCorrectionLevelConverter), GetQRCodeErrorCorrectionLevel(), SetQRCodeErrorCorrectionLevel, GetQRCodeErrorCorrectionLevel, null, requestHelp: false, Resources.BarcodeChangeQRCodeErrorCorrectionLevel);
+				PropertyData qrEncodingProperty = new PropertyData("QRCode Encoding", Resources.BarcodeQRCodeEncoding, typeof(BarcodeCodePage), Resources.BarcodeQRCodeGroup, Resources.EmptyHelp, null, typeof(BarcodeCodePageConverter), GetBarcodeCodePage(), SetBarcodeCodePage, GetBarcodeCodePage, null, requestHelp: false, Resources.BarcodeChangeQRCodeEncoding);
 				if (anyAreIndependent)
 				{
 					qrErrorCorrectionProperty.Attributes = readOnly;
@@ -127,9 +126,9 @@ namespace OblaLio
 			}
 			if (anyPDF417)
 			{
-				PropertyData pdf417ErrorCorrectionProperty = new PropertyData("PDF417 Error Correction Level", Resources.BarcodePDF417ErrorCorrectionLevel, typeof(PDF417ErrorCorrectionLevel), Resources.BarcodePDF417Group, Resources.EmptyHelp, null, typeof(PDF417ErrorCorrectionLevelConverter), GetPDF417ErrorCorrectionLevel(), SetPDF417ErrorCorrectionLevel, GetPDF417ErrorCorrectionLevel, null, isReadOnly: false, Resources.BarcodeChangePDF417ErrorCorrectionLevel);
-				PropertyData pdf417RowsProperty = new PropertyData("PDF417 Rows", Resources.BarcodePDF417Rows, typeof(int), Resources.BarcodePDF417Group, Resources.EmptyHelp, null, typeof(PDF417RowsConverter), GetPDF417Rows(), SetPDF417Rows, GetPDF417Rows, null, isReadOnly: false, Resources.BarcodeChangePDF417Rows);
-				PropertyData pdf417ColumnsProperty = new PropertyData("PDF417 Columns", Resources.BarcodePDF417Columns, typeof(int), Resources.BarcodePDF417Group, Resources.EmptyHelp, null, typeof(PDF417RowsConverter), GetPDF417Columns(), SetPDF417Columns, GetPDF417Columns, null, isReadOnly: false, Resources.BarcodeChangePDF417Columns);
+				PropertyData pdf417ErrorCorrectionProperty = new PropertyData("PDF417 Error Correction Level", Resources.BarcodePDF417ErrorCorrectionLevel, typeof(PDF417ErrorCorrectionLevel), Resources.BarcodePDF417Group, Resources.EmptyHelp, null, typeof(PDF417ErrorCorrectionLevelConverter), GetPDF417ErrorCorrectionLevel(), SetPDF417ErrorCorrectionLevel, GetPDF417ErrorCorrectionLevel, null, requestHelp: false, Resources.BarcodeChangePDF417ErrorCorrectionLevel);
+				PropertyData pdf417RowsProperty = new PropertyData("PDF417 Rows", Resources.BarcodePDF417Rows, typeof(int), Resources.BarcodePDF417Group, Resources.EmptyHelp, null, typeof(PDF417RowsConverter), GetPDF417Rows(), SetPDF417Rows, GetPDF417Rows, null, requestHelp: false, Resources.BarcodeChangePDF417Rows);
+				PropertyData pdf417ColumnsProperty = new PropertyData("PDF417 Columns", Resources.BarcodePDF417Columns, typeof(int), Resources.BarcodePDF417Group, Resources.EmptyHelp, null, typeof(PDF417ColumnsConverter), GetPDF417Columns(), SetPDF417Columns, GetPDF417Columns, null, requestHelp: false, Resources.BarcodeChangePDF417Columns);
 				if (anyAreIndependent)
 				{
 					pdf417ErrorCorrectionProperty.Attributes = readOnly;
@@ -146,10 +145,10 @@ namespace OblaLio
 			{
 				return;
 			}
-			PropertyData aztecErrorCorrectionProperty = new PropertyData("Aztec Error Correction Level", Resources.BarcodeAztecErrorCorrectionLevel, typeof(int), Resources.BarcodeAztecGroup, Resources.EmptyHelp, null, typeof(AztecErrorCorrectionLevelConverter), GetAztecErrorCorrectionLevel(), SetAztecErrorCorrectionLevel, GetAztecErrorCorrectionLevel, null, isReadOnly: false, Resources.BarcodeChangeAztecErrorCorrectionLevel);
-			PropertyData aztecSizeProperty = new PropertyData("Aztec Size", Resources.BarcodeAztecSize, typeof(AztecSize), Resources.BarcodeAztecGroup, Resources.EmptyHelp, null, typeof(AztecSizeConverter), GetAztecSize(), SetAztecSize, GetAztecSize, null, isReadOnly: false, Resources.BarcodeChangeAztecSize);
-			PropertyData aztecBinaryEncodingProperty = new PropertyData("Aztec Enforce Binary Encoding", Resources.BarcodeAztecEnforceBinaryEncoding, typeof(bool), Resources.BarcodeAztecGroup, Resources.EmptyHelp, null, typeof(BooleanConverter), GetEnforceBinaryEncoding(), SetEnforceBinaryEncoding, GetEnforceBinaryEncoding, null, isReadOnly: false, Resources.BarcodeChangeAztecEnforceBinaryEncoding);
-			PropertyData aztecRuneProperty = new PropertyData("Aztec Rune", Resources.BarcodeAztecRune, typeof(int), Resources.BarcodeAztecGroup, Resources.EmptyHelp, null, typeof(AztecRuneConverter), GetRune(), SetRune, GetRune, null, isReadOnly: false, Resources.BarcodeChangeAztecRune);
+			PropertyData aztecErrorCorrectionProperty = new PropertyData("Aztec Error Correction Level", Resources.BarcodeAztecErrorCorrectionLevel, typeof(int), Resources.BarcodeAztecGroup, Resources.EmptyHelp, null, typeof(AztecErrorCorrectionLevelConverter), GetAztecErrorCorrectionLevel(), SetAztecErrorCorrectionLevel, GetAztecErrorCorrectionLevel, null, requestHelp: false, Resources.BarcodeChangeAztecErrorCorrectionLevel);
+			PropertyData aztecSizeProperty = new PropertyData("Aztec Size", Resources.BarcodeAztecSize, typeof(AztecSize), Resources.BarcodeAztecGroup, Resources.EmptyHelp, null, typeof(AztecSizeConverter), GetAztecSize(), SetAztecSize, GetAztecSize, null, requestHelp: false, Resources.BarcodeChangeAztecSize);
+			PropertyData aztecBinaryEncodingProperty = new PropertyData("Aztec Enforce Binary Encoding", Resources.BarcodeAztecEnforceBinaryEncoding, typeof(bool), Resources.BarcodeAztecGroup, Resources.EmptyHelp, null, typeof(BooleanConverter), GetEnforceBinaryEncoding(), SetEnforceBinaryEncoding, GetEnforceBinaryEncoding, null, requestHelp: false, Resources.BarcodeChangeAztecEnforceBinaryEncoding);
+			PropertyData aztecRuneProperty = new PropertyData("Aztec Rune", Resources.BarcodeAztecRune, typeof(int), Resources.BarcodeAztecGroup, Resources.EmptyHelp, null, typeof(AztecRuneConverter), GetRune(), SetRune, GetRune, null, requestHelp: false, Resources.BarcodeChangeAztecRune);
 			if (anyAreIndependent)
 			{
 				aztecErrorCorrectionProperty.Attributes = readOnly;

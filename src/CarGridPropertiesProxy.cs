@@ -511,6 +511,12 @@ namespace OblaLio
 
             Properties.Add(new PropertyData("Z axis label", Resources.ZAxisName, typeof(String), Resources.CarGridParams, Resources.EmptyHelp, GetZAxisName(), new SetterDelegate(this.SetZAxisName), new GetterDelegate(this.GetZAxisName), null, Resources.ChangeCarGridLabelString));
 
+            Properties.Add(new PropertyData("X axis format", GetPostFixedString(XAxisNameString), typeof(DefaultCarGridFormatOptions), Resources.CarGridParams, Resources.EmptyHelp, null, typeof(DefaultCarGridFormatOptions_AxisX_Converter), GetAxisXStyle(), new SetterDelegate(this.SetAxisXStyle), new GetterDelegate(this.GetAxisXStyle), null, false, Resources.ChangeCarGridLabelString));
+
+            Properties.Add(new PropertyData("Y axis format", GetPostFixedString(YAxisNameString), typeof(DefaultCarGridFormatOptions), Resources.CarGridParams, Resources.EmptyHelp, null, typeof(DefaultCarGridFormatOptions_AxisY_Converter), GetAxisYStyle(), new SetterDelegate(this.SetAxisYStyle), new GetterDelegate(this.GetAxisYStyle), null, false, Resources.ChangeCarGridLabelString));
+
+            Properties.Add(new PropertyData("Z axis format", GetPostFixedString(ZAxisNameString), typeof(DefaultCarGridFormatOptions), Resources.CarGridParams, Resources.EmptyHelp, null, typeof(DefaultCarGridFormatOptions_AxisZ_Converter), GetAxisZStyle(), new SetterDelegate(this.SetAxisZStyle), new GetterDelegate(this.GetAxisZStyle), null, false, Resources.ChangeCarGridLabelString));
+
             // Sorting after all rows have been added gives a stable display order no matter how
             // the rows above are arranged.
             Sort();

@@ -322,7 +322,7 @@ namespace OblaLio
         {
             object value =
                 this.GetCommonValueInLiveTargets(
-                    delegate(ISurfaceFinish finish) { return finish.MaterialRemovalAllowance; });
+                    delegate(ISurfaceFinish finish) { return (SurfaceFinishType)finish.MaterialRemovalAllowance; });
 
             return value;
         }
@@ -449,7 +449,7 @@ namespace OblaLio
                 IValidValuesProvider<BomColumnCategoryProxy> validValuesProvider = context.Instance as IValidValuesProvider<BomColumnCategoryProxy>;
                 if (validValuesProvider != null)
                 {
-                    return new TypeConverter.StandardValuesCollection(validValuesProvider.ValidValues.AsTypelessCollection());
+                    return new TypeConverter.StandardValuesCollection(PropertiesHelper.AsTypelessCollection(validValuesProvider.ValidValues));
                 }
             }
             return base.GetStandardValues(context);
@@ -465,7 +465,7 @@ namespace OblaLio
                 IValidValuesProvider<BomColumnPropertyProxy> validValuesProvider = context.Instance as IValidValuesProvider<BomColumnPropertyProxy>;
                 if (validValuesProvider != null)
                 {
-                    return new TypeConverter.StandardValuesCollection(validValuesProvider.ValidValues.AsTypelessCollection());
+                    return new TypeConverter.StandardValuesCollection(PropertiesHelper.AsTypelessCollection(validValuesProvider.ValidValues));
                 }
             }
             return base.GetStandardValues(context);

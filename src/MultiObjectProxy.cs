@@ -177,6 +177,11 @@ namespace OblaLio
             return PropertiesHelper.GetCommonValue(WalkLiveTargets(), getCommonValueDelegate);
         }
 
+        protected object GetCommonValueInLiveTargets<T>(GetCommonValueDelegate<T> getCommonValueDelegate) where T : class, TEvaluation
+        {
+            return PropertiesHelper.GetCommonValue(Walk.Filter<T>(WalkLiveTargets()), getCommonValueDelegate);
+        }
+
         /// <summary>
         /// Yields only targets that are non-null, not deleted, and whose source configuration, if
         /// any, is not deleted.

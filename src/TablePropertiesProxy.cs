@@ -1641,7 +1641,7 @@ namespace OblaLio
 				}
 
 				IHoleTableColumn newHoleTableColumn = null;
-				IHoleTableColumn[] columns;
+				IEnumerable<IHoleTableColumn> columns;
 
 				// Hole charts and hole tables take their candidate types from different lists, and
 				// the same DataSourceType string drives the add/remove branch below.

@@ -152,6 +152,13 @@ namespace OblaLio.UserInterface
     /// <summary>Keeps each datum plane's graphics attribute.</summary>
     public static class AppearanceHelper
     {
+        /// <summary>The colour an object shows: its override colour where it has one.</summary>
+        public static Color GetColor(IEvaluation eval)
+        {
+            var hasColor = eval as IHasMasterColor;
+            return hasColor == null ? Color.Empty : hasColor.MasterOverrideColor;
+        }
+
         private static readonly ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute> attributes = new ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute>();
 
         public static bool GetDatumPlaneAttribute(IDatum datum, out DatumPlaneGraphicsAttribute attribute)

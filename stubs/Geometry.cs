@@ -60,7 +60,7 @@ namespace OblaLio.Geometry
         }
     }
 
-    public class Plane
+    public class Plane : IPlane
     {
         /// <summary>A plane through the origin with the given normal; DirX and DirY complete the frame.</summary>
         public Plane(Point3D origin, Direction dirX, Direction dirY)

@@ -133,6 +133,8 @@ namespace OblaLio
         IEnumerable<IMaterial> Materials { get; }
 
         ICollection<T> GetChildren<T>();
+
+        IList<OblaLio.Annotations.ISurfaceFinishTemplate> SurfaceFinishTemplates { get; }
     }
 
     public class Material : IMaterial
@@ -174,7 +176,7 @@ namespace OblaLio
         }
     }
 
-    /// <summary>The materials of one document.</summary>
+    /// <summary>The settings of one document: its materials and surface finish templates.</summary>
     public class MaterialSettings : IDocumentSettings
     {
         private readonly List<IMaterial> materials = new List<IMaterial>();
@@ -188,6 +190,8 @@ namespace OblaLio
         {
             return materials.OfType<T>().ToList();
         }
+
+        public IList<OblaLio.Annotations.ISurfaceFinishTemplate> SurfaceFinishTemplates { get; } = new List<OblaLio.Annotations.ISurfaceFinishTemplate>();
 
         internal void Add(IMaterial material)
         {
@@ -206,6 +210,11 @@ namespace OblaLio
         {
             var documentMaterial = material as Material;
             return documentMaterial == null ? null : documentMaterial.Settings;
+        }
+
+        public static IDocumentSettings GetDocumentSettings(IDesignContext context)
+        {
+            return ((Document)context.Document).Materials;
         }
     }
 

@@ -9,6 +9,11 @@ namespace OblaLio.Numeric
     {
         LengthProperties LengthProperties { get; }
 
+        /// <summary>Whether the length unit is metric (a power of ten of the metre).</summary>
+        bool IsMetric { get; }
+
+        OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; }
+
         Units CreateLocalCopy();
     }
 
@@ -37,6 +42,7 @@ namespace OblaLio.Numeric
         public Units(string symbol, double metersPerUnit, int decimals)
         {
             LengthProperties = new LengthProperties(symbol, metersPerUnit, decimals);
+            TextHeightUnits = IsMetric ? OblaLio.Annotations.TextHeightUnits.Millimeters : OblaLio.Annotations.TextHeightUnits.Inches;
         }
 
         /// <summary>Millimetres with two decimals.</summary>
@@ -47,10 +53,22 @@ namespace OblaLio.Numeric
 
         public LengthProperties LengthProperties { get; private set; }
 
+        public bool IsMetric
+        {
+            get
+            {
+                double power = Math.Log10(LengthProperties.MetersPerUnit);
+                return Math.Abs(power - Math.Round(power)) < 1e-9;
+            }
+        }
+
+        public OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; set; }
+
         public Units CreateLocalCopy()
         {
             var copy = new Units(LengthProperties.Symbol, LengthProperties.MetersPerUnit, LengthProperties.Decimals);
             copy.LengthProperties.SymbolDisplay = LengthProperties.SymbolDisplay;
+            copy.TextHeightUnits = TextHeightUnits;
             return copy;
         }
     }
@@ -92,6 +110,29 @@ namespace OblaLio.Numeric
             if (length.SymbolDisplay)
                 text += (spaceBeforeSymbol ? " " : string.Empty) + length.Symbol;
             return text;
+        }
+
+        /// <summary>A length in metres, rounded to the units' decimals, in the current culture.</summary>
+        public static string Format(double meters, IUnits units, bool showPlus)
+        {
+            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, false);
+        }
+
+        /// <summary>The length in metres of a number in the units, with or without their symbol.</summary>
+        public static bool Parse(string text, IUnits units, out double meters)
+        {
+            meters = 0;
+            if (text == null)
+                return false;
+            text = text.Trim();
+            string symbol = units.LengthProperties.Symbol;
+            if (text.EndsWith(symbol))
+                text = text.Substring(0, text.Length - symbol.Length).Trim();
+            double value;
+            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                return false;
+            meters = value * units.LengthProperties.MetersPerUnit;
+            return true;
         }
     }
 

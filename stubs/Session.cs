@@ -39,6 +39,11 @@ namespace OblaLio.UserInterface
         {
             messages.Add(new KeyValuePair<string, StatusMessageType>(message, type));
         }
+
+        public void ReportStatus(string message)
+        {
+            ReportStatus(message, StatusMessageType.Information);
+        }
     }
 
     public class ScriptingContext
@@ -96,7 +101,7 @@ namespace OblaLio.UserInterface
                     succeeded = !command.IsAborted;
                 }
             }
-            catch (OblaLio.Commands.CommandException ex)
+            catch (CommandException ex)
             {
                 if (!string.IsNullOrEmpty(ex.Message))
                     StatusQueue.ReportStatus(ex.Message, StatusMessageType.Error);
@@ -171,6 +176,8 @@ namespace OblaLio.UserInterface
 
         public SectionMode SectionMode { get; set; }
 
+        public InteractionView ActiveView { get; } = new InteractionView();
+
         /// <summary>Counts redraw requests; there is no scene to redraw.</summary>
         public int SceneUpdates { get; private set; }
 
@@ -211,14 +218,6 @@ namespace OblaLio.Commands
     {
     }
 
-    public class CommandException : Exception
-    {
-        public CommandException(string message)
-            : base(message)
-        {
-        }
-    }
-
     /// <summary>The stand-in keeps no undo record, so a transaction only marks a unit of work.</summary>
     public sealed class Transaction : IDisposable
     {
@@ -244,6 +243,23 @@ namespace OblaLio.Commands
         public static IUnits GetUnitsSecondary(InteractionWindow window)
         {
             return window == null ? Units.Default : window.Document.UnitsSecondary;
+        }
+    }
+}
+
+namespace OblaLio
+{
+    /// <summary>The failure of a command; the session reports its message.</summary>
+    public class CommandException : Exception
+    {
+        public CommandException(string message)
+            : base(message)
+        {
+        }
+
+        public static CommandException Create(string message)
+        {
+            return new CommandException(message);
         }
     }
 }
