@@ -112,13 +112,10 @@ namespace OblaLio.UICommands
     /// <summary>A command of the host's menus and ribbons; the stand-in runs none of them.</summary>
     public class UICommand
     {
-        public UICommand(string name, Image image)
+        public UICommand(Image image)
         {
-            Name = name;
             Image = image;
         }
-
-        public string Name { get; private set; }
 
         public Image Image { get; private set; }
     }
@@ -131,7 +128,7 @@ namespace OblaLio.UICommands
         private UICommandManager()
         {
             foreach (string name in new[] { "SurfaceFinishMaterialRemovalProhibited", "SurfaceFinishMaterialRemovalRequired", "SurfaceFinishMaterialRemovalUndefined" })
-                commands.Add(name, new UICommand(name, new Bitmap(16, 16)));
+                commands.Add(name, new UICommand(new Bitmap(16, 16)));
         }
 
         public static UICommandManager Instance { get; } = new UICommandManager();

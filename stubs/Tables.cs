@@ -462,11 +462,6 @@ namespace OblaLio.Annotations
             bom.SetColumnContent(columnId, this, columnName);
             return true;
         }
-
-        public override string ToString()
-        {
-            return Title;
-        }
     }
 
     /// <summary>A parts list: the components of an assembly, listed by a table.</summary>

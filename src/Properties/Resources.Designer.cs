@@ -1320,7 +1320,7 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Space.
+        ///   Looks up a localized string similar to Cosmetic Space.
         /// </summary>
         internal static string CosmeticSpaceGroup {
             get {
