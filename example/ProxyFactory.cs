@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using OblaLio.Scene;
+using OblaLio.Annotations;
+using OblaLio.Drawing;
 
 namespace OblaLio.Example
 {
@@ -27,6 +29,10 @@ namespace OblaLio.Example
             AddProxy<ISheetMetalJunction>(selected, proxies, items => new SheetMetalBendPropertiesProxy(UserInterface.Session.Current, items, true));
             AddProxy<IRefImage>(selected, proxies, items => new RefImagePropertiesProxy(items, true));
             AddProxy<ITraceline>(selected, proxies, items => new TracelinePropertiesProxy(items, true));
+            AddProxy<ITable>(selected, proxies, items => new TablePropertiesProxy(items, true, new TableCellSelection(items).TryGet));
+            AddProxy<ICarGridPresentation>(selected, proxies, items => new CarGridPropertiesProxy(items, true));
+            AddProxy<ISurfaceFinish>(selected, proxies, items => new SurfaceFinishPropertiesProxy(items, true));
+            AddProxy<IBarcodeLabel>(selected, proxies, items => new BarcodeLabelPropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

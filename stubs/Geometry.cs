@@ -60,7 +60,7 @@ namespace OblaLio.Geometry
         }
     }
 
-    public class Plane
+    public class Plane : IPlane
     {
         /// <summary>A plane through the origin with the given normal; DirX and DirY complete the frame.</summary>
         public Plane(Point3D origin, Direction dirX, Direction dirY)
@@ -113,6 +113,16 @@ namespace OblaLio.Geometry
         public static bool DoubleIsPositive(double value)
         {
             return value > DoubleAccuracy;
+        }
+
+        public static bool LengthIsZero(double length)
+        {
+            return Math.Abs(length) <= LengthAccuracy;
+        }
+
+        public static bool EqualDoubles(double a, double b)
+        {
+            return Math.Abs(a - b) <= DoubleAccuracy * Math.Max(1, Math.Max(Math.Abs(a), Math.Abs(b)));
         }
 
         /// <summary>Lengths (in metres) within a hundredth of a micrometre are equal.</summary>

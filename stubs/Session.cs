@@ -187,6 +187,8 @@ namespace OblaLio.UserInterface
 
         public SectionMode SectionMode { get; set; }
 
+        public InteractionView ActiveView { get; } = new InteractionView();
+
         /// <summary>Counts redraw requests; there is no scene to redraw.</summary>
         public int SceneUpdates { get; private set; }
 

@@ -315,7 +315,7 @@ namespace OblaLio.Tests
             Document document = TestHost.Open();
             var line = TestHost.Get<SketchCurve>(document, "Sketch Line 1");
             var feedrate = new CustomTextAttribute(document, line, ReservedAttributeName.feedrateAttrName, "100");
-            var table = new Table(document, "Curve Table", TestHost.Get<DatumPlane>(document, "Datum Plane XY"), new MfgCurveTable(new[] { line }));
+            var table = new Table(document, "Curve Table", 2, 0, new MfgCurveTable(new[] { line })) { Parent = TestHost.Get<DatumPlane>(document, "Datum Plane XY") };
             object proxy = Proxy(document, "Sketch Line 1");
             Assert.Null(TestHost.Row(Proxy(document, "Sketch Line 2"), "Feedrate"));
 

@@ -50,9 +50,9 @@ namespace OblaLio.Tests
             Assert.Equal("ISO Metric Coarse", TestHost.Value(proxy, "Series"));
             Assert.Equal("M8", TestHost.Value(proxy, "Size"));
             Assert.Equal("Blind", TestHost.Row(proxy, "Depth Type").Converter.ConvertToString(TestHost.Value(proxy, "Depth Type")));
-            Assert.Equal("12 mm", TestHost.Value(proxy, "Depth"));
-            Assert.Equal("6.65 mm", TestHost.Value(proxy, "Minor Diameter"));
-            Assert.Equal("8 mm", TestHost.Value(proxy, "Major Diameter"));
+            Assert.Equal("12mm", TestHost.Value(proxy, "Depth"));
+            Assert.Equal("6.65mm", TestHost.Value(proxy, "Minor Diameter"));
+            Assert.Equal("8mm", TestHost.Value(proxy, "Major Diameter"));
             Assert.True(TestHost.Row(proxy, "Major Diameter").IsReadOnly);
             Assert.Null(TestHost.Row(proxy, "Offset"));
         }
@@ -142,7 +142,7 @@ namespace OblaLio.Tests
         {
             object proxy = Proxy(Hole, Bolt);
 
-            TestHost.Row(proxy, "Depth").SetValue(proxy, "16 mm");
+            TestHost.Row(proxy, "Depth").SetValue(proxy, "16mm");
             Assert.Equal(0.016, Thread(Hole).Depth.Value, 9);
             Assert.Null(Thread(Bolt).Depth);
 
@@ -174,16 +174,16 @@ namespace OblaLio.Tests
         {
             object proxy = Proxy(Bore);
 
-            Assert.Equal("0.75 mm", TestHost.Value(proxy, "Offset"));
+            Assert.Equal("0.75mm", TestHost.Value(proxy, "Offset"));
             Assert.Null(TestHost.Row(proxy, "Series"));
             Assert.False(TestHost.Row(proxy, "Minor Diameter").IsReadOnly);
 
             TestHost.Row(proxy, "Major Diameter").SetValue(proxy, "10.5");
             Assert.Equal(0.001, ((NominalThreadCustomSizeChoice)Thread(Bore).SizeChoice).Offset, 9);
-            TestHost.Row(proxy, "Minor Diameter").SetValue(proxy, "9 mm");
+            TestHost.Row(proxy, "Minor Diameter").SetValue(proxy, "9mm");
             Assert.Equal(0.0045, Thread(Bore).Face.Radius, 9);
             TestHost.Row(proxy, "Offset").SetValue(proxy, "0.5");
-            Assert.Equal("10 mm", TestHost.Value(proxy, "Major Diameter"));
+            Assert.Equal("10mm", TestHost.Value(proxy, "Major Diameter"));
         }
 
         [Fact]
@@ -228,8 +228,8 @@ namespace OblaLio.Tests
         {
             object proxy = Proxy(Hole, Bolt, Stud, Bore);
 
-            Assert.Equal(new[] { "6.35 mm", "8 mm", "10 mm" }, Choices(proxy, "Major Diameter"));
-            Assert.Equal(new[] { "4.98 mm", "6.65 mm", "8.38 mm" }, Choices(proxy, "Minor Diameter"));
+            Assert.Equal(new[] { "6.35mm", "8mm", "10mm" }, Choices(proxy, "Major Diameter"));
+            Assert.Equal(new[] { "4.98mm", "6.65mm", "8.38mm" }, Choices(proxy, "Minor Diameter"));
             Assert.False(TestHost.Row(proxy, "Minor Diameter").Converter.GetStandardValuesExclusive());
             object bore = Proxy(Bore);
             Assert.False(TestHost.Row(bore, "Major Diameter").Converter.GetStandardValuesSupported(new Context(bore)));
