@@ -33,6 +33,9 @@ namespace OblaLio.Example
             AddProxy<ICarGridPresentation>(selected, proxies, items => new CarGridPropertiesProxy(items, true));
             AddProxy<ISurfaceFinish>(selected, proxies, items => new SurfaceFinishPropertiesProxy(items, true));
             AddProxy<IBarcodeLabel>(selected, proxies, items => new BarcodeLabelPropertiesProxy(items, true));
+            AddProxy<INominalFace>(selected, proxies, items => new NominalFacePropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<INominalEdge>(selected, proxies, items => new NominalEdgePropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<IEdgePoint>(selected, proxies, items => new EdgePointPropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

@@ -16,6 +16,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using OblaLio.Geometry;
 using OblaLio.Scene;
+using System.Linq;
 
 namespace OblaLio.Example
 {
@@ -169,6 +170,54 @@ namespace OblaLio.Example
             new BarcodeLabel(document, "Data Matrix (Lot)", BarcodeType.DataMatrix, "LOT 2026-12", 0.015, 0.015);
             new BarcodeLabel(document, "PDF417 (Shipping)", BarcodeType.PDF417, "SHIP 20417 QTY 12", 0.06, 0.02);
             new BarcodeLabel(document, "Aztec (Ticket)", BarcodeType.Aztec, "TICKET 0042", 0.015, 0.015);
+
+            // Faces, edges and edge points. A 100 x 40 x 5 mm plate: its top and bottom faces form
+            // a thin wall and are meshed by Face Mesh Control 1, with rounds (one of varying
+            // radius), chamfers, a side face that bevels two faces, a painted hole, and two edges
+            // meshed by the edge mesh controls with two points on the first. Then the faces and
+            // edges of two threads, the bracket's bend faces and edges, and a thin wall of the
+            // bracket's sheet. The sheet-metal parts' faces lie on the parts' bodies.
+            var plateBody = new NominalBody(document, "Plate (body)") { Parent = Design.Of(document).MasterPart, IsSolid = true };
+            new NominalBody(document, "Bracket (body)") { Parent = bracket };
+            new NominalBody(document, "Folded Box (body)") { Parent = box };
+            var top = new NominalFace(document, "Top Face", plateBody, new Plane(new Point3D(0, 0, 0.005), x, y)) { ModelerFace = { Area = 0.004, MidPoint = new Point3D(0.05, 0.02, 0.005), Normal = z } };
+            var bottom = new NominalFace(document, "Bottom Face", plateBody, new Plane(new Point3D(0, 0, 0), x, y)) { ModelerFace = { Area = 0.004, MidPoint = new Point3D(0.05, 0.02, 0), Normal = new Direction(0, 0, -1) } };
+            new OffsetRelationship(top, bottom, -0.005);
+            var faceMeshControl = document.Objects.OfType<AnalysisMeshFaceControl>().First();
+            faceMeshControl.Faces.Add(top);
+            faceMeshControl.Faces.Add(bottom);
+            new NominalFace(document, "Round 1", plateBody, new Cylinder(0.002)) { ModelerFace = { FilletInfo = new Modeler.FilletInfo(0.002, true, false) } };
+            new NominalFace(document, "Round 2", plateBody, new Cylinder(0.003)) { ModelerFace = { FilletInfo = new Modeler.FilletInfo(0.003, true, false) } };
+            new NominalFace(document, "Round (varying radius)", plateBody, new Cylinder(0.002)) { ModelerFace = { FilletInfo = new Modeler.FilletInfo(0.002, true, true) } };
+            new NominalFace(document, "Chamfer 1", plateBody, new Plane(new Point3D(0, 0, 0.004), x, new Direction(0, 1, 1))) { ChamferInfo = new ChamferInfo(0.001, 0), Bevel = new Commands.Chamfer3DHelper.ChamferInformation { LeftDist = 0.001, RightDist = 0.001 } };
+            new NominalFace(document, "Chamfer 2", plateBody, new Plane(new Point3D(0, 0.04, 0.004), x, new Direction(0, -1, 2))) { ChamferInfo = new ChamferInfo(0.001, 0.002), Bevel = new Commands.Chamfer3DHelper.ChamferInformation { LeftDist = 0.001, RightDist = 0.002 } };
+            new NominalFace(document, "Side Face", plateBody, new Plane(new Point3D(0.1, 0, 0), y, z)) { OverrideColor = Color.Gold, Bevel = new Commands.Chamfer3DHelper.ChamferInformation { LeftDist = 0.0015, RightDist = 0.0015 } };
+            var hole = new NominalFace(document, "Hole Face", plateBody, new Cylinder(0.004));
+            SurfaceColor.SetSurfaceColor(hole, new SurfaceColor(new ColorMaterial("Anodized Red", Color.Firebrick)));
+            var edge1 = new Modeler.NominalEdge(document, "Edge 1", plateBody, new Modeler.Edge(TrimmedCurve.Create(new Line(new Point3D(0, 0, 0.005), x), new Interval(0, 0.1))));
+            var edge2 = new Modeler.NominalEdge(document, "Edge 2", plateBody, new Modeler.Edge(TrimmedCurve.Create(new Line(new Point3D(0, 0.04, 0.005), x), new Interval(0, 0.1))));
+            document.Objects.OfType<AnalysisMeshEdgeControl>().First(c => c.Name == "Edge Mesh Control 1").Edges.Add(edge1);
+            document.Objects.OfType<AnalysisMeshEdgeControl>().First(c => c.Name == "Edge Mesh Control 2").Edges.Add(edge2);
+            new EdgePoint(document, "Edge 1 Start Point", edge1, new Point3D(0, 0, 0.005));
+            new EdgePoint(document, "Edge 1 Midpoint", edge1, new Point3D(0.05, 0, 0.005));
+            foreach (NominalThread thread in document.Objects.OfType<NominalThread>().Where(t => t.Name.StartsWith("Thread M")).ToList())
+            {
+                new NominalFace(document, thread.Name.Split(' ')[1] + " Thread Face", thread, new Cylinder(thread.Face.Radius));
+                new Modeler.NominalEdge(document, thread.Name.Split(' ')[1] + " Thread Edge", thread, new Modeler.Edge(TrimmedCurve.Create(new Polygon(thread.Face.Axis.Origin, x, y, thread.Face.Radius, 64), new Interval(0, 1))));
+            }
+            foreach (SheetMetalJunction bend in document.Objects.OfType<SheetMetalJunction>().Where(j => j.Name.StartsWith("Bend ")).ToList())
+            {
+                var bendFace = (NominalFace)bend.Faces.First();
+                bendFace.Name = bend.Name + " Inner Face";
+                document.Objects.Add(bendFace);
+                bend.FirstEdge.Curve = TrimmedCurve.Create(new Line(new Point3D(0, 0.02, 0), x), new Interval(0, 0.05));
+                var bendEdge = (Modeler.NominalEdge)bend.FirstEdge.GetOneNominalEdge();
+                bendEdge.Name = bend.Name + " Edge";
+                document.Objects.Add(bendEdge);
+            }
+            var bracketTop = new NominalFace(document, "Bracket Top Face", document.Objects.OfType<NominalBody>().First(b => b.Parent == bracket), new Plane(new Point3D(0, 0, 0.001), x, y));
+            var bracketBottom = new NominalFace(document, "Bracket Bottom Face", bracketTop.Parent, new Plane(new Point3D(0, 0, 0), x, y));
+            new OffsetRelationship(bracketTop, bracketBottom, -0.001);
             return document;
         }
 

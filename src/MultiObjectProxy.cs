@@ -177,6 +177,14 @@ namespace OblaLio
             return PropertiesHelper.GetCommonValue(WalkLiveTargets(), getCommonValueDelegate);
         }
 
+        /// <summary>
+        /// The value shared by every object, or null when they differ (PropertiesHelper.GetCommonValue).
+        /// </summary>
+        public static object GetCommonValue<T>(IEnumerable<T> objects, GetCommonValueDelegate<T> getCommonValueDelegate)
+        {
+            return PropertiesHelper.GetCommonValue(objects, getCommonValueDelegate);
+        }
+
         protected object GetCommonValueInLiveTargets<T>(GetCommonValueDelegate<T> getCommonValueDelegate) where T : class, TEvaluation
         {
             return PropertiesHelper.GetCommonValue(Walk.Filter<T>(WalkLiveTargets()), getCommonValueDelegate);

@@ -315,7 +315,8 @@ namespace OblaLio
                     typeof(BooleanConverter),
                     GetIsReversed(),
                     null,
-                    GetIsReversed
+                    GetIsReversed,
+                    null
                 )
             );
             Properties.Add(
@@ -356,7 +357,8 @@ namespace OblaLio
                 typeof(BooleanConverter),
                 GetHasPrecision(),
                 null,
-                GetHasPrecision
+                GetHasPrecision,
+                null
             );
             DynamicPropertyList.AddPropertyAttribute(hasPrecisionProperty, new ReadOnlyAttribute(true));
             Properties.Add(hasPrecisionProperty);

@@ -13,7 +13,6 @@ using OblaLio.Geometry;
 using OblaLio.Modeler;
 using OblaLio.Reports;
 using OblaLio.Numeric;
-using OblaLio.Resources;
 using OblaLio.SheetMetal;
 using OblaLio.UserInterface;
 using OblaLio.UserInterface.Appearance;

@@ -96,6 +96,16 @@ namespace OblaLio
         public double? ElementSize { get; set; }
 
         public int? EdgeDivision { get; set; }
+
+        /// <summary>The edges the control meshes.</summary>
+        public List<INominalEdge> Edges { get; } = new List<INominalEdge>();
+
+        /// <summary>The live control that meshes the edge, or null.</summary>
+        public static IAnalysisMeshEdgeControl GetControl(INominalEdge edge)
+        {
+            var document = (Document)edge.Context.Document;
+            return document.Objects.OfType<AnalysisMeshEdgeControl>().FirstOrDefault(c => !c.IsDeleted && c.Edges.Contains(edge));
+        }
     }
 
     public interface IAnalysisMeshFaceControl : IEvaluation
@@ -112,6 +122,16 @@ namespace OblaLio
         }
 
         public double? ElementSize { get; set; }
+
+        /// <summary>The faces the control meshes.</summary>
+        public List<INominalFace> Faces { get; } = new List<INominalFace>();
+
+        /// <summary>The live control that meshes the face, or null.</summary>
+        public static IAnalysisMeshFaceControl GetControl(INominalFace face)
+        {
+            var document = (Document)face.Context.Document;
+            return document.Objects.OfType<AnalysisMeshFaceControl>().FirstOrDefault(c => !c.IsDeleted && c.Faces.Contains(face));
+        }
     }
 
     public interface IAnalysisMeshFaceStyleControl : IEvaluation
@@ -207,7 +227,7 @@ namespace OblaLio
     }
 
     /// <summary>A body of a part: solid or sheet, with its own mesh settings.</summary>
-    public class NominalBody : Evaluation, INominalBody
+    public partial class NominalBody : Evaluation, INominalBody
     {
         public NominalBody(Document document, string name)
             : base(document, name)
@@ -429,6 +449,22 @@ namespace OblaLio.Commands
         public static bool IsMeshingInProgress()
         {
             return MeshingInProgress;
+        }
+
+        /// <summary>The mesh's elements and nodes on the faces, summed.</summary>
+        public static void GetMeshStatisticsOnFace(IList<INominalFace> faces, out int elementCount, out int nodeCount)
+        {
+            var meshed = faces.OfType<NominalFace>().ToList();
+            elementCount = meshed.Sum(face => face.MeshElementCount);
+            nodeCount = meshed.Sum(face => face.MeshNodeCount);
+        }
+
+        /// <summary>The mesh's elements and nodes on the edges, summed.</summary>
+        public static void GetMeshStatisticsOnEdge(IList<INominalEdge> edges, out int elementCount, out int nodeCount)
+        {
+            var meshed = edges.OfType<OblaLio.Modeler.NominalEdge>().ToList();
+            elementCount = meshed.Sum(edge => edge.MeshElementCount);
+            nodeCount = meshed.Sum(edge => edge.MeshNodeCount);
         }
     }
 

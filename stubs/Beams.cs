@@ -196,13 +196,18 @@ namespace OblaLio.Geometry
     }
 }
 
-namespace OblaLio.Utilities
+namespace OblaLio.Geometry
 {
     public static class AngleHelper
     {
         public static double ClampMin(double value, double min)
         {
             return Math.Max(value, min);
+        }
+
+        public static double ToDegrees(double radians)
+        {
+            return radians * 180 / Math.PI;
         }
     }
 }

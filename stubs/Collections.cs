@@ -278,6 +278,28 @@ namespace OblaLio.Collections
             return result;
         }
 
+        public static ICollection<TOutput> ConvertAll<TInput, TOutput>(ICollection<TInput> items, Func<TInput, TOutput> convert)
+        {
+            var result = new List<TOutput>(items.Count);
+            foreach (TInput item in items)
+                result.Add(convert(item));
+            return result;
+        }
+
+        /// <summary>The only item; the default when there is none or more than one.</summary>
+        public static T SingleMemberOrDefault<T>(this IEnumerable<T> items)
+        {
+            T single = default(T);
+            int count = 0;
+            foreach (T item in items)
+            {
+                if (++count > 1)
+                    return default(T);
+                single = item;
+            }
+            return single;
+        }
+
         public static T[] ToArray<T>(ICollection<T> items)
         {
             var result = new T[items.Count];

@@ -162,11 +162,21 @@ namespace OblaLio.UserInterface
         private static readonly ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute> attributes = new ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute>();
         private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
 
-        /// <summary>The object's colour, or no colour; the stand-in's windows override none.</summary>
-        public static Color GetColor(IEvaluation eval, VisualOverrides overrides)
+        /// <summary>The object's colour, else a body's own or its layer's, else no colour; the stand-in's windows override none.</summary>
+        public static Color GetColor(IEvaluation eval, IHasVisualOverride overrides)
         {
             StrongBox<Color> color;
-            return colors.TryGetValue(eval, out color) ? color.Value : Color.Empty;
+            if (colors.TryGetValue(eval, out color))
+                return color.Value;
+            var body = eval as INominalBody;
+            return body == null ? Color.Empty : (body as NominalBody)?.Color ?? body.Layer.Color;
+        }
+
+        /// <summary>How a body is filled; shaded unless the body says otherwise.</summary>
+        public static FillStyle GetFillStyle(IEvaluation eval)
+        {
+            var body = eval as NominalBody;
+            return body == null ? FillStyle.Shaded : body.FillStyle;
         }
 
         public static void SetColor(IEvaluation eval, Color color, VisualOverrides overrides)

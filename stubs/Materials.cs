@@ -334,13 +334,16 @@ namespace OblaLio
 
         /// <summary>The top of the design the part lies in, whose configurations apply to it.</summary>
         IConfigurableRoot ConfigurableRoot { get; }
+
+        /// <summary>The rounds made on the part's edges.</summary>
+        IDictionary<INominalEdge, EdgeTreatment> EdgeTreatmentTable { get; }
     }
 
     public interface IPartOcc : IPart, IOccurrence
     {
     }
 
-    public interface INominalBody : IHasMaterial
+    public partial interface INominalBody : IHasMaterial
     {
         new IPart Parent { get; }
     }

@@ -137,6 +137,12 @@ namespace OblaLio
             document.Objects.Add(this);
         }
 
+        /// <summary>An object of the document that is not listed among its objects, such as a face of a body.</summary>
+        protected Evaluation(Document document)
+        {
+            Document = document;
+        }
+
         public Document Document { get; private set; }
 
         public string Name { get; set; }
@@ -239,11 +245,12 @@ namespace OblaLio
         public static bool SubdivisionSurfaces { get; set; }
 
         public static bool AnsysMeshingIntegration { get; set; }
-    }
 
-    public interface INominalEdge : IEvaluation
-    {
-        object ModelerEdge { get; }
+        public static bool AnsysModelingIntegration { get; set; }
+
+        public static bool MelmedexModelingIntegration { get; set; }
+
+        public static bool MelmedexMeshingIntegration { get; set; }
     }
 
     /// <summary>The licence of the host; the stand-in licenses no optional module.</summary>
@@ -256,6 +263,11 @@ namespace OblaLio
         }
 
         public bool IsSuperSketcherEnabled
+        {
+            get { return false; }
+        }
+
+        public bool IsAnsys
         {
             get { return false; }
         }

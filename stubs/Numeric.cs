@@ -81,6 +81,18 @@ namespace OblaLio.Numeric
 
         public OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; set; }
 
+        /// <summary>Makes these units those of an area, such as mm^2, and returns them.</summary>
+        public Units Squared
+        {
+            get { return RaiseToPower(2); }
+        }
+
+        /// <summary>Whether the length unit is so small (under a micrometre) or large (over a kilometre) that formatted lengths hide digits.</summary>
+        public bool IsLengthScaleExtreme
+        {
+            get { return LengthProperties.MetersPerUnit < 1e-6 || LengthProperties.MetersPerUnit > 1e3; }
+        }
+
         public Units CreateLocalCopy()
         {
             var copy = new Units(LengthProperties.Symbol, LengthProperties.MetersPerUnit, LengthProperties.Decimals);
@@ -133,6 +145,12 @@ namespace OblaLio.Numeric
         public static string Format(double meters, IUnits units, FormatOptions options)
         {
             return Format(meters, units, options, options.ShowPlus, true, null, options.TrimZeros, true, false);
+        }
+
+        /// <summary>A length in metres, rounded to the options' (or the units') decimals when round is set.</summary>
+        public static string Format(double meters, IUnits units, bool round, FormatOptions options)
+        {
+            return Format(meters, units, options, options.ShowPlus, round, null, options.TrimZeros, true, false);
         }
 
         public static string Format(double meters, IHasUnits context, FormatOptions options)

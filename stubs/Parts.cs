@@ -109,6 +109,8 @@ namespace OblaLio
             }
         }
 
+        public IDictionary<INominalEdge, EdgeTreatment> EdgeTreatmentTable { get; } = new Dictionary<INominalEdge, EdgeTreatment>();
+
         public IMaterial OverrideMaterial { get; set; }
 
         public IMaterial EffectiveMaterial

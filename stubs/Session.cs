@@ -13,6 +13,8 @@ namespace OblaLio.UserInterface
     public interface ISession
     {
         bool ExecuteCommand(OblaLio.Commands.ICommand command);
+
+        bool ExecuteCommand(string name, Task task);
     }
 
     /// <summary>An interactive tool of the host, such as a sketch or selection tool.</summary>

@@ -415,6 +415,19 @@ namespace OblaLio.SheetMetal
 
     public static class SheetMetalHelper
     {
+        /// <summary>Whether the object lies in a sheet-metal part.</summary>
+        public static bool IsFoldedSheetMetal(IEvaluation eval)
+        {
+            return SheetMetalBehavior.GetBehavior(eval) != null;
+        }
+
+        /// <summary>Whether the object lies in the flat pattern of a sheet-metal part.</summary>
+        public static bool IsUnfoldedSheetMetal(IEvaluation eval)
+        {
+            IPart part = eval.GetParent<IPart>();
+            return part != null && SheetMetalUnfoldInfo.GetUnfoldInfo(part) != null;
+        }
+
         /// <summary>The junction itself, or the junction the face, edge or relief belongs to.</summary>
         public static bool TryGetJunction(IEvaluation eval, out ISheetMetalJunction junction)
         {

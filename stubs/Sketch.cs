@@ -20,6 +20,7 @@ namespace OblaLio.Geometry
 
     public interface ILine : ICurve
     {
+        Direction Direction { get; }
     }
 
     public interface ISpline : ICurve
@@ -65,6 +66,12 @@ namespace OblaLio.Geometry
         bool IsGeometry<T>();
 
         T GetGeometry<T>() where T : class;
+
+        T GetCurve<T>() where T : class;
+
+        Point3D StartPoint { get; }
+
+        Point3D EndPoint { get; }
     }
 
     /// <summary>
@@ -102,6 +109,21 @@ namespace OblaLio.Geometry
         public T GetGeometry<T>() where T : class
         {
             return Curve as T;
+        }
+
+        public T GetCurve<T>() where T : class
+        {
+            return Curve as T;
+        }
+
+        public Point3D StartPoint
+        {
+            get { return PointAt(Interval.Start); }
+        }
+
+        public Point3D EndPoint
+        {
+            get { return PointAt(Interval.End); }
         }
 
         internal Point3D PointAt(double t)
@@ -588,6 +610,8 @@ namespace OblaLio.UserInterface
     {
         ICollection<IEvaluation> Selection { get; }
 
+        ICollection<IEvaluation> SecondarySelection { get; }
+
         /// <summary>The objects picked for a tool's secondary roles, such as a mirror line.</summary>
         IDictionary<SelectionBucket, ICollection<IEvaluation>> BucketSelections { get; }
 
@@ -608,7 +632,7 @@ namespace OblaLio.UserInterface
     }
 
     /// <summary>A window's own display colours; the stand-in's windows keep none.</summary>
-    public class VisualOverrides
+    public class VisualOverrides : IHasVisualOverride
     {
     }
 

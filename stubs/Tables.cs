@@ -1034,6 +1034,12 @@ namespace OblaLio
         {
             return ((Document)eval.Context.Document).Units;
         }
+
+        /// <summary>The document whose units hold in the context; null for a context of no document.</summary>
+        public static Document GetDocumentUnits(IDesignContext context)
+        {
+            return context == null ? null : context.Document as Document;
+        }
     }
 
     /// <summary>An object whose colour can be set over the colour it takes from its master.</summary>

@@ -76,7 +76,7 @@ namespace OblaLio
     /// twice the offset; an outer thread's major diameter is the face's, its minor one less twice
     /// the offset. Changes are recorded in the open transaction, so an uncommitted one undoes them.
     /// </summary>
-    public class NominalThread : Evaluation, INominalThreadMaster, IDeleteStateProvider
+    public partial class NominalThread : Evaluation, INominalThreadMaster, IDeleteStateProvider
     {
         private NominalThreadSizeChoice sizeChoice;
         private double? depth;
@@ -277,6 +277,11 @@ namespace OblaLio
         }
 
         public IEvaluation Parent { get; set; }
+
+        INominalBody INominalFace.Parent
+        {
+            get { return Parent as INominalBody; }
+        }
 
         public IDesignContext Context { get; private set; }
 

@@ -879,6 +879,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Analysis.
+        /// </summary>
+        internal static string Analysis {
+            get {
+                return ResourceManager.GetString("Analysis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Analysis Mesh.
         /// </summary>
         internal static string AnalysisMeshGroup {
@@ -1446,6 +1455,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Baseline.
+        /// </summary>
+        internal static string Baseline {
+            get {
+                return ResourceManager.GetString("Baseline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Basic.
         /// </summary>
         internal static string Basic {
@@ -1869,6 +1887,42 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to By Body.
+        /// </summary>
+        internal static string ByBody {
+            get {
+                return ResourceManager.GetString("ByBody", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Color.
+        /// </summary>
+        internal static string ByColor {
+            get {
+                return ResourceManager.GetString("ByColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Layer.
+        /// </summary>
+        internal static string ByLayer {
+            get {
+                return ResourceManager.GetString("ByLayer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Style.
+        /// </summary>
+        internal static string ByStyle {
+            get {
+                return ResourceManager.GetString("ByStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Show When One Direction Is Parallel to the Sheet.
         /// </summary>
         internal static string CarGridAllowOneDirection {
@@ -2130,11 +2184,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Center.
+        /// </summary>
+        internal static string Center {
+            get {
+                return ResourceManager.GetString("Center", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Chamfer.
+        /// </summary>
+        internal static string Chamfer {
+            get {
+                return ResourceManager.GetString("Chamfer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Anchor Position.
         /// </summary>
         internal static string ChangeAnchorPosition {
             get {
                 return ResourceManager.GetString("ChangeAnchorPosition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Baseline.
+        /// </summary>
+        internal static string ChangeBaseLine {
+            get {
+                return ResourceManager.GetString("ChangeBaseLine", resourceCulture);
             }
         }
         
@@ -2279,6 +2360,24 @@ namespace OblaLio.Properties {
         internal static string ChangeCosmeticSpaceType {
             get {
                 return ResourceManager.GetString("ChangeCosmeticSpaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Distance.
+        /// </summary>
+        internal static string ChangeDistance {
+            get {
+                return ResourceManager.GetString("ChangeDistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Face Type.
+        /// </summary>
+        internal static string ChangeFaceType {
+            get {
+                return ResourceManager.GetString("ChangeFaceType", resourceCulture);
             }
         }
         
@@ -2463,6 +2562,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Offset.
+        /// </summary>
+        internal static string ChangeOffset {
+            get {
+                return ResourceManager.GetString("ChangeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Offset Type.
+        /// </summary>
+        internal static string ChangeOffsetType {
+            get {
+                return ResourceManager.GetString("ChangeOffsetType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Periodic.
         /// </summary>
         internal static string ChangePeriodic {
@@ -2477,6 +2594,15 @@ namespace OblaLio.Properties {
         internal static string ChangeProperty {
             get {
                 return ResourceManager.GetString("ChangeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Radius.
+        /// </summary>
+        internal static string ChangeRadius {
+            get {
+                return ResourceManager.GetString("ChangeRadius", resourceCulture);
             }
         }
         
@@ -2652,6 +2778,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Thickness.
+        /// </summary>
+        internal static string ChangeThickness {
+            get {
+                return ResourceManager.GetString("ChangeThickness", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Transparency.
         /// </summary>
         internal static string ChangeTransparency {
@@ -2693,6 +2828,15 @@ namespace OblaLio.Properties {
         internal static string ColumnValue {
             get {
                 return ResourceManager.GetString("ColumnValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cone.
+        /// </summary>
+        internal static string Cone {
+            get {
+                return ResourceManager.GetString("Cone", resourceCulture);
             }
         }
         
@@ -2751,11 +2895,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Cross-Hatching.
+        /// </summary>
+        internal static string CrossHatchingGroup {
+            get {
+                return ResourceManager.GetString("CrossHatchingGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Curve Table.
         /// </summary>
         internal static string CurveTableGroup {
             get {
                 return ResourceManager.GetString("CurveTableGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cylinder.
+        /// </summary>
+        internal static string Cylinder {
+            get {
+                return ResourceManager.GetString("Cylinder", resourceCulture);
             }
         }
         
@@ -2859,6 +3021,87 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Centroid.
+        /// </summary>
+        internal static string DiscoCentroid {
+            get {
+                return ResourceManager.GetString("DiscoCentroid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Edge Length.
+        /// </summary>
+        internal static string DiscoEdgeLength {
+            get {
+                return ResourceManager.GetString("DiscoEdgeLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Face Area.
+        /// </summary>
+        internal static string DiscoFaceArea {
+            get {
+                return ResourceManager.GetString("DiscoFaceArea", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Face Midpoint.
+        /// </summary>
+        internal static string DiscoFaceMidPoint {
+            get {
+                return ResourceManager.GetString("DiscoFaceMidPoint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Face Normal.
+        /// </summary>
+        internal static string DiscoFaceNormal {
+            get {
+                return ResourceManager.GetString("DiscoFaceNormal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Midpoint.
+        /// </summary>
+        internal static string DiscoMidpoint {
+            get {
+                return ResourceManager.GetString("DiscoMidpoint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Properties.
+        /// </summary>
+        internal static string DiscoPropertiesGroup {
+            get {
+                return ResourceManager.GetString("DiscoPropertiesGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Maximum Dihedral Angle.
+        /// </summary>
+        internal static string EdgeDihedralMax {
+            get {
+                return ResourceManager.GetString("EdgeDihedralMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Minimum Dihedral Angle.
+        /// </summary>
+        internal static string EdgeDihedralMin {
+            get {
+                return ResourceManager.GetString("EdgeDihedralMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to .
         /// </summary>
         internal static string EmptyHelp {
@@ -2886,11 +3129,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Maximum Curvature.
+        /// </summary>
+        internal static string FaceCurvatureMax {
+            get {
+                return ResourceManager.GetString("FaceCurvatureMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Minimum Curvature.
+        /// </summary>
+        internal static string FaceCurvatureMin {
+            get {
+                return ResourceManager.GetString("FaceCurvatureMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Face Type.
+        /// </summary>
+        internal static string FaceType {
+            get {
+                return ResourceManager.GetString("FaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Failed to set the beam type of beams whose path is not a straight line..
         /// </summary>
         internal static string FailedToSetBeamType {
             get {
                 return ResourceManager.GetString("FailedToSetBeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to False.
+        /// </summary>
+        internal static string False {
+            get {
+                return ResourceManager.GetString("False", resourceCulture);
             }
         }
         
@@ -3066,6 +3345,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Icepak.
+        /// </summary>
+        internal static string IcepakGroup {
+            get {
+                return ResourceManager.GetString("IcepakGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Intervals per Grid Line.
         /// </summary>
         internal static string IntervalsPerGridLine {
@@ -3143,6 +3431,15 @@ namespace OblaLio.Properties {
         internal static string Line {
             get {
                 return ResourceManager.GetString("Line", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linear.
+        /// </summary>
+        internal static string LinearType {
+            get {
+                return ResourceManager.GetString("LinearType", resourceCulture);
             }
         }
         
@@ -3309,6 +3606,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Create Driving Dimension.
+        /// </summary>
+        internal static string MidSurfaceCreateDrivingDim {
+            get {
+                return ResourceManager.GetString("MidSurfaceCreateDrivingDim", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Driving Dimension.
+        /// </summary>
+        internal static string MidSurfaceDrivingDim {
+            get {
+                return ResourceManager.GetString("MidSurfaceDrivingDim", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Midsurface.
+        /// </summary>
+        internal static string MidsurfaceGroup {
+            get {
+                return ResourceManager.GetString("MidsurfaceGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Minimum Quality.
         /// </summary>
         internal static string MinimumQuality {
@@ -3341,6 +3665,15 @@ namespace OblaLio.Properties {
         internal static string MiscGroup {
             get {
                 return ResourceManager.GetString("MiscGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Modeler.
+        /// </summary>
+        internal static string Modeler {
+            get {
+                return ResourceManager.GetString("Modeler", resourceCulture);
             }
         }
         
@@ -3471,6 +3804,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Normal to Chamfer.
+        /// </summary>
+        internal static string NormalToChamfer {
+            get {
+                return ResourceManager.GetString("NormalToChamfer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Not computed.
         /// </summary>
         internal static string NotComputed {
@@ -3597,6 +3939,42 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Offset Type.
+        /// </summary>
+        internal static string OffsetType {
+            get {
+                return ResourceManager.GetString("OffsetType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bottom.
+        /// </summary>
+        internal static string OffsetTypeBottom {
+            get {
+                return ResourceManager.GetString("OffsetTypeBottom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Middle.
+        /// </summary>
+        internal static string OffsetTypeMiddle {
+            get {
+                return ResourceManager.GetString("OffsetTypeMiddle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top.
+        /// </summary>
+        internal static string OffsetTypeTop {
+            get {
+                return ResourceManager.GetString("OffsetTypeTop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Other Face.
         /// </summary>
         internal static string OtherFace {
@@ -3656,6 +4034,24 @@ namespace OblaLio.Properties {
         internal static string Punch {
             get {
                 return ResourceManager.GetString("Punch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string Radius {
+            get {
+                return ResourceManager.GetString("Radius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The radius of the round, or the setback of the chamfer, in the document&#x27;s length units..
+        /// </summary>
+        internal static string RadiusHelp {
+            get {
+                return ResourceManager.GetString("RadiusHelp", resourceCulture);
             }
         }
         
@@ -3768,6 +4164,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Round.
+        /// </summary>
+        internal static string Round {
+            get {
+                return ResourceManager.GetString("Round", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Rounded.
         /// </summary>
         internal static string Rounded {
@@ -3782,6 +4187,33 @@ namespace OblaLio.Properties {
         internal static string RowsAndColumnsGroup {
             get {
                 return ResourceManager.GetString("RowsAndColumnsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Same as first.
+        /// </summary>
+        internal static string SameAsFirst {
+            get {
+                return ResourceManager.GetString("SameAsFirst", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Setback #1.
+        /// </summary>
+        internal static string Setback1 {
+            get {
+                return ResourceManager.GetString("Setback1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Setback #2.
+        /// </summary>
+        internal static string Setback2 {
+            get {
+                return ResourceManager.GetString("Setback2", resourceCulture);
             }
         }
         
@@ -3845,6 +4277,15 @@ namespace OblaLio.Properties {
         internal static string SetMeshControlSize {
             get {
                 return ResourceManager.GetString("SetMeshControlSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shape.
+        /// </summary>
+        internal static string Shape {
+            get {
+                return ResourceManager.GetString("Shape", resourceCulture);
             }
         }
         
@@ -4038,6 +4479,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Sphere.
+        /// </summary>
+        internal static string Sphere {
+            get {
+                return ResourceManager.GetString("Sphere", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Square.
         /// </summary>
         internal static string Square {
@@ -4052,6 +4502,15 @@ namespace OblaLio.Properties {
         internal static string StartGroupsFrom {
             get {
                 return ResourceManager.GetString("StartGroupsFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Style.
+        /// </summary>
+        internal static string Style {
+            get {
+                return ResourceManager.GetString("Style", resourceCulture);
             }
         }
         
@@ -4146,11 +4605,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Thickness.
+        /// </summary>
+        internal static string Thickness {
+            get {
+                return ResourceManager.GetString("Thickness", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thin.
+        /// </summary>
+        internal static string ThinGroup {
+            get {
+                return ResourceManager.GetString("ThinGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to This Face.
         /// </summary>
         internal static string ThisFace {
             get {
                 return ResourceManager.GetString("ThisFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Torus.
+        /// </summary>
+        internal static string Torus {
+            get {
+                return ResourceManager.GetString("Torus", resourceCulture);
             }
         }
         
@@ -4187,6 +4673,15 @@ namespace OblaLio.Properties {
         internal static string Triangular {
             get {
                 return ResourceManager.GetString("Triangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to True.
+        /// </summary>
+        internal static string True {
+            get {
+                return ResourceManager.GetString("True", resourceCulture);
             }
         }
         
