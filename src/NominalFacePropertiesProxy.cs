@@ -702,7 +702,7 @@ namespace OblaLio
 
         object GetBaseline()
         {
-            return GetCommonValue(WalkLiveTargetMasters(), nomFace => BaselineOptionsConverter.GetBaselineOptionsFromRelationship(GetRelationship(nomFace), nomFace));
+            return GetCommonValue(WalkLiveTargetMasters(), nomFace => GetRelationship(nomFace) == null ? BaselineOptions.None : BaselineOptionsConverter.GetBaselineOptionsFromRelationship(GetRelationship(nomFace), nomFace));
         }
 
         /// <summary>
