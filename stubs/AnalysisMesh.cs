@@ -207,7 +207,7 @@ namespace OblaLio
     }
 
     /// <summary>A body of a part: solid or sheet, with its own mesh settings.</summary>
-    public class NominalBody : Evaluation, INominalBody
+    public partial class NominalBody : Evaluation, INominalBody
     {
         public NominalBody(Document document, string name)
             : base(document, name)
@@ -653,6 +653,21 @@ namespace OblaLio.Numeric
             radians = degrees * Math.PI / 180;
             return true;
         }
+
+        /// <summary>Reads degrees, with or without the symbol, as radians when toRadians is set, else as degrees.</summary>
+        public static bool Parse(string text, out double value, bool toRadians)
+        {
+            if (!Parse(text, out value))
+                return false;
+            if (!toRadians)
+                value = value * 180 / Math.PI;
+            return true;
+        }
+
+        public static double ToRadians(double degrees)
+        {
+            return degrees * Math.PI / 180;
+        }
     }
 }
 
@@ -667,6 +682,11 @@ namespace OblaLio.Geometry
         public static bool LengthIsPositive(double length)
         {
             return length > LengthAccuracy;
+        }
+
+        public static bool LengthIsNegative(double length)
+        {
+            return length < -LengthAccuracy;
         }
 
         public static bool AngleIsPositive(double angle)

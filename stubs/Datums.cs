@@ -152,6 +152,18 @@ namespace OblaLio.UserInterface
     /// <summary>Keeps each datum plane's graphics attribute.</summary>
     public static class AppearanceHelper
     {
+        /// <summary>A body's own colour, else its layer's; the stand-in's windows override none.</summary>
+        public static Color GetColor(IEvaluation eval, IHasVisualOverride visualOverrides)
+        {
+            var body = (NominalBody)eval;
+            return body.Color ?? body.Layer.Color;
+        }
+
+        public static FillStyle GetFillStyle(IEvaluation eval)
+        {
+            return ((NominalBody)eval).FillStyle;
+        }
+
         private static readonly ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute> attributes = new ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute>();
 
         public static bool GetDatumPlaneAttribute(IDatum datum, out DatumPlaneGraphicsAttribute attribute)

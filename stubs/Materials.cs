@@ -324,7 +324,7 @@ namespace OblaLio
     {
     }
 
-    public interface INominalBody : IHasMaterial
+    public partial interface INominalBody : IHasMaterial
     {
         new IPart Parent { get; }
     }

@@ -107,6 +107,14 @@ namespace OblaLio
 
         public List<IEvaluation> Objects { get; } = new List<IEvaluation>();
 
+        /// <summary>Whether the document has changes not saved yet.</summary>
+        public bool IsModified { get; private set; }
+
+        public void SetModifiedUndoable(bool modified)
+        {
+            IsModified = modified;
+        }
+
         IDocument IDesignContext.Document
         {
             get { return this; }
@@ -232,6 +240,12 @@ namespace OblaLio
         public static bool SubdivisionSurfaces { get; set; }
 
         public static bool AnsysMeshingIntegration { get; set; }
+
+        public static bool IcepakTools { get; set; }
+
+        public static bool MelmedexModelingIntegration { get; set; }
+
+        public static bool MelmedexMeshingIntegration { get; set; }
     }
 
     public interface INominalEdge : IEvaluation
@@ -249,6 +263,11 @@ namespace OblaLio
         }
 
         public bool IsSuperSketcherEnabled
+        {
+            get { return false; }
+        }
+
+        public bool IsMelmedex
         {
             get { return false; }
         }

@@ -30,6 +30,11 @@ namespace OblaLio.Numeric
         public double MetersPerUnit { get; set; }
 
         public int Decimals { get; set; }
+
+        public int DecimalPlaces
+        {
+            get { return Decimals; }
+        }
     }
 
     public class Units : IUnits
@@ -46,6 +51,16 @@ namespace OblaLio.Numeric
         }
 
         public LengthProperties LengthProperties { get; private set; }
+
+        /// <summary>The units of volume: the length unit cubed.</summary>
+        public Units Cubed
+        {
+            get
+            {
+                LengthProperties length = LengthProperties;
+                return new Units(length.Symbol + "³", Math.Pow(length.MetersPerUnit, 3), length.Decimals);
+            }
+        }
 
         public Units CreateLocalCopy()
         {
@@ -98,6 +113,23 @@ namespace OblaLio.Numeric
         public static string Format(double meters, IUnits units, bool showPlus)
         {
             return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, true);
+        }
+
+        /// <summary>A length given in metres in the units of the object that has them.</summary>
+        public static string Format(double meters, IHasUnits hasUnits)
+        {
+            return Format(meters, hasUnits.Units, false);
+        }
+
+        /// <summary>A length given in metres, with the symbol, rounded to the units' decimals or in full.</summary>
+        public static string Format(double meters, IUnits units, bool round, FormatOptions options)
+        {
+            return Format(meters, units, options, false, round, null, true, true, true);
+        }
+
+        public static bool Parse(string text, IHasUnits hasUnits, out double meters)
+        {
+            return Parse(text, hasUnits.Units, out meters);
         }
 
         /// <summary>Reads a number in the units' length unit, with or without its symbol, as metres.</summary>

@@ -58,6 +58,19 @@ namespace OblaLio.UserInterface
 
         public static Session Current { get; set; }
 
+        // Texts of the host's tessellation settings.
+        public static string ImageQualityCustom { get; } = "Custom";
+
+        public static string TessellationSurfaceTolerance { get; } = "Surface tolerance";
+
+        public static string TessellationNoamrlTolerance { get; } = "Normal tolerance";
+
+        public static string TessellationMaxEdgelength { get; } = "Max edge length";
+
+        public static string TessellationEmptyError { get; } = "must have a value.";
+
+        public static string TessellationZeroError { get; } = "The tolerances cannot all be zero.";
+
         public StatusQueue StatusQueue { get; private set; }
 
         public ScriptingContext ScriptingContext { get; private set; }
@@ -155,10 +168,12 @@ namespace OblaLio.UserInterface
     public interface IHostWindow
     {
         SectionMode SectionMode { get; }
+
+        ITool ActiveTool { get; }
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>
-    public class InteractionWindow : IHostWindow
+    public class InteractionWindow : IHostWindow, IInteractionWindow
     {
         public InteractionWindow(Document document)
         {
@@ -170,6 +185,12 @@ namespace OblaLio.UserInterface
         public Document Document { get; private set; }
 
         public SectionMode SectionMode { get; set; }
+
+        public ITool ActiveTool { get; set; }
+
+        public IHasVisualOverride VisualOverrides { get; set; }
+
+        public IInteractionContext RootContext { get; } = new InteractionContext();
 
         /// <summary>Counts redraw requests; there is no scene to redraw.</summary>
         public int SceneUpdates { get; private set; }

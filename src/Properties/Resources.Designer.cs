@@ -942,11 +942,92 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Box.
+        /// </summary>
+        internal static string Box {
+            get {
+                return ResourceManager.GetString("Box", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to by color.
+        /// </summary>
+        internal static string ByColor {
+            get {
+                return ResourceManager.GetString("ByColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to by layer.
+        /// </summary>
+        internal static string ByLayer {
+            get {
+                return ResourceManager.GetString("ByLayer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to by style.
+        /// </summary>
+        internal static string ByStyle {
+            get {
+                return ResourceManager.GetString("ByStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Tessellation Quality.
+        /// </summary>
+        internal static string ChangeBodyTessellationQualityCommandName {
+            get {
+                return ResourceManager.GetString("ChangeBodyTessellationQualityCommandName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Color.
         /// </summary>
         internal static string ChangeColor {
             get {
                 return ResourceManager.GetString("ChangeColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Enclosure Type.
+        /// </summary>
+        internal static string ChangeEnclosureType {
+            get {
+                return ResourceManager.GetString("ChangeEnclosureType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hatch Angle.
+        /// </summary>
+        internal static string ChangeHatchAngle {
+            get {
+                return ResourceManager.GetString("ChangeHatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hatch Offset.
+        /// </summary>
+        internal static string ChangeHatchPhase {
+            get {
+                return ResourceManager.GetString("ChangeHatchPhase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hatch Spacing.
+        /// </summary>
+        internal static string ChangeHatchSpacing {
+            get {
+                return ResourceManager.GetString("ChangeHatchSpacing", resourceCulture);
             }
         }
         
@@ -960,6 +1041,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Offset Type.
+        /// </summary>
+        internal static string ChangeOffsetType {
+            get {
+                return ResourceManager.GetString("ChangeOffsetType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change {0}.
         /// </summary>
         internal static string ChangeProperty {
@@ -969,11 +1059,146 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Subdivision Render Style.
+        /// </summary>
+        internal static string ChangeSubDivRenderStyle {
+            get {
+                return ResourceManager.GetString("ChangeSubDivRenderStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Thickness.
+        /// </summary>
+        internal static string ChangeThickness {
+            get {
+                return ResourceManager.GetString("ChangeThickness", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Color.
+        /// </summary>
+        internal static string Color {
+            get {
+                return ResourceManager.GetString("Color", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap copyToolStripButton_Image {
             get {
                 return GetBitmap("copyToolStripButton_Image");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cross Hatching.
+        /// </summary>
+        internal static string CrossHatchingGroup {
+            get {
+                return ResourceManager.GetString("CrossHatchingGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion +Axis.
+        /// </summary>
+        internal static string CushionAxisHigh {
+            get {
+                return ResourceManager.GetString("CushionAxisHigh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion -Axis.
+        /// </summary>
+        internal static string CushionAxisLow {
+            get {
+                return ResourceManager.GetString("CushionAxisLow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion Radius.
+        /// </summary>
+        internal static string CushionRadius {
+            get {
+                return ResourceManager.GetString("CushionRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion +X.
+        /// </summary>
+        internal static string CushionXHigh {
+            get {
+                return ResourceManager.GetString("CushionXHigh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion -X.
+        /// </summary>
+        internal static string CushionXLow {
+            get {
+                return ResourceManager.GetString("CushionXLow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion +Y.
+        /// </summary>
+        internal static string CushionYHigh {
+            get {
+                return ResourceManager.GetString("CushionYHigh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion -Y.
+        /// </summary>
+        internal static string CushionYLow {
+            get {
+                return ResourceManager.GetString("CushionYLow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion +Z.
+        /// </summary>
+        internal static string CushionZHigh {
+            get {
+                return ResourceManager.GetString("CushionZHigh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion -Z.
+        /// </summary>
+        internal static string CushionZLow {
+            get {
+                return ResourceManager.GetString("CushionZLow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Shape.
+        /// </summary>
+        internal static string CustomShape {
+            get {
+                return ResourceManager.GetString("CustomShape", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cylinder.
+        /// </summary>
+        internal static string Cylinder {
+            get {
+                return ResourceManager.GetString("Cylinder", resourceCulture);
             }
         }
         
@@ -1050,11 +1275,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Discovery.
+        /// </summary>
+        internal static string DiscoPropertiesGroup {
+            get {
+                return ResourceManager.GetString("DiscoPropertiesGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Volume.
+        /// </summary>
+        internal static string DiscoVolume {
+            get {
+                return ResourceManager.GetString("DiscoVolume", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to .
         /// </summary>
         internal static string EmptyHelp {
             get {
                 return ResourceManager.GetString("EmptyHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure.
+        /// </summary>
+        internal static string EnclosureGroup {
+            get {
+                return ResourceManager.GetString("EnclosureGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type.
+        /// </summary>
+        internal static string EnclosureType {
+            get {
+                return ResourceManager.GetString("EnclosureType", resourceCulture);
             }
         }
         
@@ -1073,6 +1334,429 @@ namespace OblaLio.Properties {
         internal static string Hatch {
             get {
                 return ResourceManager.GetString("Hatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string HatchAngle {
+            get {
+                return ResourceManager.GetString("HatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string HatchPhase {
+            get {
+                return ResourceManager.GetString("HatchPhase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spacing.
+        /// </summary>
+        internal static string HatchSpacing {
+            get {
+                return ResourceManager.GetString("HatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Icepak Property.
+        /// </summary>
+        internal static string IcepakChange {
+            get {
+                return ResourceManager.GetString("IcepakChange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure X Max.
+        /// </summary>
+        internal static string IcepakEnclosureXMax {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureXMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure X Min.
+        /// </summary>
+        internal static string IcepakEnclosureXMin {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureXMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure Y Max.
+        /// </summary>
+        internal static string IcepakEnclosureYMax {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureYMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure Y Min.
+        /// </summary>
+        internal static string IcepakEnclosureYMin {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureYMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure Z Max.
+        /// </summary>
+        internal static string IcepakEnclosureZMax {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureZMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure Z Min.
+        /// </summary>
+        internal static string IcepakEnclosureZMin {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureZMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fan Case Height.
+        /// </summary>
+        internal static string IcepakFanCaseHeight {
+            get {
+                return ResourceManager.GetString("IcepakFanCaseHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fan Hub Radius.
+        /// </summary>
+        internal static string IcepakFanHubRadius {
+            get {
+                return ResourceManager.GetString("IcepakFanHubRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fan Shroud Radius.
+        /// </summary>
+        internal static string IcepakFanShroudRadius {
+            get {
+                return ResourceManager.GetString("IcepakFanShroudRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Grille Free Area Ratio.
+        /// </summary>
+        internal static string IcepakGrilleFreeAreaRatio {
+            get {
+                return ResourceManager.GetString("IcepakGrilleFreeAreaRatio", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Icepak.
+        /// </summary>
+        internal static string IcepakGroup {
+            get {
+                return ResourceManager.GetString("IcepakGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Block.
+        /// </summary>
+        internal static string IcepakObjectBlock {
+            get {
+                return ResourceManager.GetString("IcepakObjectBlock", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure.
+        /// </summary>
+        internal static string IcepakObjectEnclosure {
+            get {
+                return ResourceManager.GetString("IcepakObjectEnclosure", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fan.
+        /// </summary>
+        internal static string IcepakObjectFan {
+            get {
+                return ResourceManager.GetString("IcepakObjectFan", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Grille.
+        /// </summary>
+        internal static string IcepakObjectGrille {
+            get {
+                return ResourceManager.GetString("IcepakObjectGrille", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string IcepakObjectNone {
+            get {
+                return ResourceManager.GetString("IcepakObjectNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Opening.
+        /// </summary>
+        internal static string IcepakObjectOpening {
+            get {
+                return ResourceManager.GetString("IcepakObjectOpening", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PCB.
+        /// </summary>
+        internal static string IcepakObjectPCB {
+            get {
+                return ResourceManager.GetString("IcepakObjectPCB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Plate.
+        /// </summary>
+        internal static string IcepakObjectPlate {
+            get {
+                return ResourceManager.GetString("IcepakObjectPlate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Resistance.
+        /// </summary>
+        internal static string IcepakObjectResistance {
+            get {
+                return ResourceManager.GetString("IcepakObjectResistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Source.
+        /// </summary>
+        internal static string IcepakObjectSource {
+            get {
+                return ResourceManager.GetString("IcepakObjectSource", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Object Type.
+        /// </summary>
+        internal static string IcepakObjectType {
+            get {
+                return ResourceManager.GetString("IcepakObjectType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Wall.
+        /// </summary>
+        internal static string IcepakObjectWall {
+            get {
+                return ResourceManager.GetString("IcepakObjectWall", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shape.
+        /// </summary>
+        internal static string IcepakShape {
+            get {
+                return ResourceManager.GetString("IcepakShape", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Annular Cylinder.
+        /// </summary>
+        internal static string IcepakShapeAnnularCylinder {
+            get {
+                return ResourceManager.GetString("IcepakShapeAnnularCylinder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Annular Frustum.
+        /// </summary>
+        internal static string IcepakShapeAnnularFrustum {
+            get {
+                return ResourceManager.GetString("IcepakShapeAnnularFrustum", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Axis-Aligned Box.
+        /// </summary>
+        internal static string IcepakShapeAxisAlignedBox {
+            get {
+                return ResourceManager.GetString("IcepakShapeAxisAlignedBox", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Axis-Aligned Rectangle.
+        /// </summary>
+        internal static string IcepakShapeAxisAlignedRectangle {
+            get {
+                return ResourceManager.GetString("IcepakShapeAxisAlignedRectangle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Circle.
+        /// </summary>
+        internal static string IcepakShapeCircle {
+            get {
+                return ResourceManager.GetString("IcepakShapeCircle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cylinder.
+        /// </summary>
+        internal static string IcepakShapeCylinder {
+            get {
+                return ResourceManager.GetString("IcepakShapeCylinder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ellipsoid.
+        /// </summary>
+        internal static string IcepakShapeEllipsoid {
+            get {
+                return ResourceManager.GetString("IcepakShapeEllipsoid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Elliptical Cylinder.
+        /// </summary>
+        internal static string IcepakShapeEllipticalCylinder {
+            get {
+                return ResourceManager.GetString("IcepakShapeEllipticalCylinder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Faceted (Coarse).
+        /// </summary>
+        internal static string IcepakShapeFacetedCoarse {
+            get {
+                return ResourceManager.GetString("IcepakShapeFacetedCoarse", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Faceted (Fine).
+        /// </summary>
+        internal static string IcepakShapeFacetedFine {
+            get {
+                return ResourceManager.GetString("IcepakShapeFacetedFine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Faceted (Medium).
+        /// </summary>
+        internal static string IcepakShapeFacetedMedium {
+            get {
+                return ResourceManager.GetString("IcepakShapeFacetedMedium", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Faceted (Very Coarse).
+        /// </summary>
+        internal static string IcepakShapeFacetedVeryCoarse {
+            get {
+                return ResourceManager.GetString("IcepakShapeFacetedVeryCoarse", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Faceted (Very Fine).
+        /// </summary>
+        internal static string IcepakShapeFacetedVeryFine {
+            get {
+                return ResourceManager.GetString("IcepakShapeFacetedVeryFine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fan.
+        /// </summary>
+        internal static string IcepakShapeFan {
+            get {
+                return ResourceManager.GetString("IcepakShapeFan", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frustum.
+        /// </summary>
+        internal static string IcepakShapeFrustum {
+            get {
+                return ResourceManager.GetString("IcepakShapeFrustum", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inclined Rectangle.
+        /// </summary>
+        internal static string IcepakShapeInclinedRectangle {
+            get {
+                return ResourceManager.GetString("IcepakShapeInclinedRectangle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 3D Polygon.
+        /// </summary>
+        internal static string IcepakShapeThreeDimensionalPolygon {
+            get {
+                return ResourceManager.GetString("IcepakShapeThreeDimensionalPolygon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 2D Polygon.
+        /// </summary>
+        internal static string IcepakShapeTwoDimensionalPolygon {
+            get {
+                return ResourceManager.GetString("IcepakShapeTwoDimensionalPolygon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unknown.
+        /// </summary>
+        internal static string IcepakUnknown {
+            get {
+                return ResourceManager.GetString("IcepakUnknown", resourceCulture);
             }
         }
         
@@ -1127,6 +1811,24 @@ namespace OblaLio.Properties {
         internal static string MaterialElasticModulus {
             get {
                 return ResourceManager.GetString("MaterialElasticModulus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Material.
+        /// </summary>
+        internal static string MaterialGroup {
+            get {
+                return ResourceManager.GetString("MaterialGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Material Name.
+        /// </summary>
+        internal static string MaterialName {
+            get {
+                return ResourceManager.GetString("MaterialName", resourceCulture);
             }
         }
         
@@ -1217,6 +1919,33 @@ namespace OblaLio.Properties {
         internal static string MeshState {
             get {
                 return ResourceManager.GetString("MeshState", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Create Driving Dimension.
+        /// </summary>
+        internal static string MidSurfaceCreateDrivingDim {
+            get {
+                return ResourceManager.GetString("MidSurfaceCreateDrivingDim", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Driving Dimension.
+        /// </summary>
+        internal static string MidSurfaceDrivingDim {
+            get {
+                return ResourceManager.GetString("MidSurfaceDrivingDim", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Midsurface.
+        /// </summary>
+        internal static string MidsurfaceGroup {
+            get {
+                return ResourceManager.GetString("MidsurfaceGroup", resourceCulture);
             }
         }
         
@@ -1365,6 +2094,42 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Offset Type.
+        /// </summary>
+        internal static string OffsetType {
+            get {
+                return ResourceManager.GetString("OffsetType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bottom.
+        /// </summary>
+        internal static string OffsetTypeBottom {
+            get {
+                return ResourceManager.GetString("OffsetTypeBottom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Middle.
+        /// </summary>
+        internal static string OffsetTypeMiddle {
+            get {
+                return ResourceManager.GetString("OffsetTypeMiddle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top.
+        /// </summary>
+        internal static string OffsetTypeTop {
+            get {
+                return ResourceManager.GetString("OffsetTypeTop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Pinned.
         /// </summary>
         internal static string Pinned {
@@ -1419,6 +2184,42 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Groups.
+        /// </summary>
+        internal static string ShareTopologyGroups {
+            get {
+                return ResourceManager.GetString("ShareTopologyGroups", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Merge.
+        /// </summary>
+        internal static string ShareTopologyMerge {
+            get {
+                return ResourceManager.GetString("ShareTopologyMerge", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string ShareTopologyNone {
+            get {
+                return ResourceManager.GetString("ShareTopologyNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Share.
+        /// </summary>
+        internal static string ShareTopologyShare {
+            get {
+                return ResourceManager.GetString("ShareTopologyShare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Size.
         /// </summary>
         internal static string Size {
@@ -1428,11 +2229,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Sphere.
+        /// </summary>
+        internal static string Sphere {
+            get {
+                return ResourceManager.GetString("Sphere", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Style.
+        /// </summary>
+        internal static string Style {
+            get {
+                return ResourceManager.GetString("Style", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Render Style.
+        /// </summary>
+        internal static string SubDivRenderStyle {
+            get {
+                return ResourceManager.GetString("SubDivRenderStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Text.
         /// </summary>
         internal static string TextType {
             get {
                 return ResourceManager.GetString("TextType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thickness.
+        /// </summary>
+        internal static string Thickness {
+            get {
+                return ResourceManager.GetString("Thickness", resourceCulture);
             }
         }
         
