@@ -23,6 +23,9 @@ namespace OblaLio.Example
             objectList.SelectionMode = SelectionMode.MultiExtended;
             objectList.Items.AddRange(document.Objects.ToArray());
             objectList.SelectedIndexChanged += (sender, e) => ShowSelection();
+            // When the session reports a change, the panel is built again at once, as rows come
+            // and go with the values (an enclosure's cushion rows follow its type).
+            session.HandleUpdated(this, (sender, e) => dockItem.Control.UpdateContext(true));
 
             Controls.Add(dockItem.Control);
             Controls.Add(objectList);
@@ -43,7 +46,7 @@ namespace OblaLio.Example
         {
             dockItem.ResetPropertyGrid();
             var proxies = ProxyFactory.CreateProxies(objectList.SelectedItems.Cast<IEvaluation>());
-            dockItem.SetPropertyGrid(proxies, new ICommonProperties[0]);
+            dockItem.SetPropertyGrid(proxies, ProxyFactory.CreateCommonProxies(objectList.SelectedItems.Cast<IEvaluation>()));
         }
     }
 }

@@ -20,7 +20,17 @@ namespace OblaLio.Example
             AddProxy<IAnalysisMeshFaceStyleControl>(selected, proxies, items => new AnalysisMeshFaceStyleControlPropertiesProxy(items, true));
             AddProxy<INominalBoundaryCondition>(selected, proxies, items => new BoundaryConditionsControlPropertiesProxy(items, true));
             AddProxy<IBlocking>(selected, proxies, items => new BlockingPropertiesProxy(items, true));
+            AddProxy<INominalBody>(selected, proxies, items => new NominalBodyPropertiesProxy(items, true));
             return proxies.ToArray();
+        }
+
+        /// <summary>The proxies of properties that several kinds share, applied to the kinds' proxies by the grid.</summary>
+        public static ICollection<ICommonProperties> CreateCommonProxies(IEnumerable<IEvaluation> selection)
+        {
+            var selected = selection.ToList();
+            var proxies = new List<object>();
+            AddProxy<IGeometric>(selected, proxies, items => new GeometricPropertiesProxy(UserInterface.Session.Current, items.First().Context, items, true));
+            return proxies.Cast<ICommonProperties>().ToList();
         }
 
         private static void AddProxy<T>(List<IEvaluation> selected, List<object> proxies, System.Func<ICollection<T>, object> create)

@@ -1,6 +1,9 @@
+using System.Drawing;
 using AnsysInterfaces.MeshModeler;
 using OblaLio.BlockModeler;
 using OblaLio.Geometry;
+using OblaLio.GraphicsInterface;
+using OblaLio.UICommands;
 
 namespace OblaLio.Example
 {
@@ -41,6 +44,36 @@ namespace OblaLio.Example
             var plate = new Blocking(document, "Blocking (Plate)") { BlockingDimension = 2, HexaBlocking = new HexaBlocking { HasPreMesh = true, MinElementQuality = 0.35 } };
             plate.Volumes.AddRange(new[] { new BlockVolume(HexaBlockType.Mapped), new BlockVolume(HexaBlockType.Swept) });
             plate.Children.Add(plateMesh);
+
+            // Bodies of a steel part, with document and library materials; the host's meshing
+            // mode is on, so the bodies' mesh rows show too.
+            UICommand.Create("Ami.MeshingMode").Checked = true;
+            var steel = new Material(document.Materials, "Steel", 7850);
+            var aluminum = new Material(document.Materials, "Aluminum", 2700);
+            var water = new Material(document.Materials, "Water", 1000) { IsFluid = true };
+            var library = new MaterialSettings();
+            var copper = new Material(library, "Copper", 8960);
+            var titanium = new Material(library, "Titanium", 4500);
+            copper.MaterialProperties.SetProperty(MaterialLibraryPropertyList.GetTechnicalMaterialPropertyName(MaterialPropertyType.Density), copper.Density);
+            titanium.MaterialProperties.SetProperty(MaterialLibraryPropertyList.GetTechnicalMaterialPropertyName(MaterialPropertyType.Density), titanium.Density);
+            bool libraryChanged;
+            MaterialLibraryTable.AddMaterials(new[] { copper, titanium }, out libraryChanged);
+            var part = new Part(document, "Part") { OverrideMaterial = steel };
+            var custom = new TessellationInfo(0.00005, 10, 0.005);
+            var blockBody = new NominalBody(document, "Body (Block)") { Parent = part, IsSolid = true, Display = new BodyDisplay { TessellationQuality = 5 } };
+            var bracket = new NominalBody(document, "Body (Bracket)") { Parent = part, IsSolid = true, OverrideMaterial = aluminum, Color = Color.Firebrick, Display = new BodyDisplay { TessellationQuality = 5 } };
+            foreach (NominalBody solid in new[] { blockBody, bracket })
+            {
+                solid.MeshSettings[AnalysisMeshSettingsParameterType.SolidElementShape] = ((int)ElementShapeType.TetraOnly).ToString();
+                solid.MeshSettings[AnalysisMeshSettingsParameterType.MidsideNodes] = ((int)MidsideNodesType.Kept).ToString();
+            }
+            new NominalBody(document, "Body (Coolant)") { Parent = part, IsSolid = true, OverrideMaterial = water, Display = new BodyDisplay { TessellationQuality = 3 } };
+            new MidsurfaceBody(document, "Midsurface (Lid)") { Parent = part, Thickness = 0.002, BodyOffsetType = MidSurfaceOffsetType.Middle, Display = new BodyDisplay { TessellationQuality = TessellationInfo.CustomTessellationQuality, TessellationInfo = custom } };
+            new MidsurfaceBody(document, "Midsurface (Floor)") { Parent = part, Thickness = 0.002, BodyOffsetType = MidSurfaceOffsetType.Top, Display = new BodyDisplay { TessellationQuality = TessellationInfo.CustomTessellationQuality, TessellationInfo = custom } };
+            var cushion = new BoxEnclosureCushion(new CushionRange(0.01, 0.01), new CushionRange(0.01, 0.01), new CushionRange(0.005, 0.02));
+            new NominalBody(document, "Enclosure (Box 1)") { Parent = part, IsSolid = true, OverrideMaterial = water, EnclosureAspect = new EnclosureBodyAspect { EnclosureType = EnclosureType.Box, Cushion = cushion }, Display = new BodyDisplay { TessellationQuality = 3 } };
+            new NominalBody(document, "Enclosure (Box 2)") { Parent = part, IsSolid = true, OverrideMaterial = water, EnclosureAspect = new EnclosureBodyAspect { EnclosureType = EnclosureType.Box, Cushion = cushion }, Display = new BodyDisplay { TessellationQuality = 3 } };
+            new NominalBody(document, "Enclosure (Cylinder)") { Parent = part, IsSolid = true, OverrideMaterial = water, EnclosureAspect = new EnclosureBodyAspect { EnclosureType = EnclosureType.Cylinder, Cushion = new CylinderEnclosureCushion(0.01, 0.01, 0.015) }, Display = new BodyDisplay { TessellationQuality = 3 } };
             return document;
         }
     }

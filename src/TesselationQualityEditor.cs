@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
+using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
 namespace OblaLio
@@ -8,8 +9,9 @@ namespace OblaLio
     /// <summary>
     /// Opens TesselationQualityControl as the tessellation row's drop-down, for the bodies of the
     /// NominalBodyPropertiesProxy being edited. The control applies the chosen level or tolerances
-    /// itself, through ChangeBodyTessellationQualityCommand, so the value comes back unchanged and
-    /// the grid shows the new one when the session reports the update.
+    /// itself, through ChangeBodyTessellationQualityCommand; the editor then hands the applied value
+    /// back, so the grid shows it (the row's setter has nothing left to do). A drop-down closed
+    /// without applying gives the value back unchanged.
     /// </summary>
     public class TesselationQualityEditor : UITypeEditor
     {
@@ -20,7 +22,8 @@ namespace OblaLio
 
         /// <summary>
         /// Without an editor service, a body proxy as the edited object, or a tessellation value,
-        /// nothing opens.
+        /// nothing opens. The control closes the form it sits on when it is done, so it sits on a
+        /// borderless form of its own inside the drop-down, whose closing closes the drop-down.
         /// </summary>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
@@ -32,10 +35,14 @@ namespace OblaLio
             }
 
             using (TesselationQualityControl control = new TesselationQualityControl((TessellationQualityProxy)value, bodyProperties))
+            using (Form form = new Form { TopLevel = false, FormBorderStyle = FormBorderStyle.None, ClientSize = control.Size })
             {
-                windowsFormsService.DropDownControl(control);
+                form.Controls.Add(control);
+                form.FormClosed += (sender, e) => windowsFormsService.CloseDropDown();
+                form.Visible = true;
+                windowsFormsService.DropDownControl(form);
+                return control.CanUpdateQuality ? control.tProxy : value;
             }
-            return value;
         }
     }
 }

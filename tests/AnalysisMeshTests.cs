@@ -16,7 +16,7 @@ namespace OblaLio.Tests
             return ProxyFactory.CreateProxies(names.Select(name => (IEvaluation)TestHost.Get<Evaluation>(document, name))).Single();
         }
 
-        /// <summary>A parent proxy for the body and part mesh settings, whose own proxies come with other families.</summary>
+        /// <summary>A parent proxy for the part mesh settings, whose own proxy comes with another family.</summary>
         class Host : MultiObjectProxy<IEvaluation>
         {
             public Host(ICollection<IEvaluation> evals)
@@ -30,11 +30,10 @@ namespace OblaLio.Tests
             }
         }
 
-        static Host BodyRows(params IEvaluation[] bodies)
+        /// <summary>The body proxy, which shows the mesh settings in the host's meshing mode (on in the sample).</summary>
+        static NominalBodyPropertiesProxy BodyRows(params INominalBody[] bodies)
         {
-            var host = new Host(bodies);
-            new BodyMeshSettingsSubProxy<IEvaluation>(host, bodies, true);
-            return host;
+            return new NominalBodyPropertiesProxy(bodies, true);
         }
 
         static Host PartRows(params IEvaluation[] parts)
@@ -206,7 +205,7 @@ namespace OblaLio.Tests
             var sheet = new NominalBody(document, "Sheet");
             sheet.MeshSettings[AnalysisMeshSettingsParameterType.RemoveSmallHoles] = "True";
             sheet.MeshSettings[AnalysisMeshSettingsParameterType.HoleRemovalTolerance] = "0.001";
-            Host rows = BodyRows(sheet);
+            var rows = BodyRows(sheet);
 
             Assert.Equal(true, TestHost.Value(rows, "Remove Small Holes"));
             Assert.Equal("1 mm", TestHost.Value(rows, "Maximum Radius to Remove"));
@@ -226,7 +225,7 @@ namespace OblaLio.Tests
             solid.MeshSettings[AnalysisMeshSettingsParameterType.AutomaticElementSize] = "True";
             solid.MeshSettings[AnalysisMeshSettingsParameterType.ElementSeedSize] = "0.002";
             solid.MeshSettings[AnalysisMeshSettingsParameterType.MaximumSize] = "0.01";
-            Host rows = BodyRows(solid);
+            var rows = BodyRows(solid);
 
             Assert.Null(TestHost.Row(rows, "Maximum Size"));
             Assert.Null(TestHost.Row(rows, "Element Seed Size"));
@@ -262,7 +261,7 @@ namespace OblaLio.Tests
             solid.MeshSettings[AnalysisMeshSettingsParameterType.GrowthRate] = "1.2";
             solid.MeshSettings[AnalysisMeshSettingsParameterType.AdaptiveResolution] = "1";
             solid.MeshSettings[AnalysisMeshSettingsParameterType.NumberOfCellsAcrossGap] = "3";
-            Host rows = BodyRows(solid);
+            var rows = BodyRows(solid);
 
             Assert.Throws<CommandException>(() => TestHost.Row(rows, "Growth Rate").SetValue(rows, "0.9"));
             Assert.Throws<CommandException>(() => TestHost.Row(rows, "Adaptive Resolution").SetValue(rows, "2.5"));
@@ -278,7 +277,7 @@ namespace OblaLio.Tests
         public void PartRowsReadTheRootPartAndShowWhatTheirSettersWrite()
         {
             Document document = TestHost.Open();
-            var root = new Part(document, "Root");
+            var root = TestHost.Get<Part>(document, "Part");
             root.MeshSettings[AnalysisMeshSettingsParameterType.SizeFunction] = ((int)SizeFunctionType.Adaptive).ToString();
             root.MeshSettings[AnalysisMeshSettingsParameterType.AdaptiveResolution] = "1";
             root.MeshSettings[AnalysisMeshSettingsParameterType.UseAllProcessors] = "False";
@@ -298,7 +297,7 @@ namespace OblaLio.Tests
         public void PartShapeCheckingOfTheLicenceSpecificCheckFollowsPhysics()
         {
             Document document = TestHost.Open();
-            var root = new Part(document, "Root");
+            var root = TestHost.Get<Part>(document, "Part");
             root.MeshSettings[AnalysisMeshSettingsParameterType.ShapeChecking] = ((int)ShapeCheckingType.LicensingSpecific).ToString();
             root.MeshSettings[AnalysisMeshSettingsParameterType.Physics] = ((int)PhysicsType.Explicit).ToString();
 
