@@ -20,10 +20,6 @@ namespace OblaLio
     {
     }
 
-    public interface INominalFace : IEvaluation
-    {
-    }
-
     public interface ILayer
     {
         Color Color { get; }
@@ -575,16 +571,6 @@ namespace OblaLio.UserInterface
         Shaded
     }
 
-    /// <summary>An interactive window: its tool, its overrides of how objects look, its selection.</summary>
-    public interface IInteractionWindow
-    {
-        ITool ActiveTool { get; }
-
-        IHasVisualOverride VisualOverrides { get; }
-
-        IInteractionContext RootContext { get; }
-    }
-
     /// <summary>A window's overrides of how objects look; the stand-in keeps none.</summary>
     public interface IHasVisualOverride
     {
@@ -669,83 +655,6 @@ namespace OblaLio.UserInterface
         public IList<KeyValuePair<BodyDisplay, Tuple<int, TessellationInfo>>> OldValues { get; } = new List<KeyValuePair<BodyDisplay, Tuple<int, TessellationInfo>>>();
     }
 
-    public static class GraphicsSceneContext
-    {
-        public static bool TryGetPrimaryBodyDisplay(INominalBody body, out IBodyDisplay display)
-        {
-            var nominalBody = body as NominalBody;
-            display = nominalBody == null ? null : nominalBody.Display;
-            return display != null;
-        }
-
-        /// <summary>
-        /// Sets the quality of the displays of the bodies' masters; the custom quality also sets
-        /// the tolerances. Each display that changes is reported in the info.
-        /// </summary>
-        public static void SetBodyTessellationQuality(IEnumerable<INominalBody> bodies, SetBodyTessellationQualityInfo info)
-        {
-            foreach (INominalBody body in bodies)
-            {
-                var master = Occurrence.GetMaster(body) as NominalBody;
-                BodyDisplay display = master == null ? null : master.Display;
-                if (display == null)
-                    continue;
-                TessellationInfo tolerances = display.TessellationInfo;
-                if (info.Quality == TessellationInfo.CustomTessellationQuality)
-                    tolerances = new TessellationInfo(info.SurfaceTol, info.NormalTol, info.MaxEdgeLength);
-                if (display.TessellationQuality == info.Quality && tolerances.SurfaceDeviation == display.TessellationInfo.SurfaceDeviation
-                    && tolerances.SurfaceAngleDeviationDegrees == display.TessellationInfo.SurfaceAngleDeviationDegrees
-                    && tolerances.MaximumEdgeLength == display.TessellationInfo.MaximumEdgeLength)
-                    continue;
-                if (info.GetUndoInfo)
-                    info.OldValues.Add(new KeyValuePair<BodyDisplay, Tuple<int, TessellationInfo>>(display, Tuple.Create(display.TessellationQuality, display.TessellationInfo)));
-                display.TessellationQuality = info.Quality;
-                display.TessellationInfo = tolerances;
-                if (info.AffectedDocuments == null)
-                    info.AffectedDocuments = new List<Document>();
-                if (!info.AffectedDocuments.Contains(master.Document))
-                    info.AffectedDocuments.Add(master.Document);
-            }
-        }
-    }
-}
-
-namespace OblaLio.UICommands
-{
-    /// <summary>A command of the host's user interface, such as a mode that can be checked.</summary>
-    public class UICommand
-    {
-        private UICommand(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-
-        public bool Checked { get; set; }
-
-        /// <summary>Makes a command and registers it under its name.</summary>
-        public static UICommand Create(string name)
-        {
-            var command = new UICommand(name);
-            UICommandManager.Instance.Commands[name] = command;
-            return command;
-        }
-    }
-
-    public class UICommandManager
-    {
-        public static UICommandManager Instance { get; } = new UICommandManager();
-
-        internal Dictionary<string, UICommand> Commands { get; } = new Dictionary<string, UICommand>();
-
-        /// <summary>The command of that name; null when none is registered.</summary>
-        public UICommand GetUICommand(string name)
-        {
-            UICommand command;
-            return Commands.TryGetValue(name, out command) ? command : null;
-        }
-    }
 }
 
 namespace OblaLio.Commands
@@ -1050,14 +959,6 @@ namespace OblaLio.Commands
     }
 }
 
-namespace OblaLio.Numeric
-{
-    /// <summary>A ratio shown as a percentage.</summary>
-    public struct Percentage
-    {
-    }
-}
-
 namespace OblaLio.Api.V18.Modeler
 {
     /// <summary>How the bodies of a part share their topology for analysis.</summary>
@@ -1163,6 +1064,116 @@ namespace OblaLio.Drawing
         {
             var nominalBody = body as NominalBody;
             return nominalBody == null ? null : nominalBody.View;
+        }
+    }
+}
+
+// Also used by threads and sheet-metal bends (faces) and by sheet-metal helpers (percentages): merged by the lead.
+namespace OblaLio
+{
+    public interface INominalFace : IEvaluation
+    {
+    }
+}
+
+namespace OblaLio.Numeric
+{
+    /// <summary>A ratio shown as a percentage.</summary>
+    public struct Percentage
+    {
+    }
+}
+
+// Also used by reference images and sketch curves (the interactive window) and by reference images
+// (the graphics scene): merged by the lead.
+namespace OblaLio.UserInterface
+{
+    /// <summary>An interactive window: its tool, its overrides of how objects look, its selection.</summary>
+    public interface IInteractionWindow
+    {
+        ITool ActiveTool { get; }
+
+        IHasVisualOverride VisualOverrides { get; }
+
+        IInteractionContext RootContext { get; }
+    }
+
+    public static class GraphicsSceneContext
+    {
+        public static bool TryGetPrimaryBodyDisplay(INominalBody body, out IBodyDisplay display)
+        {
+            var nominalBody = body as NominalBody;
+            display = nominalBody == null ? null : nominalBody.Display;
+            return display != null;
+        }
+
+        /// <summary>
+        /// Sets the quality of the displays of the bodies' masters; the custom quality also sets
+        /// the tolerances. Each display that changes is reported in the info.
+        /// </summary>
+        public static void SetBodyTessellationQuality(IEnumerable<INominalBody> bodies, SetBodyTessellationQualityInfo info)
+        {
+            foreach (INominalBody body in bodies)
+            {
+                var master = Occurrence.GetMaster(body) as NominalBody;
+                BodyDisplay display = master == null ? null : master.Display;
+                if (display == null)
+                    continue;
+                TessellationInfo tolerances = display.TessellationInfo;
+                if (info.Quality == TessellationInfo.CustomTessellationQuality)
+                    tolerances = new TessellationInfo(info.SurfaceTol, info.NormalTol, info.MaxEdgeLength);
+                if (display.TessellationQuality == info.Quality && tolerances.SurfaceDeviation == display.TessellationInfo.SurfaceDeviation
+                    && tolerances.SurfaceAngleDeviationDegrees == display.TessellationInfo.SurfaceAngleDeviationDegrees
+                    && tolerances.MaximumEdgeLength == display.TessellationInfo.MaximumEdgeLength)
+                    continue;
+                if (info.GetUndoInfo)
+                    info.OldValues.Add(new KeyValuePair<BodyDisplay, Tuple<int, TessellationInfo>>(display, Tuple.Create(display.TessellationQuality, display.TessellationInfo)));
+                display.TessellationQuality = info.Quality;
+                display.TessellationInfo = tolerances;
+                if (info.AffectedDocuments == null)
+                    info.AffectedDocuments = new List<Document>();
+                if (!info.AffectedDocuments.Contains(master.Document))
+                    info.AffectedDocuments.Add(master.Document);
+            }
+        }
+    }
+}
+
+// Also used by drawing views, notes and dimensions, and tables (the host's UI commands): merged by the lead.
+namespace OblaLio.UICommands
+{
+    /// <summary>A command of the host's user interface, such as a mode that can be checked.</summary>
+    public class UICommand
+    {
+        private UICommand(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+
+        public bool Checked { get; set; }
+
+        /// <summary>Makes a command and registers it under its name.</summary>
+        public static UICommand Create(string name)
+        {
+            var command = new UICommand(name);
+            UICommandManager.Instance.Commands[name] = command;
+            return command;
+        }
+    }
+
+    public class UICommandManager
+    {
+        public static UICommandManager Instance { get; } = new UICommandManager();
+
+        internal Dictionary<string, UICommand> Commands { get; } = new Dictionary<string, UICommand>();
+
+        /// <summary>The command of that name; null when none is registered.</summary>
+        public UICommand GetUICommand(string name)
+        {
+            UICommand command;
+            return Commands.TryGetValue(name, out command) ? command : null;
         }
     }
 }
