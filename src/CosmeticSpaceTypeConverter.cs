@@ -8,6 +8,11 @@ namespace OblaLio
     /// </summary>
     class CosmeticSpaceTypeConverter : MappedEnumConverter
     {
+        /// <summary>The texts the block instances' space drop-down lists and reads back.</summary>
+        public static string ModelSpaceString => Resources.ModelSpace;
+
+        public static string ViewSpaceString => Resources.ViewSpace;
+
         public CosmeticSpaceTypeConverter()
         {
             AddMapping(CosmeticSpaceType.ModelView, Resources.ModelSpace);

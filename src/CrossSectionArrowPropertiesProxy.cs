@@ -16,7 +16,7 @@ namespace OblaLio
 			// The label entry is editable across all live arrows with one undo tag.
 			this.Properties.Add(new PropertyData("Modular grid description label", CarGridPropertiesProxy.DescriptionLabelString, typeof(string), Resources.CarGridParams, Resources.EmptyHelp, GetBansenLabel(), SetBansenLabel, GetBansenLabel, undoTag: CarGridContainerTextReference.ChangeCarGridDescriptionLabel));
             // Shown blank when the arrows disagree on whether the description is visible.
-            this.Properties.Add(new PropertyData("Show Modular Grid Description", CarGridPropertiesProxy.ShowCarGridDescriptionString, typeof(bool), Resources.CarGridParams, Resources.EmptyHelp, null, typeof(BooleanConverter), GetShowCarGridDescription(), SetShowCarGridDescription, GetShowCarGridDescription, undoTag: CarGridContainerTextReference.ShowCarGridDescriptionLabel));
+            this.Properties.Add(new PropertyData("Show Modular Grid Description", CarGridPropertiesProxy.ShowCarGridDescriptionString, typeof(bool), Resources.CarGridParams, Resources.EmptyHelp, null, typeof(BooleanConverter), GetShowCarGridDescription(), SetShowCarGridDescription, GetShowCarGridDescription, null, undoTag: CarGridContainerTextReference.ShowCarGridDescriptionLabel));
             Sort();
 		}
 		

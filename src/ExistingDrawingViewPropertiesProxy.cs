@@ -22,7 +22,7 @@ namespace OblaLio
 	/// added at all, from the state of the selection at construction time.
 	/// </summary>
 	public class ExistingDrawingViewPropertiesProxy : BaseDrawingViewProperties,
-		ExpressionGenerators.IMultiPropertyProxy,
+		IMultiPropertyProxy,
 		IValidValuesProvider<DrawingViewOrientationType>,
 		IValidValuesProvider<ClippingBoundaryType>,
 		IDrawingViewOrientationTypeConverterContext,
@@ -586,7 +586,7 @@ namespace OblaLio
 		/// has shrunk, so the constructor's read-only and visibility rules are rebuilt for the
 		/// remaining views; otherwise returns this same instance.
 		/// </summary>
-		public ExpressionGenerators.IMultiPropertyProxy CreateRefreshedCopy()
+		public IMultiPropertyProxy CreateRefreshedCopy()
 		{
 			int oldCount = drawingViews.Length;
 			IDrawingView[] newTargetList = RefreshTargetList();

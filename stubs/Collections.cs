@@ -71,6 +71,8 @@ namespace OblaLio
         }
     }
 
+    public delegate TResult GetValue<TResult>();
+
     public delegate TResult GetValue<TArg, TResult>(TArg arg);
 }
 
@@ -96,13 +98,51 @@ namespace OblaLio.Collections
     /// <summary>A two-way map between keys and values.</summary>
     public class Association<TKey, TValue>
     {
-        private readonly Dictionary<TKey, TValue> values = new Dictionary<TKey, TValue>();
-        private readonly Dictionary<TValue, TKey> keys = new Dictionary<TValue, TKey>();
+        private readonly Dictionary<TKey, TValue> values;
+        private readonly Dictionary<TValue, TKey> keys;
+
+        public Association()
+            : this(null, null)
+        {
+        }
+
+        public Association(int capacity)
+        {
+            values = new Dictionary<TKey, TValue>(capacity);
+            keys = new Dictionary<TValue, TKey>(capacity);
+        }
+
+        /// <summary>Keys and values compare with the given comparers; null takes the default one.</summary>
+        public Association(IEqualityComparer<TKey> keyComparer, IEqualityComparer<TValue> valueComparer)
+        {
+            values = new Dictionary<TKey, TValue>(keyComparer);
+            keys = new Dictionary<TValue, TKey>(valueComparer);
+        }
 
         public void Add(TKey key, TValue value)
         {
             values.Add(key, value);
             keys.Add(value, key);
+        }
+
+        public ICollection<TKey> Keys
+        {
+            get { return values.Keys; }
+        }
+
+        public int Count
+        {
+            get { return values.Count; }
+        }
+
+        public bool TryGetValue(TKey key, out TValue value)
+        {
+            return values.TryGetValue(key, out value);
+        }
+
+        public bool TryGetKey(TValue value, out TKey key)
+        {
+            return keys.TryGetValue(value, out key);
         }
 
         /// <summary>The value of a key, or the default when the key has none.</summary>
@@ -203,6 +243,22 @@ namespace OblaLio.Collections
             return result;
         }
 
+        /// <summary>Whether every item passes the test; null for an empty or null sequence.</summary>
+        public static bool? TestAll<T>(IEnumerable<T> items, Predicate<T> test)
+        {
+            bool? result = null;
+            if (items != null)
+            {
+                foreach (T item in items)
+                {
+                    if (!test(item))
+                        return false;
+                    result = true;
+                }
+            }
+            return result;
+        }
+
         public static T[] ToArray<T>(ICollection<T> items)
         {
             var result = new T[items.Count];
@@ -222,6 +278,12 @@ namespace OblaLio.Collections
             if (items != null)
                 result.AddRange(items);
             return result.ToArray();
+        }
+
+        /// <summary>A new array with the items after those of the given array, which may be null.</summary>
+        public static T[] Append<T>(this T[] array, params T[] items)
+        {
+            return AppendOrCreate(array, items);
         }
     }
 

@@ -20,6 +20,26 @@ namespace OblaLio.Geometry
         public double Y { get; private set; }
 
         public double Z { get; private set; }
+
+        public static bool operator ==(Point3D a, Point3D b)
+        {
+            return a.X == b.X && a.Y == b.Y && a.Z == b.Z;
+        }
+
+        public static bool operator !=(Point3D a, Point3D b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Point3D && this == (Point3D)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return X.GetHashCode() ^ (Y.GetHashCode() * 31) ^ (Z.GetHashCode() * 961);
+        }
     }
 
     /// <summary>A unit vector.</summary>

@@ -250,6 +250,11 @@ namespace OblaLio
         {
             get { return false; }
         }
+
+        public bool IsEngineer
+        {
+            get { return false; }
+        }
     }
 
     public static class Argument

@@ -8,3 +8,7 @@ namespace OblaLio.ModelInterface { internal static class NamespaceMarker { } }
 namespace OblaLio.ComponentConstraintSolver { internal static class NamespaceMarker { } }
 namespace OblaLio.MeshedModes.ModelInterface { internal static class NamespaceMarker { } }
 namespace OblaLio.Application.Geometry.ModelInterface { internal static class NamespaceMarker { } }
+namespace OblaLio.Graphics { internal static class NamespaceMarker { } }
+namespace OblaLio.Colors { internal static class NamespaceMarker { } }
+namespace OblaLio.Scene { internal static class NamespaceMarker { } }
+namespace OblaLio.UserInterface.AutoPropertyProperties { internal static class NamespaceMarker { } }

@@ -93,6 +93,58 @@ namespace OblaLio.Numeric
                 text += (spaceBeforeSymbol ? " " : string.Empty) + length.Symbol;
             return text;
         }
+
+        public static string Format(double meters, IUnits units, FormatOptions options, bool showPlus, bool round,
+            string fixedFormat, bool trimZeros, bool localize)
+        {
+            return Format(meters, units, options, showPlus, round, fixedFormat, trimZeros, localize, false);
+        }
+
+        /// <summary>Rounded to the units' decimals, zeros trimmed, in the current culture.</summary>
+        public static string Format(double meters, IUnits units, bool showPlus)
+        {
+            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, false);
+        }
+
+        public static string Format(double meters, IUnits units)
+        {
+            return Format(meters, units, false);
+        }
+
+        public static string Format(double meters, IHasUnits units)
+        {
+            return Format(meters, units.Units, false);
+        }
+
+        public static string Format(double meters, IHasUnits units, FormatOptions options)
+        {
+            return Format(meters, units.Units, options, false, true, null, true, true, false);
+        }
+
+        /// <summary>
+        /// Reads a number in the current culture, with or without the units' symbol, as a length in
+        /// the units' length unit, and gives it in metres.
+        /// </summary>
+        public static bool Parse(string text, IUnits units, out double meters)
+        {
+            meters = 0;
+            if (text == null)
+                return false;
+            LengthProperties length = units.LengthProperties;
+            text = text.Trim();
+            if (text.EndsWith(length.Symbol, StringComparison.Ordinal))
+                text = text.Substring(0, text.Length - length.Symbol.Length).Trim();
+            double value;
+            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+                return false;
+            meters = value * length.MetersPerUnit;
+            return true;
+        }
+
+        public static bool Parse(string text, IHasUnits units, out double meters)
+        {
+            return Parse(text, units.Units, out meters);
+        }
     }
 
     /// <summary>Densities in kg/m³.</summary>

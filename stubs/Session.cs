@@ -96,7 +96,7 @@ namespace OblaLio.UserInterface
                     succeeded = !command.IsAborted;
                 }
             }
-            catch (OblaLio.Commands.CommandException ex)
+            catch (OblaLio.CommandException ex)
             {
                 if (!string.IsNullOrEmpty(ex.Message))
                     StatusQueue.ReportStatus(ex.Message, StatusMessageType.Error);
@@ -155,10 +155,12 @@ namespace OblaLio.UserInterface
     public interface IHostWindow
     {
         SectionMode SectionMode { get; }
+
+        void UpdateScenes();
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>
-    public class InteractionWindow : IHostWindow
+    public partial class InteractionWindow : IHostWindow
     {
         public InteractionWindow(Document document)
         {
@@ -211,14 +213,6 @@ namespace OblaLio.Commands
     {
     }
 
-    public class CommandException : Exception
-    {
-        public CommandException(string message)
-            : base(message)
-        {
-        }
-    }
-
     /// <summary>The stand-in keeps no undo record, so a transaction only marks a unit of work.</summary>
     public sealed class Transaction : IDisposable
     {
@@ -244,6 +238,23 @@ namespace OblaLio.Commands
         public static IUnits GetUnitsSecondary(InteractionWindow window)
         {
             return window == null ? Units.Default : window.Document.UnitsSecondary;
+        }
+    }
+}
+
+namespace OblaLio
+{
+    /// <summary>Fails the command that throws it; panel files in any namespace of the host see it.</summary>
+    public class CommandException : Exception
+    {
+        public CommandException(string message)
+            : base(message)
+        {
+        }
+
+        public static CommandException Create(string message)
+        {
+            return new CommandException(message);
         }
     }
 }

@@ -73,66 +73,16 @@ namespace OblaLio
         public const int WM_LBUTTONUP = WM.WM_LBUTTONUP;
         public const int WM_RBUTTONUP = WM.WM_RBUTTONUP;
     }
-
-    /// <summary>An entry of an ImageListBox: an image and a text, standing for a value.</summary>
-    public class IconItem
-    {
-        public IconItem(string text, Image image)
-        {
-            Text = text;
-            Image = image;
-        }
-
-        public string Text { get; set; }
-
-        public Image Image { get; set; }
-
-        public object Value { get; set; }
-
-        public override string ToString()
-        {
-            return Text;
-        }
-    }
-}
-
-namespace OblaLio.Graphics
-{
-    using OblaLio;
-
-    /// <summary>A list box that draws each IconItem's image before its text.</summary>
-    public class ImageListBox : ListBox
-    {
-        public ImageListBox()
-        {
-            DrawMode = DrawMode.OwnerDrawFixed;
-        }
-
-        protected override void OnDrawItem(DrawItemEventArgs e)
-        {
-            e.DrawBackground();
-            if (e.Index >= 0 && e.Index < Items.Count)
-            {
-                object item = Items[e.Index];
-                var iconItem = item as IconItem;
-                int left = e.Bounds.Left;
-                if (iconItem != null && iconItem.Image != null)
-                {
-                    e.Graphics.DrawImage(iconItem.Image, left, e.Bounds.Top, e.Bounds.Height, e.Bounds.Height);
-                    left += e.Bounds.Height + 2;
-                }
-                TextRenderer.DrawText(e.Graphics, item.ToString(), e.Font, new Point(left, e.Bounds.Top + 2), e.ForeColor);
-            }
-            e.DrawFocusRectangle();
-        }
-    }
 }
 
 namespace OblaLio.UserInterface
 {
+    /// <summary>Lines and Solid are the body intersections' names for Hatch and None.</summary>
     public enum HatchFillStyle
     {
         None,
-        Hatch
+        Hatch,
+        Lines = Hatch,
+        Solid = None
     }
 }

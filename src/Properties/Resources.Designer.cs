@@ -60,11 +60,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Alignment.
+        /// </summary>
+        internal static string Alignment {
+            get {
+                return ResourceManager.GetString("Alignment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string Angle {
+            get {
+                return ResourceManager.GetString("Angle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Appearance.
         /// </summary>
         internal static string AppearanceGroup {
             get {
                 return ResourceManager.GetString("AppearanceGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Area Section.
+        /// </summary>
+        internal static string AreaCrossSection {
+            get {
+                return ResourceManager.GetString("AreaCrossSection", resourceCulture);
             }
         }
         
@@ -87,11 +114,119 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Symbol Instance.
+        /// </summary>
+        internal static string BlockInsertParameters {
+            get {
+                return ResourceManager.GetString("BlockInsertParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Symbol.
+        /// </summary>
+        internal static string BlockParameters {
+            get {
+                return ResourceManager.GetString("BlockParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Boolean.
         /// </summary>
         internal static string BoolType {
             get {
                 return ResourceManager.GetString("BoolType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Break Line.
+        /// </summary>
+        internal static string BreakLineParameters {
+            get {
+                return ResourceManager.GetString("BreakLineParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Modular Grid Display.
+        /// </summary>
+        internal static string CarGridChangedGridDisplay {
+            get {
+                return ResourceManager.GetString("CarGridChangedGridDisplay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Modular Grid Display.
+        /// </summary>
+        internal static string CarGridDisplay {
+            get {
+                return ResourceManager.GetString("CarGridDisplay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Do Not Show.
+        /// </summary>
+        internal static string CarGridDoNotShow {
+            get {
+                return ResourceManager.GetString("CarGridDoNotShow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to One Direction.
+        /// </summary>
+        internal static string CarGridOneDirection {
+            get {
+                return ResourceManager.GetString("CarGridOneDirection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Modular Grid.
+        /// </summary>
+        internal static string CarGridParams {
+            get {
+                return ResourceManager.GetString("CarGridParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Two Directions.
+        /// </summary>
+        internal static string CarGridTwoDirection {
+            get {
+                return ResourceManager.GetString("CarGridTwoDirection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Angle.
+        /// </summary>
+        internal static string ChangeAngle {
+            get {
+                return ResourceManager.GetString("ChangeAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Attachment Flip.
+        /// </summary>
+        internal static string ChangeAttachmentFlip {
+            get {
+                return ResourceManager.GetString("ChangeAttachmentFlip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Clipping Boundary.
+        /// </summary>
+        internal static string ChangeClippingBoundaryType {
+            get {
+                return ResourceManager.GetString("ChangeClippingBoundaryType", resourceCulture);
             }
         }
         
@@ -105,11 +240,65 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Space.
+        /// </summary>
+        internal static string ChangeCosmeticSpaceType {
+            get {
+                return ResourceManager.GetString("ChangeCosmeticSpaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Section Type.
+        /// </summary>
+        internal static string ChangeCrossSectionType {
+            get {
+                return ResourceManager.GetString("ChangeCrossSectionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hatch Angle.
+        /// </summary>
+        internal static string ChangeHatchAngle {
+            get {
+                return ResourceManager.GetString("ChangeHatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hatch Offset.
+        /// </summary>
+        internal static string ChangeHatchPhase {
+            get {
+                return ResourceManager.GetString("ChangeHatchPhase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hatch Spacing.
+        /// </summary>
+        internal static string ChangeHatchSpacing {
+            get {
+                return ResourceManager.GetString("ChangeHatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Material Properties.
         /// </summary>
         internal static string ChangeMaterialProperties {
             get {
                 return ResourceManager.GetString("ChangeMaterialProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Periodic.
+        /// </summary>
+        internal static string ChangePeriodic {
+            get {
+                return ResourceManager.GetString("ChangePeriodic", resourceCulture);
             }
         }
         
@@ -123,11 +312,218 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Rotation.
+        /// </summary>
+        internal static string ChangeRotation {
+            get {
+                return ResourceManager.GetString("ChangeRotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Ruler Text Height.
+        /// </summary>
+        internal static string ChangeRulerTextHeight {
+            get {
+                return ResourceManager.GetString("ChangeRulerTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Scale.
+        /// </summary>
+        internal static string ChangeScale {
+            get {
+                return ResourceManager.GetString("ChangeScale", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Section Depth.
+        /// </summary>
+        internal static string ChangeSectionDepth {
+            get {
+                return ResourceManager.GetString("ChangeSectionDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Text Height.
+        /// </summary>
+        internal static string ChangeTextHeight {
+            get {
+                return ResourceManager.GetString("ChangeTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Orientation.
+        /// </summary>
+        internal static string ChangeViewOrientation {
+            get {
+                return ResourceManager.GetString("ChangeViewOrientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Orientation Type.
+        /// </summary>
+        internal static string ChangeViewOrientationType {
+            get {
+                return ResourceManager.GetString("ChangeViewOrientationType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Display Style.
+        /// </summary>
+        internal static string ChangeViewRenderingStyle {
+            get {
+                return ResourceManager.GetString("ChangeViewRenderingStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Scale.
+        /// </summary>
+        internal static string ChangeViewScale {
+            get {
+                return ResourceManager.GetString("ChangeViewScale", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Scale Type.
+        /// </summary>
+        internal static string ChangeViewScaleType {
+            get {
+                return ResourceManager.GetString("ChangeViewScaleType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clipping Boundary.
+        /// </summary>
+        internal static string ClippingBoundary {
+            get {
+                return ResourceManager.GetString("ClippingBoundary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string ClippingNone {
+            get {
+                return ResourceManager.GetString("ClippingNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string ClipViewRadius {
+            get {
+                return ResourceManager.GetString("ClipViewRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clip Selection.
+        /// </summary>
+        internal static string ClipViewSelection {
+            get {
+                return ResourceManager.GetString("ClipViewSelection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shape.
+        /// </summary>
+        internal static string ClipViewShape {
+            get {
+                return ResourceManager.GetString("ClipViewShape", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Box.
+        /// </summary>
+        internal static string ClipViewShapeBox {
+            get {
+                return ResourceManager.GetString("ClipViewShapeBox", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sphere.
+        /// </summary>
+        internal static string ClipViewShapeSphere {
+            get {
+                return ResourceManager.GetString("ClipViewShapeSphere", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Center.
+        /// </summary>
+        internal static string ClipViewSphereCenter {
+            get {
+                return ResourceManager.GetString("ClipViewSphereCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap copyToolStripButton_Image {
             get {
                 return GetBitmap("copyToolStripButton_Image");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Space.
+        /// </summary>
+        internal static string CosmeticSpaceGroup {
+            get {
+                return ResourceManager.GetString("CosmeticSpaceGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Space.
+        /// </summary>
+        internal static string CosmeticSpaceType {
+            get {
+                return ResourceManager.GetString("CosmeticSpaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cross Hatching.
+        /// </summary>
+        internal static string CrossHatchingGroup {
+            get {
+                return ResourceManager.GetString("CrossHatchingGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section.
+        /// </summary>
+        internal static string CrossSectionSettingsGroup {
+            get {
+                return ResourceManager.GetString("CrossSectionSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Type.
+        /// </summary>
+        internal static string CrossSectionType {
+            get {
+                return ResourceManager.GetString("CrossSectionType", resourceCulture);
             }
         }
         
@@ -204,6 +600,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Depth.
+        /// </summary>
+        internal static string Depth {
+            get {
+                return ResourceManager.GetString("Depth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Description Label.
+        /// </summary>
+        internal static string DescriptionLabelString {
+            get {
+                return ResourceManager.GetString("DescriptionLabelString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail View.
+        /// </summary>
+        internal static string DetailViewSettingsGroups {
+            get {
+                return ResourceManager.GetString("DetailViewSettingsGroups", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Same as Parent.
+        /// </summary>
+        internal static string Dontcare {
+            get {
+                return ResourceManager.GetString("Dontcare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Double.
+        /// </summary>
+        internal static string Double {
+            get {
+                return ResourceManager.GetString("Double", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to .
         /// </summary>
         internal static string EmptyHelp {
@@ -222,11 +663,128 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Flip Symbol.
+        /// </summary>
+        internal static string FlipBlockInsert {
+            get {
+                return ResourceManager.GetString("FlipBlockInsert", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flipped.
+        /// </summary>
+        internal static string Flipped {
+            get {
+                return ResourceManager.GetString("Flipped", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flipped Attachment.
+        /// </summary>
+        internal static string FlippedAttachment {
+            get {
+                return ResourceManager.GetString("FlippedAttachment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flip Section.
+        /// </summary>
+        internal static string FlipSection {
+            get {
+                return ResourceManager.GetString("FlipSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Hatch.
         /// </summary>
         internal static string Hatch {
             get {
                 return ResourceManager.GetString("Hatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string HatchAngle {
+            get {
+                return ResourceManager.GetString("HatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Exclude from Sectioning.
+        /// </summary>
+        internal static string HatchExclude {
+            get {
+                return ResourceManager.GetString("HatchExclude", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fill Style.
+        /// </summary>
+        internal static string HatchFillStyles {
+            get {
+                return ResourceManager.GetString("HatchFillStyles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string HatchPhase {
+            get {
+                return ResourceManager.GetString("HatchPhase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spacing.
+        /// </summary>
+        internal static string HatchSpacing {
+            get {
+                return ResourceManager.GetString("HatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hidden Line.
+        /// </summary>
+        internal static string HiddenLine {
+            get {
+                return ResourceManager.GetString("HiddenLine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hidden Line Removed.
+        /// </summary>
+        internal static string HiddenLineRemoved {
+            get {
+                return ResourceManager.GetString("HiddenLineRemoved", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Independent from Sheet.
+        /// </summary>
+        internal static string IndependentFromSheet {
+            get {
+                return ResourceManager.GetString("IndependentFromSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The value is not valid..
+        /// </summary>
+        internal static string InvalidProperty {
+            get {
+                return ResourceManager.GetString("InvalidProperty", resourceCulture);
             }
         }
         
@@ -245,6 +803,15 @@ namespace OblaLio.Properties {
         internal static string Line {
             get {
                 return ResourceManager.GetString("Line", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked to Sheet.
+        /// </summary>
+        internal static string LinkedToSheet {
+            get {
+                return ResourceManager.GetString("LinkedToSheet", resourceCulture);
             }
         }
         
@@ -366,6 +933,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Model Space.
+        /// </summary>
+        internal static string ModelSpace {
+            get {
+                return ResourceManager.GetString("ModelSpace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string NameProperty {
+            get {
+                return ResourceManager.GetString("NameProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to New Material.
         /// </summary>
         internal static string NewMaterialString {
@@ -389,6 +974,15 @@ namespace OblaLio.Properties {
         internal static string No {
             get {
                 return ResourceManager.GetString("No", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No Section.
+        /// </summary>
+        internal static string NoCrossSection {
+            get {
+                return ResourceManager.GetString("NoCrossSection", resourceCulture);
             }
         }
         
@@ -429,11 +1023,155 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Orientation.
+        /// </summary>
+        internal static string Orientation {
+            get {
+                return ResourceManager.GetString("Orientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation.
+        /// </summary>
+        internal static string OrientationSettingsGroup {
+            get {
+                return ResourceManager.GetString("OrientationSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation Type.
+        /// </summary>
+        internal static string OrientationType {
+            get {
+                return ResourceManager.GetString("OrientationType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Auxiliary.
+        /// </summary>
+        internal static string OrientationTypeAuxiliary {
+            get {
+                return ResourceManager.GetString("OrientationTypeAuxiliary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Auxiliary from {0}.
+        /// </summary>
+        internal static string OrientationTypeAuxiliaryFromView {
+            get {
+                return ResourceManager.GetString("OrientationTypeAuxiliaryFromView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Auxiliary from {0} on {1}.
+        /// </summary>
+        internal static string OrientationTypeAuxiliaryFromViewOnSheet {
+            get {
+                return ResourceManager.GetString("OrientationTypeAuxiliaryFromViewOnSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail.
+        /// </summary>
+        internal static string OrientationTypeDetailed {
+            get {
+                return ResourceManager.GetString("OrientationTypeDetailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail of {0}.
+        /// </summary>
+        internal static string OrientationTypeDetailedFromView {
+            get {
+                return ResourceManager.GetString("OrientationTypeDetailedFromView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail of {0} on {1}.
+        /// </summary>
+        internal static string OrientationTypeDetailedFromViewOnSheet {
+            get {
+                return ResourceManager.GetString("OrientationTypeDetailedFromViewOnSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked.
+        /// </summary>
+        internal static string OrientationTypeLinked {
+            get {
+                return ResourceManager.GetString("OrientationTypeLinked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked to {0}.
+        /// </summary>
+        internal static string OrientationTypeLinkedFromView {
+            get {
+                return ResourceManager.GetString("OrientationTypeLinkedFromView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked to {0} on {1}.
+        /// </summary>
+        internal static string OrientationTypeLinkedFromViewOnSheet {
+            get {
+                return ResourceManager.GetString("OrientationTypeLinkedFromViewOnSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Periodic.
+        /// </summary>
+        internal static string Periodic {
+            get {
+                return ResourceManager.GetString("Periodic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Pinned.
         /// </summary>
         internal static string Pinned {
             get {
                 return ResourceManager.GetString("Pinned", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Aligned.
+        /// </summary>
+        internal static string PlacementAligned {
+            get {
+                return ResourceManager.GetString("PlacementAligned", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Aligned to {0}.
+        /// </summary>
+        internal static string PlacementAlignedToView {
+            get {
+                return ResourceManager.GetString("PlacementAlignedToView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Independent.
+        /// </summary>
+        internal static string PlacementIndependent {
+            get {
+                return ResourceManager.GetString("PlacementIndependent", resourceCulture);
             }
         }
         
@@ -456,6 +1194,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Projected View.
+        /// </summary>
+        internal static string ProjectedViewParametersGroup {
+            get {
+                return ResourceManager.GetString("ProjectedViewParametersGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap Refresh {
@@ -474,11 +1221,299 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Rename Section.
+        /// </summary>
+        internal static string RenameSection {
+            get {
+                return ResourceManager.GetString("RenameSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Display Style.
+        /// </summary>
+        internal static string RenderingMode {
+            get {
+                return ResourceManager.GetString("RenderingMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Display.
+        /// </summary>
+        internal static string RenderSettingsGroup {
+            get {
+                return ResourceManager.GetString("RenderSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Root Part.
+        /// </summary>
+        internal static string RootPartName {
+            get {
+                return ResourceManager.GetString("RootPartName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rotation.
+        /// </summary>
+        internal static string Rotation {
+            get {
+                return ResourceManager.GetString("Rotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ruler Text Height.
+        /// </summary>
+        internal static string RulerTextHeight {
+            get {
+                return ResourceManager.GetString("RulerTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Same as Original.
+        /// </summary>
+        internal static string SameAsOriginal {
+            get {
+                return ResourceManager.GetString("SameAsOriginal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Scale.
+        /// </summary>
+        internal static string ScaleSettingsGroup {
+            get {
+                return ResourceManager.GetString("ScaleSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Scale Type.
+        /// </summary>
+        internal static string ScaleType {
+            get {
+                return ResourceManager.GetString("ScaleType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Scale.
+        /// </summary>
+        internal static string ScaleValue {
+            get {
+                return ResourceManager.GetString("ScaleValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Name.
+        /// </summary>
+        internal static string SectionName {
+            get {
+                return ResourceManager.GetString("SectionName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shaded.
+        /// </summary>
+        internal static string Shaded {
+            get {
+                return ResourceManager.GetString("Shaded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Modular Grid Description.
+        /// </summary>
+        internal static string ShowCarGridDescription {
+            get {
+                return ResourceManager.GetString("ShowCarGridDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Projected View Label.
+        /// </summary>
+        internal static string ShowProjectedViewLabel {
+            get {
+                return ResourceManager.GetString("ShowProjectedViewLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Projection Arrow.
+        /// </summary>
+        internal static string ShowProjectionArrow {
+            get {
+                return ResourceManager.GetString("ShowProjectionArrow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show View Space Annotations.
+        /// </summary>
+        internal static string ShowViewSpaceAnnotations {
+            get {
+                return ResourceManager.GetString("ShowViewSpaceAnnotations", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Single.
+        /// </summary>
+        internal static string Single {
+            get {
+                return ResourceManager.GetString("Single", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Free.
+        /// </summary>
+        internal static string SymbolAttachmentFree {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentFree", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Attachment Method.
+        /// </summary>
+        internal static string SymbolAttachmentMethodChanged {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentMethodChanged", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Attachment Method.
+        /// </summary>
+        internal static string SymbolAttachmentMethodPropertyName {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentMethodPropertyName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Origin Only.
+        /// </summary>
+        internal static string SymbolAttachmentOriginOnly {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentOriginOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Perpendicular, Automatic Flip.
+        /// </summary>
+        internal static string SymbolAttachmentPerpendicularAutomaticFlip {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentPerpendicularAutomaticFlip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Perpendicular, Manual Flip.
+        /// </summary>
+        internal static string SymbolAttachmentPerpendicularManualFlip {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentPerpendicularManualFlip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Text Height.
+        /// </summary>
+        internal static string TextHeight {
+            get {
+                return ResourceManager.GetString("TextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Text.
         /// </summary>
         internal static string TextType {
             get {
                 return ResourceManager.GetString("TextType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle Projected View Label.
+        /// </summary>
+        internal static string ToggleShowProjectedViewLabel {
+            get {
+                return ResourceManager.GetString("ToggleShowProjectedViewLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle Projection Arrow.
+        /// </summary>
+        internal static string ToggleShowProjectionArrow {
+            get {
+                return ResourceManager.GetString("ToggleShowProjectionArrow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle View Space Annotations.
+        /// </summary>
+        internal static string ToggleShowViewSpaceAnnotations {
+            get {
+                return ResourceManager.GetString("ToggleShowViewSpaceAnnotations", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle Original Symbol Color.
+        /// </summary>
+        internal static string ToggleUseOriginalColor {
+            get {
+                return ResourceManager.GetString("ToggleUseOriginalColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Total Section.
+        /// </summary>
+        internal static string TotalCrossSection {
+            get {
+                return ResourceManager.GetString("TotalCrossSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Use Original Symbol Color.
+        /// </summary>
+        internal static string UseOriginalColorInInserts {
+            get {
+                return ResourceManager.GetString("UseOriginalColorInInserts", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to View Space.
+        /// </summary>
+        internal static string ViewSpace {
+            get {
+                return ResourceManager.GetString("ViewSpace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Wireframe.
+        /// </summary>
+        internal static string Wireframe {
+            get {
+                return ResourceManager.GetString("Wireframe", resourceCulture);
             }
         }
         

@@ -1,0 +1,171 @@
+// Stand-in for the CAD host window's clip volume (a sphere or box that clips the scene), the
+// clip-view objects, the commands that change or record the volume, the user setting that clips
+// the selection too, and the host's deferred call. In memory; nothing is drawn.
+using System.Threading;
+using System.Windows.Forms;
+using OblaLio.Geometry;
+
+namespace OblaLio
+{
+    public enum ClipViewShape
+    {
+        Sphere,
+        Box
+    }
+}
+
+namespace OblaLio.UserInterface
+{
+    /// <summary>A clip-view object of a window.</summary>
+    public interface IClipView : IEvaluation
+    {
+    }
+
+    public class ClipViewSphere : Evaluation, IClipView
+    {
+        public ClipViewSphere(Document document, string name)
+            : base(document, name)
+        {
+        }
+    }
+
+    /// <summary>The window's clip volume (at first a 50 mm sphere at the origin) and its active tool.</summary>
+    public partial class InteractionWindow
+    {
+        public ClipViewShape ClipViewShape { get; set; }
+
+        public IFrame ClipViewFrame { get; set; } = new Frame(new Point3D(0, 0, 0));
+
+        /// <summary>In metres.</summary>
+        public double ClipViewRadius { get; set; } = 0.05;
+
+        /// <summary>Whether the clip view is the window's selection.</summary>
+        public bool IsClipViewSelected { get; private set; }
+
+        public IEvalContext RootContext
+        {
+            get { return null; }
+        }
+
+        public ITool ActiveTool { get; set; }
+
+        /// <summary>Moves the clip volume by the matrix's translation.</summary>
+        public void TransformClipView(Matrix delta, bool recordChange)
+        {
+            Point3D origin = ClipViewFrame.Origin;
+            ClipViewFrame = new Frame(new Point3D(origin.X + delta.Translation.X, origin.Y + delta.Translation.Y, origin.Z + delta.Translation.Z));
+        }
+
+        public void SelectClipView()
+        {
+            IsClipViewSelected = true;
+        }
+    }
+}
+
+namespace OblaLio.Commands
+{
+    using OblaLio.UserInterface;
+
+    public static class ChangeClipVolumeShapeCommand
+    {
+        public static bool Execute(InteractionWindow window, ClipViewShape shape)
+        {
+            return Session.Current.ExecuteCommand("Change Clip Volume Shape", () => window.ClipViewShape = shape);
+        }
+    }
+
+    /// <summary>Records a centre the window already moved to; the stand-in keeps no undo, so only the name stays.</summary>
+    public static class EditClipVolumeCenterCommand
+    {
+        public static bool Execute(InteractionWindow window, ClipViewShape initialShape, IFrame initialFrame, double initialRadius)
+        {
+            return Session.Current.ExecuteCommand("Edit Clip Volume Center", () => { });
+        }
+    }
+
+    /// <summary>Records a radius the window already took; the stand-in keeps no undo, so only the name stays.</summary>
+    public static class ResizeClipVolumeCommand
+    {
+        public static bool Execute(InteractionWindow window, ClipViewShape initialShape, IFrame initialFrame, double initialRadius)
+        {
+            return Session.Current.ExecuteCommand("Resize Clip Volume", () => { });
+        }
+    }
+}
+
+namespace OblaLio.Utilities
+{
+    public class UserSettings
+    {
+        public static UserSettings Default { get; } = new UserSettings();
+
+        /// <summary>Whether the clip volume clips the selection too.</summary>
+        public bool ClipViewClipSelection { get; set; }
+    }
+
+    public static class InvokeHelper
+    {
+        /// <summary>Runs the method on a later pass of the thread's message loop, or at once on a thread without one.</summary>
+        public static void BeginInvoke(MethodInvoker method)
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            if (context == null)
+                method();
+            else
+                context.Post(state => method(), null);
+        }
+    }
+}
+
+// Also used by geometry: merged by the lead
+namespace OblaLio.Geometry
+{
+    /// <summary>The host's point helpers; the panel calls none of them.</summary>
+    public static class Point
+    {
+    }
+
+    public interface IFrame
+    {
+        Point3D Origin { get; }
+    }
+
+    public class Frame : IFrame
+    {
+        public Frame(Point3D origin)
+        {
+            Origin = origin;
+        }
+
+        public Point3D Origin { get; private set; }
+    }
+
+    public struct Vector
+    {
+        public Vector(Point3D from, Point3D to)
+            : this()
+        {
+            X = to.X - from.X;
+            Y = to.Y - from.Y;
+            Z = to.Z - from.Z;
+        }
+
+        public double X { get; private set; }
+
+        public double Y { get; private set; }
+
+        public double Z { get; private set; }
+    }
+
+    /// <summary>A move; the stand-in's matrices only translate.</summary>
+    public struct Matrix
+    {
+        public Vector Translation { get; private set; }
+
+        public static Matrix CreateTranslation(Vector translation)
+        {
+            return new Matrix { Translation = translation };
+        }
+    }
+}
