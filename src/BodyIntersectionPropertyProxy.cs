@@ -396,7 +396,7 @@ namespace OblaLio
                     if (hatchCosmetics.Exclude != excludeBodyIntersection)
                     {
                         bodyIntersection.HatchCosmetics =
-                            new HatchCosmetics(excludeBodyIntersection, false, hatchCosmetics.Angle, hatchCosmetics.Spacing, hatchCosmetics.Phase);
+                            new HatchCosmetics(excludeBodyIntersection, hatchCosmetics.IgnoreHatchLines, hatchCosmetics.Angle, hatchCosmetics.Spacing, hatchCosmetics.Phase);
                     }
                 }
             }

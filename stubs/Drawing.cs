@@ -900,12 +900,16 @@ namespace OblaLio.Annotations
             Second = second;
         }
 
-        /// <summary>The scale the view is drawn at: its sheet's when it is linked to the sheet, else its own.</summary>
+        /// <summary>
+        /// The scale the view is drawn at. A view projected from another on its sheet takes that
+        /// one's scale; the deciding view has its sheet's scale when it is linked to the sheet, else its own.
+        /// </summary>
         public ScaleValuePair(IDrawingView view)
             : this()
         {
-            var sheet = view.Parent as DrawingSheet;
-            this = view.Scaling.ScaleOption == ViewScaleOptions.LinkedToSheet && sheet != null ? sheet.Scale : view.Scaling.Value;
+            IDrawingView determinant = DrawingViewHelper.FindDeterminantViewOnSameSheet(view);
+            var sheet = determinant.Parent as DrawingSheet;
+            this = determinant.Scaling.ScaleOption == ViewScaleOptions.LinkedToSheet && sheet != null ? sheet.Scale : determinant.Scaling.Value;
         }
 
         public double First { get; private set; }

@@ -98,6 +98,13 @@ namespace OblaLio.Geometry
         public Direction DirY { get; private set; }
 
         public Direction DirZ { get; private set; }
+
+        /// <summary>The origin in metres and the normal.</summary>
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "Origin = ({0}, {1}, {2}) m, Normal = {3}",
+                Origin.X, Origin.Y, Origin.Z, DirZ.ToString("0.#####"));
+        }
     }
 
     public class Line
