@@ -1097,33 +1097,13 @@ namespace OblaLio.Drawing
     }
 }
 
-// Also used by parts and components: merged by the lead
+// The named views a part keeps, and its name (the part itself stands in AnalysisMesh.cs)
 namespace OblaLio
 {
     using OblaLio.UserInterface;
 
-    /// <summary>A part, with the named views saved in it.</summary>
-    public class Part : Evaluation, IPart
+    public partial class Part
     {
-        public Part(Document document, string name)
-            : base(document, name)
-        {
-        }
-
-        public List<IComponent> Components { get; } = new List<IComponent>();
-
-        IEnumerable<IComponent> IPart.Components
-        {
-            get { return Components; }
-        }
-
-        public IMaterial EffectiveMaterial
-        {
-            get { return OverrideMaterial; }
-        }
-
-        public IMaterial OverrideMaterial { get; set; }
-
         public List<NamedProjectionView> NamedViews { get; } = new List<NamedProjectionView>();
 
         /// <summary>The part's name; null for no part.</summary>
@@ -1135,7 +1115,7 @@ namespace OblaLio
     }
 }
 
-// Also used by other areas (the host's UI commands, angles and accuracy): merged by the lead
+// Also used by other areas (the host's UI commands): merged by the lead
 namespace OblaLio.UICommands
 {
     using System.Drawing;
@@ -1185,55 +1165,6 @@ namespace OblaLio.UICommands
             UICommand command;
             commands.TryGetValue(name, out command);
             return command;
-        }
-    }
-}
-
-namespace OblaLio.Numeric
-{
-    /// <summary>Angles, kept in radians and shown in degrees.</summary>
-    public static class Angle
-    {
-        public const string Symbol = "°";
-
-        /// <summary>In degrees, rounded to the units' decimals, zeros trimmed, in the current culture.</summary>
-        public static string Format(double radians, IUnits units)
-        {
-            double degrees = radians * 180 / Math.PI;
-            string text = degrees.ToString("F" + units.LengthProperties.Decimals, CultureInfo.CurrentCulture);
-            string separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-            if (text.Contains(separator))
-                text = text.TrimEnd('0').TrimEnd(separator.ToCharArray());
-            if (text == "-0")
-                text = "0";
-            return text + Symbol;
-        }
-
-        /// <summary>Reads degrees, with or without the symbol, in the current culture.</summary>
-        public static bool Parse(string text, out double radians)
-        {
-            radians = 0;
-            if (text == null)
-                return false;
-            text = text.Trim();
-            if (text.EndsWith(Symbol, StringComparison.Ordinal))
-                text = text.Substring(0, text.Length - Symbol.Length).Trim();
-            double degrees;
-            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out degrees))
-                return false;
-            radians = degrees * Math.PI / 180;
-            return true;
-        }
-    }
-
-    public static class Accuracy
-    {
-        /// <summary>The shortest length the host tells from zero, in metres.</summary>
-        public const double LinearResolution = 1e-8;
-
-        public static bool LengthIsPositive(double meters)
-        {
-            return meters > LinearResolution;
         }
     }
 }

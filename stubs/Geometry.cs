@@ -107,7 +107,11 @@ namespace OblaLio.Geometry
         }
     }
 
-    public class Line
+    public interface ILine
+    {
+    }
+
+    public class Line : ILine
     {
         public Line(Point3D origin, Direction direction)
         {

@@ -12,3 +12,7 @@ namespace OblaLio.Graphics { internal static class NamespaceMarker { } }
 namespace OblaLio.Colors { internal static class NamespaceMarker { } }
 namespace OblaLio.Scene { internal static class NamespaceMarker { } }
 namespace OblaLio.UserInterface.AutoPropertyProperties { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18 { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18.Custom { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18.Geometry { internal static class NamespaceMarker { } }
+namespace OblaLio.Api.V18.Modeler { internal static class NamespaceMarker { } }

@@ -65,6 +65,12 @@ namespace OblaLio.Numeric
             DefaultAllowNegative = AllowNegative
         }
 
+        /// <summary>A length in metres, rounded to the units' decimals, localized, with the symbol after a space.</summary>
+        public static string Format(double meters, IUnits units, bool showPlus)
+        {
+            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, true);
+        }
+
         /// <summary>
         /// Formats a length given in metres in the units' length unit: rounded to the units'
         /// decimals when round is set (else with the fixed format, or in full), with trailing zeros
@@ -97,13 +103,7 @@ namespace OblaLio.Numeric
         public static string Format(double meters, IUnits units, FormatOptions options, bool showPlus, bool round,
             string fixedFormat, bool trimZeros, bool localize)
         {
-            return Format(meters, units, options, showPlus, round, fixedFormat, trimZeros, localize, false);
-        }
-
-        /// <summary>Rounded to the units' decimals, zeros trimmed, in the current culture.</summary>
-        public static string Format(double meters, IUnits units, bool showPlus)
-        {
-            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, false);
+            return Format(meters, units, options, showPlus, round, fixedFormat, trimZeros, localize, true);
         }
 
         public static string Format(double meters, IUnits units)
@@ -118,26 +118,23 @@ namespace OblaLio.Numeric
 
         public static string Format(double meters, IHasUnits units, FormatOptions options)
         {
-            return Format(meters, units.Units, options, false, true, null, true, true, false);
+            return Format(meters, units.Units, options, false, true, null, true, true, true);
         }
 
-        /// <summary>
-        /// Reads a number in the current culture, with or without the units' symbol, as a length in
-        /// the units' length unit, and gives it in metres.
-        /// </summary>
+        /// <summary>Reads a number in the units' length unit, with or without its symbol, as metres.</summary>
         public static bool Parse(string text, IUnits units, out double meters)
         {
             meters = 0;
             if (text == null)
                 return false;
-            LengthProperties length = units.LengthProperties;
+            string symbol = units.LengthProperties.Symbol;
             text = text.Trim();
-            if (text.EndsWith(length.Symbol, StringComparison.Ordinal))
-                text = text.Substring(0, text.Length - length.Symbol.Length).Trim();
+            if (text.EndsWith(symbol))
+                text = text.Substring(0, text.Length - symbol.Length).Trim();
             double value;
             if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
                 return false;
-            meters = value * length.MetersPerUnit;
+            meters = value * units.LengthProperties.MetersPerUnit;
             return true;
         }
 
