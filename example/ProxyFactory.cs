@@ -1,5 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using OblaLio.Annotations;
+using OblaLio.Drawing;
+using OblaLio.Sketch;
+using OblaLio.UserInterface;
 
 namespace OblaLio.Example
 {
@@ -21,7 +25,36 @@ namespace OblaLio.Example
             AddProxy<INominalBoundaryCondition>(selected, proxies, items => new BoundaryConditionsControlPropertiesProxy(items, true));
             AddProxy<IBlocking>(selected, proxies, items => new BlockingPropertiesProxy(items, true));
             AddProxy<INominalThread>(selected, proxies, items => new NominalThreadPropertiesProxy(items, true));
+            AddProxy<IDrawingView>(selected, proxies, items => new ExistingDrawingViewPropertiesProxy(items.ToArray(), true));
+            AddProxy<NewGeneralDrawingView>(selected, proxies, items => CreateGeneralViewProxy(items.First()));
+            AddProxy<NewProjectedDrawingView>(selected, proxies, items => CreateProjectedViewProxy(items.First()));
+            AddProxy<ICrossSectionArrow>(selected, proxies, items => new CrossSectionArrowPropertiesProxy(items, true));
+            AddProxy<ICrossSectionBodyIntersection>(selected, proxies, items => new BodyIntersectionPropertyProxy(items, true));
+            AddProxy<IPlanarCrossSection>(selected, proxies, items => new PlanarCrossSectionPropertiesProxy(items, true));
+            AddProxy<IClipView>(selected, proxies, items => new ClipViewSpherePropertiesProxy(items, true));
+            AddProxy<IBlock>(selected, proxies, items => new BlockPropertiesProxy(items, true));
+            AddProxy<IBlockInstance>(selected, proxies, items => new BlockInstancePropertiesProxy(items, true));
+            AddProxy<IBrokenViewCutHandle>(selected, proxies, items => new BrokenViewCutHandlePropertiesProxy(items, true));
+            AddProxy<IBrokenOutBoundaryHandle>(selected, proxies, items => new BrokenOutBoundaryHandlePropertiesProxy(items, true));
+            AddProxy<ICurvePoint>(selected, proxies, items => new CurvePointPropertiesProxy(items, true));
+            AddProxy<FaceCurve>(selected, proxies, items => { SketchOnSolidTool.Start(items); return new FaceCurvePropertiesProxy(true); });
             return proxies.ToArray();
+        }
+
+        /// <summary>The host's view tool: the new view's rows, and the view updated from them on each change.</summary>
+        private static object CreateGeneralViewProxy(NewGeneralDrawingView view)
+        {
+            var proxy = new GeneralDrawingViewPropertiesProxy(() => view.RootPart, view.ScaleOption, view.Scale, view.RenderingMode, view.NamedView, true);
+            proxy.DrawingViewPropertiesChanged += (sender, e) => view.Update(proxy.ViewScaleOptionsProperty, proxy.ViewScaleProperty, proxy.DrawingViewRenderingModesProperty, proxy.ProjectionViewProperty);
+            return proxy;
+        }
+
+        /// <summary>The host's projection tool: the new view's rows, read from the view it is projected from; the display is its own.</summary>
+        private static object CreateProjectedViewProxy(NewProjectedDrawingView view)
+        {
+            var proxy = new ProjectedDrawingViewPropertiesProxy(view.Sheet, () => view.ScaleOption, () => view.Scale, () => view.Direction, () => view.ProjectedFrom, view.RenderingMode, true);
+            proxy.DrawingViewPropertiesChanged += (sender, e) => view.RenderingMode = proxy.DrawingViewRenderingModesProperty;
+            return proxy;
         }
 
         private static void AddProxy<T>(List<IEvaluation> selected, List<object> proxies, System.Func<ICollection<T>, object> create)

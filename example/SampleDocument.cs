@@ -2,6 +2,10 @@ using AnsysInterfaces.MeshModeler;
 using OblaLio.BlockModeler;
 using OblaLio.Annotation;
 using OblaLio.Geometry;
+using OblaLio.Annotations;
+using OblaLio.Drawing;
+using OblaLio.Sketch;
+using OblaLio.UserInterface;
 
 namespace OblaLio.Example
 {
@@ -47,6 +51,58 @@ namespace OblaLio.Example
             new NominalThread(document, "Thread M10 (bolt)", new CylindricalFace(document, 0.005, new Line(new Point3D(0.06, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M10"), null);
             new NominalThread(document, "Thread 1/4-20 (stud)", new CylindricalFace(document, 0.003175, new Line(new Point3D(0.09, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("UNC", "1/4-20"), 0.01);
             new NominalThread(document, "Thread custom (bore)", new CylindricalFace(document, 0.00425, new Line(new Point3D(0.12, 0, 0), x)), true, new NominalThreadCustomSizeChoice(0.00075), null);
+
+            // Drawing views and sections: a part drawn on two sheets, its views (front, top
+            // projected and aligned, a section view on the second sheet, a detail of it), views being
+            // placed, sections, arrows, body intersections, break handles, symbols, clip views,
+            // sketch points and face curves.
+            var bracket = new Part(document, "Bracket");
+            bracket.NamedViews.Add(new NamedProjectionView("Mounting Side", "MountingSide"));
+            var sheet1 = new DrawingSheet(document, "Sheet 1", "1", new ScaleValuePair(1, 2));
+            var sheet2 = new DrawingSheet(document, "Sheet 2", "2", new ScaleValuePair(1, 1));
+            var frontView = new DrawingView(document, "Front View", sheet1, bracket) { ViewName = "A", NamedView = NamedProjectionView.StandardViews[0], ShowViewSpaceAnnotations = true };
+            frontView.Scaling.Value = new ScaleValuePair(1, 2);
+            var topView = new DrawingView(document, "Top View", sheet1, bracket) { ViewName = "B", ShowProjectionArrow = true, ShowProjectedViewLabel = true, RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            topView.ProjectFrom(frontView, DrawingViewOrientationType.FromTopView);
+            topView.AlignmentType = DrawingViewAlignmentType.Aligned;
+            var sectionView = new DrawingView(document, "Section View", sheet2, bracket) { ViewName = "C", StructureTreeNameOverride = "Section A-A", RenderingMode = DrawingViewRenderingModes.HiddenLineRemoved };
+            sectionView.ProjectFrom(frontView, DrawingViewOrientationType.Projected);
+            sectionView.Scaling.ScaleOption = ViewScaleOptions.IndependentFromSheet;
+            sectionView.Scaling.Value = new ScaleValuePair(1, 1);
+            var detailView = new DrawingView(document, "Detail View", sheet2, bracket) { ViewName = "D", UseParentRenderingMode = true, BoundaryType = ClippingBoundaryType.ByBoundary };
+            detailView.ProjectFrom(sectionView, DrawingViewOrientationType.Detailed);
+            new NewGeneralDrawingView(document, "New General View", sheet1, bracket) { Scale = new ScaleValuePair(1, 2), NamedView = NamedProjectionView.StandardViews[6] };
+            new NewGeneralDrawingView(document, "New General View (linked scale)", sheet2, bracket) { ScaleOption = ViewScaleOptions.LinkedToSheet, Scale = new ScaleValuePair(1, 1), RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            new NewProjectedDrawingView(document, "New Projected View (right of A)", sheet1, frontView, NamedProjectionView.StandardViews[5]);
+            new NewProjectedDrawingView(document, "New Projected View (below C)", sheet2, sectionView, NamedProjectionView.StandardViews[3]) { RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            var sectionAA = new PlanarCrossSection(document, "Section A-A", new Plane(new Point3D(0, 0, 0.005), x, y));
+            new PlanarCrossSection(document, "Section B-B", new Plane(new Point3D(0.02, 0, 0), y, z));
+            var sectionInView = new ViewCrossSectionInfo(sectionAA, DrawingViewCrossSectionChoice.Area);
+            sectionView.CrossSectionInfoTable.Add(sectionInView);
+            var brokenOut = new ViewCrossSectionInfo(new BrokenOutCrossSection(0.004), DrawingViewCrossSectionChoice.Total);
+            detailView.CrossSectionInfoTable.Add(brokenOut);
+            new CrossSectionArrow(document, "Section Arrow A-A", frontView) { CarGridDescriptionLabel = "A-A", HasCarGridDescriptionReference = true };
+            new CrossSectionArrow(document, "Section Arrow B-B", frontView) { CarGridDescriptionLabel = "B-B", IsSuitableForCarGridDescription = true };
+            var hatch = new HatchCosmetics(false, false, System.Math.PI / 4, 0.002, 0.25);
+            new CrossSectionBodyIntersection(document, "Body Intersection (bracket)", sectionView, sectionInView, hatch);
+            new CrossSectionBodyIntersection(document, "Body Intersection (bushing)", sectionView, sectionInView, hatch);
+            new CrossSectionBodyIntersection(document, "Body Intersection (broken out)", detailView, brokenOut, new HatchCosmetics(false, false, -System.Math.PI / 4, 0.003, 0));
+            new BrokenViewCutHandle(document, "Break Line Handle 1", frontView, System.Math.PI / 2);
+            new BrokenViewCutHandle(document, "Break Line Handle 2", frontView, System.Math.PI / 2);
+            new BrokenOutBoundaryHandle(document, "Broken-Out Boundary Handle 1", detailView, 0.004);
+            new BrokenOutBoundaryHandle(document, "Broken-Out Boundary Handle 2", detailView, 0.006);
+            var weldSymbol = new Block(document, "Block (weld symbol)", 0.0035) { AttachmentPreference = AttachmentMethod.PerpendicularAutomaticFlip };
+            new Block(document, "Block (surface symbol)", 0.0035) { UseOriginalColor = true };
+            new BlockInstance(document, "Weld Symbol 1", weldSymbol) { TextHeight = 0.0035, EvaluatedFrame = new AnnotationOnDatumAndGeometryFrame(document.Objects[0], false) };
+            new BlockInstance(document, "Weld Symbol 2", weldSymbol) { TextHeight = 0.0035, Scale = 2, OverrideCosmeticSpace = CosmeticSpaceType.ViewSpace };
+            new ClipViewSphere(document, "Clip View Sphere 1");
+            new ClipViewSphere(document, "Clip View Sphere 2");
+            var sketch = new SketchCurveContainer(document, "Sketch (Datum Plane XY)", (IDatum)document.Objects[0], true);
+            var sketchLine = new SketchCurve(document, "Sketch Line", sketch);
+            new CurvePoint(document, "Sketch Line Start", sketchLine) { DegreesOfFreedom = 2 };
+            new CurvePoint(document, "Sketch Line End", sketchLine);
+            new FaceCurve(document, "Face Curve 1");
+            new FaceCurve(document, "Face Curve 2") { Periodic = true };
             return document;
         }
     }

@@ -1329,7 +1329,7 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Space.
+        ///   Looks up a localized string similar to Cosmetic Space.
         /// </summary>
         internal static string CosmeticSpaceGroup {
             get {
@@ -1995,7 +1995,7 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Orientation.
+        ///   Looks up a localized string similar to Orientation Settings.
         /// </summary>
         internal static string OrientationSettingsGroup {
             get {
@@ -2247,7 +2247,7 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Scale.
+        ///   Looks up a localized string similar to Scale Settings.
         /// </summary>
         internal static string ScaleSettingsGroup {
             get {
