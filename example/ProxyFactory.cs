@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using OblaLio.Scene;
 using OblaLio.Annotations;
 using OblaLio.Drawing;
 using OblaLio.Sketch;
@@ -25,6 +26,11 @@ namespace OblaLio.Example
             AddProxy<INominalBoundaryCondition>(selected, proxies, items => new BoundaryConditionsControlPropertiesProxy(items, true));
             AddProxy<IBlocking>(selected, proxies, items => new BlockingPropertiesProxy(items, true));
             AddProxy<INominalThread>(selected, proxies, items => new NominalThreadPropertiesProxy(items, true));
+            AddProxy<IBeam>(selected, proxies, items => new BeamPropertiesProxy(items, true));
+            AddProxy<ISketchCurve>(selected, proxies, items => new SketchCurvePropertiesProxy(items, true));
+            AddProxy<ISheetMetalJunction>(selected, proxies, items => new SheetMetalBendPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<IRefImage>(selected, proxies, items => new RefImagePropertiesProxy(items, true));
+            AddProxy<ITraceline>(selected, proxies, items => new TracelinePropertiesProxy(items, true));
             AddProxy<IDrawingView>(selected, proxies, items => new ExistingDrawingViewPropertiesProxy(items.ToArray(), true));
             AddProxy<NewGeneralDrawingView>(selected, proxies, items => CreateGeneralViewProxy(items.First()));
             AddProxy<NewProjectedDrawingView>(selected, proxies, items => CreateProjectedViewProxy(items.First()));
@@ -55,6 +61,15 @@ namespace OblaLio.Example
             var proxy = new ProjectedDrawingViewPropertiesProxy(view.Sheet, () => view.ScaleOption, () => view.Scale, () => view.Direction, () => view.ProjectedFrom, view.RenderingMode, true);
             proxy.DrawingViewPropertiesChanged += (sender, e) => view.RenderingMode = proxy.DrawingViewRenderingModesProperty;
             return proxy;
+        }
+
+        /// <summary>The host's part: makes the common properties that the grid applies over the selection's proxies.</summary>
+        public static ICommonProperties[] CreateCommonProperties(IEnumerable<IEvaluation> selection)
+        {
+            var selected = selection.ToList();
+            var proxies = new List<object>();
+            AddProxy<IMatingCondition>(selected, proxies, items => new MatingConditionPropertiesProxy(UserInterface.Session.Current, items, true));
+            return proxies.Cast<ICommonProperties>().ToArray();
         }
 
         private static void AddProxy<T>(List<IEvaluation> selected, List<object> proxies, System.Func<ICollection<T>, object> create)

@@ -1,11 +1,21 @@
 using AnsysInterfaces.MeshModeler;
 using OblaLio.BlockModeler;
 using OblaLio.Annotation;
+using System.Drawing;
 using OblaLio.Geometry;
-using OblaLio.Annotations;
-using OblaLio.Drawing;
 using OblaLio.Sketch;
 using OblaLio.UserInterface;
+using System;
+using OblaLio.Collections;
+using OblaLio.Geometry;
+using OblaLio.SheetMetal;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using OblaLio.Geometry;
+using OblaLio.Scene;
+using OblaLio.Annotations;
+using OblaLio.Drawing;
 
 namespace OblaLio.Example
 {
@@ -51,28 +61,76 @@ namespace OblaLio.Example
             new NominalThread(document, "Thread M10 (bolt)", new CylindricalFace(document, 0.005, new Line(new Point3D(0.06, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M10"), null);
             new NominalThread(document, "Thread 1/4-20 (stud)", new CylindricalFace(document, 0.003175, new Line(new Point3D(0.09, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("UNC", "1/4-20"), 0.01);
             new NominalThread(document, "Thread custom (bore)", new CylindricalFace(document, 0.00425, new Line(new Point3D(0.12, 0, 0), x)), true, new NominalThreadCustomSizeChoice(0.00075), null);
+            var iProfile = new Part(document, "I-Profile 200x100", PartType.BeamProfile) { OverrideMaterial = new Material(document.Materials, "Steel", 7850) };
+            iProfile.BeamProfileAspect = new BeamProfileAspect(new BeamProperties { Area = 2.848e-3, CentroidY = 0.1, ShearCenterY = 0.1, Ixx = 1.943e-5, Iyy = 1.424e-6, TorsionalConstant = 6.98e-8, WarpingConstant = 1.299e-8 });
+            var tube = new Part(document, "Square Tube 80x80", PartType.BeamProfile) { OverrideMaterial = new Material(document.Materials, "Aluminium", 2700) };
+            tube.BeamProfileAspect = new BeamProfileAspect(new BeamProperties { Area = 1.17e-3, CentroidX = 0.04, CentroidY = 0.04, ShearCenterX = 0.04, ShearCenterY = 0.04, Ixx = 1.11e-6, Iyy = 1.11e-6, TorsionalConstant = 1.79e-6 });
+            var sketch = new SketchCurveContainer(Design.Of(document).MasterPart, SketchCurveContainerType.Geometry);
+            var line1 = new SketchCurve(document, "Sketch Line 1", sketch, TrimmedCurve.Create(new Line(new Point3D(0, 0, 0), x), new Interval(0, 2)));
+            var line2 = new SketchCurve(document, "Sketch Line 2", sketch, TrimmedCurve.Create(new Line(new Point3D(0, 0.5, 0), x), new Interval(0, 2)));
+            var hexagon = new SketchCurve(document, "Sketch Hexagon", sketch, TrimmedCurve.Create(new Polygon(new Point3D(1, 1, 0), x, y, 0.25, 6), new Interval(0, 1)));
+            var spline = new SketchCurve(document, "Sketch Spline", sketch, TrimmedCurve.Create(new Spline(new[] { new Point3D(0, 1, 0), new Point3D(0.5, 1.5, 0), new Point3D(1, 1.2, 0) }, false)));
+            foreach (var curve in new[] { line1, line2, hexagon })
+                AppearanceHelper.SetColor(curve, Color.RoyalBlue, null);
+            AppearanceHelper.SetColor(spline, Color.DarkOrange, null);
+            new Beam(document, "Beam 1", line1, iProfile);
+            new Beam(document, "Beam 2", line2, iProfile) { Orientation = Math.PI / 2 };
+            // Sheet metal: a 1 mm bracket with a bend table, two bends and two corners, and a folded box.
+            var table = new BendTable("Steel 1 mm");
+            table.Compensations.Add(new Pair<double, double?>(0.001, 0.008));
+            table.Compensations.Add(new Pair<double, double?>(0.001, 0.012));
+            table.Compensations.Add(new Pair<double, double?>(0.001, null));
+            table.Compensations.Add(new Pair<double, double?>(0.002, 0.016));
+            BendTableDB.Add(table);
+            var bracket = new Part(document, "Bracket");
+            new SheetMetalBehavior(bracket, 0.001, 0.44, 0.002) { BendTable = table.Name };
+            foreach (string name in new[] { "Bend 1", "Bend 2" })
+            {
+                var bend = new SheetMetalJunction(document, name, bracket, SheetMetalJunctionType.Bend, 0.002, Math.PI / 2);
+                bend.Relief.Type = SheetMetalBendReliefType.Rounded;
+                bend.Relief.Radius = 0.0005;
+                bend.Relief.ReliefDepth = 0.0015;
+                bend.Relief.Width = 0.001;
+            }
+            new SheetMetalJunction(document, "Corner 1", bracket, SheetMetalJunctionType.PartialOverlap, 0, 0) { OverlapProportion = 0.5 };
+            new SheetMetalJunction(document, "Corner 2", bracket, SheetMetalJunctionType.PartialOverlap, 0, 0) { OverlapProportion = 0.5, JunctionGap = 0.0002 };
+            var box = new Part(document, "Folded Box") { Type = PartType.Folding };
+            new SheetMetalBehavior(box, 0.0015, 0.5, 0.0015);
+            var fold = new SheetMetalJunction(document, "Fold 1", box, SheetMetalJunctionType.Bend, 0.0015, Math.PI / 2);
+            fold.Relief.Type = SheetMetalBendReliefType.Square;
+            fold.Relief.ReliefDepth = 0.002;
+            fold.Relief.Width = 0.0015;
+            new RefImage(document, "Reference Image (front)", "front.png", Picture(Color.SkyBlue)) { KeepAspect = true };
+            new RefImage(document, "Reference Image (top)", "top.png", Picture(Color.Khaki)) { KeepAspect = true, Lock = RefImageLock.Location, Transparency = 0.5f };
+            new RefImage(document, "Reference Video", "walkthrough.mp4", null);
+            var gearbox = new AssemblyPart(document, "Gearbox (assembly)", "Default", "Open", "Service");
+            new Traceline(document, "Traceline 1", gearbox, "Default", "Open");
+            new Traceline(document, "Traceline 2", gearbox, "Default");
+            new MatingCondition(document, "Mate (distance)", MatingConditionType.Distance) { Offset = 0.005 };
+            new MatingCondition(document, "Mate (angle)", MatingConditionType.Angle) { IsReversed = true };
+            new MatingCondition(document, "Mate (cylindrical)", MatingConditionType.Cylindrical);
 
             // Drawing views and sections: a part drawn on two sheets, its views (front, top
             // projected and aligned, a section view on the second sheet, a detail of it), views being
             // placed, sections, arrows, body intersections, break handles, symbols, clip views,
             // sketch points and face curves.
-            var bracket = new Part(document, "Bracket");
-            bracket.NamedViews.Add(new NamedProjectionView("Mounting Side", "MountingSide"));
+            var housing = new Part(document, "Housing");
+            housing.NamedViews.Add(new NamedProjectionView("Mounting Side", "MountingSide"));
             var sheet1 = new DrawingSheet(document, "Sheet 1", "1", new ScaleValuePair(1, 2));
             var sheet2 = new DrawingSheet(document, "Sheet 2", "2", new ScaleValuePair(1, 1));
-            var frontView = new DrawingView(document, "Front View", sheet1, bracket) { ViewName = "A", NamedView = NamedProjectionView.StandardViews[0], ShowViewSpaceAnnotations = true };
+            var frontView = new DrawingView(document, "Front View", sheet1, housing) { ViewName = "A", NamedView = NamedProjectionView.StandardViews[0], ShowViewSpaceAnnotations = true };
             frontView.Scaling.Value = new ScaleValuePair(1, 2);
-            var topView = new DrawingView(document, "Top View", sheet1, bracket) { ViewName = "B", ShowProjectionArrow = true, ShowProjectedViewLabel = true, RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            var topView = new DrawingView(document, "Top View", sheet1, housing) { ViewName = "B", ShowProjectionArrow = true, ShowProjectedViewLabel = true, RenderingMode = DrawingViewRenderingModes.HiddenLine };
             topView.ProjectFrom(frontView, DrawingViewOrientationType.FromTopView);
             topView.AlignmentType = DrawingViewAlignmentType.Aligned;
-            var sectionView = new DrawingView(document, "Section View", sheet2, bracket) { ViewName = "C", StructureTreeNameOverride = "Section A-A", RenderingMode = DrawingViewRenderingModes.HiddenLineRemoved };
+            var sectionView = new DrawingView(document, "Section View", sheet2, housing) { ViewName = "C", StructureTreeNameOverride = "Section A-A", RenderingMode = DrawingViewRenderingModes.HiddenLineRemoved };
             sectionView.ProjectFrom(frontView, DrawingViewOrientationType.Projected);
             sectionView.Scaling.ScaleOption = ViewScaleOptions.IndependentFromSheet;
             sectionView.Scaling.Value = new ScaleValuePair(1, 1);
-            var detailView = new DrawingView(document, "Detail View", sheet2, bracket) { ViewName = "D", UseParentRenderingMode = true, BoundaryType = ClippingBoundaryType.ByBoundary };
+            var detailView = new DrawingView(document, "Detail View", sheet2, housing) { ViewName = "D", UseParentRenderingMode = true, BoundaryType = ClippingBoundaryType.ByBoundary };
             detailView.ProjectFrom(sectionView, DrawingViewOrientationType.Detailed);
-            new NewGeneralDrawingView(document, "New General View", sheet1, bracket) { Scale = new ScaleValuePair(1, 2), NamedView = NamedProjectionView.StandardViews[6] };
-            new NewGeneralDrawingView(document, "New General View (linked scale)", sheet2, bracket) { ScaleOption = ViewScaleOptions.LinkedToSheet, Scale = new ScaleValuePair(1, 1), RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            new NewGeneralDrawingView(document, "New General View", sheet1, housing) { Scale = new ScaleValuePair(1, 2), NamedView = NamedProjectionView.StandardViews[6] };
+            new NewGeneralDrawingView(document, "New General View (linked scale)", sheet2, housing) { ScaleOption = ViewScaleOptions.LinkedToSheet, Scale = new ScaleValuePair(1, 1), RenderingMode = DrawingViewRenderingModes.HiddenLine };
             new NewProjectedDrawingView(document, "New Projected View (right of A)", sheet1, frontView, NamedProjectionView.StandardViews[5]);
             new NewProjectedDrawingView(document, "New Projected View (below C)", sheet2, sectionView, NamedProjectionView.StandardViews[3]) { RenderingMode = DrawingViewRenderingModes.HiddenLine };
             var sectionAA = new PlanarCrossSection(document, "Section A-A", new Plane(new Point3D(0, 0, 0.005), x, y));
@@ -84,7 +142,7 @@ namespace OblaLio.Example
             new CrossSectionArrow(document, "Section Arrow A-A", frontView) { CarGridDescriptionLabel = "A-A", HasCarGridDescriptionReference = true };
             new CrossSectionArrow(document, "Section Arrow B-B", frontView) { CarGridDescriptionLabel = "B-B", IsSuitableForCarGridDescription = true };
             var hatch = new HatchCosmetics(false, false, System.Math.PI / 4, 0.002, 0.25);
-            new CrossSectionBodyIntersection(document, "Body Intersection (bracket)", sectionView, sectionInView, hatch);
+            new CrossSectionBodyIntersection(document, "Body Intersection (housing)", sectionView, sectionInView, hatch);
             new CrossSectionBodyIntersection(document, "Body Intersection (bushing)", sectionView, sectionInView, hatch);
             new CrossSectionBodyIntersection(document, "Body Intersection (broken out)", detailView, brokenOut, new HatchCosmetics(false, false, -System.Math.PI / 4, 0.003, 0));
             new BrokenViewCutHandle(document, "Break Line Handle 1", frontView, System.Math.PI / 2);
@@ -97,13 +155,30 @@ namespace OblaLio.Example
             new BlockInstance(document, "Weld Symbol 2", weldSymbol) { TextHeight = 0.0035, Scale = 2, OverrideCosmeticSpace = CosmeticSpaceType.ViewSpace };
             new ClipViewSphere(document, "Clip View Sphere 1");
             new ClipViewSphere(document, "Clip View Sphere 2");
-            var sketch = new SketchCurveContainer(document, "Sketch (Datum Plane XY)", (IDatum)document.Objects[0], true);
-            var sketchLine = new SketchCurve(document, "Sketch Line", sketch);
-            new CurvePoint(document, "Sketch Line Start", sketchLine) { DegreesOfFreedom = 2 };
-            new CurvePoint(document, "Sketch Line End", sketchLine);
+            var solvedSketch = new SketchCurveContainer((IDatum)document.Objects[0], SketchCurveContainerType.Geometry) { IsDCubedSketch = true };
+            var solvedLine = new SketchCurve(document, "Sketch Line (solved sketch)", solvedSketch, TrimmedCurve.Create(new Line(new Point3D(0, 0, 0), x), new Interval(0, 0.02)));
+            new CurvePoint(document, "Sketch Line Start", solvedLine) { DegreesOfFreedom = 2 };
+            new CurvePoint(document, "Sketch Line End", solvedLine);
             new FaceCurve(document, "Face Curve 1");
             new FaceCurve(document, "Face Curve 2") { Periodic = true };
             return document;
+        }
+
+        /// <summary>A small picture of a few flat colours, encoded as PNG, for a reference image.</summary>
+        private static byte[] Picture(Color background)
+        {
+            using (var bitmap = new Bitmap(160, 120))
+            using (var stream = new MemoryStream())
+            {
+                using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(background);
+                    graphics.FillRectangle(Brushes.ForestGreen, 0, 80, 160, 40);
+                    graphics.FillEllipse(Brushes.OrangeRed, 60, 20, 40, 40);
+                }
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
         }
     }
 }

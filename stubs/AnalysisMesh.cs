@@ -233,31 +233,6 @@ namespace OblaLio
         }
     }
 
-    /// <summary>A part; the one without a parent is its document's root part.</summary>
-    public partial class Part : Evaluation, IPart
-    {
-        public Part(Document document, string name)
-            : base(document, name)
-        {
-        }
-
-        public AnalysisMeshSettings MeshSettings { get; } = new AnalysisMeshSettings();
-
-        public List<IComponent> ComponentList { get; } = new List<IComponent>();
-
-        public IEnumerable<IComponent> Components
-        {
-            get { return ComponentList; }
-        }
-
-        public IMaterial OverrideMaterial { get; set; }
-
-        public IMaterial EffectiveMaterial
-        {
-            get { return OverrideMaterial; }
-        }
-    }
-
     /// <summary>A body's or part's mesh settings, each kept as the text its command was given.</summary>
     public class AnalysisMeshSettings : Dictionary<AnalysisMeshSettingsParameterType, string>
     {
@@ -520,7 +495,7 @@ namespace OblaLio.Commands
         private static string GetRootText(AnalysisMeshSettingsParameterType type)
         {
             var window = InteractionWindow.ActiveWindow;
-            Part root = window == null ? null : window.Document.Objects.OfType<Part>().FirstOrDefault(part => part.Parent == null);
+            Part root = window == null ? null : (Part)Design.Of(window.Document).MasterPart;
             string text;
             return root != null && root.MeshSettings.TryGetValue(type, out text) ? text : null;
         }
@@ -619,70 +594,6 @@ namespace OblaLio.Commands
         {
             foreach (KeyValuePair<string, string> setting in settings)
                 target[(AnalysisMeshSettingsParameterType)Enum.Parse(typeof(AnalysisMeshSettingsParameterType), setting.Key)] = setting.Value;
-        }
-    }
-}
-
-// Also used by other families' files (angles, accuracy of the host's numeric and geometry areas):
-// merged by the lead.
-namespace OblaLio.Numeric
-{
-    /// <summary>Angles, kept in radians and shown in degrees.</summary>
-    public static class Angle
-    {
-        public const string Symbol = "°";
-
-        public static string Format(double radians, IUnits units)
-        {
-            double degrees = radians * 180 / Math.PI;
-            return degrees.ToString("F" + units.LengthProperties.Decimals, CultureInfo.CurrentCulture) + Symbol;
-        }
-
-        /// <summary>Reads degrees, with or without the symbol, as radians.</summary>
-        public static bool Parse(string text, out double radians)
-        {
-            radians = 0;
-            if (text == null)
-                return false;
-            text = text.Trim();
-            if (text.EndsWith(Symbol))
-                text = text.Substring(0, text.Length - Symbol.Length).Trim();
-            double degrees;
-            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out degrees))
-                return false;
-            radians = degrees * Math.PI / 180;
-            return true;
-        }
-    }
-}
-
-namespace OblaLio.Geometry
-{
-    public static class Accuracy
-    {
-        private const double LengthAccuracy = 1e-8;
-        private const double AngleAccuracy = 1e-6;
-        private const double DoubleAccuracy = 1e-13;
-
-        public static bool LengthIsPositive(double length)
-        {
-            return length > LengthAccuracy;
-        }
-
-        public static bool AngleIsPositive(double angle)
-        {
-            return angle > AngleAccuracy;
-        }
-
-        public static bool DoubleIsPositive(double value)
-        {
-            return value > DoubleAccuracy;
-        }
-
-        /// <summary>Lengths (in metres) within a hundredth of a micrometre are equal.</summary>
-        public static bool EqualLengths(double first, double second)
-        {
-            return Math.Abs(first - second) <= LengthAccuracy;
         }
     }
 }

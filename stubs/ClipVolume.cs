@@ -1,6 +1,6 @@
 // Stand-in for the CAD host window's clip volume (a sphere or box that clips the scene), the
-// clip-view objects, the commands that change or record the volume, the user setting that clips
-// the selection too, and the host's deferred call. In memory; nothing is drawn.
+// clip-view objects, the commands that change or record the volume, and the host's deferred call.
+// In memory; nothing is drawn.
 using System.Threading;
 using System.Windows.Forms;
 using OblaLio.Geometry;
@@ -41,11 +41,6 @@ namespace OblaLio.UserInterface
 
         /// <summary>Whether the clip view is the window's selection.</summary>
         public bool IsClipViewSelected { get; private set; }
-
-        public IEvalContext RootContext
-        {
-            get { return null; }
-        }
 
         public ITool ActiveTool { get; set; }
 
@@ -96,14 +91,6 @@ namespace OblaLio.Commands
 
 namespace OblaLio.Utilities
 {
-    public class UserSettings
-    {
-        public static UserSettings Default { get; } = new UserSettings();
-
-        /// <summary>Whether the clip volume clips the selection too.</summary>
-        public bool ClipViewClipSelection { get; set; }
-    }
-
     public static class InvokeHelper
     {
         /// <summary>Runs the method on a later pass of the thread's message loop, or at once on a thread without one.</summary>

@@ -56,6 +56,11 @@ namespace OblaLio
         private readonly bool oldValue;
         private readonly bool restore;
 
+        public SetFlag(Flag flag, bool value)
+            : this(flag, value, true)
+        {
+        }
+
         public SetFlag(Flag flag, bool value, bool restore)
         {
             this.flag = flag;
@@ -266,6 +271,41 @@ namespace OblaLio.Collections
             return default(T);
         }
 
+        public static ICollection<T> Create<T>(T item)
+        {
+            return new List<T> { item };
+        }
+
+        public static bool IsEmpty<T>(ICollection<T> items)
+        {
+            return items == null || items.Count == 0;
+        }
+
+        /// <summary>Whether the items give one value, within the comparison; false, with the default, for none or for several values.</summary>
+        public static bool TryGetCommonValue<T, TValue>(this IEnumerable<T> items, Func<T, TValue> getValue, Func<TValue, TValue, bool> equal, out TValue value)
+        {
+            value = default(TValue);
+            bool any = false;
+            foreach (T item in items)
+            {
+                TValue itemValue = getValue(item);
+                if (!any)
+                    value = itemValue;
+                else if (!equal(value, itemValue))
+                {
+                    value = default(TValue);
+                    return false;
+                }
+                any = true;
+            }
+            return any;
+        }
+
+        public static bool TryGetCommonValue<T, TValue>(this IEnumerable<T> items, Func<T, TValue> getValue, out TValue value)
+        {
+            return TryGetCommonValue(items, getValue, EqualityComparer<TValue>.Default.Equals, out value);
+        }
+
         public static ICollection<TOutput> ConvertAll<TInput, TOutput>(ICollection<TInput> items)
             where TInput : TOutput
         {
@@ -278,22 +318,6 @@ namespace OblaLio.Collections
             return result;
         }
 
-        /// <summary>Whether every item passes the test; null for an empty or null sequence.</summary>
-        public static bool? TestAll<T>(IEnumerable<T> items, Predicate<T> test)
-        {
-            bool? result = null;
-            if (items != null)
-            {
-                foreach (T item in items)
-                {
-                    if (!test(item))
-                        return false;
-                    result = true;
-                }
-            }
-            return result;
-        }
-
         public static T[] ToArray<T>(ICollection<T> items)
         {
             var result = new T[items.Count];
@@ -301,8 +325,39 @@ namespace OblaLio.Collections
             return result;
         }
 
-        /// <summary>Adds each item that the collection does not hold yet.</summary>
-        public static void AddUnique<T>(ICollection<T> collection, IEnumerable<T> items)
+        /// <summary>True with the value when there are values and all are equal.</summary>
+        public static bool TryGetCommonValue<T>(IEnumerable<T> values, out T value)
+        {
+            value = default(T);
+            bool any = false;
+            foreach (T item in values)
+            {
+                if (!any)
+                {
+                    value = item;
+                    any = true;
+                }
+                else if (!Equals(value, item))
+                {
+                    value = default(T);
+                    return false;
+                }
+            }
+            return any;
+        }
+
+        /// <summary>The result the test gives for every item, or null when results differ or there are no items.</summary>
+        public static TResult? TestAll<T, TResult>(IEnumerable<T> items, Func<T, TResult> test) where TResult : struct
+        {
+            TResult common;
+            var results = new List<TResult>();
+            foreach (T item in items)
+                results.Add(test(item));
+            return TryGetCommonValue(results, out common) ? common : (TResult?)null;
+        }
+
+        /// <summary>Adds the items that the collection does not hold yet.</summary>
+        public static void AddUnique<T>(this ICollection<T> collection, IEnumerable<T> items)
         {
             foreach (T item in items)
             {
@@ -391,6 +446,34 @@ namespace OblaLio
         public override string ToString()
         {
             return Value.HasValue ? Value.Value.ToString() : string.Empty;
+        }
+    }
+}
+
+namespace OblaLio.Collections
+{
+    /// <summary>A set whose &amp; operator gives the items both sets hold.</summary>
+    public class Set<T> : HashSet<T>
+    {
+        public Set()
+        {
+        }
+
+        public Set(IEnumerable<T> items)
+            : base(items)
+        {
+        }
+
+        public void AddRange(IEnumerable<T> items)
+        {
+            UnionWith(items);
+        }
+
+        public static Set<T> operator &(Set<T> first, Set<T> second)
+        {
+            var result = new Set<T>(first);
+            result.IntersectWith(second);
+            return result;
         }
     }
 }

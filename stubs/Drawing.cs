@@ -46,15 +46,6 @@ namespace OblaLio
 
         public Plane Plane { get; set; }
     }
-
-    public static class StringHelper
-    {
-        /// <summary>The object's text; empty for null.</summary>
-        public static string SafeToString(object value)
-        {
-            return value == null ? string.Empty : value.ToString();
-        }
-    }
 }
 
 namespace OblaLio.Drawing

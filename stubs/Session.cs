@@ -12,6 +12,7 @@ namespace OblaLio.UserInterface
 
     public interface ISession
     {
+        bool ExecuteCommand(OblaLio.Commands.ICommand command);
     }
 
     /// <summary>An interactive tool of the host, such as a sketch or selection tool.</summary>
@@ -22,7 +23,8 @@ namespace OblaLio.UserInterface
     public enum StatusMessageType
     {
         Information,
-        Error
+        Error,
+        Warning
     }
 
     /// <summary>Keeps the status messages that commands report, newest last.</summary>
@@ -39,11 +41,24 @@ namespace OblaLio.UserInterface
         {
             messages.Add(new KeyValuePair<string, StatusMessageType>(message, type));
         }
+
+        public void ReportStatus(string message)
+        {
+            ReportStatus(message, StatusMessageType.Information);
+        }
+
+        /// <summary>Reports a failure about the given objects; the stand-in highlights none of them.</summary>
+        public void ReportStatus(string message, ICollection<IEvaluation> objects)
+        {
+            ReportStatus(message, StatusMessageType.Error);
+        }
     }
 
     public class ScriptingContext
     {
         public bool IsFeatureTrackingActive { get; set; }
+
+        public ScriptRecordManager ScriptRecordManager { get; } = new ScriptRecordManager();
     }
 
     public class Session : ISession
@@ -160,11 +175,12 @@ namespace OblaLio.UserInterface
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>
-    public partial class InteractionWindow : IHostWindow
+    public partial class InteractionWindow : IHostWindow, IHasRootContext
     {
         public InteractionWindow(Document document)
         {
             Document = document;
+            windows.Add(this);
         }
 
         public static InteractionWindow ActiveWindow { get; set; }

@@ -17,7 +17,7 @@ namespace OblaLio.Sketch
     {
         private readonly ISketchCurve curve;
 
-        public CurvePoint(Document document, string name, SketchCurve curve)
+        public CurvePoint(Document document, string name, ISketchCurve curve)
             : base(document, name)
         {
             this.curve = curve;
@@ -39,7 +39,7 @@ namespace OblaLio.Sketch
         public List<ConstraintType> Dimensions { get; } = new List<ConstraintType>();
     }
 
-    public static class DCMSketchCurveProxyHelper
+    public static partial class DCMSketchCurveProxyHelper
     {
         /// <summary>What the point still lacks; empty when the solver fixes it.</summary>
         public static string GetUnderdefinedSketchStatus(ICurvePoint point, IDatum datum)
@@ -51,7 +51,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMConstraintHelper
+    public static partial class DCMConstraintHelper
     {
         public static IList<ConstraintType> GetAssociatedConstraintTypes(IDatum datum, ICurvePoint point)
         {
@@ -66,17 +66,12 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMDimensionHelper
+    public static partial class DCMDimensionHelper
     {
         public static IList<ConstraintType> GetAssociatedDimensionTypes(IDatum datum, ICurvePoint point)
         {
             var stored = point as CurvePoint;
             return stored == null ? new List<ConstraintType>() : stored.Dimensions.ToList();
-        }
-
-        public static string GetDimensionName(ConstraintType type)
-        {
-            return type.ToString();
         }
     }
 }
@@ -128,64 +123,6 @@ namespace OblaLio.UserInterface
         {
             foreach (FaceCurve curve in curves)
                 curve.Periodic = periodic;
-        }
-    }
-}
-
-// Also used by sketch curves: merged by the lead
-namespace OblaLio.Sketch
-{
-    /// <summary>What holds sketch curves: a sketch, possibly solved by the DCubed solver.</summary>
-    public interface ISketchCurveContainer
-    {
-        bool IsDCubedSketch { get; }
-    }
-
-    public interface ISketchCurve : IEvaluation
-    {
-        new ISketchCurveContainer Parent { get; }
-    }
-
-    /// <summary>A sketch on a datum plane.</summary>
-    public class SketchCurveContainer : Evaluation, ISketchCurveContainer
-    {
-        public SketchCurveContainer(Document document, string name, IDatum datum, bool isDCubedSketch)
-            : base(document, name)
-        {
-            Parent = datum;
-            IsDCubedSketch = isDCubedSketch;
-        }
-
-        public bool IsDCubedSketch { get; private set; }
-    }
-
-    public class SketchCurve : Evaluation, ISketchCurve
-    {
-        private readonly SketchCurveContainer sketch;
-
-        public SketchCurve(Document document, string name, SketchCurveContainer sketch)
-            : base(document, name)
-        {
-            this.sketch = sketch;
-            base.Parent = sketch;
-        }
-
-        public new ISketchCurveContainer Parent
-        {
-            get { return sketch; }
-        }
-    }
-
-    /// <summary>The solver's constraint kinds; the panel names none of them.</summary>
-    public enum ConstraintType
-    {
-    }
-
-    public static class SketchHelper
-    {
-        public static string GetConstraintName(ConstraintType type)
-        {
-            return type.ToString();
         }
     }
 }

@@ -248,6 +248,11 @@ namespace OblaLio
 
         public double Radius { get; private set; }
 
+        public Modeler.Face ModelerFace
+        {
+            get { return new Modeler.Face(new Cylinder(Radius)); }
+        }
+
         public double Diameter
         {
             get { return 2 * Radius; }
@@ -738,18 +743,7 @@ namespace OblaLio.Commands
     }
 }
 
-// Also used by faces and other areas: merged by the lead
-namespace OblaLio
-{
-    public interface INominalFace : IEvaluation
-    {
-    }
-
-    public interface IDesignFace
-    {
-    }
-}
-
+// Also used by other areas: merged by the lead
 namespace OblaLio.Collections
 {
     public class ReadOnlyCollection<T> : IEnumerable<T>
@@ -792,34 +786,6 @@ namespace OblaLio.Collections
         public T this[int index]
         {
             get { return GetItem(index); }
-        }
-    }
-
-    /// <summary>An unordered set; a &amp; b holds the items both hold.</summary>
-    public class Set<T>
-    {
-        private readonly HashSet<T> items;
-
-        public Set(IEnumerable<T> items)
-        {
-            this.items = new HashSet<T>(items);
-        }
-
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
-        public bool Contains(T item)
-        {
-            return items.Contains(item);
-        }
-
-        public static Set<T> operator &(Set<T> first, Set<T> second)
-        {
-            var result = new Set<T>(first.items);
-            result.items.IntersectWith(second.items);
-            return result;
         }
     }
 }

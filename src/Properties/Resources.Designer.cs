@@ -51,11 +51,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Absolute Value.
+        /// </summary>
+        internal static string AbsoluteValueText {
+            get {
+                return ResourceManager.GetString("AbsoluteValueText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap AddToLibrary16 {
             get {
                 return GetBitmap("AddToLibrary16");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Constraints Needed for a Well-Defined Sketch.
+        /// </summary>
+        internal static string AdvSkConstraintsForWellDefined {
+            get {
+                return ResourceManager.GetString("AdvSkConstraintsForWellDefined", resourceCulture);
             }
         }
         
@@ -951,6 +969,285 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Basic.
+        /// </summary>
+        internal static string Basic {
+            get {
+                return ResourceManager.GetString("Basic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Area Centroid.
+        /// </summary>
+        internal static string BeamAreaCentroid {
+            get {
+                return ResourceManager.GetString("BeamAreaCentroid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Centroid.
+        /// </summary>
+        internal static string BeamCentroid {
+            get {
+                return ResourceManager.GetString("BeamCentroid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Centroid X.
+        /// </summary>
+        internal static string BeamCentroidX {
+            get {
+                return ResourceManager.GetString("BeamCentroidX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Centroid Y.
+        /// </summary>
+        internal static string BeamCentroidY {
+            get {
+                return ResourceManager.GetString("BeamCentroidY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Beam.
+        /// </summary>
+        internal static string BeamGroup {
+            get {
+                return ResourceManager.GetString("BeamGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ixx.
+        /// </summary>
+        internal static string BeamIxx {
+            get {
+                return ResourceManager.GetString("BeamIxx", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ixy.
+        /// </summary>
+        internal static string BeamIxy {
+            get {
+                return ResourceManager.GetString("BeamIxy", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Iyy.
+        /// </summary>
+        internal static string BeamIyy {
+            get {
+                return ResourceManager.GetString("BeamIyy", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location.
+        /// </summary>
+        internal static string BeamLocation {
+            get {
+                return ResourceManager.GetString("BeamLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation.
+        /// </summary>
+        internal static string BeamOrientation {
+            get {
+                return ResourceManager.GetString("BeamOrientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Area.
+        /// </summary>
+        internal static string BeamProfileArea {
+            get {
+                return ResourceManager.GetString("BeamProfileArea", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Profile.
+        /// </summary>
+        internal static string BeamProfileName {
+            get {
+                return ResourceManager.GetString("BeamProfileName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Section Properties.
+        /// </summary>
+        internal static string BeamPropertyCustomization {
+            get {
+                return ResourceManager.GetString("BeamPropertyCustomization", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reversed.
+        /// </summary>
+        internal static string BeamReversed {
+            get {
+                return ResourceManager.GetString("BeamReversed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rigid.
+        /// </summary>
+        internal static string BeamRigid {
+            get {
+                return ResourceManager.GetString("BeamRigid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Anchor.
+        /// </summary>
+        internal static string BeamSectionAnchor {
+            get {
+                return ResourceManager.GetString("BeamSectionAnchor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Properties.
+        /// </summary>
+        internal static string BeamSectionPropertiesGroup {
+            get {
+                return ResourceManager.GetString("BeamSectionPropertiesGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shear Center.
+        /// </summary>
+        internal static string BeamShearCenter {
+            get {
+                return ResourceManager.GetString("BeamShearCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shear Center X.
+        /// </summary>
+        internal static string BeamShearCenterX {
+            get {
+                return ResourceManager.GetString("BeamShearCenterX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shear Center Y.
+        /// </summary>
+        internal static string BeamShearCenterY {
+            get {
+                return ResourceManager.GetString("BeamShearCenterY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Torsional Constant.
+        /// </summary>
+        internal static string BeamTorsionalConstant {
+            get {
+                return ResourceManager.GetString("BeamTorsionalConstant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Beam Type.
+        /// </summary>
+        internal static string BeamType {
+            get {
+                return ResourceManager.GetString("BeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Beam.
+        /// </summary>
+        internal static string BeamTypeBeam {
+            get {
+                return ResourceManager.GetString("BeamTypeBeam", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cable.
+        /// </summary>
+        internal static string BeamTypeCable {
+            get {
+                return ResourceManager.GetString("BeamTypeCable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pipe.
+        /// </summary>
+        internal static string BeamTypePipe {
+            get {
+                return ResourceManager.GetString("BeamTypePipe", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spring.
+        /// </summary>
+        internal static string BeamTypeSpring {
+            get {
+                return ResourceManager.GetString("BeamTypeSpring", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thermal Fluid.
+        /// </summary>
+        internal static string BeamTypeThermalFluid {
+            get {
+                return ResourceManager.GetString("BeamTypeThermalFluid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Truss.
+        /// </summary>
+        internal static string BeamTypeTruss {
+            get {
+                return ResourceManager.GetString("BeamTypeTruss", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Warping Constant.
+        /// </summary>
+        internal static string BeamWarpingConstant {
+            get {
+                return ResourceManager.GetString("BeamWarpingConstant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend.
+        /// </summary>
+        internal static string Bend {
+            get {
+                return ResourceManager.GetString("Bend", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Blocking.
         /// </summary>
         internal static string BlockingGroup {
@@ -974,6 +1271,24 @@ namespace OblaLio.Properties {
         internal static string BlockParameters {
             get {
                 return ResourceManager.GetString("BlockParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to False.
+        /// </summary>
+        internal static string Boolean_False {
+            get {
+                return ResourceManager.GetString("Boolean_False", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to True.
+        /// </summary>
+        internal static string Boolean_True {
+            get {
+                return ResourceManager.GetString("Boolean_True", resourceCulture);
             }
         }
         
@@ -1086,6 +1401,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Construction.
+        /// </summary>
+        internal static string ChangeConstruction {
+            get {
+                return ResourceManager.GetString("ChangeConstruction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Space.
         /// </summary>
         internal static string ChangeCosmeticSpaceType {
@@ -1100,6 +1424,15 @@ namespace OblaLio.Properties {
         internal static string ChangeCrossSectionType {
             get {
                 return ResourceManager.GetString("ChangeCrossSectionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Feedrate.
+        /// </summary>
+        internal static string ChangeFeedrate {
+            get {
+                return ResourceManager.GetString("ChangeFeedrate", resourceCulture);
             }
         }
         
@@ -1131,11 +1464,74 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Keep Aspect Ratio.
+        /// </summary>
+        internal static string ChangeKeepAspect {
+            get {
+                return ResourceManager.GetString("ChangeKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Layout.
+        /// </summary>
+        internal static string ChangeLayout {
+            get {
+                return ResourceManager.GetString("ChangeLayout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Lock.
+        /// </summary>
+        internal static string ChangeLocked {
+            get {
+                return ResourceManager.GetString("ChangeLocked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Mate Reversed.
+        /// </summary>
+        internal static string ChangeMateIsReversed {
+            get {
+                return ResourceManager.GetString("ChangeMateIsReversed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Mate Offset.
+        /// </summary>
+        internal static string ChangeMateOffset {
+            get {
+                return ResourceManager.GetString("ChangeMateOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Material Properties.
         /// </summary>
         internal static string ChangeMaterialProperties {
             get {
                 return ResourceManager.GetString("ChangeMaterialProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Mirror.
+        /// </summary>
+        internal static string ChangeMirror {
+            get {
+                return ResourceManager.GetString("ChangeMirror", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Number of Sides.
+        /// </summary>
+        internal static string ChangeNumberOfSides {
+            get {
+                return ResourceManager.GetString("ChangeNumberOfSides", resourceCulture);
             }
         }
         
@@ -1158,7 +1554,7 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Change Rotation.
+        ///   Looks up a localized string similar to Reverse Rotation Direction.
         /// </summary>
         internal static string ChangeRotation {
             get {
@@ -1194,11 +1590,128 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Bend Allowance.
+        /// </summary>
+        internal static string ChangeSheetMetalBendAllowance {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Angle.
+        /// </summary>
+        internal static string ChangeSheetMetalBendAngle {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Deduction.
+        /// </summary>
+        internal static string ChangeSheetMetalBendDeduction {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Radius.
+        /// </summary>
+        internal static string ChangeSheetMetalBendRadius {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Relief Depth.
+        /// </summary>
+        internal static string ChangeSheetMetalBendReliefDepth {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendReliefDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Relief Type.
+        /// </summary>
+        internal static string ChangeSheetMetalBendReliefType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendReliefType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Relief Width.
+        /// </summary>
+        internal static string ChangeSheetMetalBendReliefWidth {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendReliefWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Steps.
+        /// </summary>
+        internal static string ChangeSheetMetalBendSteps {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendSteps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Junction Gap.
+        /// </summary>
+        internal static string ChangeSheetMetalJunctionGap {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJunctionGap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Junction Type.
+        /// </summary>
+        internal static string ChangeSheetMetalJunctionType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJunctionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Overlap Proportion.
+        /// </summary>
+        internal static string ChangeSheetMetalOverlapProportion {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Vee Die Width.
+        /// </summary>
+        internal static string ChangeSheetMetalVeeDieWidth {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalVeeDieWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Text Height.
         /// </summary>
         internal static string ChangeTextHeight {
             get {
                 return ResourceManager.GetString("ChangeTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Transparency.
+        /// </summary>
+        internal static string ChangeTransparency {
+            get {
+                return ResourceManager.GetString("ChangeTransparency", resourceCulture);
             }
         }
         
@@ -1244,6 +1757,15 @@ namespace OblaLio.Properties {
         internal static string ChangeViewScaleType {
             get {
                 return ResourceManager.GetString("ChangeViewScaleType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Circular.
+        /// </summary>
+        internal static string Circular {
+            get {
+                return ResourceManager.GetString("Circular", resourceCulture);
             }
         }
         
@@ -1320,11 +1842,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Color.
+        /// </summary>
+        internal static string Color {
+            get {
+                return ResourceManager.GetString("Color", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Construction.
+        /// </summary>
+        internal static string Construction {
+            get {
+                return ResourceManager.GetString("Construction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Whether the line is a construction line, which helps to sketch but makes no geometry..
+        /// </summary>
+        internal static string ConstructionHelp {
+            get {
+                return ResourceManager.GetString("ConstructionHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap copyToolStripButton_Image {
             get {
                 return GetBitmap("copyToolStripButton_Image");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Corner.
+        /// </summary>
+        internal static string Corner {
+            get {
+                return ResourceManager.GetString("Corner", resourceCulture);
             }
         }
         
@@ -1370,6 +1928,24 @@ namespace OblaLio.Properties {
         internal static string CrossSectionType {
             get {
                 return ResourceManager.GetString("CrossSectionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Curve Table.
+        /// </summary>
+        internal static string CurveTableGroup {
+            get {
+                return ResourceManager.GetString("CurveTableGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cylindrical.
+        /// </summary>
+        internal static string Cylindrical {
+            get {
+                return ResourceManager.GetString("Cylindrical", resourceCulture);
             }
         }
         
@@ -1473,6 +2049,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Diagonal.
+        /// </summary>
+        internal static string Diagonal {
+            get {
+                return ResourceManager.GetString("Diagonal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Same as Parent.
         /// </summary>
         internal static string Dontcare {
@@ -1500,11 +2085,92 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The length must be greater than zero..
+        /// </summary>
+        internal static string ErrorLengthValueMustBePositive {
+            get {
+                return ResourceManager.GetString("ErrorLengthValueMustBePositive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Properties.
         /// </summary>
         internal static string ExecuteSetterDelegateListCommandName {
             get {
                 return ResourceManager.GetString("ExecuteSetterDelegateListCommandName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Failed to set the beam type of beams whose path is not a straight line..
+        /// </summary>
+        internal static string FailedToSetBeamType {
+            get {
+                return ResourceManager.GetString("FailedToSetBeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Feedrate.
+        /// </summary>
+        internal static string Feedrate {
+            get {
+                return ResourceManager.GetString("Feedrate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Filled.
+        /// </summary>
+        internal static string Filled {
+            get {
+                return ResourceManager.GetString("Filled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flange.
+        /// </summary>
+        internal static string Flange {
+            get {
+                return ResourceManager.GetString("Flange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flat.
+        /// </summary>
+        internal static string Flat {
+            get {
+                return ResourceManager.GetString("Flat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No Flatten.
+        /// </summary>
+        internal static string FlattenFormTypeNoFlatten {
+            get {
+                return ResourceManager.GetString("FlattenFormTypeNoFlatten", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Outline.
+        /// </summary>
+        internal static string FlattenFormTypeOutline {
+            get {
+                return ResourceManager.GetString("FlattenFormTypeOutline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remove.
+        /// </summary>
+        internal static string FlattenFormTypeRemove {
+            get {
+                return ResourceManager.GetString("FlattenFormTypeRemove", resourceCulture);
             }
         }
         
@@ -1541,6 +2207,15 @@ namespace OblaLio.Properties {
         internal static string FlipSection {
             get {
                 return ResourceManager.GetString("FlipSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Full Overlap.
+        /// </summary>
+        internal static string FullOverlap {
+            get {
+                return ResourceManager.GetString("FullOverlap", resourceCulture);
             }
         }
         
@@ -1644,6 +2319,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Constant.
+        /// </summary>
+        internal static string KFactorTypeConstant {
+            get {
+                return ResourceManager.GetString("KFactorTypeConstant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Variable.
+        /// </summary>
+        internal static string KFactorTypeVariable {
+            get {
+                return ResourceManager.GetString("KFactorTypeVariable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Laser Edge.
+        /// </summary>
+        internal static string LaserEdge {
+            get {
+                return ResourceManager.GetString("LaserEdge", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Laser Symmetric.
+        /// </summary>
+        internal static string LaserSymmetric {
+            get {
+                return ResourceManager.GetString("LaserSymmetric", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Layout.
+        /// </summary>
+        internal static string Layout {
+            get {
+                return ResourceManager.GetString("Layout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Line.
         /// </summary>
         internal static string Line {
@@ -1658,6 +2378,24 @@ namespace OblaLio.Properties {
         internal static string LinkedToSheet {
             get {
                 return ResourceManager.GetString("LinkedToSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mate.
+        /// </summary>
+        internal static string MateGroup {
+            get {
+                return ResourceManager.GetString("MateGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reversed.
+        /// </summary>
+        internal static string MateReversed {
+            get {
+                return ResourceManager.GetString("MateReversed", resourceCulture);
             }
         }
         
@@ -1685,6 +2423,24 @@ namespace OblaLio.Properties {
         internal static string MaterialElasticModulus {
             get {
                 return ResourceManager.GetString("MaterialElasticModulus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Material.
+        /// </summary>
+        internal static string MaterialGroup {
+            get {
+                return ResourceManager.GetString("MaterialGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Material Name.
+        /// </summary>
+        internal static string MaterialName {
+            get {
+                return ResourceManager.GetString("MaterialName", resourceCulture);
             }
         }
         
@@ -1779,11 +2535,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Middle.
+        /// </summary>
+        internal static string Middle {
+            get {
+                return ResourceManager.GetString("Middle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Minimum Quality.
         /// </summary>
         internal static string MinimumQuality {
             get {
                 return ResourceManager.GetString("MinimumQuality", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mirror.
+        /// </summary>
+        internal static string Mirror {
+            get {
+                return ResourceManager.GetString("Mirror", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Whether the curve is mirrored about the selected mirror line..
+        /// </summary>
+        internal static string MirrorHelp {
+            get {
+                return ResourceManager.GetString("MirrorHelp", resourceCulture);
             }
         }
         
@@ -1842,7 +2625,7 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No Section.
+        ///   Looks up a localized string similar to No Cross Section.
         /// </summary>
         internal static string NoCrossSection {
             get {
@@ -1914,6 +2697,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No Overlap.
+        /// </summary>
+        internal static string NoOverlap {
+            get {
+                return ResourceManager.GetString("NoOverlap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Not computed.
         /// </summary>
         internal static string NotComputed {
@@ -1968,6 +2760,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Number of Sides.
+        /// </summary>
+        internal static string NumberOfSides {
+            get {
+                return ResourceManager.GetString("NumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The number of sides of the polygon, from 3 to 64..
+        /// </summary>
+        internal static string NumberOfSidesHelp {
+            get {
+                return ResourceManager.GetString("NumberOfSidesHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Number of Swept Blocks.
         /// </summary>
         internal static string NumberOfSweptBlocks {
@@ -1982,6 +2792,24 @@ namespace OblaLio.Properties {
         internal static string NumberType {
             get {
                 return ResourceManager.GetString("NumberType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Oblong.
+        /// </summary>
+        internal static string Oblong {
+            get {
+                return ResourceManager.GetString("Oblong", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string Offset {
+            get {
+                return ResourceManager.GetString("Offset", resourceCulture);
             }
         }
         
@@ -2094,6 +2922,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Other Face.
+        /// </summary>
+        internal static string OtherFace {
+            get {
+                return ResourceManager.GetString("OtherFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Partial Overlap.
+        /// </summary>
+        internal static string PartialOverlap {
+            get {
+                return ResourceManager.GetString("PartialOverlap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Periodic.
         /// </summary>
         internal static string Periodic {
@@ -2166,6 +3012,96 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Punch.
+        /// </summary>
+        internal static string Punch {
+            get {
+                return ResourceManager.GetString("Punch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rectangular.
+        /// </summary>
+        internal static string Rectangular {
+            get {
+                return ResourceManager.GetString("Rectangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Advanced.
+        /// </summary>
+        internal static string RefImageAdvanced {
+            get {
+                return ResourceManager.GetString("RefImageAdvanced", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Advanced Settings.
+        /// </summary>
+        internal static string RefImageAdvancedSettings {
+            get {
+                return ResourceManager.GetString("RefImageAdvancedSettings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Keep Aspect Ratio.
+        /// </summary>
+        internal static string RefImageKeepAspect {
+            get {
+                return ResourceManager.GetString("RefImageKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location.
+        /// </summary>
+        internal static string RefImageLocation {
+            get {
+                return ResourceManager.GetString("RefImageLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location and Size.
+        /// </summary>
+        internal static string RefImageLocationAndSize {
+            get {
+                return ResourceManager.GetString("RefImageLocationAndSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Locked.
+        /// </summary>
+        internal static string RefImageLocked {
+            get {
+                return ResourceManager.GetString("RefImageLocked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size.
+        /// </summary>
+        internal static string RefImageSize {
+            get {
+                return ResourceManager.GetString("RefImageSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Opacity.
+        /// </summary>
+        internal static string RefImageTransparency {
+            get {
+                return ResourceManager.GetString("RefImageTransparency", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap Refresh {
@@ -2211,6 +3147,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Rip.
+        /// </summary>
+        internal static string Rip {
+            get {
+                return ResourceManager.GetString("Rip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Root Part.
         /// </summary>
         internal static string RootPartName {
@@ -2225,6 +3170,15 @@ namespace OblaLio.Properties {
         internal static string Rotation {
             get {
                 return ResourceManager.GetString("Rotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rounded.
+        /// </summary>
+        internal static string Rounded {
+            get {
+                return ResourceManager.GetString("Rounded", resourceCulture);
             }
         }
         
@@ -2283,6 +3237,60 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Set Beam Orientation.
+        /// </summary>
+        internal static string SetBeamOrientation {
+            get {
+                return ResourceManager.GetString("SetBeamOrientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Profile.
+        /// </summary>
+        internal static string SetBeamProfileName {
+            get {
+                return ResourceManager.GetString("SetBeamProfileName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Reversed.
+        /// </summary>
+        internal static string SetBeamReversed {
+            get {
+                return ResourceManager.GetString("SetBeamReversed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Rigid.
+        /// </summary>
+        internal static string SetBeamRigid {
+            get {
+                return ResourceManager.GetString("SetBeamRigid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Section Anchor.
+        /// </summary>
+        internal static string SetBeamSectionAnchor {
+            get {
+                return ResourceManager.GetString("SetBeamSectionAnchor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Type.
+        /// </summary>
+        internal static string SetBeamType {
+            get {
+                return ResourceManager.GetString("SetBeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Set Mesh Control Size.
         /// </summary>
         internal static string SetMeshControlSize {
@@ -2297,6 +3305,150 @@ namespace OblaLio.Properties {
         internal static string Shaded {
             get {
                 return ResourceManager.GetString("Shaded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sharp.
+        /// </summary>
+        internal static string Sharp {
+            get {
+                return ResourceManager.GetString("Sharp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Allowance.
+        /// </summary>
+        internal static string SheetMetalBendAllowance {
+            get {
+                return ResourceManager.GetString("SheetMetalBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Angle.
+        /// </summary>
+        internal static string SheetMetalBendAngle {
+            get {
+                return ResourceManager.GetString("SheetMetalBendAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Deduction.
+        /// </summary>
+        internal static string SheetMetalBendDeduction {
+            get {
+                return ResourceManager.GetString("SheetMetalBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Relief Depth.
+        /// </summary>
+        internal static string SheetMetalBendReliefDepth {
+            get {
+                return ResourceManager.GetString("SheetMetalBendReliefDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Relief Type.
+        /// </summary>
+        internal static string SheetMetalBendReliefType {
+            get {
+                return ResourceManager.GetString("SheetMetalBendReliefType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Relief Width.
+        /// </summary>
+        internal static string SheetMetalBendReliefWidth {
+            get {
+                return ResourceManager.GetString("SheetMetalBendReliefWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Steps.
+        /// </summary>
+        internal static string SheetMetalBendSteps {
+            get {
+                return ResourceManager.GetString("SheetMetalBendSteps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sheet Metal.
+        /// </summary>
+        internal static string SheetMetalGroup {
+            get {
+                return ResourceManager.GetString("SheetMetalGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inner Radius.
+        /// </summary>
+        internal static string SheetMetalInnerRadius {
+            get {
+                return ResourceManager.GetString("SheetMetalInnerRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value.
+        /// </summary>
+        internal static string SheetMetalInnerRadiusValue {
+            get {
+                return ResourceManager.GetString("SheetMetalInnerRadiusValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Junction Gap.
+        /// </summary>
+        internal static string SheetMetalJunctionGap {
+            get {
+                return ResourceManager.GetString("SheetMetalJunctionGap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Junction Type.
+        /// </summary>
+        internal static string SheetMetalJunctionType {
+            get {
+                return ResourceManager.GetString("SheetMetalJunctionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Overlap Proportion.
+        /// </summary>
+        internal static string SheetMetalOverlapProportion {
+            get {
+                return ResourceManager.GetString("SheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thickness Ratio.
+        /// </summary>
+        internal static string SheetMetalThicknessRatioText {
+            get {
+                return ResourceManager.GetString("SheetMetalThicknessRatioText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Vee Die Width.
+        /// </summary>
+        internal static string SheetMetalVeeDieWidth {
+            get {
+                return ResourceManager.GetString("SheetMetalVeeDieWidth", resourceCulture);
             }
         }
         
@@ -2351,6 +3503,33 @@ namespace OblaLio.Properties {
         internal static string Size {
             get {
                 return ResourceManager.GetString("Size", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The color of the sketch curve..
+        /// </summary>
+        internal static string SketchColorHelp {
+            get {
+                return ResourceManager.GetString("SketchColorHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Smooth.
+        /// </summary>
+        internal static string Smooth {
+            get {
+                return ResourceManager.GetString("Smooth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Square.
+        /// </summary>
+        internal static string Square {
+            get {
+                return ResourceManager.GetString("Square", resourceCulture);
             }
         }
         
@@ -2427,6 +3606,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to This Face.
+        /// </summary>
+        internal static string ThisFace {
+            get {
+                return ResourceManager.GetString("ThisFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Toggle Projected View Label.
         /// </summary>
         internal static string ToggleShowProjectedViewLabel {
@@ -2472,6 +3660,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Affiliated with {0}.
+        /// </summary>
+        internal static string TracelineAffiliatedWith {
+            get {
+                return ResourceManager.GetString("TracelineAffiliatedWith", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Affiliation with {0}.
+        /// </summary>
+        internal static string TracelineChangeAffiliation {
+            get {
+                return ResourceManager.GetString("TracelineChangeAffiliation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Configurations.
+        /// </summary>
+        internal static string TracelineConfigurationsAffiliation {
+            get {
+                return ResourceManager.GetString("TracelineConfigurationsAffiliation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Triangular.
+        /// </summary>
+        internal static string Triangular {
+            get {
+                return ResourceManager.GetString("Triangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type.
+        /// </summary>
+        internal static string TypeProperty {
+            get {
+                return ResourceManager.GetString("TypeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Use Original Symbol Color.
         /// </summary>
         internal static string UseOriginalColorInInserts {
@@ -2499,11 +3732,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Watertight.
+        /// </summary>
+        internal static string Watertight {
+            get {
+                return ResourceManager.GetString("Watertight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Wireframe.
         /// </summary>
         internal static string Wireframe {
             get {
                 return ResourceManager.GetString("Wireframe", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X.
+        /// </summary>
+        internal static string X {
+            get {
+                return ResourceManager.GetString("X", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y.
+        /// </summary>
+        internal static string Y {
+            get {
+                return ResourceManager.GetString("Y", resourceCulture);
             }
         }
         
