@@ -44,6 +44,10 @@ namespace OblaLio.Example
             AddProxy<IBrokenOutBoundaryHandle>(selected, proxies, items => new BrokenOutBoundaryHandlePropertiesProxy(items, true));
             AddProxy<ICurvePoint>(selected, proxies, items => new CurvePointPropertiesProxy(items, true));
             AddProxy<FaceCurve>(selected, proxies, items => { SketchOnSolidTool.Start(items); return new FaceCurvePropertiesProxy(true); });
+            AddProxy<ITable>(selected, proxies, items => new TablePropertiesProxy(items, true, new TableCellSelection(items).TryGet));
+            AddProxy<ICarGridPresentation>(selected, proxies, items => new CarGridPropertiesProxy(items, true));
+            AddProxy<ISurfaceFinish>(selected, proxies, items => new SurfaceFinishPropertiesProxy(items, true));
+            AddProxy<IBarcodeLabel>(selected, proxies, items => new BarcodeLabelPropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

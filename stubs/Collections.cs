@@ -464,9 +464,10 @@ namespace OblaLio.Collections
         {
         }
 
-        public void AddRange(IEnumerable<T> items)
+        public void AddRange<TItem>(IEnumerable<TItem> items) where TItem : T
         {
-            UnionWith(items);
+            foreach (TItem item in items)
+                Add(item);
         }
 
         public static Set<T> operator &(Set<T> first, Set<T> second)

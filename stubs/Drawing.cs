@@ -128,9 +128,11 @@ namespace OblaLio.Drawing
     public interface IDrawingSheet : IEvaluation
     {
         string Label { get; }
+
+        IPlane Plane { get; }
     }
 
-    /// <summary>A sheet of a drawing; views linked to the sheet take its scale.</summary>
+    /// <summary>A sheet of a drawing, in its plane; views linked to the sheet take its scale.</summary>
     public class DrawingSheet : Evaluation, IDrawingSheet
     {
         public DrawingSheet(Document document, string name, string label, ScaleValuePair scale)
@@ -140,9 +142,17 @@ namespace OblaLio.Drawing
             Scale = scale;
         }
 
+        public DrawingSheet(Document document, string name, Plane plane)
+            : base(document, name)
+        {
+            Plane = plane;
+        }
+
         public string Label { get; set; }
 
         public ScaleValuePair Scale { get; set; }
+
+        public IPlane Plane { get; set; }
     }
 
     /// <summary>How a view takes its scale, and its own scale.</summary>
@@ -360,7 +370,7 @@ namespace OblaLio.Drawing
         public List<ICrossSectionArrow> Arrows { get; private set; }
 
         /// <summary>The view's modular grid; null until one is shown.</summary>
-        public CarGridPresentation CarGrid { get; set; }
+        public ICarGridPresentation CarGrid { get; set; }
 
         /// <summary>A view can align only with the view it is projected from.</summary>
         public IEnumerable<IDrawingView> ValidNewAlignmentViews
@@ -686,11 +696,10 @@ namespace OblaLio.Drawing
 
         public static bool IsCarGridVisible(ICarGridPresentation carGrid)
         {
-            var stored = carGrid as CarGridPresentation;
-            return stored != null && stored.Visible;
+            return !hiddenCarGrids.Contains(carGrid);
         }
 
-        /// <summary>Shows or hides the view's grid, making one when it is shown for the first time.</summary>
+        /// <summary>Shows or hides the view's grid, making one on its sheet when it is shown for the first time.</summary>
         public static void SetCarGridVisibility(IDrawingView view, bool visible, bool allowLinearGrid)
         {
             var stored = view as DrawingView;
@@ -700,11 +709,17 @@ namespace OblaLio.Drawing
             {
                 if (!visible)
                     return;
-                stored.CarGrid = new CarGridPresentation();
+                stored.CarGrid = new CarGrid(stored.Document, stored.Name + " Modular Grid", stored.Parent,
+                    new Plane(new Point3D(0, 0, 0), new Direction(1, 0, 0), new Direction(0, 1, 0)));
             }
-            stored.CarGrid.Visible = visible;
+            if (visible)
+                hiddenCarGrids.Remove(stored.CarGrid);
+            else
+                hiddenCarGrids.Add(stored.CarGrid);
             stored.CarGrid.AllowLinearGrid = allowLinearGrid;
         }
+
+        private static readonly HashSet<ICarGridPresentation> hiddenCarGrids = new HashSet<ICarGridPresentation>();
     }
 
     /// <summary>Texts, names and commands of drawing views.</summary>
@@ -1057,38 +1072,7 @@ namespace OblaLio.UserInterface
     }
 }
 
-// Also used by tables, car grids (the modular grid of a view): merged by the lead
-namespace OblaLio.Drawing
-{
-    /// <summary>
-    /// How a view's modular grid is made. The drawing views name the modes Disabled,
-    /// OnlyCircularAutomatic and BothAutomatic, the grid's converter DoNotShow, OneDirection and
-    /// TwoDirections: three modes under two names each.
-    /// </summary>
-    public enum CarGridAutoCreateMode
-    {
-        DoNotShow,
-        OneDirection,
-        TwoDirections,
-        Disabled = DoNotShow,
-        OnlyCircularAutomatic = OneDirection,
-        BothAutomatic = TwoDirections
-    }
-
-    public interface ICarGridPresentation
-    {
-        bool AllowLinearGrid { get; }
-    }
-
-    public class CarGridPresentation : ICarGridPresentation
-    {
-        public bool Visible { get; set; }
-
-        public bool AllowLinearGrid { get; set; }
-    }
-}
-
-// The named views a part keeps, and its name (the part itself stands in AnalysisMesh.cs)
+// The named views a part keeps, and its name (the part itself stands in Parts.cs)
 namespace OblaLio
 {
     using OblaLio.UserInterface;
@@ -1102,60 +1086,6 @@ namespace OblaLio
         {
             var stored = part as Evaluation;
             return stored == null ? null : stored.Name;
-        }
-    }
-}
-
-// Also used by other areas (the host's UI commands): merged by the lead
-namespace OblaLio.UICommands
-{
-    using System.Drawing;
-
-    /// <summary>A command of the host's user interface, with its text and icon.</summary>
-    public class UICommand
-    {
-        public UICommand(string name, string text, Image image)
-        {
-            Name = name;
-            Text = text;
-            Image = image;
-        }
-
-        public string Name { get; private set; }
-
-        public string Text { get; set; }
-
-        public Image Image { get; set; }
-    }
-
-    /// <summary>The host's commands by name; the stand-in holds those the panel looks up, each with a blank icon.</summary>
-    public class UICommandManager
-    {
-        private readonly Dictionary<string, UICommand> commands = new Dictionary<string, UICommand>();
-
-        public UICommandManager()
-        {
-            Register(new UICommand("Shaded", "Shaded", new Bitmap(16, 16)));
-            Register(new UICommand("Wireframe", "Wireframe", new Bitmap(16, 16)));
-            Register(new UICommand("HiddenLine", "Hidden Line", new Bitmap(16, 16)));
-            Register(new UICommand("HiddenLineRemoved", "Hidden Line Removed", new Bitmap(16, 16)));
-            Register(new UICommand("DrawingViewRenderModeDontCare", "Same as Parent", new Bitmap(16, 16)));
-            Register(new UICommand("EditBlockUseOriginalColor", "Use Original Symbol Color", new Bitmap(16, 16)));
-        }
-
-        public static UICommandManager Instance { get; } = new UICommandManager();
-
-        public void Register(UICommand command)
-        {
-            commands[command.Name] = command;
-        }
-
-        /// <summary>The command of that name; null when none is registered.</summary>
-        public UICommand GetUICommand(string name)
-        {
-            UICommand command;
-            commands.TryGetValue(name, out command);
-            return command;
         }
     }
 }

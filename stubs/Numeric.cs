@@ -12,6 +12,11 @@ namespace OblaLio.Numeric
         /// <summary>Length units per metre (1000 for millimetres).</summary>
         double LengthFactor { get; }
 
+        /// <summary>Whether the length unit is metric (a power of ten of the metre).</summary>
+        bool IsMetric { get; }
+
+        OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; }
+
         Units CreateLocalCopy();
     }
 
@@ -40,6 +45,7 @@ namespace OblaLio.Numeric
         public Units(string symbol, double metersPerUnit, int decimals)
         {
             LengthProperties = new LengthProperties(symbol, metersPerUnit, decimals);
+            TextHeightUnits = IsMetric ? OblaLio.Annotations.TextHeightUnits.Millimeters : OblaLio.Annotations.TextHeightUnits.Inches;
         }
 
         /// <summary>Millimetres with two decimals.</summary>
@@ -64,10 +70,22 @@ namespace OblaLio.Numeric
             return this;
         }
 
+        public bool IsMetric
+        {
+            get
+            {
+                double power = Math.Log10(LengthProperties.MetersPerUnit);
+                return Math.Abs(power - Math.Round(power)) < 1e-9;
+            }
+        }
+
+        public OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; set; }
+
         public Units CreateLocalCopy()
         {
             var copy = new Units(LengthProperties.Symbol, LengthProperties.MetersPerUnit, LengthProperties.Decimals);
             copy.LengthProperties.SymbolDisplay = LengthProperties.SymbolDisplay;
+            copy.TextHeightUnits = TextHeightUnits;
             return copy;
         }
     }
@@ -122,10 +140,10 @@ namespace OblaLio.Numeric
             return Format(meters, context.Units, options);
         }
 
-        /// <summary>A length in metres, rounded to the units' decimals, localized, with the symbol after a space.</summary>
+        /// <summary>A length in metres, rounded to the units' decimals, localized, with the symbol.</summary>
         public static string Format(double meters, IUnits units, bool showPlus)
         {
-            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, true);
+            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, false);
         }
 
         /// <summary>

@@ -6,9 +6,13 @@ using OblaLio.Scene;
 
 namespace OblaLio.UserInterface
 {
+    [System.Flags]
     public enum UpdateSceneType
     {
-        Update
+        None = 0,
+        ModelTree = 1,
+        ViewObjects = 2,
+        Update = ModelTree | ViewObjects
     }
 
     public partial class InteractionWindow

@@ -777,14 +777,6 @@ namespace OblaLio.Annotations
 {
     using OblaLio.Attributes;
 
-    public interface ITable : IEvaluation
-    {
-        /// <summary>What fills the table, such as a manufacturing curve table.</summary>
-        object DataSource { get; }
-
-        void UpdateFromDataSource();
-    }
-
     /// <summary>Lists curves with their feedrates.</summary>
     public interface IMfgCurveTable
     {
@@ -806,29 +798,6 @@ namespace OblaLio.Annotations
                 ICustomTextAttribute feedrate = CustomAttributeHelper.GetCustomAttribute<ICustomTextAttribute>(c, ReservedAttributeName.feedrateAttrName);
                 return new[] { CaptionHelper.GetName(c, true), feedrate == null ? string.Empty : feedrate.Value };
             }).ToList();
-        }
-    }
-
-    /// <summary>A table on a datum or drawing sheet; its rows are read from its data source on update.</summary>
-    public class Table : Evaluation, ITable
-    {
-        public Table(Document document, string name, IEvaluation parent, object dataSource)
-            : base(document, name)
-        {
-            Parent = parent;
-            DataSource = dataSource;
-            Rows = new List<string[]>();
-        }
-
-        public object DataSource { get; private set; }
-
-        public IList<string[]> Rows { get; private set; }
-
-        public void UpdateFromDataSource()
-        {
-            var curves = DataSource as MfgCurveTable;
-            if (curves != null)
-                Rows = curves.ReadRows();
         }
     }
 }
