@@ -159,6 +159,10 @@ namespace OblaLio.Example
             new ClipViewSphere(document, "Clip View Sphere 2");
             var solvedSketch = new SketchCurveContainer((IDatum)document.Objects[0], SketchCurveContainerType.Geometry) { IsDCubedSketch = true };
             var solvedLine = new SketchCurve(document, "Sketch Line (solved sketch)", solvedSketch, TrimmedCurve.Create(new Line(new Point3D(0, 0, 0), x), new Interval(0, 0.02)));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Coincident, ConstraintKind.Constraint, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Horizontal, ConstraintKind.Constraint, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Coincident, ConstraintKind.Internal, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Distance, ConstraintKind.Dimension, solvedLine));
             new CurvePoint(document, "Sketch Line Start", solvedLine) { DegreesOfFreedom = 2 };
             new CurvePoint(document, "Sketch Line End", solvedLine);
             new FaceCurve(document, "Face Curve 1");

@@ -178,7 +178,7 @@ namespace OblaLio.Numeric
         public static string Format(double meters, IUnits units, FormatOptions options, bool showPlus, bool round,
             string fixedFormat, bool trimZeros, bool localize)
         {
-            return Format(meters, units, options, showPlus, round, fixedFormat, trimZeros, localize, true);
+            return Format(meters, units, options, showPlus, round, fixedFormat, trimZeros, localize, false);
         }
 
         /// <summary>Reads a number in the units' length unit, with or without its symbol, as metres.</summary>

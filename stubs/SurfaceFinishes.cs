@@ -140,7 +140,7 @@ namespace OblaLio.UICommands
             // Drawing views' display styles and the blocks' colour toggle.
             foreach (string name in new[] { "Shaded", "Wireframe", "HiddenLine", "HiddenLineRemoved", "DrawingViewRenderModeDontCare" })
                 commands.Add(name, new UICommand(new Bitmap(16, 16)));
-            commands.Add("EditBlockUseOriginalColor", new UICommand(new Bitmap(16, 16), "Use Original Symbol Color"));
+            commands.Add("EditBlockUseOriginalColor", new UICommand(new Bitmap(16, 16), "Use Original Color"));
         }
 
         public static UICommandManager Instance { get; } = new UICommandManager();
