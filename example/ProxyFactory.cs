@@ -21,6 +21,10 @@ namespace OblaLio.Example
             AddProxy<INominalBoundaryCondition>(selected, proxies, items => new BoundaryConditionsControlPropertiesProxy(items, true));
             AddProxy<IBlocking>(selected, proxies, items => new BlockingPropertiesProxy(items, true));
             AddProxy<INominalThread>(selected, proxies, items => new NominalThreadPropertiesProxy(items, true));
+            AddProxy<IWeldObject>(selected, proxies, items => new WeldPropertiesProxy(items, true));
+            AddProxy<ISpotWeld>(selected, proxies, items => new SpotWeldPropertiesProxy(items, true));
+            AddProxy<IWeldPoint>(selected, proxies, items => new WeldPointPropertiesProxy(items, true));
+            AddProxy<IPenStroke>(selected, proxies, items => new PenStrokePropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

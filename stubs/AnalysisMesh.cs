@@ -660,13 +660,18 @@ namespace OblaLio.Geometry
 {
     public static class Accuracy
     {
-        private const double LengthAccuracy = 1e-8;
+        public const double LengthAccuracy = 1e-8;
         private const double AngleAccuracy = 1e-6;
         private const double DoubleAccuracy = 1e-13;
 
         public static bool LengthIsPositive(double length)
         {
             return length > LengthAccuracy;
+        }
+
+        public static bool LengthIsNegative(double length)
+        {
+            return length < -LengthAccuracy;
         }
 
         public static bool AngleIsPositive(double angle)

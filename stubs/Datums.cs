@@ -185,5 +185,25 @@ namespace OblaLio.UserInterface
             if (attribute.Flags == DatumPlaneGraphicsAttribute.State.None)
                 attributes.Remove(datum);
         }
+
+        private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
+
+        /// <summary>The window's colour for the object when it overrides one, else the object's own (Empty when unset).</summary>
+        public static Color GetColor(IEvaluation eval, VisualOverrides overrides)
+        {
+            Color color;
+            if (overrides != null && overrides.Colors.TryGetValue(eval, out color))
+                return color;
+            StrongBox<Color> own;
+            return colors.TryGetValue(eval, out own) ? own.Value : Color.Empty;
+        }
+
+        /// <summary>Gives the object its own colour, and drops the window's override of it so the colour shows.</summary>
+        public static void SetColor(IEvaluation eval, Color color, VisualOverrides overrides)
+        {
+            colors.GetOrCreateValue(eval).Value = color;
+            if (overrides != null)
+                overrides.Colors.Remove(eval);
+        }
     }
 }

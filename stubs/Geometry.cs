@@ -20,6 +20,12 @@ namespace OblaLio.Geometry
         public double Y { get; private set; }
 
         public double Z { get; private set; }
+
+        /// <summary>"(x, y, z)" in metres, as the grid shows a point that has no converter.</summary>
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "({0}, {1}, {2})", X, Y, Z);
+        }
     }
 
     /// <summary>A unit vector.</summary>

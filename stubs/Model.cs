@@ -232,6 +232,8 @@ namespace OblaLio
         public static bool SubdivisionSurfaces { get; set; }
 
         public static bool AnsysMeshingIntegration { get; set; }
+
+        public static bool FilletWeldModifications { get; set; }
     }
 
     public interface INominalEdge : IEvaluation

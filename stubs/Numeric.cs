@@ -65,6 +65,11 @@ namespace OblaLio.Numeric
             DefaultAllowNegative = AllowNegative
         }
 
+        public static string Format(double meters, IUnits units)
+        {
+            return Format(meters, units, false);
+        }
+
         /// <summary>A length in metres, rounded to the units' decimals, localized, with the symbol after a space.</summary>
         public static string Format(double meters, IUnits units, bool showPlus)
         {

@@ -44,6 +44,8 @@ namespace OblaLio.UserInterface
     public class ScriptingContext
     {
         public bool IsFeatureTrackingActive { get; set; }
+
+        public ScriptRecordManager ScriptRecordManager { get; } = new ScriptRecordManager();
     }
 
     public class Session : ISession
@@ -170,6 +172,8 @@ namespace OblaLio.UserInterface
         public Document Document { get; private set; }
 
         public SectionMode SectionMode { get; set; }
+
+        public VisualOverrides VisualOverrides { get; } = new VisualOverrides();
 
         /// <summary>Counts redraw requests; there is no scene to redraw.</summary>
         public int SceneUpdates { get; private set; }

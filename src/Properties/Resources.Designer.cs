@@ -942,11 +942,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to By Increment.
+        /// </summary>
+        internal static string ByIncrement {
+            get {
+                return ResourceManager.GetString("ByIncrement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Number of Points.
+        /// </summary>
+        internal static string ByNumberOfPoints {
+            get {
+                return ResourceManager.GetString("ByNumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Color.
         /// </summary>
         internal static string ChangeColor {
             get {
                 return ResourceManager.GetString("ChangeColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Construction.
+        /// </summary>
+        internal static string ChangeConstruction {
+            get {
+                return ResourceManager.GetString("ChangeConstruction", resourceCulture);
             }
         }
         
@@ -965,6 +992,33 @@ namespace OblaLio.Properties {
         internal static string ChangeProperty {
             get {
                 return ResourceManager.GetString("ChangeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Color.
+        /// </summary>
+        internal static string Color {
+            get {
+                return ResourceManager.GetString("Color", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Construction.
+        /// </summary>
+        internal static string Construction {
+            get {
+                return ResourceManager.GetString("Construction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Whether the curve is a construction line, which is not used to build solids..
+        /// </summary>
+        internal static string ConstructionHelp {
+            get {
+                return ResourceManager.GetString("ConstructionHelp", resourceCulture);
             }
         }
         
@@ -1041,11 +1095,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Defining Parameter.
+        /// </summary>
+        internal static string DefinitionParameter {
+            get {
+                return ResourceManager.GetString("DefinitionParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap Delete16 {
             get {
                 return GetBitmap("Delete16");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Edge Offset.
+        /// </summary>
+        internal static string EdgeOffset {
+            get {
+                return ResourceManager.GetString("EdgeOffset", resourceCulture);
             }
         }
         
@@ -1059,6 +1131,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to End Offset.
+        /// </summary>
+        internal static string EndOffset {
+            get {
+                return ResourceManager.GetString("EndOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Properties.
         /// </summary>
         internal static string ExecuteSetterDelegateListCommandName {
@@ -1068,11 +1149,65 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to All Around.
+        /// </summary>
+        internal static string FilletWeldParamAllAround {
+            get {
+                return ResourceManager.GetString("FilletWeldParamAllAround", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Sides.
+        /// </summary>
+        internal static string FilletWeldParamNumberOfSides {
+            get {
+                return ResourceManager.GetString("FilletWeldParamNumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fillet Weld.
+        /// </summary>
+        internal static string FilletWeldParams {
+            get {
+                return ResourceManager.GetString("FilletWeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trajectory Length.
+        /// </summary>
+        internal static string FilletWeldParamTrajectoryLength {
+            get {
+                return ResourceManager.GetString("FilletWeldParamTrajectoryLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Hatch.
         /// </summary>
         internal static string Hatch {
             get {
                 return ResourceManager.GetString("Hatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Increment.
+        /// </summary>
+        internal static string Increment {
+            get {
+                return ResourceManager.GetString("Increment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid parameter.
+        /// </summary>
+        internal static string InvalidParameter {
+            get {
+                return ResourceManager.GetString("InvalidParameter", resourceCulture);
             }
         }
         
@@ -1208,6 +1343,15 @@ namespace OblaLio.Properties {
         internal static string MaterialValue {
             get {
                 return ResourceManager.GetString("MaterialValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mate to Any Face.
+        /// </summary>
+        internal static string MateToAnyFace {
+            get {
+                return ResourceManager.GetString("MateToAnyFace", resourceCulture);
             }
         }
         
@@ -1383,6 +1527,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Number of Points.
+        /// </summary>
+        internal static string NumberOfPoints {
+            get {
+                return ResourceManager.GetString("NumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Number of Swept Blocks.
         /// </summary>
         internal static string NumberOfSweptBlocks {
@@ -1446,11 +1599,83 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Search Range.
+        /// </summary>
+        internal static string SearchRange {
+            get {
+                return ResourceManager.GetString("SearchRange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Defining Parameter.
+        /// </summary>
+        internal static string SetDefiningParameterForSpotWeld {
+            get {
+                return ResourceManager.GetString("SetDefiningParameterForSpotWeld", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Set Mesh Control Size.
         /// </summary>
         internal static string SetMeshControlSize {
             get {
                 return ResourceManager.GetString("SetMeshControlSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Edge Offset.
+        /// </summary>
+        internal static string SetSpotWeldEdgeOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldEdgeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld End Offset.
+        /// </summary>
+        internal static string SetSpotWeldEndOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldEndOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Increment.
+        /// </summary>
+        internal static string SetSpotWeldIncrement {
+            get {
+                return ResourceManager.GetString("SetSpotWeldIncrement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Number of Points.
+        /// </summary>
+        internal static string SetSpotWeldNumberOfPoints {
+            get {
+                return ResourceManager.GetString("SetSpotWeldNumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Search Range.
+        /// </summary>
+        internal static string SetSpotWeldSearchRange {
+            get {
+                return ResourceManager.GetString("SetSpotWeldSearchRange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Start Offset.
+        /// </summary>
+        internal static string SetSpotWeldStartOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldStartOffset", resourceCulture);
             }
         }
         
@@ -1464,6 +1689,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The color of the curve..
+        /// </summary>
+        internal static string SketchColorHelp {
+            get {
+                return ResourceManager.GetString("SketchColorHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The spot weld could not be generated with these parameters..
+        /// </summary>
+        internal static string SpotWeldGenerationWarning {
+            get {
+                return ResourceManager.GetString("SpotWeldGenerationWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spot Weld.
+        /// </summary>
+        internal static string SpotWeldParams {
+            get {
+                return ResourceManager.GetString("SpotWeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This change would keep the spot weld from being generated..
+        /// </summary>
+        internal static string SpotWeldPreventGenerationErrorWarning {
+            get {
+                return ResourceManager.GetString("SpotWeldPreventGenerationErrorWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start Offset.
+        /// </summary>
+        internal static string StartOffset {
+            get {
+                return ResourceManager.GetString("StartOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Text.
         /// </summary>
         internal static string TextType {
@@ -1473,11 +1743,200 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Total Mates Generated.
+        /// </summary>
+        internal static string TotalMatesGenerated {
+            get {
+                return ResourceManager.GetString("TotalMatesGenerated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Points Generated.
+        /// </summary>
+        internal static string TotalPointsGenerated {
+            get {
+                return ResourceManager.GetString("TotalPointsGenerated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Varies.
         /// </summary>
         internal static string Varies {
             get {
                 return ResourceManager.GetString("Varies", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string WeldDisplayName {
+            get {
+                return ResourceManager.GetString("WeldDisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intermittence.
+        /// </summary>
+        internal static string WeldIntermitanceParams {
+            get {
+                return ResourceManager.GetString("WeldIntermitanceParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Angular.
+        /// </summary>
+        internal static string WeldParamIntermittentIsAngular {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentIsAngular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is at Center.
+        /// </summary>
+        internal static string WeldParamIntermittentIsAtCenter {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentIsAtCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intermittent Length.
+        /// </summary>
+        internal static string WeldParamIntermittentLength {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Welds.
+        /// </summary>
+        internal static string WeldParamIntermittentNWelds {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentNWelds", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pitch.
+        /// </summary>
+        internal static string WeldParamIntermittentPitch {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentPitch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Intermittent.
+        /// </summary>
+        internal static string WeldParamIsIntermittent {
+            get {
+                return ResourceManager.GetString("WeldParamIsIntermittent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Length.
+        /// </summary>
+        internal static string WeldParamLength {
+            get {
+                return ResourceManager.GetString("WeldParamLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mass.
+        /// </summary>
+        internal static string WeldParamMass {
+            get {
+                return ResourceManager.GetString("WeldParamMass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Wires.
+        /// </summary>
+        internal static string WeldParamNumberOfWires {
+            get {
+                return ResourceManager.GetString("WeldParamNumberOfWires", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rod Length.
+        /// </summary>
+        internal static string WeldParamRodLength {
+            get {
+                return ResourceManager.GetString("WeldParamRodLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Weld.
+        /// </summary>
+        internal static string WeldParams {
+            get {
+                return ResourceManager.GetString("WeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sequence Id.
+        /// </summary>
+        internal static string WeldParamSequenceId {
+            get {
+                return ResourceManager.GetString("WeldParamSequenceId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size 1.
+        /// </summary>
+        internal static string WeldParamSize1 {
+            get {
+                return ResourceManager.GetString("WeldParamSize1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size 2.
+        /// </summary>
+        internal static string WeldParamSize2 {
+            get {
+                return ResourceManager.GetString("WeldParamSize2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Time.
+        /// </summary>
+        internal static string WeldParamTime {
+            get {
+                return ResourceManager.GetString("WeldParamTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Weld Type.
+        /// </summary>
+        internal static string WeldParamType {
+            get {
+                return ResourceManager.GetString("WeldParamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Volume.
+        /// </summary>
+        internal static string WeldParamVolume {
+            get {
+                return ResourceManager.GetString("WeldParamVolume", resourceCulture);
             }
         }
         
