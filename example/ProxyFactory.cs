@@ -25,7 +25,8 @@ namespace OblaLio.Example
             AddProxy<IBlocking>(selected, proxies, items => new BlockingPropertiesProxy(items, true));
             AddProxy<INominalThread>(selected, proxies, items => new NominalThreadPropertiesProxy(items, true));
             AddProxy<IBeam>(selected, proxies, items => new BeamPropertiesProxy(items, true));
-            AddProxy<ISketchCurve>(selected, proxies, items => new SketchCurvePropertiesProxy(items, true));
+            // A pen stroke is kept as a sketch curve, but is its own kind with its own proxy.
+            AddProxy<ISketchCurve>(selected.Where(o => !(o is IPenStroke)).ToList(), proxies, items => new SketchCurvePropertiesProxy(items, true));
             AddProxy<ISheetMetalJunction>(selected, proxies, items => new SheetMetalBendPropertiesProxy(UserInterface.Session.Current, items, true));
             AddProxy<IRefImage>(selected, proxies, items => new RefImagePropertiesProxy(items, true));
             AddProxy<ITraceline>(selected, proxies, items => new TracelinePropertiesProxy(items, true));
@@ -33,6 +34,10 @@ namespace OblaLio.Example
             AddProxy<ICarGridPresentation>(selected, proxies, items => new CarGridPropertiesProxy(items, true));
             AddProxy<ISurfaceFinish>(selected, proxies, items => new SurfaceFinishPropertiesProxy(items, true));
             AddProxy<IBarcodeLabel>(selected, proxies, items => new BarcodeLabelPropertiesProxy(items, true));
+            AddProxy<IWeldObject>(selected, proxies, items => new WeldPropertiesProxy(items, true));
+            AddProxy<ISpotWeld>(selected, proxies, items => new SpotWeldPropertiesProxy(items, true));
+            AddProxy<IWeldPoint>(selected, proxies, items => new WeldPointPropertiesProxy(items, true));
+            AddProxy<IPenStroke>(selected, proxies, items => new PenStrokePropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

@@ -160,20 +160,6 @@ namespace OblaLio.UserInterface
         }
 
         private static readonly ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute> attributes = new ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute>();
-        private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
-
-        /// <summary>The object's colour, or no colour; the stand-in's windows override none.</summary>
-        public static Color GetColor(IEvaluation eval, VisualOverrides overrides)
-        {
-            StrongBox<Color> color;
-            return colors.TryGetValue(eval, out color) ? color.Value : Color.Empty;
-        }
-
-        public static void SetColor(IEvaluation eval, Color color, VisualOverrides overrides)
-        {
-            colors.GetOrCreateValue(eval).Value = color;
-        }
-
         public static bool GetDatumPlaneAttribute(IDatum datum, out DatumPlaneGraphicsAttribute attribute)
         {
             return attributes.TryGetValue(datum, out attribute);
@@ -204,6 +190,26 @@ namespace OblaLio.UserInterface
                 attribute.ClipFaceColor = ColorValue.Empty;
             if (attribute.Flags == DatumPlaneGraphicsAttribute.State.None)
                 attributes.Remove(datum);
+        }
+
+        private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
+
+        /// <summary>The window's colour for the object when it overrides one, else the object's own (Empty when unset).</summary>
+        public static Color GetColor(IEvaluation eval, VisualOverrides overrides)
+        {
+            Color color;
+            if (overrides != null && overrides.Colors.TryGetValue(eval, out color))
+                return color;
+            StrongBox<Color> own;
+            return colors.TryGetValue(eval, out own) ? own.Value : Color.Empty;
+        }
+
+        /// <summary>Gives the object its own colour, and drops the window's override of it so the colour shows.</summary>
+        public static void SetColor(IEvaluation eval, Color color, VisualOverrides overrides)
+        {
+            colors.GetOrCreateValue(eval).Value = color;
+            if (overrides != null)
+                overrides.Colors.Remove(eval);
         }
     }
 }

@@ -20,6 +20,12 @@ namespace OblaLio.Geometry
         public double Y { get; private set; }
 
         public double Z { get; private set; }
+
+        /// <summary>"(x, y, z)" in metres, as the grid shows a point that has no converter.</summary>
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "({0}, {1}, {2})", X, Y, Z);
+        }
     }
 
     /// <summary>A unit vector.</summary>
@@ -113,6 +119,11 @@ namespace OblaLio.Geometry
         public static bool DoubleIsPositive(double value)
         {
             return value > DoubleAccuracy;
+        }
+
+        public static bool LengthIsNegative(double length)
+        {
+            return length < -LengthAccuracy;
         }
 
         public static bool LengthIsZero(double length)

@@ -610,6 +610,7 @@ namespace OblaLio.UserInterface
     /// <summary>A window's own display colours; the stand-in's windows keep none.</summary>
     public class VisualOverrides
     {
+        public Dictionary<IEvaluation, System.Drawing.Color> Colors { get; } = new Dictionary<IEvaluation, System.Drawing.Color>();
     }
 
     /// <summary>The root context of a window on a design.</summary>

@@ -1869,6 +1869,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to By Increment.
+        /// </summary>
+        internal static string ByIncrement {
+            get {
+                return ResourceManager.GetString("ByIncrement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Number of Points.
+        /// </summary>
+        internal static string ByNumberOfPoints {
+            get {
+                return ResourceManager.GetString("ByNumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Show When One Direction Is Parallel to the Sheet.
         /// </summary>
         internal static string CarGridAllowOneDirection {
@@ -2832,6 +2850,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Defining Parameter.
+        /// </summary>
+        internal static string DefinitionParameter {
+            get {
+                return ResourceManager.GetString("DefinitionParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap Delete16 {
@@ -2859,11 +2886,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Edge Offset.
+        /// </summary>
+        internal static string EdgeOffset {
+            get {
+                return ResourceManager.GetString("EdgeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to .
         /// </summary>
         internal static string EmptyHelp {
             get {
                 return ResourceManager.GetString("EmptyHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to End Offset.
+        /// </summary>
+        internal static string EndOffset {
+            get {
+                return ResourceManager.GetString("EndOffset", resourceCulture);
             }
         }
         
@@ -2909,6 +2954,42 @@ namespace OblaLio.Properties {
         internal static string Filled {
             get {
                 return ResourceManager.GetString("Filled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to All Around.
+        /// </summary>
+        internal static string FilletWeldParamAllAround {
+            get {
+                return ResourceManager.GetString("FilletWeldParamAllAround", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Sides.
+        /// </summary>
+        internal static string FilletWeldParamNumberOfSides {
+            get {
+                return ResourceManager.GetString("FilletWeldParamNumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fillet Weld.
+        /// </summary>
+        internal static string FilletWeldParams {
+            get {
+                return ResourceManager.GetString("FilletWeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trajectory Length.
+        /// </summary>
+        internal static string FilletWeldParamTrajectoryLength {
+            get {
+                return ResourceManager.GetString("FilletWeldParamTrajectoryLength", resourceCulture);
             }
         }
         
@@ -3066,11 +3147,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Increment.
+        /// </summary>
+        internal static string Increment {
+            get {
+                return ResourceManager.GetString("Increment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Intervals per Grid Line.
         /// </summary>
         internal static string IntervalsPerGridLine {
             get {
                 return ResourceManager.GetString("IntervalsPerGridLine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid parameter.
+        /// </summary>
+        internal static string InvalidParameter {
+            get {
+                return ResourceManager.GetString("InvalidParameter", resourceCulture);
             }
         }
         
@@ -3287,6 +3386,15 @@ namespace OblaLio.Properties {
         internal static string MaterialValue {
             get {
                 return ResourceManager.GetString("MaterialValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mate to Any Face.
+        /// </summary>
+        internal static string MateToAnyFace {
+            get {
+                return ResourceManager.GetString("MateToAnyFace", resourceCulture);
             }
         }
         
@@ -3543,6 +3651,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Number of Points.
+        /// </summary>
+        internal static string NumberOfPoints {
+            get {
+                return ResourceManager.GetString("NumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Number of Sides.
         /// </summary>
         internal static string NumberOfSides {
@@ -3786,6 +3903,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Search Range.
+        /// </summary>
+        internal static string SearchRange {
+            get {
+                return ResourceManager.GetString("SearchRange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Set Beam Orientation.
         /// </summary>
         internal static string SetBeamOrientation {
@@ -3840,11 +3966,74 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Defining Parameter.
+        /// </summary>
+        internal static string SetDefiningParameterForSpotWeld {
+            get {
+                return ResourceManager.GetString("SetDefiningParameterForSpotWeld", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Set Mesh Control Size.
         /// </summary>
         internal static string SetMeshControlSize {
             get {
                 return ResourceManager.GetString("SetMeshControlSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Edge Offset.
+        /// </summary>
+        internal static string SetSpotWeldEdgeOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldEdgeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld End Offset.
+        /// </summary>
+        internal static string SetSpotWeldEndOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldEndOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Increment.
+        /// </summary>
+        internal static string SetSpotWeldIncrement {
+            get {
+                return ResourceManager.GetString("SetSpotWeldIncrement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Number of Points.
+        /// </summary>
+        internal static string SetSpotWeldNumberOfPoints {
+            get {
+                return ResourceManager.GetString("SetSpotWeldNumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Search Range.
+        /// </summary>
+        internal static string SetSpotWeldSearchRange {
+            get {
+                return ResourceManager.GetString("SetSpotWeldSearchRange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Start Offset.
+        /// </summary>
+        internal static string SetSpotWeldStartOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldStartOffset", resourceCulture);
             }
         }
         
@@ -4038,6 +4227,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The spot weld could not be generated with these parameters..
+        /// </summary>
+        internal static string SpotWeldGenerationWarning {
+            get {
+                return ResourceManager.GetString("SpotWeldGenerationWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spot Weld.
+        /// </summary>
+        internal static string SpotWeldParams {
+            get {
+                return ResourceManager.GetString("SpotWeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This change would keep the spot weld from being generated..
+        /// </summary>
+        internal static string SpotWeldPreventGenerationErrorWarning {
+            get {
+                return ResourceManager.GetString("SpotWeldPreventGenerationErrorWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Square.
         /// </summary>
         internal static string Square {
@@ -4052,6 +4268,15 @@ namespace OblaLio.Properties {
         internal static string StartGroupsFrom {
             get {
                 return ResourceManager.GetString("StartGroupsFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start Offset.
+        /// </summary>
+        internal static string StartOffset {
+            get {
+                return ResourceManager.GetString("StartOffset", resourceCulture);
             }
         }
         
@@ -4151,6 +4376,24 @@ namespace OblaLio.Properties {
         internal static string ThisFace {
             get {
                 return ResourceManager.GetString("ThisFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Total Mates Generated.
+        /// </summary>
+        internal static string TotalMatesGenerated {
+            get {
+                return ResourceManager.GetString("TotalMatesGenerated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Points Generated.
+        /// </summary>
+        internal static string TotalPointsGenerated {
+            get {
+                return ResourceManager.GetString("TotalPointsGenerated", resourceCulture);
             }
         }
         
@@ -4259,6 +4502,177 @@ namespace OblaLio.Properties {
         internal static string Watertight {
             get {
                 return ResourceManager.GetString("Watertight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string WeldDisplayName {
+            get {
+                return ResourceManager.GetString("WeldDisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intermittence.
+        /// </summary>
+        internal static string WeldIntermitanceParams {
+            get {
+                return ResourceManager.GetString("WeldIntermitanceParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Angular.
+        /// </summary>
+        internal static string WeldParamIntermittentIsAngular {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentIsAngular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is at Center.
+        /// </summary>
+        internal static string WeldParamIntermittentIsAtCenter {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentIsAtCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intermittent Length.
+        /// </summary>
+        internal static string WeldParamIntermittentLength {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Welds.
+        /// </summary>
+        internal static string WeldParamIntermittentNWelds {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentNWelds", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pitch.
+        /// </summary>
+        internal static string WeldParamIntermittentPitch {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentPitch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Intermittent.
+        /// </summary>
+        internal static string WeldParamIsIntermittent {
+            get {
+                return ResourceManager.GetString("WeldParamIsIntermittent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Length.
+        /// </summary>
+        internal static string WeldParamLength {
+            get {
+                return ResourceManager.GetString("WeldParamLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mass.
+        /// </summary>
+        internal static string WeldParamMass {
+            get {
+                return ResourceManager.GetString("WeldParamMass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Wires.
+        /// </summary>
+        internal static string WeldParamNumberOfWires {
+            get {
+                return ResourceManager.GetString("WeldParamNumberOfWires", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rod Length.
+        /// </summary>
+        internal static string WeldParamRodLength {
+            get {
+                return ResourceManager.GetString("WeldParamRodLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Weld.
+        /// </summary>
+        internal static string WeldParams {
+            get {
+                return ResourceManager.GetString("WeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sequence Id.
+        /// </summary>
+        internal static string WeldParamSequenceId {
+            get {
+                return ResourceManager.GetString("WeldParamSequenceId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size 1.
+        /// </summary>
+        internal static string WeldParamSize1 {
+            get {
+                return ResourceManager.GetString("WeldParamSize1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size 2.
+        /// </summary>
+        internal static string WeldParamSize2 {
+            get {
+                return ResourceManager.GetString("WeldParamSize2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Time.
+        /// </summary>
+        internal static string WeldParamTime {
+            get {
+                return ResourceManager.GetString("WeldParamTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Weld Type.
+        /// </summary>
+        internal static string WeldParamType {
+            get {
+                return ResourceManager.GetString("WeldParamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Volume.
+        /// </summary>
+        internal static string WeldParamVolume {
+            get {
+                return ResourceManager.GetString("WeldParamVolume", resourceCulture);
             }
         }
         
