@@ -21,6 +21,10 @@ namespace OblaLio.Example
             AddProxy<INominalBoundaryCondition>(selected, proxies, items => new BoundaryConditionsControlPropertiesProxy(items, true));
             AddProxy<IBlocking>(selected, proxies, items => new BlockingPropertiesProxy(items, true));
             AddProxy<INominalThread>(selected, proxies, items => new NominalThreadPropertiesProxy(items, true));
+            AddProxy<IPattern>(selected, proxies, items => new PatternPropertiesProxy(items, true));
+            AddProxy<IEvaluationPattern>(selected, proxies, items => new EvalPatternPropertiesProxy(items, true));
+            AddProxy<IDatumTargetPoint>(selected, proxies, items => new DatumTargetPointPropertiesProxy(items, true));
+            AddProxy<IMeshPoint>(selected, proxies, items => new MeshPointPropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

@@ -2,6 +2,9 @@ using AnsysInterfaces.MeshModeler;
 using OblaLio.BlockModeler;
 using OblaLio.Annotation;
 using OblaLio.Geometry;
+using OblaLio.UserInterface;
+using System;
+using System.Drawing;
 
 namespace OblaLio.Example
 {
@@ -47,6 +50,39 @@ namespace OblaLio.Example
             new NominalThread(document, "Thread M10 (bolt)", new CylindricalFace(document, 0.005, new Line(new Point3D(0.06, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M10"), null);
             new NominalThread(document, "Thread 1/4-20 (stud)", new CylindricalFace(document, 0.003175, new Line(new Point3D(0.09, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("UNC", "1/4-20"), 0.01);
             new NominalThread(document, "Thread custom (bore)", new CylindricalFace(document, 0.00425, new Line(new Point3D(0.12, 0, 0), x)), true, new NominalThreadCustomSizeChoice(0.00075), null);
+
+            // Patterns of a part's geometry: linear, circular and fill; and evaluated patterns.
+            new Pattern(document, "Linear Pattern (holes 4 x 1)", new LinearPatternGenerator(new Vector(0.01, 0, 0), 4, new Vector(0, 0.01, 0), 1, null), new Point3D(0, 0.05, 0));
+            new Pattern(document, "Linear Pattern (pins 4 x 2)", new LinearPatternGenerator(new Vector(0.01, 0, 0), 4, new Vector(0, 0.015, 0), 2, null), new Point3D(0, 0.08, 0));
+            new Pattern(document, "Linear Pattern (slots 3 x 2)", new LinearPatternGenerator(new Vector(0.012, 0, 0), 3, new Vector(0, 0.015, 0), 2, null), new Point3D(0, 0.11, 0));
+            new Pattern(document, "Circular Pattern (6 bolts)", new CircularPatternGenerator(new Line(new Point3D(0.2, 0, 0), z), Math.PI / 3, 6, new Vector(0.01, 0, 0), 1, null), new Point3D(0.23, 0, 0));
+            new Pattern(document, "Circular Pattern (8 bolts)", new CircularPatternGenerator(new Line(new Point3D(0.3, 0, 0), z), Math.PI / 4, 8, new Vector(0.01, 0, 0), 1, null), new Point3D(0.33, 0, 0));
+            new Pattern(document, "Circular Pattern (2 rings of 12)", new CircularPatternGenerator(new Line(new Point3D(0.4, 0, 0), z), Math.PI / 6, 12, new Vector(0.008, 0, 0), 2, null), new Point3D(0.42, 0, 0));
+            new Pattern(document, "Fill Pattern (grid)", new FillPatternGenerator(FillPatternType.Grid, 0.005, 0.005, null, null, null, null, 0.001), new Point3D(0.5, 0, 0));
+            new Pattern(document, "Fill Pattern (offset)", new FillPatternGenerator(FillPatternType.Offset, 0.005, 0.006, null, null, null, null, 0.001), new Point3D(0.6, 0, 0));
+            new Pattern(document, "Fill Pattern (skewed)", new FillPatternGenerator(FillPatternType.Skewed, 0.004, 0.004, 0.004, 0, 0.002, 0.0035, 0.0005), new Point3D(0.7, 0, 0));
+            new EvaluationPattern(document, "Component Pattern (3 brackets)", new LinearPatternGenerator(new Vector(0.02, 0, 0), 3, new Vector(0, 0.02, 0), 1, null), new Point3D(0, 0.2, 0));
+            new EvaluationPattern(document, "Component Pattern (5 brackets)", new LinearPatternGenerator(new Vector(0.02, 0, 0), 5, new Vector(0, 0.02, 0), 1, null), new Point3D(0, 0.25, 0));
+            new EvaluationPattern(document, "Component Pattern (4 clamps)", new CircularPatternGenerator(new Line(new Point3D(0, 0.3, 0), z), Math.PI / 2, 4, new Vector(0.01, 0, 0), 1, null), new Point3D(0.025, 0.3, 0));
+            new EvaluationPattern(document, "Component Pattern (6 clamps)", new CircularPatternGenerator(new Line(new Point3D(0.1, 0.3, 0), z), Math.PI / 3, 6, new Vector(0.01, 0, 0), 1, null), new Point3D(0.125, 0.3, 0));
+
+            // Datum target points; the document's settings give point size, hatch spacing and angle where a target sets none.
+            new DatumTargetPoint(document, "Target Point A1 (circular)", DatumTargetPointType.Circular) { Radius = 0.002 };
+            var a2 = new DatumTargetPoint(document, "Target Point A2 (circular)", DatumTargetPointType.Circular) { Radius = 0.002 };
+            a2.Definition.HatchSpacing = 0.0005;
+            new DatumTargetPoint(document, "Target Point B1 (rectangular)", DatumTargetPointType.Rectangular) { Width = 0.004, Height = 0.002, Rotation = Math.PI / 6 };
+            new DatumTargetPoint(document, "Target Point C1 (point)", DatumTargetPointType.Point);
+
+            // Mesh points on two meshes of the blue Scans layer; the casting mesh has its own colour and no fill.
+            var scans = new Layer("Scans", Color.Blue);
+            var scan = new MeshBody(document, "Scan Mesh", scans);
+            var casting = new MeshBody(document, "Casting Mesh", scans);
+            AppearanceHelper.SetColor(casting, Color.Red);
+            AppearanceHelper.SetFillStyle(casting, FillStyle.None);
+            new MeshPoint(document, "Mesh Point (scan, entire)", scan, MeshPointCode.Entire);
+            new MeshPoint(document, "Mesh Point (scan, body)", scan, MeshPointCode.Body);
+            new MeshPoint(document, "Mesh Point (casting, body)", casting, MeshPointCode.Body);
+            new MeshPoint(document, "Mesh Point (casting, marked)", casting, MeshPointCode.Body) { IsColorOverridden = true, OverrideColor = Color.Orange };
             return document;
         }
     }

@@ -87,7 +87,7 @@ namespace OblaLio
 				  Resources.ChangePatternCount));
 				// The second direction's spacing and count are offered only when there is more
 				// than one row in Y.
-				if ((int)GetLinearCountY() > 1)
+				if (GetLinearCountY() as int? > 1)
 				{
 					this.Properties.Add(new PropertyData("YSpacing", Resources.YSpacing, typeof(string),
 						Resources.PatternLayoutGroup, Resources.EmptyHelp, GetLinearYSpacing(), SetLinearYSpacing, GetLinearYSpacing, null,
@@ -110,7 +110,7 @@ namespace OblaLio
 					Resources.ChangePatternSpacing));
 				// The linear spacing and count are shown only when the circular pattern repeats in
 				// more than one ring.
-				if ((int)GetCircularLinearCount() > 1)
+				if (GetCircularLinearCount() as int? > 1)
 				{
 					this.Properties.Add(new PropertyData("StepLinearSpacing", Resources.XSpacing, typeof(string),
 						Resources.PatternLayoutGroup, Resources.EmptyHelp, GetCircularStepLinearSpacing(), SetCircularStepLinearSpacing, GetCircularStepLinearSpacing, null,
@@ -443,9 +443,11 @@ namespace OblaLio
 		{
 			double number;
 			// Only positive radii are accepted. A target is changed only if it has a circular
-			// generator and its current radius text parses back to a number.
+			// generator and the shown radius text, read before any target changes, parses back to
+			// a number.
 			if (Length.Parse((string)value, Units, out number) && Accuracy.LengthIsPositive(number))
 			{
+				object oldRadiusText = GetCircularRadius();
 				foreach (var target in Targets)
 				{
 					// ModifyCircularPatternRadiusCommand takes a change in radius, not the new
@@ -454,7 +456,7 @@ namespace OblaLio
 					// -20.
 					CircularPatternGenerator generator = GetCircularPatternGenerator(target);
 					double oldRadius;
-					if (generator != null && Length.Parse((string)GetCircularRadius(), Units, out oldRadius))
+					if (generator != null && Length.Parse((string)oldRadiusText, Units, out oldRadius))
 					{
 						var command = new ModifyCircularPatternRadiusCommand(InteractionWindow.ActiveWindow, target, generator,
 							number - oldRadius);

@@ -669,6 +669,16 @@ namespace OblaLio.Geometry
             return length > LengthAccuracy;
         }
 
+        public static bool LengthIsNegative(double length)
+        {
+            return length < -LengthAccuracy;
+        }
+
+        public static bool LengthIsZero(double length)
+        {
+            return Math.Abs(length) <= LengthAccuracy;
+        }
+
         public static bool AngleIsPositive(double angle)
         {
             return angle > AngleAccuracy;

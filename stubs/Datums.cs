@@ -150,7 +150,7 @@ namespace OblaLio.UserInterface
     using OblaLio.UICommands;
 
     /// <summary>Keeps each datum plane's graphics attribute.</summary>
-    public static class AppearanceHelper
+    public static partial class AppearanceHelper
     {
         private static readonly ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute> attributes = new ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute>();
 

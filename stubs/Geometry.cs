@@ -5,7 +5,7 @@ using System.Globalization;
 
 namespace OblaLio.Geometry
 {
-    public struct Point3D
+    public partial struct Point3D
     {
         public Point3D(double x, double y, double z)
             : this()
@@ -23,7 +23,7 @@ namespace OblaLio.Geometry
     }
 
     /// <summary>A unit vector.</summary>
-    public struct Direction
+    public partial struct Direction
     {
         public Direction(double x, double y, double z)
             : this()

@@ -170,7 +170,7 @@ namespace OblaLio
     {
     }
 
-    public class DetailSettings : IDetailSettings
+    public partial class DetailSettings : IDetailSettings
     {
     }
 

@@ -158,7 +158,7 @@ namespace OblaLio.UserInterface
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>
-    public class InteractionWindow : IHostWindow
+    public partial class InteractionWindow : IHostWindow
     {
         public InteractionWindow(Document document)
         {

@@ -888,6 +888,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string Angle {
+            get {
+                return ResourceManager.GetString("Angle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Maximum Layers.
         /// </summary>
         internal static string AnsysInflationMaxLayers {
@@ -942,11 +951,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to By Color.
+        /// </summary>
+        internal static string ByColor {
+            get {
+                return ResourceManager.GetString("ByColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Layer.
+        /// </summary>
+        internal static string ByLayer {
+            get {
+                return ResourceManager.GetString("ByLayer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Style.
+        /// </summary>
+        internal static string ByStyle {
+            get {
+                return ResourceManager.GetString("ByStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Color.
         /// </summary>
         internal static string ChangeColor {
             get {
                 return ResourceManager.GetString("ChangeColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Datum Target.
+        /// </summary>
+        internal static string ChangeDatumTargetParameters {
+            get {
+                return ResourceManager.GetString("ChangeDatumTargetParameters", resourceCulture);
             }
         }
         
@@ -960,6 +1005,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Count.
+        /// </summary>
+        internal static string ChangePatternCount {
+            get {
+                return ResourceManager.GetString("ChangePatternCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Fill Type.
+        /// </summary>
+        internal static string ChangePatternFillType {
+            get {
+                return ResourceManager.GetString("ChangePatternFillType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Margin.
+        /// </summary>
+        internal static string ChangePatternMargin {
+            get {
+                return ResourceManager.GetString("ChangePatternMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Offset.
+        /// </summary>
+        internal static string ChangePatternOffset {
+            get {
+                return ResourceManager.GetString("ChangePatternOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Spacing.
+        /// </summary>
+        internal static string ChangePatternSpacing {
+            get {
+                return ResourceManager.GetString("ChangePatternSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change {0}.
         /// </summary>
         internal static string ChangeProperty {
@@ -969,11 +1059,74 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Radius.
+        /// </summary>
+        internal static string ChangeRadius {
+            get {
+                return ResourceManager.GetString("ChangeRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Surface Attachment Type.
+        /// </summary>
+        internal static string ChangeSurfaceAttachmentType {
+            get {
+                return ResourceManager.GetString("ChangeSurfaceAttachmentType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Circular.
+        /// </summary>
+        internal static string Circular {
+            get {
+                return ResourceManager.GetString("Circular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Color.
+        /// </summary>
+        internal static string Color {
+            get {
+                return ResourceManager.GetString("Color", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Column X Offset.
+        /// </summary>
+        internal static string ColumnXOffset {
+            get {
+                return ResourceManager.GetString("ColumnXOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Column Y Offset.
+        /// </summary>
+        internal static string ColumnYOffset {
+            get {
+                return ResourceManager.GetString("ColumnYOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap copyToolStripButton_Image {
             get {
                 return GetBitmap("copyToolStripButton_Image");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Count.
+        /// </summary>
+        internal static string Count {
+            get {
+                return ResourceManager.GetString("Count", resourceCulture);
             }
         }
         
@@ -1032,6 +1185,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Hatch Angle.
+        /// </summary>
+        internal static string DatumTargetHatchAngle {
+            get {
+                return ResourceManager.GetString("DatumTargetHatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hatch Spacing.
+        /// </summary>
+        internal static string DatumTargetHatchSpacing {
+            get {
+                return ResourceManager.GetString("DatumTargetHatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Datum Target.
+        /// </summary>
+        internal static string DatumTargetParameters {
+            get {
+                return ResourceManager.GetString("DatumTargetParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Default.
         /// </summary>
         internal static string Default {
@@ -1068,11 +1248,56 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Grid.
+        /// </summary>
+        internal static string FillPatternTypeGrid {
+            get {
+                return ResourceManager.GetString("FillPatternTypeGrid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string FillPatternTypeOffset {
+            get {
+                return ResourceManager.GetString("FillPatternTypeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Skewed.
+        /// </summary>
+        internal static string FillPatternTypeSkewed {
+            get {
+                return ResourceManager.GetString("FillPatternTypeSkewed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fill Type.
+        /// </summary>
+        internal static string FillType {
+            get {
+                return ResourceManager.GetString("FillType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Hatch.
         /// </summary>
         internal static string Hatch {
             get {
                 return ResourceManager.GetString("Hatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string Height {
+            get {
+                return ResourceManager.GetString("Height", resourceCulture);
             }
         }
         
@@ -1100,6 +1325,15 @@ namespace OblaLio.Properties {
         internal static string Line {
             get {
                 return ResourceManager.GetString("Line", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Margin.
+        /// </summary>
+        internal static string Margin {
+            get {
+                return ResourceManager.GetString("Margin", resourceCulture);
             }
         }
         
@@ -1401,6 +1635,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Pattern Layout.
+        /// </summary>
+        internal static string PatternLayoutGroup {
+            get {
+                return ResourceManager.GetString("PatternLayoutGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Pinned.
         /// </summary>
         internal static string Pinned {
@@ -1428,6 +1671,42 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Point Size.
+        /// </summary>
+        internal static string PointSize {
+            get {
+                return ResourceManager.GetString("PointSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Point.
+        /// </summary>
+        internal static string PointType {
+            get {
+                return ResourceManager.GetString("PointType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string Radius {
+            get {
+                return ResourceManager.GetString("Radius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rectangular.
+        /// </summary>
+        internal static string Rectangular {
+            get {
+                return ResourceManager.GetString("Rectangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap Refresh {
@@ -1442,6 +1721,33 @@ namespace OblaLio.Properties {
         internal static global::System.Drawing.Bitmap Rename16 {
             get {
                 return GetBitmap("Rename16");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rotation.
+        /// </summary>
+        internal static string Rotation {
+            get {
+                return ResourceManager.GetString("Rotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Row X Offset.
+        /// </summary>
+        internal static string RowXOffset {
+            get {
+                return ResourceManager.GetString("RowXOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Row Y Offset.
+        /// </summary>
+        internal static string RowYOffset {
+            get {
+                return ResourceManager.GetString("RowYOffset", resourceCulture);
             }
         }
         
@@ -1464,11 +1770,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Style.
+        /// </summary>
+        internal static string Style {
+            get {
+                return ResourceManager.GetString("Style", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Text.
         /// </summary>
         internal static string TextType {
             get {
                 return ResourceManager.GetString("TextType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type.
+        /// </summary>
+        internal static string TypeProperty {
+            get {
+                return ResourceManager.GetString("TypeProperty", resourceCulture);
             }
         }
         
@@ -1482,11 +1806,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string Width {
+            get {
+                return ResourceManager.GetString("Width", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Spacing.
+        /// </summary>
+        internal static string XSpacing {
+            get {
+                return ResourceManager.GetString("XSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Yes.
         /// </summary>
         internal static string Yes {
             get {
                 return ResourceManager.GetString("Yes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Spacing.
+        /// </summary>
+        internal static string YSpacing {
+            get {
+                return ResourceManager.GetString("YSpacing", resourceCulture);
             }
         }
     }
