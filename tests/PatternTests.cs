@@ -89,7 +89,8 @@ namespace OblaLio.Tests
             Assert.Equal(2, Value(proxy, "YCount"));
 
             Set(proxy, "XSpacing", "12");
-            Set(Proxy(Pins), "YCount", "3");
+            Assert.Equal("12 mm", Value(proxy, "XSpacing"));
+            Set(proxy, "YCount", "3");
 
             var generator = Generator<LinearPatternGenerator>(Pins);
             Assert.Equal(0.012, generator.StepX.X, 9);
@@ -110,8 +111,9 @@ namespace OblaLio.Tests
             Assert.Equal("30 mm", Value(proxy, "Radius"));
 
             Set(proxy, "StepAngle", "45°");
-            Set(Proxy(Six), "CircularCount", "8");
-            Set(Proxy(Six), "Radius", "50");
+            Assert.Equal("45°", Value(proxy, "StepAngle"));
+            Set(proxy, "CircularCount", "8");
+            Set(proxy, "Radius", "50");
 
             var generator = Generator<CircularPatternGenerator>(Six);
             Assert.Equal(Math.PI / 4, generator.StepAngle, 12);
@@ -129,7 +131,7 @@ namespace OblaLio.Tests
             Assert.Equal(2, Value(proxy, "LinearCount"));
 
             Set(proxy, "StepLinearSpacing", "9");
-            Set(Proxy(Rings), "LinearCount", "3");
+            Set(proxy, "LinearCount", "3");
 
             var generator = Generator<CircularPatternGenerator>(Rings);
             Assert.Equal(0.009, generator.StepLinear.X, 9);
@@ -147,8 +149,9 @@ namespace OblaLio.Tests
             Assert.Equal("1 mm", Value(proxy, "Margin"));
 
             Set(proxy, "FillPatternType", FillPatternType.Offset);
-            Set(Proxy(Grid), "YSpacing", "7");
-            Set(Proxy(Grid), "Margin", "2");
+            Assert.Equal(FillPatternType.Offset, Value(proxy, "FillPatternType"));
+            Set(proxy, "YSpacing", "7");
+            Set(proxy, "Margin", "2");
 
             var generator = Generator<FillPatternGenerator>(Grid);
             Assert.Equal(FillPatternType.Offset, generator.FillType);
@@ -166,12 +169,15 @@ namespace OblaLio.Tests
             Assert.Equal("2 mm", Value(proxy, "ColumnXOffset"));
 
             Set(proxy, "RowXOffset", "5");
-            Set(Proxy(Skewed), "RowYOffset", "1");
-            Set(Proxy(Skewed), "ColumnXOffset", "2.5");
-            Set(Proxy(Skewed), "ColumnYOffset", "4");
+            Set(proxy, "RowYOffset", "1");
+            Set(proxy, "ColumnXOffset", "2.5");
+            Set(proxy, "ColumnYOffset", "4");
 
             var generator = Generator<FillPatternGenerator>(Skewed);
-            Assert.Equal(new double?[] { 0.005, 0.001, 0.0025, 0.004 }, new[] { generator.RowXOffset, generator.RowYOffset, generator.ColumnXOffset, generator.ColumnYOffset }.Select(v => (double?)Math.Round(v.Value, 9)));
+            Assert.Equal(0.005, generator.RowXOffset.Value, 9);
+            Assert.Equal(0.001, generator.RowYOffset.Value, 9);
+            Assert.Equal(0.0025, generator.ColumnXOffset.Value, 9);
+            Assert.Equal(0.004, generator.ColumnYOffset.Value, 9);
             Assert.Equal(0.004, generator.XSpacing, 9);
         }
 
