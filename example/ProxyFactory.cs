@@ -38,6 +38,10 @@ namespace OblaLio.Example
             AddProxy<ISpotWeld>(selected, proxies, items => new SpotWeldPropertiesProxy(items, true));
             AddProxy<IWeldPoint>(selected, proxies, items => new WeldPointPropertiesProxy(items, true));
             AddProxy<IPenStroke>(selected, proxies, items => new PenStrokePropertiesProxy(items, true));
+            AddProxy<IPattern>(selected, proxies, items => new PatternPropertiesProxy(items, true));
+            AddProxy<IEvaluationPattern>(selected, proxies, items => new EvalPatternPropertiesProxy(items, true));
+            AddProxy<IDatumTargetPoint>(selected, proxies, items => new DatumTargetPointPropertiesProxy(items, true));
+            AddProxy<IMeshPoint>(selected, proxies, items => new MeshPointPropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

@@ -196,17 +196,6 @@ namespace OblaLio.Geometry
     }
 }
 
-namespace OblaLio.Utilities
-{
-    public static class AngleHelper
-    {
-        public static double ClampMin(double value, double min)
-        {
-            return Math.Max(value, min);
-        }
-    }
-}
-
 namespace OblaLio.UserInterface
 {
     /// <summary>Records the user's actions as a script while recording is on.</summary>

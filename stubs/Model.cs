@@ -177,7 +177,7 @@ namespace OblaLio
     {
     }
 
-    public class DetailSettings : IDetailSettings
+    public partial class DetailSettings : IDetailSettings
     {
     }
 

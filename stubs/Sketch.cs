@@ -605,6 +605,8 @@ namespace OblaLio.UserInterface
         IInteractionContext RootContext { get; }
 
         void UpdateScenes(UpdateSceneType updateType, bool immediate, bool allViews);
+
+        VisualOverrides VisualOverrides { get; }
     }
 
     /// <summary>A window's own display colours; the stand-in's windows keep none.</summary>

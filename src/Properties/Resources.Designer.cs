@@ -1005,6 +1005,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string Angle {
+            get {
+                return ResourceManager.GetString("Angle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Maximum Layers.
         /// </summary>
         internal static string AnsysInflationMaxLayers {
@@ -1869,6 +1878,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to By Color.
+        /// </summary>
+        internal static string ByColor {
+            get {
+                return ResourceManager.GetString("ByColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to By Increment.
         /// </summary>
         internal static string ByIncrement {
@@ -1878,11 +1896,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to By Layer.
+        /// </summary>
+        internal static string ByLayer {
+            get {
+                return ResourceManager.GetString("ByLayer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to By Number of Points.
         /// </summary>
         internal static string ByNumberOfPoints {
             get {
                 return ResourceManager.GetString("ByNumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Style.
+        /// </summary>
+        internal static string ByStyle {
+            get {
+                return ResourceManager.GetString("ByStyle", resourceCulture);
             }
         }
         
@@ -2301,6 +2337,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Datum Target.
+        /// </summary>
+        internal static string ChangeDatumTargetParameters {
+            get {
+                return ResourceManager.GetString("ChangeDatumTargetParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Feedrate.
         /// </summary>
         internal static string ChangeFeedrate {
@@ -2481,6 +2526,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Count.
+        /// </summary>
+        internal static string ChangePatternCount {
+            get {
+                return ResourceManager.GetString("ChangePatternCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Fill Type.
+        /// </summary>
+        internal static string ChangePatternFillType {
+            get {
+                return ResourceManager.GetString("ChangePatternFillType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Margin.
+        /// </summary>
+        internal static string ChangePatternMargin {
+            get {
+                return ResourceManager.GetString("ChangePatternMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Offset.
+        /// </summary>
+        internal static string ChangePatternOffset {
+            get {
+                return ResourceManager.GetString("ChangePatternOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Spacing.
+        /// </summary>
+        internal static string ChangePatternSpacing {
+            get {
+                return ResourceManager.GetString("ChangePatternSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Periodic.
         /// </summary>
         internal static string ChangePeriodic {
@@ -2495,6 +2585,15 @@ namespace OblaLio.Properties {
         internal static string ChangeProperty {
             get {
                 return ResourceManager.GetString("ChangeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Radius.
+        /// </summary>
+        internal static string ChangeRadius {
+            get {
+                return ResourceManager.GetString("ChangeRadius", resourceCulture);
             }
         }
         
@@ -2625,6 +2724,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Surface Attachment Type.
+        /// </summary>
+        internal static string ChangeSurfaceAttachmentType {
+            get {
+                return ResourceManager.GetString("ChangeSurfaceAttachmentType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Surface Finish.
         /// </summary>
         internal static string ChangeSurfaceFinishType {
@@ -2715,6 +2823,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Column X Offset.
+        /// </summary>
+        internal static string ColumnXOffset {
+            get {
+                return ResourceManager.GetString("ColumnXOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Column Y Offset.
+        /// </summary>
+        internal static string ColumnYOffset {
+            get {
+                return ResourceManager.GetString("ColumnYOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Construction.
         /// </summary>
         internal static string Construction {
@@ -2765,6 +2891,15 @@ namespace OblaLio.Properties {
         internal static string CosmeticSpaceType {
             get {
                 return ResourceManager.GetString("CosmeticSpaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Count.
+        /// </summary>
+        internal static string Count {
+            get {
+                return ResourceManager.GetString("Count", resourceCulture);
             }
         }
         
@@ -2837,6 +2972,33 @@ namespace OblaLio.Properties {
         internal static string DatumOutline {
             get {
                 return ResourceManager.GetString("DatumOutline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hatch Angle.
+        /// </summary>
+        internal static string DatumTargetHatchAngle {
+            get {
+                return ResourceManager.GetString("DatumTargetHatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hatch Spacing.
+        /// </summary>
+        internal static string DatumTargetHatchSpacing {
+            get {
+                return ResourceManager.GetString("DatumTargetHatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Datum Target.
+        /// </summary>
+        internal static string DatumTargetParameters {
+            get {
+                return ResourceManager.GetString("DatumTargetParameters", resourceCulture);
             }
         }
         
@@ -2994,6 +3156,42 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Grid.
+        /// </summary>
+        internal static string FillPatternTypeGrid {
+            get {
+                return ResourceManager.GetString("FillPatternTypeGrid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string FillPatternTypeOffset {
+            get {
+                return ResourceManager.GetString("FillPatternTypeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Skewed.
+        /// </summary>
+        internal static string FillPatternTypeSkewed {
+            get {
+                return ResourceManager.GetString("FillPatternTypeSkewed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fill Type.
+        /// </summary>
+        internal static string FillType {
+            get {
+                return ResourceManager.GetString("FillType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to First Row.
         /// </summary>
         internal static string FirstBomRow {
@@ -3080,6 +3278,15 @@ namespace OblaLio.Properties {
         internal static string Hatch {
             get {
                 return ResourceManager.GetString("Hatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string Height {
+            get {
+                return ResourceManager.GetString("Height", resourceCulture);
             }
         }
         
@@ -3242,6 +3449,15 @@ namespace OblaLio.Properties {
         internal static string Line {
             get {
                 return ResourceManager.GetString("Line", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Margin.
+        /// </summary>
+        internal static string Margin {
+            get {
+                return ResourceManager.GetString("Margin", resourceCulture);
             }
         }
         
@@ -3732,6 +3948,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Pattern Layout.
+        /// </summary>
+        internal static string PatternLayoutGroup {
+            get {
+                return ResourceManager.GetString("PatternLayoutGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Periodic.
         /// </summary>
         internal static string Periodic {
@@ -3768,11 +3993,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Point Size.
+        /// </summary>
+        internal static string PointSize {
+            get {
+                return ResourceManager.GetString("PointSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Point.
+        /// </summary>
+        internal static string PointType {
+            get {
+                return ResourceManager.GetString("PointType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Punch.
         /// </summary>
         internal static string Punch {
             get {
                 return ResourceManager.GetString("Punch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string Radius {
+            get {
+                return ResourceManager.GetString("Radius", resourceCulture);
             }
         }
         
@@ -3885,6 +4137,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Rotation.
+        /// </summary>
+        internal static string Rotation {
+            get {
+                return ResourceManager.GetString("Rotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Rounded.
         /// </summary>
         internal static string Rounded {
@@ -3899,6 +4160,24 @@ namespace OblaLio.Properties {
         internal static string RowsAndColumnsGroup {
             get {
                 return ResourceManager.GetString("RowsAndColumnsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Row X Offset.
+        /// </summary>
+        internal static string RowXOffset {
+            get {
+                return ResourceManager.GetString("RowXOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Row Y Offset.
+        /// </summary>
+        internal static string RowYOffset {
+            get {
+                return ResourceManager.GetString("RowYOffset", resourceCulture);
             }
         }
         
@@ -4277,6 +4556,15 @@ namespace OblaLio.Properties {
         internal static string StartOffset {
             get {
                 return ResourceManager.GetString("StartOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Style.
+        /// </summary>
+        internal static string Style {
+            get {
+                return ResourceManager.GetString("Style", resourceCulture);
             }
         }
         
@@ -4677,6 +4965,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string Width {
+            get {
+                return ResourceManager.GetString("Width", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to X.
         /// </summary>
         internal static string X {
@@ -4727,6 +5024,15 @@ namespace OblaLio.Properties {
         internal static string XPositiveSuffix {
             get {
                 return ResourceManager.GetString("XPositiveSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Spacing.
+        /// </summary>
+        internal static string XSpacing {
+            get {
+                return ResourceManager.GetString("XSpacing", resourceCulture);
             }
         }
         
@@ -4799,6 +5105,15 @@ namespace OblaLio.Properties {
         internal static string YPositiveSuffix {
             get {
                 return ResourceManager.GetString("YPositiveSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Spacing.
+        /// </summary>
+        internal static string YSpacing {
+            get {
+                return ResourceManager.GetString("YSpacing", resourceCulture);
             }
         }
         
