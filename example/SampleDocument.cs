@@ -18,6 +18,10 @@ using OblaLio.Geometry;
 using OblaLio.Scene;
 using OblaLio.Annotations;
 using OblaLio.Drawing;
+using OblaLio.Modeler;
+using OblaLio.UserInterface;
+using System;
+using System.Drawing;
 
 namespace OblaLio.Example
 {
@@ -227,7 +231,82 @@ namespace OblaLio.Example
             new BarcodeLabel(document, "Data Matrix (Lot)", BarcodeType.DataMatrix, "LOT 2026-12", 0.015, 0.015);
             new BarcodeLabel(document, "PDF417 (Shipping)", BarcodeType.PDF417, "SHIP 20417 QTY 12", 0.06, 0.02);
             new BarcodeLabel(document, "Aztec (Ticket)", BarcodeType.Aztec, "TICKET 0042", 0.015, 0.015);
+
+            // Welds (steel, 7850 kg/m³): intermittent segments can be changed while the host's
+            // incubator option for fillet-weld changes is on, as here.
+            IncubatorOptions.FilletWeldModifications = true;
+            var flangeEdge = new Line(new Point3D(0, 0.05, 0), x);
+            var webEdge = new Line(new Point3D(0, 0.05, 0.02), x);
+            var firstFillet = new FilletWeldData("Fillet Weld 1", "W-01", 0.005, 0.005, 0.4, 7850) { IsIntermittent = true };
+            firstFillet.InterData.Length = 0.05;
+            firstFillet.InterData.Pitch = 0.1;
+            firstFillet.InterData.NumberOfWelds = 4;
+            firstFillet.SetTime(90);
+            new Weld(document, "Fillet Weld 1 (intermittent)", firstFillet, new WeldGeometry(new[] { flangeEdge }));
+            var secondFillet = new FilletWeldData("Fillet Weld 2", "W-02", 0.005, 0.005, 0.6, 7850) { IsIntermittent = true };
+            secondFillet.InterData.Length = 0.05;
+            secondFillet.InterData.Pitch = 0.1;
+            secondFillet.InterData.NumberOfWelds = 6;
+            secondFillet.SetTime(90);
+            new Weld(document, "Fillet Weld 2 (intermittent)", secondFillet, new WeldGeometry(new[] { flangeEdge, webEdge }));
+            var thirdFillet = new FilletWeldData("Fillet Weld 3", "W-03", 0.006, 0.004, 0.25, 7850);
+            thirdFillet.SetNumberOfSides(2);
+            thirdFillet.SetRodLength(0.35);
+            new Weld(document, "Fillet Weld 3 (continuous)", thirdFillet, new WeldGeometry(new[] { webEdge }));
+            new Weld(document, "Groove Weld", new WeldData("Groove", "Groove Weld", "W-04", 0.008, 0.004, 0.2, 7850), new WeldGeometry(new[] { flangeEdge }));
+            var chosenFace = new SpotWeldFace(0.001, true);
+            new SpotWeld(document, "Spot Weld 1 (5 points)", 0.02, new[] { new SpotWeldLoop(new Point3D(0, 0, 0), x, 0.3) }, new[] { chosenFace })
+                { StartOffset = 0.01, EndOffset = 0.01, EdgeOffset = 0.008, SearchRange = 0.002, NumberOfPoints = 5 };
+            new SpotWeld(document, "Spot Weld 2 (5 points, two edges)", 0.02, new[] { new SpotWeldLoop(new Point3D(0, 0.1, 0), x, 0.3), new SpotWeldLoop(new Point3D(0.3, 0.1, 0), y, 0.3) },
+                new[] { chosenFace, new SpotWeldFace(0.0015, false) })
+                { StartOffset = 0.01, EndOffset = 0.01, EdgeOffset = 0.008, SearchRange = 0.002, NumberOfPoints = 5 };
+            new SpotWeld(document, "Spot Weld 3 (25 mm apart)", 0.02, new[] { new SpotWeldLoop(new Point3D(0, 0.2, 0), x, 0.25) }, new[] { chosenFace })
+                { StartOffset = 0.0125, EndOffset = 0.0125, EdgeOffset = 0.008, SearchRange = 0.002, Increment = 0.025 };
+            new WeldPoint(document, "Weld Point 1", new Point3D(0.01, 0.008, 0));
+            new WeldPoint(document, "Weld Point 2", new Point3D(0.08, 0.008, 0));
+            new PenStroke(document, "Pen Stroke 1", System.Drawing.Color.Red, sketch, Stroke(0));
+            new PenStroke(document, "Pen Stroke 2", System.Drawing.Color.Red, sketch, Stroke(0.1));
+            new PenStroke(document, "Pen Stroke 3 (construction)", System.Drawing.Color.Blue, sketch, Stroke(0.2)) { IsConstruction = true };
+
+            // Patterns of a part's geometry: linear, circular and fill; and evaluated patterns.
+            new Pattern(document, "Linear Pattern (holes 4 x 1)", new LinearPatternGenerator(new Vector(0.01, 0, 0), 4, new Vector(0, 0.01, 0), 1, null), new Point3D(0, 0.05, 0));
+            new Pattern(document, "Linear Pattern (pins 4 x 2)", new LinearPatternGenerator(new Vector(0.01, 0, 0), 4, new Vector(0, 0.015, 0), 2, null), new Point3D(0, 0.08, 0));
+            new Pattern(document, "Linear Pattern (slots 3 x 2)", new LinearPatternGenerator(new Vector(0.012, 0, 0), 3, new Vector(0, 0.015, 0), 2, null), new Point3D(0, 0.11, 0));
+            new Pattern(document, "Circular Pattern (6 bolts)", new CircularPatternGenerator(new Line(new Point3D(0.2, 0, 0), z), Math.PI / 3, 6, new Vector(0.01, 0, 0), 1, null), new Point3D(0.23, 0, 0));
+            new Pattern(document, "Circular Pattern (8 bolts)", new CircularPatternGenerator(new Line(new Point3D(0.3, 0, 0), z), Math.PI / 4, 8, new Vector(0.01, 0, 0), 1, null), new Point3D(0.33, 0, 0));
+            new Pattern(document, "Circular Pattern (2 rings of 12)", new CircularPatternGenerator(new Line(new Point3D(0.4, 0, 0), z), Math.PI / 6, 12, new Vector(0.008, 0, 0), 2, null), new Point3D(0.42, 0, 0));
+            new Pattern(document, "Fill Pattern (grid)", new FillPatternGenerator(FillPatternType.Grid, 0.005, 0.005, null, null, null, null, 0.001), new Point3D(0.5, 0, 0));
+            new Pattern(document, "Fill Pattern (offset)", new FillPatternGenerator(FillPatternType.Offset, 0.005, 0.006, null, null, null, null, 0.001), new Point3D(0.6, 0, 0));
+            new Pattern(document, "Fill Pattern (skewed)", new FillPatternGenerator(FillPatternType.Skewed, 0.004, 0.004, 0.004, 0, 0.002, 0.0035, 0.0005), new Point3D(0.7, 0, 0));
+            new EvaluationPattern(document, "Component Pattern (3 brackets)", new LinearPatternGenerator(new Vector(0.02, 0, 0), 3, new Vector(0, 0.02, 0), 1, null), new Point3D(0, 0.2, 0));
+            new EvaluationPattern(document, "Component Pattern (5 brackets)", new LinearPatternGenerator(new Vector(0.02, 0, 0), 5, new Vector(0, 0.02, 0), 1, null), new Point3D(0, 0.25, 0));
+            new EvaluationPattern(document, "Component Pattern (4 clamps)", new CircularPatternGenerator(new Line(new Point3D(0, 0.3, 0), z), Math.PI / 2, 4, new Vector(0.01, 0, 0), 1, null), new Point3D(0.025, 0.3, 0));
+            new EvaluationPattern(document, "Component Pattern (6 clamps)", new CircularPatternGenerator(new Line(new Point3D(0.1, 0.3, 0), z), Math.PI / 3, 6, new Vector(0.01, 0, 0), 1, null), new Point3D(0.125, 0.3, 0));
+
+            // Datum target points; the document's settings give point size, hatch spacing and angle where a target sets none.
+            new DatumTargetPoint(document, "Target Point A1 (circular)", DatumTargetPointType.Circular) { Radius = 0.002 };
+            var a2 = new DatumTargetPoint(document, "Target Point A2 (circular)", DatumTargetPointType.Circular) { Radius = 0.002 };
+            a2.Definition.HatchSpacing = 0.0005;
+            new DatumTargetPoint(document, "Target Point B1 (rectangular)", DatumTargetPointType.Rectangular) { Width = 0.004, Height = 0.002, Rotation = Math.PI / 6 };
+            new DatumTargetPoint(document, "Target Point C1 (point)", DatumTargetPointType.Point);
+
+            // Mesh points on two meshes of the blue Scans layer; the casting mesh has its own colour and no fill.
+            var scans = new Layer("Scans", Color.Blue);
+            var scan = new MeshBody(document, "Scan Mesh", scans);
+            var casting = new MeshBody(document, "Casting Mesh", scans);
+            AppearanceHelper.SetColor(casting, Color.Red, null);
+            AppearanceHelper.SetFillStyle(casting, FillStyle.None);
+            new MeshPoint(document, "Mesh Point (scan, entire)", scan, MeshPointCode.Entire);
+            new MeshPoint(document, "Mesh Point (scan, body)", scan, MeshPointCode.Body);
+            new MeshPoint(document, "Mesh Point (casting, body)", casting, MeshPointCode.Body);
+            new MeshPoint(document, "Mesh Point (casting, marked)", casting, MeshPointCode.Body) { IsColorOverridden = true, OverrideColor = Color.Orange };
             return document;
+        }
+
+        /// <summary>A freehand stroke, drawn at the given height above the sketch's origin.</summary>
+        private static ITrimmedCurve Stroke(double y)
+        {
+            return TrimmedCurve.Create(new Spline(new[] { new Point3D(0, y, 0), new Point3D(0.05, y + 0.02, 0), new Point3D(0.1, y, 0) }, false));
         }
 
         /// <summary>A small picture of a few flat colours, encoded as PNG, for a reference image.</summary>

@@ -128,21 +128,13 @@ namespace OblaLio.Geometry
         public Point3D Origin { get; private set; }
     }
 
-    public struct Vector
+    /// <summary>The vector stands in Patterns.cs; this is its constructor from one point to another.</summary>
+    public partial struct Vector
     {
         public Vector(Point3D from, Point3D to)
-            : this()
+            : this(to.X - from.X, to.Y - from.Y, to.Z - from.Z)
         {
-            X = to.X - from.X;
-            Y = to.Y - from.Y;
-            Z = to.Z - from.Z;
         }
-
-        public double X { get; private set; }
-
-        public double Y { get; private set; }
-
-        public double Z { get; private set; }
     }
 
     /// <summary>A move; the stand-in's matrices only translate.</summary>

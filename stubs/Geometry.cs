@@ -5,7 +5,7 @@ using System.Globalization;
 
 namespace OblaLio.Geometry
 {
-    public struct Point3D
+    public partial struct Point3D
     {
         public Point3D(double x, double y, double z)
             : this()
@@ -40,10 +40,16 @@ namespace OblaLio.Geometry
         {
             return X.GetHashCode() ^ (Y.GetHashCode() * 31) ^ (Z.GetHashCode() * 961);
         }
+
+        /// <summary>"(x, y, z)" in metres, as the grid shows a point that has no converter.</summary>
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "({0}, {1}, {2})", X, Y, Z);
+        }
     }
 
     /// <summary>A unit vector.</summary>
-    public struct Direction
+    public partial struct Direction
     {
         public Direction(double x, double y, double z)
             : this()
@@ -140,6 +146,11 @@ namespace OblaLio.Geometry
         public static bool DoubleIsPositive(double value)
         {
             return value > DoubleAccuracy;
+        }
+
+        public static bool LengthIsNegative(double length)
+        {
+            return length < -LengthAccuracy;
         }
 
         public static bool LengthIsZero(double length)

@@ -177,7 +177,7 @@ namespace OblaLio
     {
     }
 
-    public class DetailSettings : IDetailSettings
+    public partial class DetailSettings : IDetailSettings
     {
     }
 
@@ -239,6 +239,8 @@ namespace OblaLio
         public static bool SubdivisionSurfaces { get; set; }
 
         public static bool AnsysMeshingIntegration { get; set; }
+
+        public static bool FilletWeldModifications { get; set; }
     }
 
     public interface INominalEdge : IEvaluation

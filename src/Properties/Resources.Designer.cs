@@ -1923,6 +1923,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to By Color.
+        /// </summary>
+        internal static string ByColor {
+            get {
+                return ResourceManager.GetString("ByColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Increment.
+        /// </summary>
+        internal static string ByIncrement {
+            get {
+                return ResourceManager.GetString("ByIncrement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Layer.
+        /// </summary>
+        internal static string ByLayer {
+            get {
+                return ResourceManager.GetString("ByLayer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Number of Points.
+        /// </summary>
+        internal static string ByNumberOfPoints {
+            get {
+                return ResourceManager.GetString("ByNumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Style.
+        /// </summary>
+        internal static string ByStyle {
+            get {
+                return ResourceManager.GetString("ByStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Show When One Direction Is Parallel to the Sheet.
         /// </summary>
         internal static string CarGridAllowOneDirection {
@@ -2382,6 +2427,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Datum Target.
+        /// </summary>
+        internal static string ChangeDatumTargetParameters {
+            get {
+                return ResourceManager.GetString("ChangeDatumTargetParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Feedrate.
         /// </summary>
         internal static string ChangeFeedrate {
@@ -2589,6 +2643,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Count.
+        /// </summary>
+        internal static string ChangePatternCount {
+            get {
+                return ResourceManager.GetString("ChangePatternCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Fill Type.
+        /// </summary>
+        internal static string ChangePatternFillType {
+            get {
+                return ResourceManager.GetString("ChangePatternFillType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Margin.
+        /// </summary>
+        internal static string ChangePatternMargin {
+            get {
+                return ResourceManager.GetString("ChangePatternMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Offset.
+        /// </summary>
+        internal static string ChangePatternOffset {
+            get {
+                return ResourceManager.GetString("ChangePatternOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Spacing.
+        /// </summary>
+        internal static string ChangePatternSpacing {
+            get {
+                return ResourceManager.GetString("ChangePatternSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Periodic.
         /// </summary>
         internal static string ChangePeriodic {
@@ -2603,6 +2702,15 @@ namespace OblaLio.Properties {
         internal static string ChangeProperty {
             get {
                 return ResourceManager.GetString("ChangeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Radius.
+        /// </summary>
+        internal static string ChangeRadius {
+            get {
+                return ResourceManager.GetString("ChangeRadius", resourceCulture);
             }
         }
         
@@ -2756,6 +2864,15 @@ namespace OblaLio.Properties {
         internal static string ChangeStartGroupsFrom {
             get {
                 return ResourceManager.GetString("ChangeStartGroupsFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Surface Attachment Type.
+        /// </summary>
+        internal static string ChangeSurfaceAttachmentType {
+            get {
+                return ResourceManager.GetString("ChangeSurfaceAttachmentType", resourceCulture);
             }
         }
         
@@ -2976,6 +3093,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Column X Offset.
+        /// </summary>
+        internal static string ColumnXOffset {
+            get {
+                return ResourceManager.GetString("ColumnXOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Column Y Offset.
+        /// </summary>
+        internal static string ColumnYOffset {
+            get {
+                return ResourceManager.GetString("ColumnYOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Construction.
         /// </summary>
         internal static string Construction {
@@ -3026,6 +3161,15 @@ namespace OblaLio.Properties {
         internal static string CosmeticSpaceType {
             get {
                 return ResourceManager.GetString("CosmeticSpaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Count.
+        /// </summary>
+        internal static string Count {
+            get {
+                return ResourceManager.GetString("Count", resourceCulture);
             }
         }
         
@@ -3129,11 +3273,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Hatch Angle.
+        /// </summary>
+        internal static string DatumTargetHatchAngle {
+            get {
+                return ResourceManager.GetString("DatumTargetHatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hatch Spacing.
+        /// </summary>
+        internal static string DatumTargetHatchSpacing {
+            get {
+                return ResourceManager.GetString("DatumTargetHatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Datum Target.
+        /// </summary>
+        internal static string DatumTargetParameters {
+            get {
+                return ResourceManager.GetString("DatumTargetParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Default.
         /// </summary>
         internal static string Default {
             get {
                 return ResourceManager.GetString("Default", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Defining Parameter.
+        /// </summary>
+        internal static string DefinitionParameter {
+            get {
+                return ResourceManager.GetString("DefinitionParameter", resourceCulture);
             }
         }
         
@@ -3201,11 +3381,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Edge Offset.
+        /// </summary>
+        internal static string EdgeOffset {
+            get {
+                return ResourceManager.GetString("EdgeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to .
         /// </summary>
         internal static string EmptyHelp {
             get {
                 return ResourceManager.GetString("EmptyHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to End Offset.
+        /// </summary>
+        internal static string EndOffset {
+            get {
+                return ResourceManager.GetString("EndOffset", resourceCulture);
             }
         }
         
@@ -3251,6 +3449,78 @@ namespace OblaLio.Properties {
         internal static string Filled {
             get {
                 return ResourceManager.GetString("Filled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to All Around.
+        /// </summary>
+        internal static string FilletWeldParamAllAround {
+            get {
+                return ResourceManager.GetString("FilletWeldParamAllAround", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Sides.
+        /// </summary>
+        internal static string FilletWeldParamNumberOfSides {
+            get {
+                return ResourceManager.GetString("FilletWeldParamNumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fillet Weld.
+        /// </summary>
+        internal static string FilletWeldParams {
+            get {
+                return ResourceManager.GetString("FilletWeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trajectory Length.
+        /// </summary>
+        internal static string FilletWeldParamTrajectoryLength {
+            get {
+                return ResourceManager.GetString("FilletWeldParamTrajectoryLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Grid.
+        /// </summary>
+        internal static string FillPatternTypeGrid {
+            get {
+                return ResourceManager.GetString("FillPatternTypeGrid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string FillPatternTypeOffset {
+            get {
+                return ResourceManager.GetString("FillPatternTypeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Skewed.
+        /// </summary>
+        internal static string FillPatternTypeSkewed {
+            get {
+                return ResourceManager.GetString("FillPatternTypeSkewed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fill Type.
+        /// </summary>
+        internal static string FillType {
+            get {
+                return ResourceManager.GetString("FillType", resourceCulture);
             }
         }
         
@@ -3426,6 +3696,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string Height {
+            get {
+                return ResourceManager.GetString("Height", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Hidden Line.
         /// </summary>
         internal static string HiddenLine {
@@ -3507,6 +3786,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Increment.
+        /// </summary>
+        internal static string Increment {
+            get {
+                return ResourceManager.GetString("Increment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Independent from Sheet.
         /// </summary>
         internal static string IndependentFromSheet {
@@ -3521,6 +3809,15 @@ namespace OblaLio.Properties {
         internal static string IntervalsPerGridLine {
             get {
                 return ResourceManager.GetString("IntervalsPerGridLine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid parameter.
+        /// </summary>
+        internal static string InvalidParameter {
+            get {
+                return ResourceManager.GetString("InvalidParameter", resourceCulture);
             }
         }
         
@@ -3602,6 +3899,15 @@ namespace OblaLio.Properties {
         internal static string LinkedToSheet {
             get {
                 return ResourceManager.GetString("LinkedToSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Margin.
+        /// </summary>
+        internal static string Margin {
+            get {
+                return ResourceManager.GetString("Margin", resourceCulture);
             }
         }
         
@@ -3746,6 +4052,15 @@ namespace OblaLio.Properties {
         internal static string MaterialValue {
             get {
                 return ResourceManager.GetString("MaterialValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mate to Any Face.
+        /// </summary>
+        internal static string MateToAnyFace {
+            get {
+                return ResourceManager.GetString("MateToAnyFace", resourceCulture);
             }
         }
         
@@ -4002,6 +4317,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Number of Points.
+        /// </summary>
+        internal static string NumberOfPoints {
+            get {
+                return ResourceManager.GetString("NumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Number of Sides.
         /// </summary>
         internal static string NumberOfSides {
@@ -4182,6 +4506,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Pattern Layout.
+        /// </summary>
+        internal static string PatternLayoutGroup {
+            get {
+                return ResourceManager.GetString("PatternLayoutGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Periodic.
         /// </summary>
         internal static string Periodic {
@@ -4245,6 +4578,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Point Size.
+        /// </summary>
+        internal static string PointSize {
+            get {
+                return ResourceManager.GetString("PointSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Point.
+        /// </summary>
+        internal static string PointType {
+            get {
+                return ResourceManager.GetString("PointType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Projected View.
         /// </summary>
         internal static string ProjectedViewParametersGroup {
@@ -4259,6 +4610,15 @@ namespace OblaLio.Properties {
         internal static string Punch {
             get {
                 return ResourceManager.GetString("Punch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string Radius {
+            get {
+                return ResourceManager.GetString("Radius", resourceCulture);
             }
         }
         
@@ -4434,6 +4794,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Row X Offset.
+        /// </summary>
+        internal static string RowXOffset {
+            get {
+                return ResourceManager.GetString("RowXOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Row Y Offset.
+        /// </summary>
+        internal static string RowYOffset {
+            get {
+                return ResourceManager.GetString("RowYOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Ruler Text Height.
         /// </summary>
         internal static string RulerTextHeight {
@@ -4475,6 +4853,15 @@ namespace OblaLio.Properties {
         internal static string ScaleValue {
             get {
                 return ResourceManager.GetString("ScaleValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Search Range.
+        /// </summary>
+        internal static string SearchRange {
+            get {
+                return ResourceManager.GetString("SearchRange", resourceCulture);
             }
         }
         
@@ -4542,11 +4929,74 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Defining Parameter.
+        /// </summary>
+        internal static string SetDefiningParameterForSpotWeld {
+            get {
+                return ResourceManager.GetString("SetDefiningParameterForSpotWeld", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Set Mesh Control Size.
         /// </summary>
         internal static string SetMeshControlSize {
             get {
                 return ResourceManager.GetString("SetMeshControlSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Edge Offset.
+        /// </summary>
+        internal static string SetSpotWeldEdgeOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldEdgeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld End Offset.
+        /// </summary>
+        internal static string SetSpotWeldEndOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldEndOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Increment.
+        /// </summary>
+        internal static string SetSpotWeldIncrement {
+            get {
+                return ResourceManager.GetString("SetSpotWeldIncrement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Number of Points.
+        /// </summary>
+        internal static string SetSpotWeldNumberOfPoints {
+            get {
+                return ResourceManager.GetString("SetSpotWeldNumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Search Range.
+        /// </summary>
+        internal static string SetSpotWeldSearchRange {
+            get {
+                return ResourceManager.GetString("SetSpotWeldSearchRange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Start Offset.
+        /// </summary>
+        internal static string SetSpotWeldStartOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldStartOffset", resourceCulture);
             }
         }
         
@@ -4785,6 +5235,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The spot weld could not be generated with these parameters..
+        /// </summary>
+        internal static string SpotWeldGenerationWarning {
+            get {
+                return ResourceManager.GetString("SpotWeldGenerationWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spot Weld.
+        /// </summary>
+        internal static string SpotWeldParams {
+            get {
+                return ResourceManager.GetString("SpotWeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This change would keep the spot weld from being generated..
+        /// </summary>
+        internal static string SpotWeldPreventGenerationErrorWarning {
+            get {
+                return ResourceManager.GetString("SpotWeldPreventGenerationErrorWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Square.
         /// </summary>
         internal static string Square {
@@ -4799,6 +5276,24 @@ namespace OblaLio.Properties {
         internal static string StartGroupsFrom {
             get {
                 return ResourceManager.GetString("StartGroupsFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start Offset.
+        /// </summary>
+        internal static string StartOffset {
+            get {
+                return ResourceManager.GetString("StartOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Style.
+        /// </summary>
+        internal static string Style {
+            get {
+                return ResourceManager.GetString("Style", resourceCulture);
             }
         }
         
@@ -5010,6 +5505,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Total Mates Generated.
+        /// </summary>
+        internal static string TotalMatesGenerated {
+            get {
+                return ResourceManager.GetString("TotalMatesGenerated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Points Generated.
+        /// </summary>
+        internal static string TotalPointsGenerated {
+            get {
+                return ResourceManager.GetString("TotalPointsGenerated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Affiliated with {0}.
         /// </summary>
         internal static string TracelineAffiliatedWith {
@@ -5127,6 +5640,186 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string WeldDisplayName {
+            get {
+                return ResourceManager.GetString("WeldDisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intermittence.
+        /// </summary>
+        internal static string WeldIntermitanceParams {
+            get {
+                return ResourceManager.GetString("WeldIntermitanceParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Angular.
+        /// </summary>
+        internal static string WeldParamIntermittentIsAngular {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentIsAngular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is at Center.
+        /// </summary>
+        internal static string WeldParamIntermittentIsAtCenter {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentIsAtCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intermittent Length.
+        /// </summary>
+        internal static string WeldParamIntermittentLength {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Welds.
+        /// </summary>
+        internal static string WeldParamIntermittentNWelds {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentNWelds", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pitch.
+        /// </summary>
+        internal static string WeldParamIntermittentPitch {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentPitch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Intermittent.
+        /// </summary>
+        internal static string WeldParamIsIntermittent {
+            get {
+                return ResourceManager.GetString("WeldParamIsIntermittent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Length.
+        /// </summary>
+        internal static string WeldParamLength {
+            get {
+                return ResourceManager.GetString("WeldParamLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mass.
+        /// </summary>
+        internal static string WeldParamMass {
+            get {
+                return ResourceManager.GetString("WeldParamMass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Wires.
+        /// </summary>
+        internal static string WeldParamNumberOfWires {
+            get {
+                return ResourceManager.GetString("WeldParamNumberOfWires", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rod Length.
+        /// </summary>
+        internal static string WeldParamRodLength {
+            get {
+                return ResourceManager.GetString("WeldParamRodLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Weld.
+        /// </summary>
+        internal static string WeldParams {
+            get {
+                return ResourceManager.GetString("WeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sequence Id.
+        /// </summary>
+        internal static string WeldParamSequenceId {
+            get {
+                return ResourceManager.GetString("WeldParamSequenceId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size 1.
+        /// </summary>
+        internal static string WeldParamSize1 {
+            get {
+                return ResourceManager.GetString("WeldParamSize1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size 2.
+        /// </summary>
+        internal static string WeldParamSize2 {
+            get {
+                return ResourceManager.GetString("WeldParamSize2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Time.
+        /// </summary>
+        internal static string WeldParamTime {
+            get {
+                return ResourceManager.GetString("WeldParamTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Weld Type.
+        /// </summary>
+        internal static string WeldParamType {
+            get {
+                return ResourceManager.GetString("WeldParamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Volume.
+        /// </summary>
+        internal static string WeldParamVolume {
+            get {
+                return ResourceManager.GetString("WeldParamVolume", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string Width {
+            get {
+                return ResourceManager.GetString("Width", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Wireframe.
         /// </summary>
         internal static string Wireframe {
@@ -5186,6 +5879,15 @@ namespace OblaLio.Properties {
         internal static string XPositiveSuffix {
             get {
                 return ResourceManager.GetString("XPositiveSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Spacing.
+        /// </summary>
+        internal static string XSpacing {
+            get {
+                return ResourceManager.GetString("XSpacing", resourceCulture);
             }
         }
         
@@ -5258,6 +5960,15 @@ namespace OblaLio.Properties {
         internal static string YPositiveSuffix {
             get {
                 return ResourceManager.GetString("YPositiveSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Spacing.
+        /// </summary>
+        internal static string YSpacing {
+            get {
+                return ResourceManager.GetString("YSpacing", resourceCulture);
             }
         }
         
