@@ -16,6 +16,8 @@ using System.Drawing.Imaging;
 using System.IO;
 using OblaLio.Geometry;
 using OblaLio.Scene;
+using OblaLio.Annotations;
+using OblaLio.Drawing;
 using OblaLio.Modeler;
 using OblaLio.UserInterface;
 using System;
@@ -113,6 +115,62 @@ namespace OblaLio.Example
             new MatingCondition(document, "Mate (distance)", MatingConditionType.Distance) { Offset = 0.005 };
             new MatingCondition(document, "Mate (angle)", MatingConditionType.Angle) { IsReversed = true };
             new MatingCondition(document, "Mate (cylindrical)", MatingConditionType.Cylindrical);
+
+            // Drawing views and sections: a part drawn on two sheets, its views (front, top
+            // projected and aligned, a section view on the second sheet, a detail of it), views being
+            // placed, sections, arrows, body intersections, break handles, symbols, clip views,
+            // sketch points and face curves.
+            var housing = new Part(document, "Housing");
+            housing.NamedViews.Add(new NamedProjectionView("Mounting Side", "MountingSide"));
+            var sheet1 = new DrawingSheet(document, "Sheet 1", "1", new ScaleValuePair(1, 2));
+            var sheet2 = new DrawingSheet(document, "Sheet 2", "2", new ScaleValuePair(1, 1));
+            var frontView = new DrawingView(document, "Front View", sheet1, housing) { ViewName = "A", NamedView = NamedProjectionView.StandardViews[0], ShowViewSpaceAnnotations = true };
+            frontView.Scaling.Value = new ScaleValuePair(1, 2);
+            var topView = new DrawingView(document, "Top View", sheet1, housing) { ViewName = "B", ShowProjectionArrow = true, ShowProjectedViewLabel = true, RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            topView.ProjectFrom(frontView, DrawingViewOrientationType.FromTopView);
+            topView.AlignmentType = DrawingViewAlignmentType.Aligned;
+            var sectionView = new DrawingView(document, "Section View", sheet2, housing) { ViewName = "C", StructureTreeNameOverride = "Section A-A", RenderingMode = DrawingViewRenderingModes.HiddenLineRemoved };
+            sectionView.ProjectFrom(frontView, DrawingViewOrientationType.Projected);
+            sectionView.Scaling.ScaleOption = ViewScaleOptions.IndependentFromSheet;
+            sectionView.Scaling.Value = new ScaleValuePair(1, 1);
+            var detailView = new DrawingView(document, "Detail View", sheet2, housing) { ViewName = "D", UseParentRenderingMode = true, BoundaryType = ClippingBoundaryType.ByBoundary };
+            detailView.ProjectFrom(sectionView, DrawingViewOrientationType.Detailed);
+            new NewGeneralDrawingView(document, "New General View", sheet1, housing) { Scale = new ScaleValuePair(1, 2), NamedView = NamedProjectionView.StandardViews[6] };
+            new NewGeneralDrawingView(document, "New General View (linked scale)", sheet2, housing) { ScaleOption = ViewScaleOptions.LinkedToSheet, Scale = new ScaleValuePair(1, 1), RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            new NewProjectedDrawingView(document, "New Projected View (right of A)", sheet1, frontView, NamedProjectionView.StandardViews[5]);
+            new NewProjectedDrawingView(document, "New Projected View (below C)", sheet2, sectionView, NamedProjectionView.StandardViews[3]) { RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            var sectionAA = new PlanarCrossSection(document, "Section A-A", new Plane(new Point3D(0, 0, 0.005), x, y));
+            new PlanarCrossSection(document, "Section B-B", new Plane(new Point3D(0.02, 0, 0), y, z));
+            var sectionInView = new ViewCrossSectionInfo(sectionAA, DrawingViewCrossSectionChoice.Area);
+            sectionView.CrossSectionInfoTable.Add(sectionInView);
+            var brokenOut = new ViewCrossSectionInfo(new BrokenOutCrossSection(0.004), DrawingViewCrossSectionChoice.Total);
+            detailView.CrossSectionInfoTable.Add(brokenOut);
+            new CrossSectionArrow(document, "Section Arrow A-A", frontView) { CarGridDescriptionLabel = "A-A", HasCarGridDescriptionReference = true };
+            new CrossSectionArrow(document, "Section Arrow B-B", frontView) { CarGridDescriptionLabel = "B-B", IsSuitableForCarGridDescription = true };
+            var hatch = new HatchCosmetics(false, false, System.Math.PI / 4, 0.002, 0.25);
+            new CrossSectionBodyIntersection(document, "Body Intersection (housing)", sectionView, sectionInView, hatch);
+            new CrossSectionBodyIntersection(document, "Body Intersection (bushing)", sectionView, sectionInView, hatch);
+            new CrossSectionBodyIntersection(document, "Body Intersection (broken out)", detailView, brokenOut, new HatchCosmetics(false, false, -System.Math.PI / 4, 0.003, 0));
+            new BrokenViewCutHandle(document, "Break Line Handle 1", frontView, System.Math.PI / 2);
+            new BrokenViewCutHandle(document, "Break Line Handle 2", frontView, System.Math.PI / 2);
+            new BrokenOutBoundaryHandle(document, "Broken-Out Boundary Handle 1", detailView, 0.004);
+            new BrokenOutBoundaryHandle(document, "Broken-Out Boundary Handle 2", detailView, 0.006);
+            var weldSymbol = new Block(document, "Block (weld symbol)", 0.0035) { AttachmentPreference = AttachmentMethod.PerpendicularAutomaticFlip };
+            new Block(document, "Block (surface symbol)", 0.0035) { UseOriginalColor = true };
+            new BlockInstance(document, "Weld Symbol 1", weldSymbol) { TextHeight = 0.0035, EvaluatedFrame = new AnnotationOnDatumAndGeometryFrame(document.Objects[0], false) };
+            new BlockInstance(document, "Weld Symbol 2", weldSymbol) { TextHeight = 0.0035, Scale = 2, OverrideCosmeticSpace = CosmeticSpaceType.ViewSpace };
+            new ClipViewSphere(document, "Clip View Sphere 1");
+            new ClipViewSphere(document, "Clip View Sphere 2");
+            var solvedSketch = new SketchCurveContainer((IDatum)document.Objects[0], SketchCurveContainerType.Geometry) { IsDCubedSketch = true };
+            var solvedLine = new SketchCurve(document, "Sketch Line (solved sketch)", solvedSketch, TrimmedCurve.Create(new Line(new Point3D(0, 0, 0), x), new Interval(0, 0.02)));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Coincident, ConstraintKind.Constraint, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Horizontal, ConstraintKind.Constraint, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Coincident, ConstraintKind.Internal, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Distance, ConstraintKind.Dimension, solvedLine));
+            new CurvePoint(document, "Sketch Line Start", solvedLine) { DegreesOfFreedom = 2 };
+            new CurvePoint(document, "Sketch Line End", solvedLine);
+            new FaceCurve(document, "Face Curve 1");
+            new FaceCurve(document, "Face Curve 2") { Periodic = true };
             // Tables: two parts lists, a hole table, a hole chart and a plain table. A parts list
             // or hole table table has a single column of cells picked, so its column rows show.
             var gearboxList = new PartsList(document, "Gearbox Parts List (source)") { ItemCount = 6, GroupingProperty = "Vendor", GroupsStartingStep = 100 };

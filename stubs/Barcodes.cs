@@ -563,12 +563,4 @@ namespace OblaLio.Annotations
 }
 
 // Also used by notes, drawing views and blocks: merged by the lead
-namespace OblaLio.Annotations
-{
-    /// <summary>Whether an annotation is drawn in the model's space or in the drawing view's.</summary>
-    public enum CosmeticSpaceType
-    {
-        ModelView,
-        DrawingView
-    }
-}
+// CosmeticSpaceType stands in Blocks.cs.

@@ -261,6 +261,11 @@ namespace OblaLio
         {
             get { return false; }
         }
+
+        public bool IsEngineer
+        {
+            get { return false; }
+        }
     }
 
     public static class Argument

@@ -529,7 +529,7 @@ namespace OblaLio
 // Also used by most areas (vectors, angles): merged by the lead
 namespace OblaLio.Geometry
 {
-    public struct Vector
+    public partial struct Vector
     {
         public Vector(double x, double y, double z)
             : this()

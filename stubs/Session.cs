@@ -170,6 +170,8 @@ namespace OblaLio.UserInterface
     public interface IHostWindow
     {
         SectionMode SectionMode { get; }
+
+        void UpdateScenes();
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>

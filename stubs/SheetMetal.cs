@@ -563,13 +563,6 @@ namespace OblaLio.UserInterface
 {
     using OblaLio.SheetMetal;
 
-    public class UserSettings
-    {
-        public static UserSettings Default { get; } = new UserSettings();
-
-        public SheetMetalSettings SheetMetalSettings { get; } = new SheetMetalSettings();
-    }
-
     public static class SheetMetalManager
     {
         /// <summary>The corner relief types the user has hidden from the lists.</summary>
@@ -936,8 +929,27 @@ namespace OblaLio.Commands.SheetMetal
 // geometry, geometry commands, modeler wrappers): merged by the lead
 namespace OblaLio
 {
+    using OblaLio.SheetMetal;
+
+    /// <summary>The user's settings; in namespace OblaLio, where the sheet-metal and clip-view files both see it.</summary>
+    public class UserSettings
+    {
+        public static UserSettings Default { get; } = new UserSettings();
+
+        public SheetMetalSettings SheetMetalSettings { get; } = new SheetMetalSettings();
+
+        /// <summary>Whether the clip volume clips the selection too.</summary>
+        public bool ClipViewClipSelection { get; set; }
+    }
+
     public static class StringHelper
     {
+        /// <summary>The object's text; empty for null.</summary>
+        public static string SafeToString(object value)
+        {
+            return value == null ? string.Empty : value.ToString();
+        }
+
         /// <summary>Writes a failed conversion to the host's log.</summary>
         public static void LogSevereConversionError(object value, Type type, CultureInfo culture, Exception ex)
         {

@@ -472,7 +472,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMSketchCurveProxyHelper
+    public static partial class DCMSketchCurveProxyHelper
     {
         /// <summary>
         /// How many constraints or dimensions the curve still needs to be well defined (its
@@ -490,7 +490,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMConstraintHelper
+    public static partial class DCMConstraintHelper
     {
         public static IList<ConstraintType> GetAssociatedConstraintTypes(IDatum datum, ISketchCurve curve)
         {
@@ -503,7 +503,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMDimensionHelper
+    public static partial class DCMDimensionHelper
     {
         public static IList<ConstraintType> GetAssociatedDimensionTypes(IDatum datum, ISketchCurve curve)
         {
@@ -769,6 +769,7 @@ namespace OblaLio
 
 namespace OblaLio.Drawing
 {
+    // IDrawingSheet and DrawingSheet stand in Drawing.cs.
     public interface IDrawingSheetContext
     {
         IDrawingSheet Sheet { get; }

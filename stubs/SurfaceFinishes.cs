@@ -117,7 +117,15 @@ namespace OblaLio.UICommands
             Image = image;
         }
 
+        public UICommand(Image image, string text)
+            : this(image)
+        {
+            Text = text;
+        }
+
         public Image Image { get; private set; }
+
+        public string Text { get; private set; }
     }
 
     /// <summary>The host's registered UI commands, by name.</summary>
@@ -129,6 +137,10 @@ namespace OblaLio.UICommands
         {
             foreach (string name in new[] { "SurfaceFinishMaterialRemovalProhibited", "SurfaceFinishMaterialRemovalRequired", "SurfaceFinishMaterialRemovalUndefined" })
                 commands.Add(name, new UICommand(new Bitmap(16, 16)));
+            // Drawing views' display styles and the blocks' colour toggle.
+            foreach (string name in new[] { "Shaded", "Wireframe", "HiddenLine", "HiddenLineRemoved", "DrawingViewRenderModeDontCare" })
+                commands.Add(name, new UICommand(new Bitmap(16, 16)));
+            commands.Add("EditBlockUseOriginalColor", new UICommand(new Bitmap(16, 16), "Use Original Color"));
         }
 
         public static UICommandManager Instance { get; } = new UICommandManager();
