@@ -547,8 +547,7 @@ namespace OblaLio
             if (propertyData.DefaultValue == null)
                 return false;
 
-            // Throws if the getter returns null while a default value is set.
-            return !this.GetValue(component).Equals(propertyData.DefaultValue);
+            return !Equals(this.GetValue(component), propertyData.DefaultValue);
         }
 
         public override Object GetValue(Object component)

@@ -733,7 +733,7 @@ namespace OblaLio
                             typeof(string),
                             "Constraints Needed",
                             Resources.EmptyHelp,
-                            null,
+                            "",
                             null,
                             null,
                             null,

@@ -94,6 +94,10 @@ namespace OblaLio.Tests
 
             noDefault.ShowAsBoldDelegate = v => (int)v == 5;
             Assert.True(Descriptor(rows, "B").ShouldSerializeValue(rows));
+
+            // A row with a default whose getter gives no value, as over a mixed selection.
+            rows.Properties.Add(new PropertyData("C", "C", typeof(int), null, null, 1, null, () => null));
+            Assert.True(Descriptor(rows, "C").CanResetValue(rows));
         }
 
         [Fact]

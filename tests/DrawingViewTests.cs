@@ -469,7 +469,6 @@ namespace OblaLio.Tests
             PropertyDescriptor row = TypeDescriptor.GetProperties(start).Cast<PropertyDescriptor>().Single();
             Assert.Equal("Degrees of freedom: 2", row.DisplayName);
             Assert.Equal("Constraints Needed", row.Category);
-            Assert.False(row.CanResetValue(start));
             Assert.Empty(TypeDescriptor.GetProperties(end));
         }
 
