@@ -1,8 +1,9 @@
-// Stand-in for the CAD host's bodies as the body panel reads them: their form, layer, colour and
-// fill, their display in the graphics scene with its tessellation, midsurface bodies and their
-// commands, enclosures and their cushions with the command that regenerates them, Icepak bodies,
-// the host's UI commands, the selection context and the modeling-integration lookup. Plain
-// in-memory objects; each command writes what it is given into them.
+// Stand-in for the CAD host's bodies as the body panel reads them: their form and layer, their
+// display in the graphics scene with its tessellation, midsurface bodies and their commands,
+// enclosures and their cushions with the command that regenerates them, Icepak bodies, the
+// selection seen from a part and the modeling-integration lookup. Colours, fills, layers, drawing
+// views and the UI commands are the shared stand-in's (Datums.cs, Patterns.cs, Drawing.cs,
+// SurfaceFinishes.cs). Plain in-memory objects; each command writes what it is given into them.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -18,24 +19,6 @@ namespace OblaLio
     /// <summary>An object with geometry: bodies, faces, edges.</summary>
     public interface IGeometric : IEvaluation
     {
-    }
-
-    public interface ILayer
-    {
-        Color Color { get; }
-    }
-
-    public class Layer : ILayer
-    {
-        public Layer(string name, Color color)
-        {
-            Name = name;
-            Color = color;
-        }
-
-        public string Name { get; set; }
-
-        public Color Color { get; set; }
     }
 
     /// <summary>The form of a body: the modeler body it is made of.</summary>
@@ -76,14 +59,6 @@ namespace OblaLio
         public IBodyForm Form { get; set; } = new BodyForm();
 
         public ILayer Layer { get; set; } = new Layer("Layer0", System.Drawing.Color.DarkGray);
-
-        /// <summary>The body's own colour; null when it takes its layer's.</summary>
-        public Color? Color { get; set; }
-
-        public FillStyle FillStyle { get; set; } = FillStyle.Shaded;
-
-        /// <summary>The rendering material painted on the body, or null.</summary>
-        public ISurfaceColor SurfaceColor { get; set; }
 
         /// <summary>The body's display in the graphics scene; null while it is shown in none.</summary>
         public BodyDisplay Display { get; set; }
@@ -150,53 +125,6 @@ namespace OblaLio
             thickness = Thickness ?? 0;
             return Thickness.HasValue;
         }
-    }
-
-    public interface ISurfaceColor
-    {
-        IColorMaterial ColorMaterial { get; }
-    }
-
-    public class SurfaceColor : ISurfaceColor
-    {
-        public SurfaceColor(IColorMaterial colorMaterial)
-        {
-            ColorMaterial = colorMaterial;
-        }
-
-        public IColorMaterial ColorMaterial { get; private set; }
-
-        public static bool TryGetSurfaceColor(IEvaluation eval, out ISurfaceColor surfaceColor)
-        {
-            var body = eval as NominalBody;
-            surfaceColor = body == null ? null : body.SurfaceColor;
-            return surfaceColor != null;
-        }
-    }
-
-    public class ColorMaterial : IColorMaterial
-    {
-        public ColorMaterial(string name, Color color)
-        {
-            Name = name;
-            Color = color;
-        }
-
-        public string Name { get; private set; }
-
-        public Color Color { get; private set; }
-    }
-
-    /// <summary>A plain colour as an IColor.</summary>
-    public struct SimpleColor : IColor
-    {
-        public SimpleColor(Color color)
-            : this()
-        {
-            Color = color;
-        }
-
-        public Color Color { get; private set; }
     }
 
     public static class TryGetHelper
@@ -565,17 +493,6 @@ namespace OblaLio.Geometry
 
 namespace OblaLio.UserInterface
 {
-    public enum FillStyle
-    {
-        None,
-        Shaded
-    }
-
-    /// <summary>A window's overrides of how objects look; the stand-in keeps none.</summary>
-    public interface IHasVisualOverride
-    {
-    }
-
     public interface ISelectionTool : ITool
     {
     }
@@ -584,21 +501,6 @@ namespace OblaLio.UserInterface
     public interface IHasToolProxy
     {
         bool EnableDimensionActionButton { get; }
-    }
-
-    /// <summary>The objects selected in a window, in its root or in a part.</summary>
-    public interface IInteractionContext
-    {
-        ICollection<IEvaluation> Selection { get; }
-
-        ICollection<IEvaluation> SecondarySelection { get; }
-    }
-
-    public class InteractionContext : IInteractionContext
-    {
-        public ICollection<IEvaluation> Selection { get; } = new List<IEvaluation>();
-
-        public ICollection<IEvaluation> SecondarySelection { get; } = new List<IEvaluation>();
     }
 
     /// <summary>A context's selection as seen from a part; the stand-in has no placements, so it is the same.</summary>
@@ -623,6 +525,16 @@ namespace OblaLio.UserInterface
         {
             get { return context.SecondarySelection; }
         }
+
+        public IDictionary<SelectionBucket, ICollection<IEvaluation>> BucketSelections
+        {
+            get { return context.BucketSelections; }
+        }
+
+        public Plane SketchingPlane
+        {
+            get { return context.SketchingPlane; }
+        }
     }
 
     public static class CurrentPartHelper
@@ -631,7 +543,7 @@ namespace OblaLio.UserInterface
         public static IPart GetCurrentPart(IInteractionWindow window)
         {
             var interactionWindow = window as InteractionWindow;
-            return interactionWindow == null ? null : interactionWindow.Document.Objects.OfType<Part>().FirstOrDefault(part => part.Parent == null);
+            return interactionWindow == null ? null : Design.Of(interactionWindow.Document).MasterPart;
         }
     }
 
@@ -954,7 +866,7 @@ namespace OblaLio.Commands
         {
             IcepakBodyAspect aspect = AspectOf(body);
             double[] values = { aspect.Min.X, aspect.Max.X, aspect.Min.Y, aspect.Max.Y, aspect.Min.Z, aspect.Max.Z };
-            return Length.Format(values[(int)boundary], units, Length.FormatOptions.AllowNegative, false, true, null, true, true, true);
+            return Length.Format(values[(int)boundary], units, Length.FormatOptions.DefaultAllowNegative, false, true, null, true, true);
         }
     }
 }
@@ -972,133 +884,15 @@ namespace OblaLio.Api.V18.Modeler
 }
 
 // Host namespaces that the family's files import and from which they call nothing.
-namespace OblaLio.Annotation { internal static class BodiesNamespaceMarker { } }
 namespace OblaLio.AmiNominal { internal static class BodiesNamespaceMarker { } }
 namespace OblaLio.Commands.Geometry.SetRadius { internal static class BodiesNamespaceMarker { } }
 namespace OblaLio.Commands.Geometry.RenameGeometry { internal static class BodiesNamespaceMarker { } }
 namespace OblaLio.Commands.PipingModification.Piping { internal static class BodiesNamespaceMarker { } }
 
-// Also used by drawing views (a body's view and the hatching of its cross sections): merged by the lead.
-namespace OblaLio.Drawing
-{
-    public interface ICrossSection
-    {
-    }
-
-    public interface IHatchCosmetics
-    {
-        bool Exclude { get; }
-
-        bool IgnoreHatchLines { get; }
-
-        /// <summary>In radians.</summary>
-        double Angle { get; }
-
-        /// <summary>In metres.</summary>
-        double Spacing { get; }
-
-        /// <summary>The offset of the lines, as a fraction of the spacing.</summary>
-        double Phase { get; }
-    }
-
-    public class HatchCosmetics : IHatchCosmetics
-    {
-        public HatchCosmetics(bool exclude, bool ignoreHatchLines, double angle, double spacing, double phase)
-        {
-            Exclude = exclude;
-            IgnoreHatchLines = ignoreHatchLines;
-            Angle = angle;
-            Spacing = spacing;
-            Phase = phase;
-        }
-
-        public bool Exclude { get; private set; }
-
-        public bool IgnoreHatchLines { get; private set; }
-
-        public double Angle { get; private set; }
-
-        public double Spacing { get; private set; }
-
-        public double Phase { get; private set; }
-    }
-
-    /// <summary>How a view's cross section hatches each body: as cached, and as the user set it.</summary>
-    public interface IViewCrossSectionInfo
-    {
-        IDictionary<INominalBody, IHatchCosmetics> UnversionedHatchCosmeticsTable { get; }
-
-        IDictionary<INominalBody, IHatchCosmetics> VersionedHatchCosmeticsTable { get; }
-    }
-
-    public class ViewCrossSectionInfo : IViewCrossSectionInfo
-    {
-        public IDictionary<INominalBody, IHatchCosmetics> UnversionedHatchCosmeticsTable { get; } = new Dictionary<INominalBody, IHatchCosmetics>();
-
-        public IDictionary<INominalBody, IHatchCosmetics> VersionedHatchCosmeticsTable { get; } = new Dictionary<INominalBody, IHatchCosmetics>();
-    }
-
-    public class CrossSection : ICrossSection
-    {
-    }
-
-    public interface IDrawingView
-    {
-        IDictionary<ICrossSection, IViewCrossSectionInfo> CrossSectionInfoTable { get; }
-    }
-
-    public class DrawingView : Evaluation, IDrawingView
-    {
-        public DrawingView(Document document, string name)
-            : base(document, name)
-        {
-        }
-
-        public IDictionary<ICrossSection, IViewCrossSectionInfo> CrossSectionInfoTable { get; } = new Dictionary<ICrossSection, IViewCrossSectionInfo>();
-    }
-
-    public static class DrawingViewHelper
-    {
-        /// <summary>The drawing view that shows the body, or null.</summary>
-        public static IDrawingView TryGetView(INominalBody body)
-        {
-            var nominalBody = body as NominalBody;
-            return nominalBody == null ? null : nominalBody.View;
-        }
-    }
-}
-
-// Also used by threads and sheet-metal bends (faces) and by sheet-metal helpers (percentages): merged by the lead.
-namespace OblaLio
-{
-    public interface INominalFace : IEvaluation
-    {
-    }
-}
-
-namespace OblaLio.Numeric
-{
-    /// <summary>A ratio shown as a percentage.</summary>
-    public struct Percentage
-    {
-    }
-}
-
-// Also used by reference images and sketch curves (the interactive window) and by reference images
-// (the graphics scene): merged by the lead.
+// The scene's bodies: their displays and tessellation.
 namespace OblaLio.UserInterface
 {
-    /// <summary>An interactive window: its tool, its overrides of how objects look, its selection.</summary>
-    public interface IInteractionWindow
-    {
-        ITool ActiveTool { get; }
-
-        IHasVisualOverride VisualOverrides { get; }
-
-        IInteractionContext RootContext { get; }
-    }
-
-    public static class GraphicsSceneContext
+    public partial class GraphicsSceneContext
     {
         public static bool TryGetPrimaryBodyDisplay(INominalBody body, out IBodyDisplay display)
         {
@@ -1135,45 +929,6 @@ namespace OblaLio.UserInterface
                 if (!info.AffectedDocuments.Contains(master.Document))
                     info.AffectedDocuments.Add(master.Document);
             }
-        }
-    }
-}
-
-// Also used by drawing views, notes and dimensions, and tables (the host's UI commands): merged by the lead.
-namespace OblaLio.UICommands
-{
-    /// <summary>A command of the host's user interface, such as a mode that can be checked.</summary>
-    public class UICommand
-    {
-        private UICommand(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-
-        public bool Checked { get; set; }
-
-        /// <summary>Makes a command and registers it under its name.</summary>
-        public static UICommand Create(string name)
-        {
-            var command = new UICommand(name);
-            UICommandManager.Instance.Commands[name] = command;
-            return command;
-        }
-    }
-
-    public class UICommandManager
-    {
-        public static UICommandManager Instance { get; } = new UICommandManager();
-
-        internal Dictionary<string, UICommand> Commands { get; } = new Dictionary<string, UICommand>();
-
-        /// <summary>The command of that name; null when none is registered.</summary>
-        public UICommand GetUICommand(string name)
-        {
-            UICommand command;
-            return Commands.TryGetValue(name, out command) ? command : null;
         }
     }
 }

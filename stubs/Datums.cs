@@ -150,22 +150,16 @@ namespace OblaLio.UserInterface
     using OblaLio.UICommands;
 
     /// <summary>Keeps each datum plane's graphics attribute.</summary>
-    public static class AppearanceHelper
+    public static partial class AppearanceHelper
     {
-        /// <summary>A body's own colour, else its layer's; the stand-in's windows override none.</summary>
-        public static Color GetColor(IEvaluation eval, IHasVisualOverride visualOverrides)
+        /// <summary>The colour an object shows: its override colour where it has one.</summary>
+        public static Color GetColor(IEvaluation eval)
         {
-            var body = (NominalBody)eval;
-            return body.Color ?? body.Layer.Color;
-        }
-
-        public static FillStyle GetFillStyle(IEvaluation eval)
-        {
-            return ((NominalBody)eval).FillStyle;
+            var hasColor = eval as IHasMasterColor;
+            return hasColor == null ? Color.Empty : hasColor.MasterOverrideColor;
         }
 
         private static readonly ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute> attributes = new ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute>();
-
         public static bool GetDatumPlaneAttribute(IDatum datum, out DatumPlaneGraphicsAttribute attribute)
         {
             return attributes.TryGetValue(datum, out attribute);
@@ -196,6 +190,32 @@ namespace OblaLio.UserInterface
                 attribute.ClipFaceColor = ColorValue.Empty;
             if (attribute.Flags == DatumPlaneGraphicsAttribute.State.None)
                 attributes.Remove(datum);
+        }
+
+        private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
+
+        /// <summary>The window's colour for the object when it overrides one, else the object's own, else a mesh's or body's layer colour (Empty when unset).</summary>
+        public static Color GetColor(IEvaluation eval, VisualOverrides overrides)
+        {
+            Color color;
+            if (overrides != null && overrides.Colors.TryGetValue(eval, out color))
+                return color;
+            StrongBox<Color> own;
+            if (colors.TryGetValue(eval, out own))
+                return own.Value;
+            var mesh = eval as IMesh;
+            if (mesh != null && mesh.Layer != null)
+                return mesh.Layer.Color;
+            var body = eval as INominalBody;
+            return body != null && body.Layer != null ? body.Layer.Color : Color.Empty;
+        }
+
+        /// <summary>Gives the object its own colour, and drops the window's override of it so the colour shows.</summary>
+        public static void SetColor(IEvaluation eval, Color color, VisualOverrides overrides)
+        {
+            colors.GetOrCreateValue(eval).Value = color;
+            if (overrides != null)
+                overrides.Colors.Remove(eval);
         }
     }
 }

@@ -34,6 +34,8 @@ namespace OblaLio
         IDocument Document { get; }
 
         IConfiguration SourceConfiguration { get; }
+
+        IPart MasterPart { get; }
     }
 
     /// <summary>An object of a document, as the session hands it to the panel.</summary>
@@ -124,6 +126,11 @@ namespace OblaLio
         {
             get { return null; }
         }
+
+        IPart IDesignContext.MasterPart
+        {
+            get { return Design.Of(this).MasterPart; }
+        }
     }
 
     /// <summary>The plain base of the stand-in's objects; Delete marks an object deleted.</summary>
@@ -178,7 +185,7 @@ namespace OblaLio
     {
     }
 
-    public class DetailSettings : IDetailSettings
+    public partial class DetailSettings : IDetailSettings
     {
     }
 
@@ -246,6 +253,8 @@ namespace OblaLio
         public static bool MelmedexModelingIntegration { get; set; }
 
         public static bool MelmedexMeshingIntegration { get; set; }
+
+        public static bool FilletWeldModifications { get; set; }
     }
 
     public interface INominalEdge : IEvaluation
@@ -268,6 +277,11 @@ namespace OblaLio
         }
 
         public bool IsMelmedex
+        {
+            get { return false; }
+        }
+
+        public bool IsEngineer
         {
             get { return false; }
         }

@@ -12,6 +12,7 @@ namespace OblaLio.UserInterface
 
     public interface ISession
     {
+        bool ExecuteCommand(OblaLio.Commands.ICommand command);
     }
 
     /// <summary>An interactive tool of the host, such as a sketch or selection tool.</summary>
@@ -22,7 +23,8 @@ namespace OblaLio.UserInterface
     public enum StatusMessageType
     {
         Information,
-        Error
+        Error,
+        Warning
     }
 
     /// <summary>Keeps the status messages that commands report, newest last.</summary>
@@ -39,11 +41,24 @@ namespace OblaLio.UserInterface
         {
             messages.Add(new KeyValuePair<string, StatusMessageType>(message, type));
         }
+
+        public void ReportStatus(string message)
+        {
+            ReportStatus(message, StatusMessageType.Information);
+        }
+
+        /// <summary>Reports a failure about the given objects; the stand-in highlights none of them.</summary>
+        public void ReportStatus(string message, ICollection<IEvaluation> objects)
+        {
+            ReportStatus(message, StatusMessageType.Error);
+        }
     }
 
     public class ScriptingContext
     {
         public bool IsFeatureTrackingActive { get; set; }
+
+        public ScriptRecordManager ScriptRecordManager { get; } = new ScriptRecordManager();
     }
 
     public class Session : ISession
@@ -170,14 +185,17 @@ namespace OblaLio.UserInterface
         SectionMode SectionMode { get; }
 
         ITool ActiveTool { get; }
+
+        void UpdateScenes();
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>
-    public class InteractionWindow : IHostWindow, IInteractionWindow
+    public partial class InteractionWindow : IHostWindow, IHasRootContext
     {
         public InteractionWindow(Document document)
         {
             Document = document;
+            windows.Add(this);
         }
 
         public static InteractionWindow ActiveWindow { get; set; }
@@ -186,11 +204,7 @@ namespace OblaLio.UserInterface
 
         public SectionMode SectionMode { get; set; }
 
-        public ITool ActiveTool { get; set; }
-
-        public IHasVisualOverride VisualOverrides { get; set; }
-
-        public IInteractionContext RootContext { get; } = new InteractionContext();
+        public InteractionView ActiveView { get; } = new InteractionView();
 
         /// <summary>Counts redraw requests; there is no scene to redraw.</summary>
         public int SceneUpdates { get; private set; }
@@ -232,10 +246,30 @@ namespace OblaLio.Commands
     {
     }
 
-    /// <summary>The stand-in keeps no undo record, so a transaction only marks a unit of work.</summary>
+    /// <summary>
+    /// A unit of work. What stand-in objects record while it is open is undone, newest first, when
+    /// it ends without Commit; on Commit the records pass to the enclosing transaction.
+    /// </summary>
     public sealed class Transaction : IDisposable
     {
+        [ThreadStatic]
+        private static Transaction current;
+        private readonly Transaction outer;
+        private readonly List<Action> undo = new List<Action>();
+
+        public Transaction()
+        {
+            outer = current;
+            current = this;
+        }
+
         public bool IsCommitted { get; private set; }
+
+        internal static void Record(Action undoAction)
+        {
+            if (current != null)
+                current.undo.Add(undoAction);
+        }
 
         public void Commit()
         {
@@ -244,6 +278,14 @@ namespace OblaLio.Commands
 
         public void Dispose()
         {
+            if (current != this)
+                return;
+            current = outer;
+            if (IsCommitted && outer != null)
+                outer.undo.AddRange(undo);
+            else if (!IsCommitted)
+                for (int i = undo.Count - 1; i >= 0; i--)
+                    undo[i]();
         }
     }
 

@@ -98,7 +98,7 @@ namespace OblaLio.Tests
             Document document = TestHost.Open();
             object block = ProxyOf(document, "Body (Block)");
             Assert.Equal("5", Text(block, "BodyTessellationQuality"));
-            Assert.Equal("by layer", TestHost.Value(block, "Style"));
+            Assert.Equal("By Layer", TestHost.Value(block, "Style"));
             Assert.Equal("Steel", Text(block, "Material Name"));
             Assert.Equal(MidsideNodesType.Kept, TestHost.Value(block, "Midside Nodes"));
 
@@ -113,10 +113,10 @@ namespace OblaLio.Tests
         public void StyleTellsAColourOfItsOwnAndAFillOtherThanShaded()
         {
             Document document = TestHost.Open();
-            TestHost.Get<NominalBody>(document, "Body (Block)").FillStyle = FillStyle.None;
+            AppearanceHelper.SetFillStyle(TestHost.Get<NominalBody>(document, "Body (Block)"), FillStyle.None);
 
-            Assert.Equal("by layer, by style", TestHost.Value(ProxyOf(document, "Body (Block)"), "Style"));
-            Assert.Equal("by color", TestHost.Value(ProxyOf(document, "Body (Bracket)"), "Style"));
+            Assert.Equal("By Layer, By Style", TestHost.Value(ProxyOf(document, "Body (Block)"), "Style"));
+            Assert.Equal("By Color", TestHost.Value(ProxyOf(document, "Body (Bracket)"), "Style"));
         }
 
         [Fact]
@@ -194,7 +194,7 @@ namespace OblaLio.Tests
             {
                 new MaterialSelectionChange(MaterialOperation.Copy, "Steel", "Steel Copy 1"),
                 new MaterialSelectionChange(MaterialOperation.Rename, "Steel Copy 1", "Stainless"),
-                new MaterialSelectionChange(MaterialOperation.Delete, "Aluminum", false),
+                new MaterialSelectionChange(MaterialOperation.Delete, "Aluminium", false),
                 new MaterialSelectionChange(MaterialOperation.Apply, "Stainless", false)
             };
 
@@ -323,7 +323,7 @@ namespace OblaLio.Tests
             var lid = TestHost.Get<MidsurfaceBody>(document, "Midsurface (Lid)");
             var floor = TestHost.Get<MidsurfaceBody>(document, "Midsurface (Floor)");
             object proxy = ProxyOf(document, lid.Name, floor.Name);
-            Assert.Equal("2 mm", TestHost.Value(proxy, "Thickness"));
+            Assert.Equal("2mm", TestHost.Value(proxy, "Thickness"));
             Assert.Null(TestHost.Value(proxy, "Offset Type"));
 
             TestHost.Row(proxy, "Thickness").SetValue(proxy, "3.5");
@@ -369,7 +369,7 @@ namespace OblaLio.Tests
             var box1 = TestHost.Get<NominalBody>(document, "Enclosure (Box 1)");
             var box2 = TestHost.Get<NominalBody>(document, "Enclosure (Box 2)");
             object proxy = ProxyOf(document, box1.Name, box2.Name);
-            Assert.Equal("20 mm", TestHost.Value(proxy, "Cushion +Z"));
+            Assert.Equal("20mm", TestHost.Value(proxy, "Cushion +Z"));
 
             TestHost.Row(proxy, "Cushion +Z").SetValue(proxy, "25");
             TestHost.Row(proxy, "Cushion -X").SetValue(proxy, "wide");
@@ -394,7 +394,7 @@ namespace OblaLio.Tests
 
             type.SetValue(proxy, type.Converter.ConvertFromString("Sphere"));
             Assert.Equal(EnclosureType.Sphere, box.EnclosureAspect.EnclosureType);
-            Assert.Equal("20 mm", TestHost.Value(ProxyOf(document, box.Name), "Cushion Radius"));
+            Assert.Equal("20mm", TestHost.Value(ProxyOf(document, box.Name), "Cushion Radius"));
 
             box.EnclosureAspect.EnclosureType = EnclosureType.Custom;
             type.SetValue(proxy, EnclosureType.Box);
@@ -409,7 +409,7 @@ namespace OblaLio.Tests
             object proxy = ProxyOf(document, "Enclosure (Box 1)", "Enclosure (Cylinder)");
 
             Assert.Null(TestHost.Row(proxy, "Type"));
-            Assert.Equal("15 mm", TestHost.Value(ProxyOf(document, "Enclosure (Cylinder)"), "Cushion Radius"));
+            Assert.Equal("15mm", TestHost.Value(ProxyOf(document, "Enclosure (Cylinder)"), "Cushion Radius"));
         }
 
         [Fact]
@@ -438,16 +438,15 @@ namespace OblaLio.Tests
         {
             Document document = TestHost.Open();
             var block = TestHost.Get<NominalBody>(document, "Body (Block)");
-            var view = new DrawingView(document, "Section View");
-            var section = new ViewCrossSectionInfo();
-            view.CrossSectionInfoTable[new CrossSection()] = section;
+            var view = TestHost.Get<DrawingView>(document, "Section View");
+            var section = view.CrossSectionInfoTable.Values.Single();
             section.UnversionedHatchCosmeticsTable[block] = section.VersionedHatchCosmeticsTable[block] = new HatchCosmetics(false, false, 0, 0.002, 0.25);
             block.View = view;
             object proxy = ProxyOf(document, block.Name);
-            Assert.Equal("0.5 mm", TestHost.Value(proxy, "Offset"));
+            Assert.Equal("0.5mm", TestHost.Value(proxy, "Offset"));
 
             TestHost.Row(proxy, "Spacing").SetValue(proxy, "4");
-            Assert.Equal("0.5 mm", TestHost.Value(proxy, "Offset"));
+            Assert.Equal("0.5mm", TestHost.Value(proxy, "Offset"));
             TestHost.Row(proxy, "Spacing").SetValue(proxy, "0.4");
             Assert.Equal(0.25, section.VersionedHatchCosmeticsTable[block].Phase, 9);
             Assert.Throws<CommandException>(() => TestHost.Row(proxy, "Spacing").SetValue(proxy, "0"));
@@ -466,7 +465,7 @@ namespace OblaLio.Tests
             try
             {
                 IEvaluation[] selection = { block, bracket };
-                var common = ProxyFactory.CreateCommonProxies(selection).Single();
+                var common = ProxyFactory.CreateCommonProperties(selection).Single();
                 Assert.IsType<GeometricPropertiesProxy>(common);
                 var proxy = (IMultiPropertyProxy)ProxyFactory.CreateProxies(selection).Single();
                 int rows = proxy.Properties.Count;

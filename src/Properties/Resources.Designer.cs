@@ -51,11 +51,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Absolute Value.
+        /// </summary>
+        internal static string AbsoluteValueText {
+            get {
+                return ResourceManager.GetString("AbsoluteValueText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap AddToLibrary16 {
             get {
                 return GetBitmap("AddToLibrary16");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Constraints Needed for a Well-Defined Sketch.
+        /// </summary>
+        internal static string AdvSkConstraintsForWellDefined {
+            get {
+                return ResourceManager.GetString("AdvSkConstraintsForWellDefined", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Alignment.
+        /// </summary>
+        internal static string Alignment {
+            get {
+                return ResourceManager.GetString("Alignment", resourceCulture);
             }
         }
         
@@ -888,6 +915,114 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Anchor Position.
+        /// </summary>
+        internal static string AnchorPosition {
+            get {
+                return ResourceManager.GetString("AnchorPosition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bottom Center.
+        /// </summary>
+        internal static string AnchorPositionBottomCenter {
+            get {
+                return ResourceManager.GetString("AnchorPositionBottomCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Center.
+        /// </summary>
+        internal static string AnchorPositionCenter {
+            get {
+                return ResourceManager.GetString("AnchorPositionCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Anchor.
+        /// </summary>
+        internal static string AnchorPositionGroup {
+            get {
+                return ResourceManager.GetString("AnchorPositionGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bottom Left.
+        /// </summary>
+        internal static string AnchorPositionLeftBottom {
+            get {
+                return ResourceManager.GetString("AnchorPositionLeftBottom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Left Center.
+        /// </summary>
+        internal static string AnchorPositionLeftCenter {
+            get {
+                return ResourceManager.GetString("AnchorPositionLeftCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top Left.
+        /// </summary>
+        internal static string AnchorPositionLeftTop {
+            get {
+                return ResourceManager.GetString("AnchorPositionLeftTop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bottom Right.
+        /// </summary>
+        internal static string AnchorPositionRightBottom {
+            get {
+                return ResourceManager.GetString("AnchorPositionRightBottom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Right Center.
+        /// </summary>
+        internal static string AnchorPositionRightCenter {
+            get {
+                return ResourceManager.GetString("AnchorPositionRightCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top Right.
+        /// </summary>
+        internal static string AnchorPositionRightTop {
+            get {
+                return ResourceManager.GetString("AnchorPositionRightTop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top Center.
+        /// </summary>
+        internal static string AnchorPositionTopCenter {
+            get {
+                return ResourceManager.GetString("AnchorPositionTopCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string Angle {
+            get {
+                return ResourceManager.GetString("Angle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Maximum Layers.
         /// </summary>
         internal static string AnsysInflationMaxLayers {
@@ -902,6 +1037,15 @@ namespace OblaLio.Properties {
         internal static string AppearanceGroup {
             get {
                 return ResourceManager.GetString("AppearanceGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Area Section.
+        /// </summary>
+        internal static string AreaCrossSection {
+            get {
+                return ResourceManager.GetString("AreaCrossSection", resourceCulture);
             }
         }
         
@@ -924,11 +1068,839 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Enforce Binary Encoding.
+        /// </summary>
+        internal static string BarcodeAztecEnforceBinaryEncoding {
+            get {
+                return ResourceManager.GetString("BarcodeAztecEnforceBinaryEncoding", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Aztec Error Correction.
+        /// </summary>
+        internal static string BarcodeAztecErrorCorrectionLevel {
+            get {
+                return ResourceManager.GetString("BarcodeAztecErrorCorrectionLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Aztec.
+        /// </summary>
+        internal static string BarcodeAztecGroup {
+            get {
+                return ResourceManager.GetString("BarcodeAztecGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Aztec Rune.
+        /// </summary>
+        internal static string BarcodeAztecRune {
+            get {
+                return ResourceManager.GetString("BarcodeAztecRune", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Aztec Size.
+        /// </summary>
+        internal static string BarcodeAztecSize {
+            get {
+                return ResourceManager.GetString("BarcodeAztecSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Aztec Binary Encoding.
+        /// </summary>
+        internal static string BarcodeChangeAztecEnforceBinaryEncoding {
+            get {
+                return ResourceManager.GetString("BarcodeChangeAztecEnforceBinaryEncoding", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Aztec Error Correction Level.
+        /// </summary>
+        internal static string BarcodeChangeAztecErrorCorrectionLevel {
+            get {
+                return ResourceManager.GetString("BarcodeChangeAztecErrorCorrectionLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Aztec Rune.
+        /// </summary>
+        internal static string BarcodeChangeAztecRune {
+            get {
+                return ResourceManager.GetString("BarcodeChangeAztecRune", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Aztec Size.
+        /// </summary>
+        internal static string BarcodeChangeAztecSize {
+            get {
+                return ResourceManager.GetString("BarcodeChangeAztecSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Check Digit Method.
+        /// </summary>
+        internal static string BarcodeChangeBarcodeCheckDigitMethod {
+            get {
+                return ResourceManager.GetString("BarcodeChangeBarcodeCheckDigitMethod", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Check Digits.
+        /// </summary>
+        internal static string BarcodeChangeBarcodeCheckDigits {
+            get {
+                return ResourceManager.GetString("BarcodeChangeBarcodeCheckDigits", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Barcode Data.
+        /// </summary>
+        internal static string BarcodeChangeBarcodeData {
+            get {
+                return ResourceManager.GetString("BarcodeChangeBarcodeData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Barcode Height.
+        /// </summary>
+        internal static string BarcodeChangeBarcodeHeight {
+            get {
+                return ResourceManager.GetString("BarcodeChangeBarcodeHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Barcode Module Width.
+        /// </summary>
+        internal static string BarcodeChangeBarcodeModuleWidth {
+            get {
+                return ResourceManager.GetString("BarcodeChangeBarcodeModuleWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Barcode Type.
+        /// </summary>
+        internal static string BarcodeChangeBarcodeType {
+            get {
+                return ResourceManager.GetString("BarcodeChangeBarcodeType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Barcode Width.
+        /// </summary>
+        internal static string BarcodeChangeBarcodeWidth {
+            get {
+                return ResourceManager.GetString("BarcodeChangeBarcodeWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Data Matrix Shape.
+        /// </summary>
+        internal static string BarcodeChangeDataMatrixRectangular {
+            get {
+                return ResourceManager.GetString("BarcodeChangeDataMatrixRectangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Data Matrix Size.
+        /// </summary>
+        internal static string BarcodeChangeDataMatrixSize {
+            get {
+                return ResourceManager.GetString("BarcodeChangeDataMatrixSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change PDF417 Columns.
+        /// </summary>
+        internal static string BarcodeChangePDF417Columns {
+            get {
+                return ResourceManager.GetString("BarcodeChangePDF417Columns", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change PDF417 Error Correction Level.
+        /// </summary>
+        internal static string BarcodeChangePDF417ErrorCorrectionLevel {
+            get {
+                return ResourceManager.GetString("BarcodeChangePDF417ErrorCorrectionLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change PDF417 Rows.
+        /// </summary>
+        internal static string BarcodeChangePDF417Rows {
+            get {
+                return ResourceManager.GetString("BarcodeChangePDF417Rows", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change QR Code Encoding.
+        /// </summary>
+        internal static string BarcodeChangeQRCodeEncoding {
+            get {
+                return ResourceManager.GetString("BarcodeChangeQRCodeEncoding", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change QR Code Error Correction Level.
+        /// </summary>
+        internal static string BarcodeChangeQRCodeErrorCorrectionLevel {
+            get {
+                return ResourceManager.GetString("BarcodeChangeQRCodeErrorCorrectionLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Check Digit Method.
+        /// </summary>
+        internal static string BarcodeCheckDigitMethod {
+            get {
+                return ResourceManager.GetString("BarcodeCheckDigitMethod", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Check Digits.
+        /// </summary>
+        internal static string BarcodeCheckDigits {
+            get {
+                return ResourceManager.GetString("BarcodeCheckDigits", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Data.
+        /// </summary>
+        internal static string BarcodeData {
+            get {
+                return ResourceManager.GetString("BarcodeData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Data Matrix.
+        /// </summary>
+        internal static string BarcodeDataMatrixGroup {
+            get {
+                return ResourceManager.GetString("BarcodeDataMatrixGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rectangular.
+        /// </summary>
+        internal static string BarcodeDataMatrixRectangular {
+            get {
+                return ResourceManager.GetString("BarcodeDataMatrixRectangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Data Matrix Size.
+        /// </summary>
+        internal static string BarcodeDataMatrixSize {
+            get {
+                return ResourceManager.GetString("BarcodeDataMatrixSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Barcode.
+        /// </summary>
+        internal static string BarcodeGroup {
+            get {
+                return ResourceManager.GetString("BarcodeGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string BarcodeHeight {
+            get {
+                return ResourceManager.GetString("BarcodeHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Module Width.
+        /// </summary>
+        internal static string BarcodeModuleWidth {
+            get {
+                return ResourceManager.GetString("BarcodeModuleWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PDF417 Columns.
+        /// </summary>
+        internal static string BarcodePDF417Columns {
+            get {
+                return ResourceManager.GetString("BarcodePDF417Columns", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Default.
+        /// </summary>
+        internal static string BarcodePDF417ColumnsDefault {
+            get {
+                return ResourceManager.GetString("BarcodePDF417ColumnsDefault", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PDF417 Error Correction.
+        /// </summary>
+        internal static string BarcodePDF417ErrorCorrectionLevel {
+            get {
+                return ResourceManager.GetString("BarcodePDF417ErrorCorrectionLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PDF417.
+        /// </summary>
+        internal static string BarcodePDF417Group {
+            get {
+                return ResourceManager.GetString("BarcodePDF417Group", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PDF417 Rows.
+        /// </summary>
+        internal static string BarcodePDF417Rows {
+            get {
+                return ResourceManager.GetString("BarcodePDF417Rows", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Default.
+        /// </summary>
+        internal static string BarcodePDF417RowsDefault {
+            get {
+                return ResourceManager.GetString("BarcodePDF417RowsDefault", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to QR Code Encoding.
+        /// </summary>
+        internal static string BarcodeQRCodeEncoding {
+            get {
+                return ResourceManager.GetString("BarcodeQRCodeEncoding", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to QR Code Error Correction.
+        /// </summary>
+        internal static string BarcodeQRCodeErrorCorrectionLevel {
+            get {
+                return ResourceManager.GetString("BarcodeQRCodeErrorCorrectionLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to QR Code.
+        /// </summary>
+        internal static string BarcodeQRCodeGroup {
+            get {
+                return ResourceManager.GetString("BarcodeQRCodeGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show or Hide Barcode Text.
+        /// </summary>
+        internal static string BarcodeShowOrHideBarcodeText {
+            get {
+                return ResourceManager.GetString("BarcodeShowOrHideBarcodeText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Text.
+        /// </summary>
+        internal static string BarcodeShowText {
+            get {
+                return ResourceManager.GetString("BarcodeShowText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Barcode Type.
+        /// </summary>
+        internal static string BarcodeType {
+            get {
+                return ResourceManager.GetString("BarcodeType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string BarcodeWidth {
+            get {
+                return ResourceManager.GetString("BarcodeWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Basic.
+        /// </summary>
+        internal static string Basic {
+            get {
+                return ResourceManager.GetString("Basic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Area Centroid.
+        /// </summary>
+        internal static string BeamAreaCentroid {
+            get {
+                return ResourceManager.GetString("BeamAreaCentroid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Centroid.
+        /// </summary>
+        internal static string BeamCentroid {
+            get {
+                return ResourceManager.GetString("BeamCentroid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Centroid X.
+        /// </summary>
+        internal static string BeamCentroidX {
+            get {
+                return ResourceManager.GetString("BeamCentroidX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Centroid Y.
+        /// </summary>
+        internal static string BeamCentroidY {
+            get {
+                return ResourceManager.GetString("BeamCentroidY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Beam.
+        /// </summary>
+        internal static string BeamGroup {
+            get {
+                return ResourceManager.GetString("BeamGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ixx.
+        /// </summary>
+        internal static string BeamIxx {
+            get {
+                return ResourceManager.GetString("BeamIxx", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ixy.
+        /// </summary>
+        internal static string BeamIxy {
+            get {
+                return ResourceManager.GetString("BeamIxy", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Iyy.
+        /// </summary>
+        internal static string BeamIyy {
+            get {
+                return ResourceManager.GetString("BeamIyy", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location.
+        /// </summary>
+        internal static string BeamLocation {
+            get {
+                return ResourceManager.GetString("BeamLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation.
+        /// </summary>
+        internal static string BeamOrientation {
+            get {
+                return ResourceManager.GetString("BeamOrientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Area.
+        /// </summary>
+        internal static string BeamProfileArea {
+            get {
+                return ResourceManager.GetString("BeamProfileArea", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Profile.
+        /// </summary>
+        internal static string BeamProfileName {
+            get {
+                return ResourceManager.GetString("BeamProfileName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Section Properties.
+        /// </summary>
+        internal static string BeamPropertyCustomization {
+            get {
+                return ResourceManager.GetString("BeamPropertyCustomization", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reversed.
+        /// </summary>
+        internal static string BeamReversed {
+            get {
+                return ResourceManager.GetString("BeamReversed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rigid.
+        /// </summary>
+        internal static string BeamRigid {
+            get {
+                return ResourceManager.GetString("BeamRigid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Anchor.
+        /// </summary>
+        internal static string BeamSectionAnchor {
+            get {
+                return ResourceManager.GetString("BeamSectionAnchor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Properties.
+        /// </summary>
+        internal static string BeamSectionPropertiesGroup {
+            get {
+                return ResourceManager.GetString("BeamSectionPropertiesGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shear Center.
+        /// </summary>
+        internal static string BeamShearCenter {
+            get {
+                return ResourceManager.GetString("BeamShearCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shear Center X.
+        /// </summary>
+        internal static string BeamShearCenterX {
+            get {
+                return ResourceManager.GetString("BeamShearCenterX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shear Center Y.
+        /// </summary>
+        internal static string BeamShearCenterY {
+            get {
+                return ResourceManager.GetString("BeamShearCenterY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Torsional Constant.
+        /// </summary>
+        internal static string BeamTorsionalConstant {
+            get {
+                return ResourceManager.GetString("BeamTorsionalConstant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Beam Type.
+        /// </summary>
+        internal static string BeamType {
+            get {
+                return ResourceManager.GetString("BeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Beam.
+        /// </summary>
+        internal static string BeamTypeBeam {
+            get {
+                return ResourceManager.GetString("BeamTypeBeam", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cable.
+        /// </summary>
+        internal static string BeamTypeCable {
+            get {
+                return ResourceManager.GetString("BeamTypeCable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pipe.
+        /// </summary>
+        internal static string BeamTypePipe {
+            get {
+                return ResourceManager.GetString("BeamTypePipe", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spring.
+        /// </summary>
+        internal static string BeamTypeSpring {
+            get {
+                return ResourceManager.GetString("BeamTypeSpring", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thermal Fluid.
+        /// </summary>
+        internal static string BeamTypeThermalFluid {
+            get {
+                return ResourceManager.GetString("BeamTypeThermalFluid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Truss.
+        /// </summary>
+        internal static string BeamTypeTruss {
+            get {
+                return ResourceManager.GetString("BeamTypeTruss", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Warping Constant.
+        /// </summary>
+        internal static string BeamWarpingConstant {
+            get {
+                return ResourceManager.GetString("BeamWarpingConstant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend.
+        /// </summary>
+        internal static string Bend {
+            get {
+                return ResourceManager.GetString("Bend", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Blocking.
         /// </summary>
         internal static string BlockingGroup {
             get {
                 return ResourceManager.GetString("BlockingGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Symbol Instance.
+        /// </summary>
+        internal static string BlockInsertParameters {
+            get {
+                return ResourceManager.GetString("BlockInsertParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Symbol.
+        /// </summary>
+        internal static string BlockParameters {
+            get {
+                return ResourceManager.GetString("BlockParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Column Type.
+        /// </summary>
+        internal static string BomColumnType {
+            get {
+                return ResourceManager.GetString("BomColumnType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Parts List.
+        /// </summary>
+        internal static string BomGroup {
+            get {
+                return ResourceManager.GetString("BomGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Header Position.
+        /// </summary>
+        internal static string BomHeaderPosition {
+            get {
+                return ResourceManager.GetString("BomHeaderPosition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bottom.
+        /// </summary>
+        internal static string BomHeaderPositionBottom {
+            get {
+                return ResourceManager.GetString("BomHeaderPositionBottom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top.
+        /// </summary>
+        internal static string BomHeaderPositionTop {
+            get {
+                return ResourceManager.GetString("BomHeaderPositionTop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hidden Components.
+        /// </summary>
+        internal static string BomHiddenComponents {
+            get {
+                return ResourceManager.GetString("BomHiddenComponents", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Do Not Include.
+        /// </summary>
+        internal static string BomHiddenComponentsDoNotInclude {
+            get {
+                return ResourceManager.GetString("BomHiddenComponentsDoNotInclude", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Include.
+        /// </summary>
+        internal static string BomHiddenComponentsInclude {
+            get {
+                return ResourceManager.GetString("BomHiddenComponentsInclude", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type.
+        /// </summary>
+        internal static string BomType {
+            get {
+                return ResourceManager.GetString("BomType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Indented.
+        /// </summary>
+        internal static string BomTypeIndented {
+            get {
+                return ResourceManager.GetString("BomTypeIndented", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Parts Only.
+        /// </summary>
+        internal static string BomTypePartsOnly {
+            get {
+                return ResourceManager.GetString("BomTypePartsOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top Level.
+        /// </summary>
+        internal static string BomTypeTopLevel {
+            get {
+                return ResourceManager.GetString("BomTypeTopLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to False.
+        /// </summary>
+        internal static string Boolean_False {
+            get {
+                return ResourceManager.GetString("Boolean_False", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to True.
+        /// </summary>
+        internal static string Boolean_True {
+            get {
+                return ResourceManager.GetString("Boolean_True", resourceCulture);
             }
         }
         
@@ -951,7 +1923,16 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to by color.
+        ///   Looks up a localized string similar to Break Line.
+        /// </summary>
+        internal static string BreakLineParameters {
+            get {
+                return ResourceManager.GetString("BreakLineParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Color.
         /// </summary>
         internal static string ByColor {
             get {
@@ -960,7 +1941,16 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to by layer.
+        ///   Looks up a localized string similar to By Increment.
+        /// </summary>
+        internal static string ByIncrement {
+            get {
+                return ResourceManager.GetString("ByIncrement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Layer.
         /// </summary>
         internal static string ByLayer {
             get {
@@ -969,11 +1959,317 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to by style.
+        ///   Looks up a localized string similar to By Number of Points.
+        /// </summary>
+        internal static string ByNumberOfPoints {
+            get {
+                return ResourceManager.GetString("ByNumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Style.
         /// </summary>
         internal static string ByStyle {
             get {
                 return ResourceManager.GetString("ByStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show When One Direction Is Parallel to the Sheet.
+        /// </summary>
+        internal static string CarGridAllowOneDirection {
+            get {
+                return ResourceManager.GetString("CarGridAllowOneDirection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Modular Grid Display.
+        /// </summary>
+        internal static string CarGridChangedGridDisplay {
+            get {
+                return ResourceManager.GetString("CarGridChangedGridDisplay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Car Grid Display.
+        /// </summary>
+        internal static string CarGridDisplay {
+            get {
+                return ResourceManager.GetString("CarGridDisplay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Do Not Show.
+        /// </summary>
+        internal static string CarGridDoNotShow {
+            get {
+                return ResourceManager.GetString("CarGridDoNotShow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Balloons Around Labels.
+        /// </summary>
+        internal static string CarGridDrawBalloon {
+            get {
+                return ResourceManager.GetString("CarGridDrawBalloon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Font.
+        /// </summary>
+        internal static string CarGridFont {
+            get {
+                return ResourceManager.GetString("CarGridFont", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to B ... B.
+        /// </summary>
+        internal static string CarGridFormatBB {
+            get {
+                return ResourceManager.GetString("CarGridFormatBB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to H ... H.
+        /// </summary>
+        internal static string CarGridFormatHH {
+            get {
+                return ResourceManager.GetString("CarGridFormatHH", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to LB ... RB.
+        /// </summary>
+        internal static string CarGridFormatLBRB {
+            get {
+                return ResourceManager.GetString("CarGridFormatLBRB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to LH ... RH.
+        /// </summary>
+        internal static string CarGridFormatLHRH {
+            get {
+                return ResourceManager.GetString("CarGridFormatLHRH", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to LT ... RT.
+        /// </summary>
+        internal static string CarGridFormatLTRT {
+            get {
+                return ResourceManager.GetString("CarGridFormatLTRT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to T ... T.
+        /// </summary>
+        internal static string CarGridFormatTT {
+            get {
+                return ResourceManager.GetString("CarGridFormatTT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Horizontal Text Location.
+        /// </summary>
+        internal static string CarGridHorizontalTextLocation {
+            get {
+                return ResourceManager.GetString("CarGridHorizontalTextLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Grid Interval.
+        /// </summary>
+        internal static string CarGridInterval {
+            get {
+                return ResourceManager.GetString("CarGridInterval", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to One Direction.
+        /// </summary>
+        internal static string CarGridOneDirection {
+            get {
+                return ResourceManager.GetString("CarGridOneDirection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Car Grid.
+        /// </summary>
+        internal static string CarGridParams {
+            get {
+                return ResourceManager.GetString("CarGridParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} Format.
+        /// </summary>
+        internal static string CarGridPropertyLabelFormattingPostfix {
+            get {
+                return ResourceManager.GetString("CarGridPropertyLabelFormattingPostfix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Origin.
+        /// </summary>
+        internal static string CarGridShowOrigin {
+            get {
+                return ResourceManager.GetString("CarGridShowOrigin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Car Grid Text Location.
+        /// </summary>
+        internal static string CarGridTextPlacement {
+            get {
+                return ResourceManager.GetString("CarGridTextPlacement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Car Grid Baselines Only.
+        /// </summary>
+        internal static string CarGridToggleBaselinesOnly {
+            get {
+                return ResourceManager.GetString("CarGridToggleBaselinesOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Car Grid Balloons.
+        /// </summary>
+        internal static string CarGridToggleDrawBalloon {
+            get {
+                return ResourceManager.GetString("CarGridToggleDrawBalloon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Car Grid Origin.
+        /// </summary>
+        internal static string CarGridToggleOrigin {
+            get {
+                return ResourceManager.GetString("CarGridToggleOrigin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change When the Car Grid Shows.
+        /// </summary>
+        internal static string CarGridToggleShowCondition {
+            get {
+                return ResourceManager.GetString("CarGridToggleShowCondition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Two Directions.
+        /// </summary>
+        internal static string CarGridTwoDirection {
+            get {
+                return ResourceManager.GetString("CarGridTwoDirection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Vertical Text Location.
+        /// </summary>
+        internal static string CarGridVerticalTextLocation {
+            get {
+                return ResourceManager.GetString("CarGridVerticalTextLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bottom Margin.
+        /// </summary>
+        internal static string CellBottomMargin {
+            get {
+                return ResourceManager.GetString("CellBottomMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Left Margin.
+        /// </summary>
+        internal static string CellLeftMargin {
+            get {
+                return ResourceManager.GetString("CellLeftMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Right Margin.
+        /// </summary>
+        internal static string CellRightMargin {
+            get {
+                return ResourceManager.GetString("CellRightMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cells.
+        /// </summary>
+        internal static string CellsGroup {
+            get {
+                return ResourceManager.GetString("CellsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top Margin.
+        /// </summary>
+        internal static string CellTopMargin {
+            get {
+                return ResourceManager.GetString("CellTopMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Anchor Position.
+        /// </summary>
+        internal static string ChangeAnchorPosition {
+            get {
+                return ResourceManager.GetString("ChangeAnchorPosition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Angle.
+        /// </summary>
+        internal static string ChangeAngle {
+            get {
+                return ResourceManager.GetString("ChangeAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Attachment Flip.
+        /// </summary>
+        internal static string ChangeAttachmentFlip {
+            get {
+                return ResourceManager.GetString("ChangeAttachmentFlip", resourceCulture);
             }
         }
         
@@ -987,6 +2283,132 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Parts List Column Type.
+        /// </summary>
+        internal static string ChangeBomColumnType {
+            get {
+                return ResourceManager.GetString("ChangeBomColumnType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Parts List Column Value.
+        /// </summary>
+        internal static string ChangeBomColumnValue {
+            get {
+                return ResourceManager.GetString("ChangeBomColumnValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Parts List Header Position.
+        /// </summary>
+        internal static string ChangeBomHeaderPosition {
+            get {
+                return ResourceManager.GetString("ChangeBomHeaderPosition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Parts List Hidden Components.
+        /// </summary>
+        internal static string ChangeBomHiddenComponents {
+            get {
+                return ResourceManager.GetString("ChangeBomHiddenComponents", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Parts List Type.
+        /// </summary>
+        internal static string ChangeBomType {
+            get {
+                return ResourceManager.GetString("ChangeBomType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Car Grid Color.
+        /// </summary>
+        internal static string ChangeCarGridColor {
+            get {
+                return ResourceManager.GetString("ChangeCarGridColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Car Grid Font.
+        /// </summary>
+        internal static string ChangeCarGridFontProperty {
+            get {
+                return ResourceManager.GetString("ChangeCarGridFontProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Car Grid Interval.
+        /// </summary>
+        internal static string ChangeCarGridInterval {
+            get {
+                return ResourceManager.GetString("ChangeCarGridInterval", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Car Grid Label.
+        /// </summary>
+        internal static string ChangeCarGridLabelString {
+            get {
+                return ResourceManager.GetString("ChangeCarGridLabelString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Cell Bottom Margin.
+        /// </summary>
+        internal static string ChangeCellBottomMargin {
+            get {
+                return ResourceManager.GetString("ChangeCellBottomMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Cell Left Margin.
+        /// </summary>
+        internal static string ChangeCellLeftMargin {
+            get {
+                return ResourceManager.GetString("ChangeCellLeftMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Cell Right Margin.
+        /// </summary>
+        internal static string ChangeCellRightMargin {
+            get {
+                return ResourceManager.GetString("ChangeCellRightMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Cell Top Margin.
+        /// </summary>
+        internal static string ChangeCellTopMargin {
+            get {
+                return ResourceManager.GetString("ChangeCellTopMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Clipping Boundary.
+        /// </summary>
+        internal static string ChangeClippingBoundaryType {
+            get {
+                return ResourceManager.GetString("ChangeClippingBoundaryType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Color.
         /// </summary>
         internal static string ChangeColor {
@@ -996,11 +2418,92 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Construction.
+        /// </summary>
+        internal static string ChangeConstruction {
+            get {
+                return ResourceManager.GetString("ChangeConstruction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Space.
+        /// </summary>
+        internal static string ChangeCosmeticSpaceType {
+            get {
+                return ResourceManager.GetString("ChangeCosmeticSpaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Section Type.
+        /// </summary>
+        internal static string ChangeCrossSectionType {
+            get {
+                return ResourceManager.GetString("ChangeCrossSectionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Datum Target.
+        /// </summary>
+        internal static string ChangeDatumTargetParameters {
+            get {
+                return ResourceManager.GetString("ChangeDatumTargetParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Enclosure Type.
         /// </summary>
         internal static string ChangeEnclosureType {
             get {
                 return ResourceManager.GetString("ChangeEnclosureType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Feedrate.
+        /// </summary>
+        internal static string ChangeFeedrate {
+            get {
+                return ResourceManager.GetString("ChangeFeedrate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change First Parts List Row.
+        /// </summary>
+        internal static string ChangeFirstBomRow {
+            get {
+                return ResourceManager.GetString("ChangeFirstBomRow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change First Hole Chart Row.
+        /// </summary>
+        internal static string ChangeFirstHoleChartRow {
+            get {
+                return ResourceManager.GetString("ChangeFirstHoleChartRow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change First Hole Table Row.
+        /// </summary>
+        internal static string ChangeFirstHoleTableRow {
+            get {
+                return ResourceManager.GetString("ChangeFirstHoleTableRow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Grouping Property.
+        /// </summary>
+        internal static string ChangeGroupingProperty {
+            get {
+                return ResourceManager.GetString("ChangeGroupingProperty", resourceCulture);
             }
         }
         
@@ -1032,11 +2535,137 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Hole Chart Column Type.
+        /// </summary>
+        internal static string ChangeHoleChartColumnType {
+            get {
+                return ResourceManager.GetString("ChangeHoleChartColumnType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hole Table Column Type.
+        /// </summary>
+        internal static string ChangeHoleTableColumnType {
+            get {
+                return ResourceManager.GetString("ChangeHoleTableColumnType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Horizontal Alignment.
+        /// </summary>
+        internal static string ChangeHorizontalAlignment {
+            get {
+                return ResourceManager.GetString("ChangeHorizontalAlignment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Intervals per Grid Line.
+        /// </summary>
+        internal static string ChangeIntervalsPerGridLine {
+            get {
+                return ResourceManager.GetString("ChangeIntervalsPerGridLine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Keep Aspect Ratio.
+        /// </summary>
+        internal static string ChangeKeepAspect {
+            get {
+                return ResourceManager.GetString("ChangeKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Layout.
+        /// </summary>
+        internal static string ChangeLayout {
+            get {
+                return ResourceManager.GetString("ChangeLayout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Lock.
+        /// </summary>
+        internal static string ChangeLocked {
+            get {
+                return ResourceManager.GetString("ChangeLocked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Mate Reversed.
+        /// </summary>
+        internal static string ChangeMateIsReversed {
+            get {
+                return ResourceManager.GetString("ChangeMateIsReversed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Mate Offset.
+        /// </summary>
+        internal static string ChangeMateOffset {
+            get {
+                return ResourceManager.GetString("ChangeMateOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Material Properties.
         /// </summary>
         internal static string ChangeMaterialProperties {
             get {
                 return ResourceManager.GetString("ChangeMaterialProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Mirror.
+        /// </summary>
+        internal static string ChangeMirror {
+            get {
+                return ResourceManager.GetString("ChangeMirror", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Number of Parts List Rows.
+        /// </summary>
+        internal static string ChangeNumberOfBomRows {
+            get {
+                return ResourceManager.GetString("ChangeNumberOfBomRows", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Number of Hole Chart Rows.
+        /// </summary>
+        internal static string ChangeNumberOfHoleChartRows {
+            get {
+                return ResourceManager.GetString("ChangeNumberOfHoleChartRows", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Number of Hole Table Rows.
+        /// </summary>
+        internal static string ChangeNumberOfHoleTableRows {
+            get {
+                return ResourceManager.GetString("ChangeNumberOfHoleTableRows", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Number of Sides.
+        /// </summary>
+        internal static string ChangeNumberOfSides {
+            get {
+                return ResourceManager.GetString("ChangeNumberOfSides", resourceCulture);
             }
         }
         
@@ -1050,11 +2679,227 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Count.
+        /// </summary>
+        internal static string ChangePatternCount {
+            get {
+                return ResourceManager.GetString("ChangePatternCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Fill Type.
+        /// </summary>
+        internal static string ChangePatternFillType {
+            get {
+                return ResourceManager.GetString("ChangePatternFillType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Margin.
+        /// </summary>
+        internal static string ChangePatternMargin {
+            get {
+                return ResourceManager.GetString("ChangePatternMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Offset.
+        /// </summary>
+        internal static string ChangePatternOffset {
+            get {
+                return ResourceManager.GetString("ChangePatternOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Spacing.
+        /// </summary>
+        internal static string ChangePatternSpacing {
+            get {
+                return ResourceManager.GetString("ChangePatternSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Periodic.
+        /// </summary>
+        internal static string ChangePeriodic {
+            get {
+                return ResourceManager.GetString("ChangePeriodic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change {0}.
         /// </summary>
         internal static string ChangeProperty {
             get {
                 return ResourceManager.GetString("ChangeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Radius.
+        /// </summary>
+        internal static string ChangeRadius {
+            get {
+                return ResourceManager.GetString("ChangeRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reverse Rotation Direction.
+        /// </summary>
+        internal static string ChangeRotation {
+            get {
+                return ResourceManager.GetString("ChangeRotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Ruler Text Height.
+        /// </summary>
+        internal static string ChangeRulerTextHeight {
+            get {
+                return ResourceManager.GetString("ChangeRulerTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Scale.
+        /// </summary>
+        internal static string ChangeScale {
+            get {
+                return ResourceManager.GetString("ChangeScale", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Section Depth.
+        /// </summary>
+        internal static string ChangeSectionDepth {
+            get {
+                return ResourceManager.GetString("ChangeSectionDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Allowance.
+        /// </summary>
+        internal static string ChangeSheetMetalBendAllowance {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Angle.
+        /// </summary>
+        internal static string ChangeSheetMetalBendAngle {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Deduction.
+        /// </summary>
+        internal static string ChangeSheetMetalBendDeduction {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Radius.
+        /// </summary>
+        internal static string ChangeSheetMetalBendRadius {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Relief Depth.
+        /// </summary>
+        internal static string ChangeSheetMetalBendReliefDepth {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendReliefDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Relief Type.
+        /// </summary>
+        internal static string ChangeSheetMetalBendReliefType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendReliefType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Relief Width.
+        /// </summary>
+        internal static string ChangeSheetMetalBendReliefWidth {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendReliefWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bend Steps.
+        /// </summary>
+        internal static string ChangeSheetMetalBendSteps {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendSteps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Junction Gap.
+        /// </summary>
+        internal static string ChangeSheetMetalJunctionGap {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJunctionGap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Junction Type.
+        /// </summary>
+        internal static string ChangeSheetMetalJunctionType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJunctionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Overlap Proportion.
+        /// </summary>
+        internal static string ChangeSheetMetalOverlapProportion {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Vee Die Width.
+        /// </summary>
+        internal static string ChangeSheetMetalVeeDieWidth {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalVeeDieWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Groups Starting Step.
+        /// </summary>
+        internal static string ChangeStartGroupsFrom {
+            get {
+                return ResourceManager.GetString("ChangeStartGroupsFrom", resourceCulture);
             }
         }
         
@@ -1068,11 +2913,218 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Surface Attachment Type.
+        /// </summary>
+        internal static string ChangeSurfaceAttachmentType {
+            get {
+                return ResourceManager.GetString("ChangeSurfaceAttachmentType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Surface Finish.
+        /// </summary>
+        internal static string ChangeSurfaceFinishType {
+            get {
+                return ResourceManager.GetString("ChangeSurfaceFinishType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Table Columns.
+        /// </summary>
+        internal static string ChangeTableColumns {
+            get {
+                return ResourceManager.GetString("ChangeTableColumns", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Column Width.
+        /// </summary>
+        internal static string ChangeTableColumnsWidth {
+            get {
+                return ResourceManager.GetString("ChangeTableColumnsWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Table Rows.
+        /// </summary>
+        internal static string ChangeTableRows {
+            get {
+                return ResourceManager.GetString("ChangeTableRows", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Row Height.
+        /// </summary>
+        internal static string ChangeTableRowsHeight {
+            get {
+                return ResourceManager.GetString("ChangeTableRowsHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Text Height.
+        /// </summary>
+        internal static string ChangeTextHeight {
+            get {
+                return ResourceManager.GetString("ChangeTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Thickness.
         /// </summary>
         internal static string ChangeThickness {
             get {
                 return ResourceManager.GetString("ChangeThickness", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Transparency.
+        /// </summary>
+        internal static string ChangeTransparency {
+            get {
+                return ResourceManager.GetString("ChangeTransparency", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Vertical Alignment.
+        /// </summary>
+        internal static string ChangeVerticalAlignment {
+            get {
+                return ResourceManager.GetString("ChangeVerticalAlignment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Orientation.
+        /// </summary>
+        internal static string ChangeViewOrientation {
+            get {
+                return ResourceManager.GetString("ChangeViewOrientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Orientation Type.
+        /// </summary>
+        internal static string ChangeViewOrientationType {
+            get {
+                return ResourceManager.GetString("ChangeViewOrientationType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Display Style.
+        /// </summary>
+        internal static string ChangeViewRenderingStyle {
+            get {
+                return ResourceManager.GetString("ChangeViewRenderingStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Scale.
+        /// </summary>
+        internal static string ChangeViewScale {
+            get {
+                return ResourceManager.GetString("ChangeViewScale", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Scale Type.
+        /// </summary>
+        internal static string ChangeViewScaleType {
+            get {
+                return ResourceManager.GetString("ChangeViewScaleType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Circular.
+        /// </summary>
+        internal static string Circular {
+            get {
+                return ResourceManager.GetString("Circular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clipping Boundary.
+        /// </summary>
+        internal static string ClippingBoundary {
+            get {
+                return ResourceManager.GetString("ClippingBoundary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string ClippingNone {
+            get {
+                return ResourceManager.GetString("ClippingNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string ClipViewRadius {
+            get {
+                return ResourceManager.GetString("ClipViewRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clip Selection.
+        /// </summary>
+        internal static string ClipViewSelection {
+            get {
+                return ResourceManager.GetString("ClipViewSelection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shape.
+        /// </summary>
+        internal static string ClipViewShape {
+            get {
+                return ResourceManager.GetString("ClipViewShape", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Box.
+        /// </summary>
+        internal static string ClipViewShapeBox {
+            get {
+                return ResourceManager.GetString("ClipViewShapeBox", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sphere.
+        /// </summary>
+        internal static string ClipViewShapeSphere {
+            get {
+                return ResourceManager.GetString("ClipViewShapeSphere", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Center.
+        /// </summary>
+        internal static string ClipViewSphereCenter {
+            get {
+                return ResourceManager.GetString("ClipViewSphereCenter", resourceCulture);
             }
         }
         
@@ -1086,6 +3138,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Column Value.
+        /// </summary>
+        internal static string ColumnValue {
+            get {
+                return ResourceManager.GetString("ColumnValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Column X Offset.
+        /// </summary>
+        internal static string ColumnXOffset {
+            get {
+                return ResourceManager.GetString("ColumnXOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Column Y Offset.
+        /// </summary>
+        internal static string ColumnYOffset {
+            get {
+                return ResourceManager.GetString("ColumnYOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Construction.
+        /// </summary>
+        internal static string Construction {
+            get {
+                return ResourceManager.GetString("Construction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Whether the line is a construction line, which helps to sketch but makes no geometry..
+        /// </summary>
+        internal static string ConstructionHelp {
+            get {
+                return ResourceManager.GetString("ConstructionHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap copyToolStripButton_Image {
@@ -1095,11 +3192,74 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Corner.
+        /// </summary>
+        internal static string Corner {
+            get {
+                return ResourceManager.GetString("Corner", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cosmetic Space.
+        /// </summary>
+        internal static string CosmeticSpaceGroup {
+            get {
+                return ResourceManager.GetString("CosmeticSpaceGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Space.
+        /// </summary>
+        internal static string CosmeticSpaceType {
+            get {
+                return ResourceManager.GetString("CosmeticSpaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Count.
+        /// </summary>
+        internal static string Count {
+            get {
+                return ResourceManager.GetString("Count", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Cross Hatching.
         /// </summary>
         internal static string CrossHatchingGroup {
             get {
                 return ResourceManager.GetString("CrossHatchingGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section.
+        /// </summary>
+        internal static string CrossSectionSettingsGroup {
+            get {
+                return ResourceManager.GetString("CrossSectionSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Type.
+        /// </summary>
+        internal static string CrossSectionType {
+            get {
+                return ResourceManager.GetString("CrossSectionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Curve Table.
+        /// </summary>
+        internal static string CurveTableGroup {
+            get {
+                return ResourceManager.GetString("CurveTableGroup", resourceCulture);
             }
         }
         
@@ -1203,6 +3363,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Cylindrical.
+        /// </summary>
+        internal static string Cylindrical {
+            get {
+                return ResourceManager.GetString("Cylindrical", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Date.
         /// </summary>
         internal static string DateType {
@@ -1257,6 +3426,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Hatch Angle.
+        /// </summary>
+        internal static string DatumTargetHatchAngle {
+            get {
+                return ResourceManager.GetString("DatumTargetHatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hatch Spacing.
+        /// </summary>
+        internal static string DatumTargetHatchSpacing {
+            get {
+                return ResourceManager.GetString("DatumTargetHatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Datum Target.
+        /// </summary>
+        internal static string DatumTargetParameters {
+            get {
+                return ResourceManager.GetString("DatumTargetParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Default.
         /// </summary>
         internal static string Default {
@@ -1266,11 +3462,56 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Defining Parameter.
+        /// </summary>
+        internal static string DefinitionParameter {
+            get {
+                return ResourceManager.GetString("DefinitionParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap Delete16 {
             get {
                 return GetBitmap("Delete16");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Depth.
+        /// </summary>
+        internal static string Depth {
+            get {
+                return ResourceManager.GetString("Depth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Description Label.
+        /// </summary>
+        internal static string DescriptionLabelString {
+            get {
+                return ResourceManager.GetString("DescriptionLabelString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail View.
+        /// </summary>
+        internal static string DetailViewSettingsGroups {
+            get {
+                return ResourceManager.GetString("DetailViewSettingsGroups", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Diagonal.
+        /// </summary>
+        internal static string Diagonal {
+            get {
+                return ResourceManager.GetString("Diagonal", resourceCulture);
             }
         }
         
@@ -1289,6 +3530,33 @@ namespace OblaLio.Properties {
         internal static string DiscoVolume {
             get {
                 return ResourceManager.GetString("DiscoVolume", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Same as Parent.
+        /// </summary>
+        internal static string Dontcare {
+            get {
+                return ResourceManager.GetString("Dontcare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Double.
+        /// </summary>
+        internal static string Double {
+            get {
+                return ResourceManager.GetString("Double", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Edge Offset.
+        /// </summary>
+        internal static string EdgeOffset {
+            get {
+                return ResourceManager.GetString("EdgeOffset", resourceCulture);
             }
         }
         
@@ -1320,11 +3588,245 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to End Offset.
+        /// </summary>
+        internal static string EndOffset {
+            get {
+                return ResourceManager.GetString("EndOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The length must be greater than zero..
+        /// </summary>
+        internal static string ErrorLengthValueMustBePositive {
+            get {
+                return ResourceManager.GetString("ErrorLengthValueMustBePositive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Properties.
         /// </summary>
         internal static string ExecuteSetterDelegateListCommandName {
             get {
                 return ResourceManager.GetString("ExecuteSetterDelegateListCommandName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Failed to set the beam type of beams whose path is not a straight line..
+        /// </summary>
+        internal static string FailedToSetBeamType {
+            get {
+                return ResourceManager.GetString("FailedToSetBeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Feedrate.
+        /// </summary>
+        internal static string Feedrate {
+            get {
+                return ResourceManager.GetString("Feedrate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Filled.
+        /// </summary>
+        internal static string Filled {
+            get {
+                return ResourceManager.GetString("Filled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to All Around.
+        /// </summary>
+        internal static string FilletWeldParamAllAround {
+            get {
+                return ResourceManager.GetString("FilletWeldParamAllAround", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Sides.
+        /// </summary>
+        internal static string FilletWeldParamNumberOfSides {
+            get {
+                return ResourceManager.GetString("FilletWeldParamNumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fillet Weld.
+        /// </summary>
+        internal static string FilletWeldParams {
+            get {
+                return ResourceManager.GetString("FilletWeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trajectory Length.
+        /// </summary>
+        internal static string FilletWeldParamTrajectoryLength {
+            get {
+                return ResourceManager.GetString("FilletWeldParamTrajectoryLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Grid.
+        /// </summary>
+        internal static string FillPatternTypeGrid {
+            get {
+                return ResourceManager.GetString("FillPatternTypeGrid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string FillPatternTypeOffset {
+            get {
+                return ResourceManager.GetString("FillPatternTypeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Skewed.
+        /// </summary>
+        internal static string FillPatternTypeSkewed {
+            get {
+                return ResourceManager.GetString("FillPatternTypeSkewed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fill Type.
+        /// </summary>
+        internal static string FillType {
+            get {
+                return ResourceManager.GetString("FillType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First Row.
+        /// </summary>
+        internal static string FirstBomRow {
+            get {
+                return ResourceManager.GetString("FirstBomRow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flange.
+        /// </summary>
+        internal static string Flange {
+            get {
+                return ResourceManager.GetString("Flange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flat.
+        /// </summary>
+        internal static string Flat {
+            get {
+                return ResourceManager.GetString("Flat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No Flatten.
+        /// </summary>
+        internal static string FlattenFormTypeNoFlatten {
+            get {
+                return ResourceManager.GetString("FlattenFormTypeNoFlatten", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Outline.
+        /// </summary>
+        internal static string FlattenFormTypeOutline {
+            get {
+                return ResourceManager.GetString("FlattenFormTypeOutline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remove.
+        /// </summary>
+        internal static string FlattenFormTypeRemove {
+            get {
+                return ResourceManager.GetString("FlattenFormTypeRemove", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flip Symbol.
+        /// </summary>
+        internal static string FlipBlockInsert {
+            get {
+                return ResourceManager.GetString("FlipBlockInsert", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flipped.
+        /// </summary>
+        internal static string Flipped {
+            get {
+                return ResourceManager.GetString("Flipped", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flipped Attachment.
+        /// </summary>
+        internal static string FlippedAttachment {
+            get {
+                return ResourceManager.GetString("FlippedAttachment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flip Section.
+        /// </summary>
+        internal static string FlipSection {
+            get {
+                return ResourceManager.GetString("FlipSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Font Size.
+        /// </summary>
+        internal static string FontSize {
+            get {
+                return ResourceManager.GetString("FontSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Full Overlap.
+        /// </summary>
+        internal static string FullOverlap {
+            get {
+                return ResourceManager.GetString("FullOverlap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Grouping Property.
+        /// </summary>
+        internal static string GroupingProperty {
+            get {
+                return ResourceManager.GetString("GroupingProperty", resourceCulture);
             }
         }
         
@@ -1347,6 +3849,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Exclude from Sectioning.
+        /// </summary>
+        internal static string HatchExclude {
+            get {
+                return ResourceManager.GetString("HatchExclude", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fill Style.
+        /// </summary>
+        internal static string HatchFillStyles {
+            get {
+                return ResourceManager.GetString("HatchFillStyles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Offset.
         /// </summary>
         internal static string HatchPhase {
@@ -1361,6 +3881,96 @@ namespace OblaLio.Properties {
         internal static string HatchSpacing {
             get {
                 return ResourceManager.GetString("HatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string Height {
+            get {
+                return ResourceManager.GetString("Height", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hidden Line.
+        /// </summary>
+        internal static string HiddenLine {
+            get {
+                return ResourceManager.GetString("HiddenLine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hidden Line Removed.
+        /// </summary>
+        internal static string HiddenLineRemoved {
+            get {
+                return ResourceManager.GetString("HiddenLineRemoved", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hole Chart.
+        /// </summary>
+        internal static string HoleChartGroup {
+            get {
+                return ResourceManager.GetString("HoleChartGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Column Type.
+        /// </summary>
+        internal static string HoleTableColumnType {
+            get {
+                return ResourceManager.GetString("HoleTableColumnType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hole Table.
+        /// </summary>
+        internal static string HoleTableGroup {
+            get {
+                return ResourceManager.GetString("HoleTableGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Horizontal Alignment.
+        /// </summary>
+        internal static string HorizontalAlignment {
+            get {
+                return ResourceManager.GetString("HorizontalAlignment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Center.
+        /// </summary>
+        internal static string HorizontalAlignmentCenter {
+            get {
+                return ResourceManager.GetString("HorizontalAlignmentCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Left.
+        /// </summary>
+        internal static string HorizontalAlignmentLeft {
+            get {
+                return ResourceManager.GetString("HorizontalAlignmentLeft", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Right.
+        /// </summary>
+        internal static string HorizontalAlignmentRight {
+            get {
+                return ResourceManager.GetString("HorizontalAlignmentRight", resourceCulture);
             }
         }
         
@@ -1761,6 +4371,42 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Increment.
+        /// </summary>
+        internal static string Increment {
+            get {
+                return ResourceManager.GetString("Increment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Independent from Sheet.
+        /// </summary>
+        internal static string IndependentFromSheet {
+            get {
+                return ResourceManager.GetString("IndependentFromSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intervals per Grid Line.
+        /// </summary>
+        internal static string IntervalsPerGridLine {
+            get {
+                return ResourceManager.GetString("IntervalsPerGridLine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid parameter.
+        /// </summary>
+        internal static string InvalidParameter {
+            get {
+                return ResourceManager.GetString("InvalidParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The value is not valid..
         /// </summary>
         internal static string InvalidProperty {
@@ -1779,11 +4425,92 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Constant.
+        /// </summary>
+        internal static string KFactorTypeConstant {
+            get {
+                return ResourceManager.GetString("KFactorTypeConstant", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Variable.
+        /// </summary>
+        internal static string KFactorTypeVariable {
+            get {
+                return ResourceManager.GetString("KFactorTypeVariable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Laser Edge.
+        /// </summary>
+        internal static string LaserEdge {
+            get {
+                return ResourceManager.GetString("LaserEdge", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Laser Symmetric.
+        /// </summary>
+        internal static string LaserSymmetric {
+            get {
+                return ResourceManager.GetString("LaserSymmetric", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Layout.
+        /// </summary>
+        internal static string Layout {
+            get {
+                return ResourceManager.GetString("Layout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Line.
         /// </summary>
         internal static string Line {
             get {
                 return ResourceManager.GetString("Line", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked to Sheet.
+        /// </summary>
+        internal static string LinkedToSheet {
+            get {
+                return ResourceManager.GetString("LinkedToSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Margin.
+        /// </summary>
+        internal static string Margin {
+            get {
+                return ResourceManager.GetString("Margin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mate.
+        /// </summary>
+        internal static string MateGroup {
+            get {
+                return ResourceManager.GetString("MateGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reversed.
+        /// </summary>
+        internal static string MateReversed {
+            get {
+                return ResourceManager.GetString("MateReversed", resourceCulture);
             }
         }
         
@@ -1914,11 +4641,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Mate to Any Face.
+        /// </summary>
+        internal static string MateToAnyFace {
+            get {
+                return ResourceManager.GetString("MateToAnyFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Mesh State.
         /// </summary>
         internal static string MeshState {
             get {
                 return ResourceManager.GetString("MeshState", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Middle.
+        /// </summary>
+        internal static string Middle {
+            get {
+                return ResourceManager.GetString("Middle", resourceCulture);
             }
         }
         
@@ -1959,11 +4704,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Mirror.
+        /// </summary>
+        internal static string Mirror {
+            get {
+                return ResourceManager.GetString("Mirror", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Whether the curve is mirrored about the selected mirror line..
+        /// </summary>
+        internal static string MirrorHelp {
+            get {
+                return ResourceManager.GetString("MirrorHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Misc.
         /// </summary>
         internal static string MiscGroup {
             get {
                 return ResourceManager.GetString("MiscGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Model Space.
+        /// </summary>
+        internal static string ModelSpace {
+            get {
+                return ResourceManager.GetString("ModelSpace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string NameProperty {
+            get {
+                return ResourceManager.GetString("NameProperty", resourceCulture);
             }
         }
         
@@ -1995,11 +4776,56 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No Cross Section.
+        /// </summary>
+        internal static string NoCrossSection {
+            get {
+                return ResourceManager.GetString("NoCrossSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to No Fill.
         /// </summary>
         internal static string NoFill {
             get {
                 return ResourceManager.GetString("NoFill", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string NominalThreadCustomOffset {
+            get {
+                return ResourceManager.GetString("NominalThreadCustomOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thread.
+        /// </summary>
+        internal static string NominalThreadGroup {
+            get {
+                return ResourceManager.GetString("NominalThreadGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Series.
+        /// </summary>
+        internal static string NominalThreadStandardSeries {
+            get {
+                return ResourceManager.GetString("NominalThreadStandardSeries", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size.
+        /// </summary>
+        internal static string NominalThreadStandardSize {
+            get {
+                return ResourceManager.GetString("NominalThreadStandardSize", resourceCulture);
             }
         }
         
@@ -2022,11 +4848,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No Overlap.
+        /// </summary>
+        internal static string NoOverlap {
+            get {
+                return ResourceManager.GetString("NoOverlap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Not computed.
         /// </summary>
         internal static string NotComputed {
             get {
                 return ResourceManager.GetString("NotComputed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number Items Sequentially.
+        /// </summary>
+        internal static string NumberItemsSequentially {
+            get {
+                return ResourceManager.GetString("NumberItemsSequentially", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Rows.
+        /// </summary>
+        internal static string NumberOfBomRows {
+            get {
+                return ResourceManager.GetString("NumberOfBomRows", resourceCulture);
             }
         }
         
@@ -2076,6 +4929,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Number of Points.
+        /// </summary>
+        internal static string NumberOfPoints {
+            get {
+                return ResourceManager.GetString("NumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Sides.
+        /// </summary>
+        internal static string NumberOfSides {
+            get {
+                return ResourceManager.GetString("NumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The number of sides of the polygon, from 3 to 64..
+        /// </summary>
+        internal static string NumberOfSidesHelp {
+            get {
+                return ResourceManager.GetString("NumberOfSidesHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Number of Swept Blocks.
         /// </summary>
         internal static string NumberOfSweptBlocks {
@@ -2090,6 +4970,24 @@ namespace OblaLio.Properties {
         internal static string NumberType {
             get {
                 return ResourceManager.GetString("NumberType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Oblong.
+        /// </summary>
+        internal static string Oblong {
+            get {
+                return ResourceManager.GetString("Oblong", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string Offset {
+            get {
+                return ResourceManager.GetString("Offset", resourceCulture);
             }
         }
         
@@ -2130,11 +5028,182 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Orientation.
+        /// </summary>
+        internal static string Orientation {
+            get {
+                return ResourceManager.GetString("Orientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation Settings.
+        /// </summary>
+        internal static string OrientationSettingsGroup {
+            get {
+                return ResourceManager.GetString("OrientationSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation Type.
+        /// </summary>
+        internal static string OrientationType {
+            get {
+                return ResourceManager.GetString("OrientationType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Auxiliary.
+        /// </summary>
+        internal static string OrientationTypeAuxiliary {
+            get {
+                return ResourceManager.GetString("OrientationTypeAuxiliary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Auxiliary from {0}.
+        /// </summary>
+        internal static string OrientationTypeAuxiliaryFromView {
+            get {
+                return ResourceManager.GetString("OrientationTypeAuxiliaryFromView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Auxiliary from {0} on {1}.
+        /// </summary>
+        internal static string OrientationTypeAuxiliaryFromViewOnSheet {
+            get {
+                return ResourceManager.GetString("OrientationTypeAuxiliaryFromViewOnSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail.
+        /// </summary>
+        internal static string OrientationTypeDetailed {
+            get {
+                return ResourceManager.GetString("OrientationTypeDetailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail of {0}.
+        /// </summary>
+        internal static string OrientationTypeDetailedFromView {
+            get {
+                return ResourceManager.GetString("OrientationTypeDetailedFromView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail of {0} on {1}.
+        /// </summary>
+        internal static string OrientationTypeDetailedFromViewOnSheet {
+            get {
+                return ResourceManager.GetString("OrientationTypeDetailedFromViewOnSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked.
+        /// </summary>
+        internal static string OrientationTypeLinked {
+            get {
+                return ResourceManager.GetString("OrientationTypeLinked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked to {0}.
+        /// </summary>
+        internal static string OrientationTypeLinkedFromView {
+            get {
+                return ResourceManager.GetString("OrientationTypeLinkedFromView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked to {0} on {1}.
+        /// </summary>
+        internal static string OrientationTypeLinkedFromViewOnSheet {
+            get {
+                return ResourceManager.GetString("OrientationTypeLinkedFromViewOnSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Other Face.
+        /// </summary>
+        internal static string OtherFace {
+            get {
+                return ResourceManager.GetString("OtherFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Partial Overlap.
+        /// </summary>
+        internal static string PartialOverlap {
+            get {
+                return ResourceManager.GetString("PartialOverlap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pattern Layout.
+        /// </summary>
+        internal static string PatternLayoutGroup {
+            get {
+                return ResourceManager.GetString("PatternLayoutGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Periodic.
+        /// </summary>
+        internal static string Periodic {
+            get {
+                return ResourceManager.GetString("Periodic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Pinned.
         /// </summary>
         internal static string Pinned {
             get {
                 return ResourceManager.GetString("Pinned", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Aligned.
+        /// </summary>
+        internal static string PlacementAligned {
+            get {
+                return ResourceManager.GetString("PlacementAligned", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Aligned to {0}.
+        /// </summary>
+        internal static string PlacementAlignedToView {
+            get {
+                return ResourceManager.GetString("PlacementAlignedToView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Independent.
+        /// </summary>
+        internal static string PlacementIndependent {
+            get {
+                return ResourceManager.GetString("PlacementIndependent", resourceCulture);
             }
         }
         
@@ -2157,6 +5226,132 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Point Size.
+        /// </summary>
+        internal static string PointSize {
+            get {
+                return ResourceManager.GetString("PointSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Point.
+        /// </summary>
+        internal static string PointType {
+            get {
+                return ResourceManager.GetString("PointType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Projected View.
+        /// </summary>
+        internal static string ProjectedViewParametersGroup {
+            get {
+                return ResourceManager.GetString("ProjectedViewParametersGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Punch.
+        /// </summary>
+        internal static string Punch {
+            get {
+                return ResourceManager.GetString("Punch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string Radius {
+            get {
+                return ResourceManager.GetString("Radius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rectangular.
+        /// </summary>
+        internal static string Rectangular {
+            get {
+                return ResourceManager.GetString("Rectangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Advanced.
+        /// </summary>
+        internal static string RefImageAdvanced {
+            get {
+                return ResourceManager.GetString("RefImageAdvanced", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Advanced Settings.
+        /// </summary>
+        internal static string RefImageAdvancedSettings {
+            get {
+                return ResourceManager.GetString("RefImageAdvancedSettings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Keep Aspect Ratio.
+        /// </summary>
+        internal static string RefImageKeepAspect {
+            get {
+                return ResourceManager.GetString("RefImageKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location.
+        /// </summary>
+        internal static string RefImageLocation {
+            get {
+                return ResourceManager.GetString("RefImageLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Location and Size.
+        /// </summary>
+        internal static string RefImageLocationAndSize {
+            get {
+                return ResourceManager.GetString("RefImageLocationAndSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Locked.
+        /// </summary>
+        internal static string RefImageLocked {
+            get {
+                return ResourceManager.GetString("RefImageLocked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size.
+        /// </summary>
+        internal static string RefImageSize {
+            get {
+                return ResourceManager.GetString("RefImageSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Opacity.
+        /// </summary>
+        internal static string RefImageTransparency {
+            get {
+                return ResourceManager.GetString("RefImageTransparency", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static global::System.Drawing.Bitmap Refresh {
@@ -2175,11 +5370,290 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Rename Section.
+        /// </summary>
+        internal static string RenameSection {
+            get {
+                return ResourceManager.GetString("RenameSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Display Style.
+        /// </summary>
+        internal static string RenderingMode {
+            get {
+                return ResourceManager.GetString("RenderingMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Display.
+        /// </summary>
+        internal static string RenderSettingsGroup {
+            get {
+                return ResourceManager.GetString("RenderSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rip.
+        /// </summary>
+        internal static string Rip {
+            get {
+                return ResourceManager.GetString("Rip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Root Part.
+        /// </summary>
+        internal static string RootPartName {
+            get {
+                return ResourceManager.GetString("RootPartName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rotation.
+        /// </summary>
+        internal static string Rotation {
+            get {
+                return ResourceManager.GetString("Rotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rounded.
+        /// </summary>
+        internal static string Rounded {
+            get {
+                return ResourceManager.GetString("Rounded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rows and Columns.
+        /// </summary>
+        internal static string RowsAndColumnsGroup {
+            get {
+                return ResourceManager.GetString("RowsAndColumnsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Row X Offset.
+        /// </summary>
+        internal static string RowXOffset {
+            get {
+                return ResourceManager.GetString("RowXOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Row Y Offset.
+        /// </summary>
+        internal static string RowYOffset {
+            get {
+                return ResourceManager.GetString("RowYOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ruler Text Height.
+        /// </summary>
+        internal static string RulerTextHeight {
+            get {
+                return ResourceManager.GetString("RulerTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Same as Original.
+        /// </summary>
+        internal static string SameAsOriginal {
+            get {
+                return ResourceManager.GetString("SameAsOriginal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Scale Settings.
+        /// </summary>
+        internal static string ScaleSettingsGroup {
+            get {
+                return ResourceManager.GetString("ScaleSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Scale Type.
+        /// </summary>
+        internal static string ScaleType {
+            get {
+                return ResourceManager.GetString("ScaleType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Scale.
+        /// </summary>
+        internal static string ScaleValue {
+            get {
+                return ResourceManager.GetString("ScaleValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Search Range.
+        /// </summary>
+        internal static string SearchRange {
+            get {
+                return ResourceManager.GetString("SearchRange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Name.
+        /// </summary>
+        internal static string SectionName {
+            get {
+                return ResourceManager.GetString("SectionName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Orientation.
+        /// </summary>
+        internal static string SetBeamOrientation {
+            get {
+                return ResourceManager.GetString("SetBeamOrientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Profile.
+        /// </summary>
+        internal static string SetBeamProfileName {
+            get {
+                return ResourceManager.GetString("SetBeamProfileName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Reversed.
+        /// </summary>
+        internal static string SetBeamReversed {
+            get {
+                return ResourceManager.GetString("SetBeamReversed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Rigid.
+        /// </summary>
+        internal static string SetBeamRigid {
+            get {
+                return ResourceManager.GetString("SetBeamRigid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Section Anchor.
+        /// </summary>
+        internal static string SetBeamSectionAnchor {
+            get {
+                return ResourceManager.GetString("SetBeamSectionAnchor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Beam Type.
+        /// </summary>
+        internal static string SetBeamType {
+            get {
+                return ResourceManager.GetString("SetBeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Defining Parameter.
+        /// </summary>
+        internal static string SetDefiningParameterForSpotWeld {
+            get {
+                return ResourceManager.GetString("SetDefiningParameterForSpotWeld", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Set Mesh Control Size.
         /// </summary>
         internal static string SetMeshControlSize {
             get {
                 return ResourceManager.GetString("SetMeshControlSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Edge Offset.
+        /// </summary>
+        internal static string SetSpotWeldEdgeOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldEdgeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld End Offset.
+        /// </summary>
+        internal static string SetSpotWeldEndOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldEndOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Increment.
+        /// </summary>
+        internal static string SetSpotWeldIncrement {
+            get {
+                return ResourceManager.GetString("SetSpotWeldIncrement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Number of Points.
+        /// </summary>
+        internal static string SetSpotWeldNumberOfPoints {
+            get {
+                return ResourceManager.GetString("SetSpotWeldNumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Search Range.
+        /// </summary>
+        internal static string SetSpotWeldSearchRange {
+            get {
+                return ResourceManager.GetString("SetSpotWeldSearchRange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Start Offset.
+        /// </summary>
+        internal static string SetSpotWeldStartOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldStartOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shaded.
+        /// </summary>
+        internal static string Shaded {
+            get {
+                return ResourceManager.GetString("Shaded", resourceCulture);
             }
         }
         
@@ -2220,6 +5694,204 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Sharp.
+        /// </summary>
+        internal static string Sharp {
+            get {
+                return ResourceManager.GetString("Sharp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Allowance.
+        /// </summary>
+        internal static string SheetMetalBendAllowance {
+            get {
+                return ResourceManager.GetString("SheetMetalBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Angle.
+        /// </summary>
+        internal static string SheetMetalBendAngle {
+            get {
+                return ResourceManager.GetString("SheetMetalBendAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Deduction.
+        /// </summary>
+        internal static string SheetMetalBendDeduction {
+            get {
+                return ResourceManager.GetString("SheetMetalBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Relief Depth.
+        /// </summary>
+        internal static string SheetMetalBendReliefDepth {
+            get {
+                return ResourceManager.GetString("SheetMetalBendReliefDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Relief Type.
+        /// </summary>
+        internal static string SheetMetalBendReliefType {
+            get {
+                return ResourceManager.GetString("SheetMetalBendReliefType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Relief Width.
+        /// </summary>
+        internal static string SheetMetalBendReliefWidth {
+            get {
+                return ResourceManager.GetString("SheetMetalBendReliefWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Steps.
+        /// </summary>
+        internal static string SheetMetalBendSteps {
+            get {
+                return ResourceManager.GetString("SheetMetalBendSteps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sheet Metal.
+        /// </summary>
+        internal static string SheetMetalGroup {
+            get {
+                return ResourceManager.GetString("SheetMetalGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inner Radius.
+        /// </summary>
+        internal static string SheetMetalInnerRadius {
+            get {
+                return ResourceManager.GetString("SheetMetalInnerRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value.
+        /// </summary>
+        internal static string SheetMetalInnerRadiusValue {
+            get {
+                return ResourceManager.GetString("SheetMetalInnerRadiusValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Junction Gap.
+        /// </summary>
+        internal static string SheetMetalJunctionGap {
+            get {
+                return ResourceManager.GetString("SheetMetalJunctionGap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Junction Type.
+        /// </summary>
+        internal static string SheetMetalJunctionType {
+            get {
+                return ResourceManager.GetString("SheetMetalJunctionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Overlap Proportion.
+        /// </summary>
+        internal static string SheetMetalOverlapProportion {
+            get {
+                return ResourceManager.GetString("SheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thickness Ratio.
+        /// </summary>
+        internal static string SheetMetalThicknessRatioText {
+            get {
+                return ResourceManager.GetString("SheetMetalThicknessRatioText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Vee Die Width.
+        /// </summary>
+        internal static string SheetMetalVeeDieWidth {
+            get {
+                return ResourceManager.GetString("SheetMetalVeeDieWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Baselines Only.
+        /// </summary>
+        internal static string ShowbaselinesOnly {
+            get {
+                return ResourceManager.GetString("ShowbaselinesOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Car Grid Description.
+        /// </summary>
+        internal static string ShowCarGridDescription {
+            get {
+                return ResourceManager.GetString("ShowCarGridDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Projected View Label.
+        /// </summary>
+        internal static string ShowProjectedViewLabel {
+            get {
+                return ResourceManager.GetString("ShowProjectedViewLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Projection Arrow.
+        /// </summary>
+        internal static string ShowProjectionArrow {
+            get {
+                return ResourceManager.GetString("ShowProjectionArrow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show View Space Annotations.
+        /// </summary>
+        internal static string ShowViewSpaceAnnotations {
+            get {
+                return ResourceManager.GetString("ShowViewSpaceAnnotations", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Single.
+        /// </summary>
+        internal static string Single {
+            get {
+                return ResourceManager.GetString("Single", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Size.
         /// </summary>
         internal static string Size {
@@ -2229,11 +5901,83 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The color of the sketch curve..
+        /// </summary>
+        internal static string SketchColorHelp {
+            get {
+                return ResourceManager.GetString("SketchColorHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Smooth.
+        /// </summary>
+        internal static string Smooth {
+            get {
+                return ResourceManager.GetString("Smooth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Sphere.
         /// </summary>
         internal static string Sphere {
             get {
                 return ResourceManager.GetString("Sphere", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The spot weld could not be generated with these parameters..
+        /// </summary>
+        internal static string SpotWeldGenerationWarning {
+            get {
+                return ResourceManager.GetString("SpotWeldGenerationWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spot Weld.
+        /// </summary>
+        internal static string SpotWeldParams {
+            get {
+                return ResourceManager.GetString("SpotWeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This change would keep the spot weld from being generated..
+        /// </summary>
+        internal static string SpotWeldPreventGenerationErrorWarning {
+            get {
+                return ResourceManager.GetString("SpotWeldPreventGenerationErrorWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Square.
+        /// </summary>
+        internal static string Square {
+            get {
+                return ResourceManager.GetString("Square", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Groups Starting Step.
+        /// </summary>
+        internal static string StartGroupsFrom {
+            get {
+                return ResourceManager.GetString("StartGroupsFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start Offset.
+        /// </summary>
+        internal static string StartOffset {
+            get {
+                return ResourceManager.GetString("StartOffset", resourceCulture);
             }
         }
         
@@ -2256,6 +6000,150 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Basic.
+        /// </summary>
+        internal static string SurfaceFinishBasic {
+            get {
+                return ResourceManager.GetString("SurfaceFinishBasic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Material Removal Prohibited.
+        /// </summary>
+        internal static string SurfaceFinishMaterialRemovalProhibited {
+            get {
+                return ResourceManager.GetString("SurfaceFinishMaterialRemovalProhibited", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Material Removal Required.
+        /// </summary>
+        internal static string SurfaceFinishMaterialRemovalRequired {
+            get {
+                return ResourceManager.GetString("SurfaceFinishMaterialRemovalRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show All-Around Symbol.
+        /// </summary>
+        internal static string SurfaceFinishShowAllAroundSymbol {
+            get {
+                return ResourceManager.GetString("SurfaceFinishShowAllAroundSymbol", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Template.
+        /// </summary>
+        internal static string SurfaceFinishTemplate {
+            get {
+                return ResourceManager.GetString("SurfaceFinishTemplate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Free.
+        /// </summary>
+        internal static string SymbolAttachmentFree {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentFree", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Attachment Method.
+        /// </summary>
+        internal static string SymbolAttachmentMethodChanged {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentMethodChanged", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Attachment Method.
+        /// </summary>
+        internal static string SymbolAttachmentMethodPropertyName {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentMethodPropertyName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Origin Only.
+        /// </summary>
+        internal static string SymbolAttachmentOriginOnly {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentOriginOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Perpendicular, Automatic Flip.
+        /// </summary>
+        internal static string SymbolAttachmentPerpendicularAutomaticFlip {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentPerpendicularAutomaticFlip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Perpendicular, Manual Flip.
+        /// </summary>
+        internal static string SymbolAttachmentPerpendicularManualFlip {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentPerpendicularManualFlip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Columns.
+        /// </summary>
+        internal static string TableColumns {
+            get {
+                return ResourceManager.GetString("TableColumns", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Column Width.
+        /// </summary>
+        internal static string TableColumnsWidth {
+            get {
+                return ResourceManager.GetString("TableColumnsWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rows.
+        /// </summary>
+        internal static string TableRows {
+            get {
+                return ResourceManager.GetString("TableRows", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Row Height.
+        /// </summary>
+        internal static string TableRowsHeight {
+            get {
+                return ResourceManager.GetString("TableRowsHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Text Height.
+        /// </summary>
+        internal static string TextHeight {
+            get {
+                return ResourceManager.GetString("TextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Text.
         /// </summary>
         internal static string TextType {
@@ -2274,6 +6162,132 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to This Face.
+        /// </summary>
+        internal static string ThisFace {
+            get {
+                return ResourceManager.GetString("ThisFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle Projected View Label.
+        /// </summary>
+        internal static string ToggleShowProjectedViewLabel {
+            get {
+                return ResourceManager.GetString("ToggleShowProjectedViewLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle Projection Arrow.
+        /// </summary>
+        internal static string ToggleShowProjectionArrow {
+            get {
+                return ResourceManager.GetString("ToggleShowProjectionArrow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle View Space Annotations.
+        /// </summary>
+        internal static string ToggleShowViewSpaceAnnotations {
+            get {
+                return ResourceManager.GetString("ToggleShowViewSpaceAnnotations", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle Original Symbol Color.
+        /// </summary>
+        internal static string ToggleUseOriginalColor {
+            get {
+                return ResourceManager.GetString("ToggleUseOriginalColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Total Section.
+        /// </summary>
+        internal static string TotalCrossSection {
+            get {
+                return ResourceManager.GetString("TotalCrossSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Total Mates Generated.
+        /// </summary>
+        internal static string TotalMatesGenerated {
+            get {
+                return ResourceManager.GetString("TotalMatesGenerated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Points Generated.
+        /// </summary>
+        internal static string TotalPointsGenerated {
+            get {
+                return ResourceManager.GetString("TotalPointsGenerated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Affiliated with {0}.
+        /// </summary>
+        internal static string TracelineAffiliatedWith {
+            get {
+                return ResourceManager.GetString("TracelineAffiliatedWith", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Affiliation with {0}.
+        /// </summary>
+        internal static string TracelineChangeAffiliation {
+            get {
+                return ResourceManager.GetString("TracelineChangeAffiliation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Configurations.
+        /// </summary>
+        internal static string TracelineConfigurationsAffiliation {
+            get {
+                return ResourceManager.GetString("TracelineConfigurationsAffiliation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Triangular.
+        /// </summary>
+        internal static string Triangular {
+            get {
+                return ResourceManager.GetString("Triangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type.
+        /// </summary>
+        internal static string TypeProperty {
+            get {
+                return ResourceManager.GetString("TypeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Use Original Symbol Color.
+        /// </summary>
+        internal static string UseOriginalColorInInserts {
+            get {
+                return ResourceManager.GetString("UseOriginalColorInInserts", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Varies.
         /// </summary>
         internal static string Varies {
@@ -2283,11 +6297,452 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Vertical Alignment.
+        /// </summary>
+        internal static string VerticalAlignment {
+            get {
+                return ResourceManager.GetString("VerticalAlignment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bottom.
+        /// </summary>
+        internal static string VerticalAlignmentBottom {
+            get {
+                return ResourceManager.GetString("VerticalAlignmentBottom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Center.
+        /// </summary>
+        internal static string VerticalAlignmentCenter {
+            get {
+                return ResourceManager.GetString("VerticalAlignmentCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Top.
+        /// </summary>
+        internal static string VerticalAlignmentTop {
+            get {
+                return ResourceManager.GetString("VerticalAlignmentTop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to View Space.
+        /// </summary>
+        internal static string ViewSpace {
+            get {
+                return ResourceManager.GetString("ViewSpace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Watertight.
+        /// </summary>
+        internal static string Watertight {
+            get {
+                return ResourceManager.GetString("Watertight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string WeldDisplayName {
+            get {
+                return ResourceManager.GetString("WeldDisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intermittence.
+        /// </summary>
+        internal static string WeldIntermitanceParams {
+            get {
+                return ResourceManager.GetString("WeldIntermitanceParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Angular.
+        /// </summary>
+        internal static string WeldParamIntermittentIsAngular {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentIsAngular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is at Center.
+        /// </summary>
+        internal static string WeldParamIntermittentIsAtCenter {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentIsAtCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intermittent Length.
+        /// </summary>
+        internal static string WeldParamIntermittentLength {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Welds.
+        /// </summary>
+        internal static string WeldParamIntermittentNWelds {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentNWelds", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pitch.
+        /// </summary>
+        internal static string WeldParamIntermittentPitch {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentPitch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Intermittent.
+        /// </summary>
+        internal static string WeldParamIsIntermittent {
+            get {
+                return ResourceManager.GetString("WeldParamIsIntermittent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Length.
+        /// </summary>
+        internal static string WeldParamLength {
+            get {
+                return ResourceManager.GetString("WeldParamLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mass.
+        /// </summary>
+        internal static string WeldParamMass {
+            get {
+                return ResourceManager.GetString("WeldParamMass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Wires.
+        /// </summary>
+        internal static string WeldParamNumberOfWires {
+            get {
+                return ResourceManager.GetString("WeldParamNumberOfWires", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rod Length.
+        /// </summary>
+        internal static string WeldParamRodLength {
+            get {
+                return ResourceManager.GetString("WeldParamRodLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Weld.
+        /// </summary>
+        internal static string WeldParams {
+            get {
+                return ResourceManager.GetString("WeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sequence Id.
+        /// </summary>
+        internal static string WeldParamSequenceId {
+            get {
+                return ResourceManager.GetString("WeldParamSequenceId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size 1.
+        /// </summary>
+        internal static string WeldParamSize1 {
+            get {
+                return ResourceManager.GetString("WeldParamSize1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size 2.
+        /// </summary>
+        internal static string WeldParamSize2 {
+            get {
+                return ResourceManager.GetString("WeldParamSize2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Time.
+        /// </summary>
+        internal static string WeldParamTime {
+            get {
+                return ResourceManager.GetString("WeldParamTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Weld Type.
+        /// </summary>
+        internal static string WeldParamType {
+            get {
+                return ResourceManager.GetString("WeldParamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Volume.
+        /// </summary>
+        internal static string WeldParamVolume {
+            get {
+                return ResourceManager.GetString("WeldParamVolume", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string Width {
+            get {
+                return ResourceManager.GetString("Width", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Wireframe.
+        /// </summary>
+        internal static string Wireframe {
+            get {
+                return ResourceManager.GetString("Wireframe", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X.
+        /// </summary>
+        internal static string X {
+            get {
+                return ResourceManager.GetString("X", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Axis Label.
+        /// </summary>
+        internal static string XAxisName {
+            get {
+                return ResourceManager.GetString("XAxisName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Negative Prefix.
+        /// </summary>
+        internal static string XNegativeAxisPrefix {
+            get {
+                return ResourceManager.GetString("XNegativeAxisPrefix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Negative Suffix.
+        /// </summary>
+        internal static string XNegativeSuffix {
+            get {
+                return ResourceManager.GetString("XNegativeSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Positive Prefix.
+        /// </summary>
+        internal static string XPositiveAxisPrefix {
+            get {
+                return ResourceManager.GetString("XPositiveAxisPrefix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Positive Suffix.
+        /// </summary>
+        internal static string XPositiveSuffix {
+            get {
+                return ResourceManager.GetString("XPositiveSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Spacing.
+        /// </summary>
+        internal static string XSpacing {
+            get {
+                return ResourceManager.GetString("XSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Zero Suffix.
+        /// </summary>
+        internal static string XZeroSuffix {
+            get {
+                return ResourceManager.GetString("XZeroSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y.
+        /// </summary>
+        internal static string Y {
+            get {
+                return ResourceManager.GetString("Y", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Axis Label.
+        /// </summary>
+        internal static string YAxisName {
+            get {
+                return ResourceManager.GetString("YAxisName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Yes.
         /// </summary>
         internal static string Yes {
             get {
                 return ResourceManager.GetString("Yes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Negative Prefix.
+        /// </summary>
+        internal static string YNegativeAxisPrefix {
+            get {
+                return ResourceManager.GetString("YNegativeAxisPrefix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Negative Suffix.
+        /// </summary>
+        internal static string YNegativeSuffix {
+            get {
+                return ResourceManager.GetString("YNegativeSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Positive Prefix.
+        /// </summary>
+        internal static string YPositiveAxisPrefix {
+            get {
+                return ResourceManager.GetString("YPositiveAxisPrefix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Positive Suffix.
+        /// </summary>
+        internal static string YPositiveSuffix {
+            get {
+                return ResourceManager.GetString("YPositiveSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Spacing.
+        /// </summary>
+        internal static string YSpacing {
+            get {
+                return ResourceManager.GetString("YSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Zero Suffix.
+        /// </summary>
+        internal static string YZeroSuffix {
+            get {
+                return ResourceManager.GetString("YZeroSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Z Axis Label.
+        /// </summary>
+        internal static string ZAxisName {
+            get {
+                return ResourceManager.GetString("ZAxisName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Z Negative Prefix.
+        /// </summary>
+        internal static string ZNegativeAxisPrefix {
+            get {
+                return ResourceManager.GetString("ZNegativeAxisPrefix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Z Negative Suffix.
+        /// </summary>
+        internal static string ZNegativeSuffix {
+            get {
+                return ResourceManager.GetString("ZNegativeSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Z Positive Prefix.
+        /// </summary>
+        internal static string ZPositiveAxisPrefix {
+            get {
+                return ResourceManager.GetString("ZPositiveAxisPrefix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Z Positive Suffix.
+        /// </summary>
+        internal static string ZPositiveSuffix {
+            get {
+                return ResourceManager.GetString("ZPositiveSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Z Zero Suffix.
+        /// </summary>
+        internal static string ZZeroSuffix {
+            get {
+                return ResourceManager.GetString("ZZeroSuffix", resourceCulture);
             }
         }
     }
