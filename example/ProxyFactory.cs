@@ -24,6 +24,18 @@ namespace OblaLio.Example
             AddProxy<IBeam>(selected, proxies, items => new BeamPropertiesProxy(items, true));
             AddProxy<ISketchCurve>(selected, proxies, items => new SketchCurvePropertiesProxy(items, true));
             AddProxy<ISheetMetalJunction>(selected, proxies, items => new SheetMetalBendPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalBead>(selected, proxies, items => new SheetMetalBeadPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalBendRelief>(selected, proxies, items => new SheetMetalBendReliefPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalCornerRelief>(selected, proxies, items => new SheetMetalCornerReliefPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalForm>(selected, proxies, items => new SheetMetalFormPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalGusset>(selected, proxies, items => new SheetMetalGussetPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalHem>(selected, proxies, items => new SheetMetalHemPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalHinge>(selected, proxies, items => new SheetMetalHingePropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalJoggle>(selected, proxies, items => new SheetMetalJogglePropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalMarker>(selected, proxies, items => new SheetMetalMarkerPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalNotch>(selected, proxies, items => new SheetMetalNotchPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalPanelBend>(selected, proxies, items => new SheetMetalPanelBendPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<ISheetMetalTab>(selected, proxies, items => new SheetMetalTabPropertiesProxy(UserInterface.Session.Current, items, true));
             return proxies.ToArray();
         }
 

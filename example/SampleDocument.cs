@@ -93,6 +93,103 @@ namespace OblaLio.Example
             fold.Relief.Type = SheetMetalBendReliefType.Square;
             fold.Relief.ReliefDepth = 0.002;
             fold.Relief.Width = 0.0015;
+            // Sheet-metal features of the bracket (the bends' reliefs are listed after their junctions).
+            foreach (string name in new[] { "Bead 1", "Bead 2" })
+            {
+                var bead = new SheetMetalBead(document, name, bracket, SheetMetalBeadType.Circular);
+                bead.SetParameter(SheetMetalBeadParameterType.Radius, 0.002);
+                bead.SetParameter(SheetMetalBeadParameterType.Height, 0.001);
+                bead.SetParameter(SheetMetalBeadParameterType.RoundRadius, 0.0005);
+            }
+            foreach (string name in new[] { "Corner Relief 1", "Corner Relief 2" })
+            {
+                var cornerRelief = new SheetMetalCornerRelief(document, name, bracket, SheetMetalCornerReliefType.Circular, SheetMetalReliefReferenceType.Corner);
+                cornerRelief.SetParameter(SheetMetalCornerReliefParameterType.Offset, 0.0005);
+                cornerRelief.SetParameter(SheetMetalCornerReliefParameterType.Diameter, 0.003);
+            }
+            var flatCorner = new SheetMetalCornerRelief(document, "Corner Relief 3 (2D)", bracket, SheetMetalCornerReliefType.Rectangular, SheetMetalReliefReferenceType.Middle) { Is2DCorner = true };
+            flatCorner.SetParameter(SheetMetalCornerReliefParameterType.L1, 0.002);
+            flatCorner.SetParameter(SheetMetalCornerReliefParameterType.L2, 0.003);
+            new SheetMetalCornerRelief(document, "Corner Relief 4 (custom)", bracket, SheetMetalCornerReliefType.Custom, SheetMetalReliefReferenceType.Corner);
+            foreach (string name in new[] { "Flange Form 1", "Flange Form 2" })
+            {
+                var flange = new SheetMetalForm(document, name, bracket, SheetMetalFormType.ComplexFlangeForm, SheetMetalFormShape.Library);
+                flange.SetParameter(SheetMetalFormParameterType.FlangeExtension, 0.01);
+                flange.SetParameter(SheetMetalFormParameterType.InnerRadius, 0.001);
+                flange.SetParameter(SheetMetalFormParameterType.BendAngle, Math.PI / 2);
+            }
+            foreach (string name in new[] { "Tapped Form 1", "Tapped Form 2" })
+            {
+                var tapped = new SheetMetalForm(document, name, bracket, SheetMetalFormType.CutoutForm, SheetMetalFormShape.Library);
+                tapped.SetParameter(SheetMetalFormParameterType.OuterRadius, 0.004);
+                tapped.SetParameter(SheetMetalFormParameterType.Depth, 0.002);
+                tapped.SetParameter(SheetMetalFormParameterType.Rotation, 0);
+                tapped.SetParameter(SheetMetalFormParameterType.ThreadSize, new SheetMetalObjectStringParameterValue("M4"));
+            }
+            foreach (string name in new[] { "Gusset 1", "Gusset 2" })
+            {
+                var gusset = new SheetMetalGusset(document, name, bracket, SheetMetalGussetType.Basic);
+                gusset.SetParameter(SheetMetalGussetParameterType.Angle, Math.PI / 4);
+                gusset.SetParameter(SheetMetalGussetParameterType.Depth, 0.008);
+                gusset.SetParameter(SheetMetalGussetParameterType.Width, 0.005);
+                gusset.SetParameter(SheetMetalGussetParameterType.RoundRadius, 0.001);
+            }
+            var roundGusset = new SheetMetalGusset(document, "Gusset 3 (cylindrical)", bracket, SheetMetalGussetType.Cylindrical);
+            roundGusset.SetParameter(SheetMetalGussetParameterType.Angle, Math.PI / 4);
+            roundGusset.SetParameter(SheetMetalGussetParameterType.Depth, 0.008);
+            roundGusset.SetParameter(SheetMetalGussetParameterType.Radius, 0.003);
+            foreach (string name in new[] { "Hem 1", "Hem 2" })
+            {
+                var hem = new SheetMetalHem(document, name, bracket, SheetMetalHemType.SimpleHem);
+                hem.SetParameter(SheetMetalHemParameterType.Length, 0.006);
+                hem.SetParameter(SheetMetalHemParameterType.Gap, 0.0005);
+            }
+            var rolledHem = new SheetMetalHem(document, "Hem 3 (continuous)", bracket, SheetMetalHemType.Rolled) { IsContinuous = true };
+            rolledHem.SetParameter(SheetMetalHemParameterType.Gap, 0.002);
+            rolledHem.SetParameter(SheetMetalHemParameterType.RadialHoleDiameter, 0.003);
+            foreach (string name in new[] { "Hinge 1", "Hinge 2" })
+            {
+                var hinge = new SheetMetalHinge(document, name, bracket);
+                hinge.SetParameter(SheetMetalHingeParameterType.PinDiameter, 0.003);
+                hinge.SetParameter(SheetMetalHingeParameterType.Pitch, 0.02);
+                hinge.SetParameter(SheetMetalHingeParameterType.KnuckleLength, 0.008);
+                hinge.SetParameter(SheetMetalHingeParameterType.EndPlay, 0.0005);
+                hinge.SetParameter(SheetMetalHingeParameterType.PaintClearance, 0.0001);
+            }
+            new SheetMetalJoggle(document, "Joggle 1", bracket, 0.003, Math.PI / 4, 0.001);
+            new SheetMetalJoggle(document, "Joggle 2", bracket, 0.003, Math.PI / 4, 0.001);
+            new SheetMetalJoggle(document, "Joggle 3 (sharp)", bracket, 0.002, Math.PI / 2, null);
+            new SheetMetalMarker(document, "Marker 1", bracket);
+            new SheetMetalMarker(document, "Marker 2", bracket);
+            foreach (string name in new[] { "Notch 1", "Notch 2" })
+            {
+                var notch = new SheetMetalNotch(document, name, bracket, SheetMetalNotchType.Rectangular);
+                notch.SetParameter(SheetMetalNotchParameterType.ReliefWidth, 0.002);
+                notch.SetParameter(SheetMetalNotchParameterType.ReliefL1, 0.001);
+                notch.SetParameter(SheetMetalNotchParameterType.ReliefL2, 0.0015);
+            }
+            new SheetMetalNotch(document, "Notch 3 (radius)", bracket, SheetMetalNotchType.Radius).SetParameter(SheetMetalNotchParameterType.Radius, 0.001);
+            foreach (string name in new[] { "Panel Bend 1", "Panel Bend 2" })
+            {
+                var panelBend = new SheetMetalPanelBend(document, name, bracket);
+                panelBend.SetParameter(SheetMetalPanelBendParameterType.Angle, Math.PI / 2);
+                panelBend.SetParameter(SheetMetalPanelBendParameterType.Radius, 0.001);
+                panelBend.SetParameter(SheetMetalPanelBendParameterType.Height, 0.015);
+                panelBend.SetParameter(SheetMetalPanelBendParameterType.FlatLength, 0.04);
+            }
+            foreach (string name in new[] { "Tab 1", "Tab 2", "Tab 3 (T-tab)" })
+            {
+                bool tTab = name == "Tab 3 (T-tab)";
+                var tab = new SheetMetalTab(document, name, bracket, tTab ? SheetMetalTabType.Straight : SheetMetalTabType.Beveled,
+                    tTab ? SheetMetalTabOverlap.Full : SheetMetalTabOverlap.PartialTwoSided, new Frame(y), new Frame(tTab ? y : z)) { IsTTab = tTab };
+                tab.SetParameter(SheetMetalTabParameterType.Length, 0.01);
+                tab.SetParameter(SheetMetalTabParameterType.Space, 0.02);
+                tab.SetParameter(SheetMetalTabParameterType.Clearance1, 0.0002);
+                tab.SetParameter(SheetMetalTabParameterType.Height, 0.005);
+                tab.SetParameter(SheetMetalTabParameterType.Clearance2, 0.0003);
+                tab.SetParameter(SheetMetalTabParameterType.RoundRadius, 0.001);
+                tab.SetParameter(SheetMetalTabParameterType.ChamferDistance, 0.0005);
+            }
             return document;
         }
     }

@@ -7,7 +7,6 @@ using OblaLio.Geometry;
 using OblaLio.Graphics;
 using OblaLio.Modeler;
 using OblaLio.Numeric;
-using OblaLio.Point;
 using OblaLio.SheetMetal;
 using OblaLio.UserInterface;
 

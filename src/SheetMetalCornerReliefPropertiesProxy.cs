@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 
 using OblaLio.Collections;
 using OblaLio.Commands.SheetMetal;

@@ -846,7 +846,7 @@ namespace OblaLio
             double? value;
             forms.TryGetCommonValue( formOcc => {
 
-                if( formOcc.Type != SheetMetalFormType.BendForm )
+                if( formOcc.Type != SheetMetalFormType.ComplexFlangeForm )
                     return null;
 
                 ISheetMetalObjectParameterValue param;
@@ -869,7 +869,7 @@ namespace OblaLio
                     double bendDeduction;
                     // With no override, the allowance is computed from the form's bend angle and
                     // the part thickness. The Math.PI / 2 and null arguments are passed as they
-                    // stand. Forms that are not BendForm contribute null.
+                    // stand. Forms that are not ComplexFlangeForm contribute null.
                     if( SheetMetalBendGeometry.ComputeBendAllowance( behavior, Math.PI / 2, null, angle, thickness, out bendAllowance, out bendDeduction ) )
                         return ( double? ) bendAllowance;
                 }

@@ -236,7 +236,19 @@ namespace OblaLio.Collections
             return new List<T> { item };
         }
 
-        public static bool IsEmpty<T>(ICollection<T> items)
+        /// <summary>A new collection holding the one item.</summary>
+        public static ICollection<T> Collection<T>(this T item)
+        {
+            return new List<T> { item };
+        }
+
+        /// <summary>True with the value when there are items and every one gives the same value, not null.</summary>
+        public static bool TryGetCommonNonNullValue<T, TValue>(this IEnumerable<T> items, Func<T, TValue> getValue, out TValue value) where TValue : class
+        {
+            return items.TryGetCommonValue(getValue, out value) && value != null;
+        }
+
+        public static bool IsEmpty<T>(this ICollection<T> items)
         {
             return items == null || items.Count == 0;
         }

@@ -100,9 +100,17 @@ namespace OblaLio.Geometry
         public const double AngleAccuracy = 1e-6;
         public const double DoubleAccuracy = 1e-12;
 
+        /// <summary>How far apart, in metres, two values the host fits to each other may lie.</summary>
+        public const double FitTolerance = 1e-6;
+
         public static bool LengthIsPositive(double length)
         {
             return length > LengthAccuracy;
+        }
+
+        public static bool LengthIsNegative(double length)
+        {
+            return length < -LengthAccuracy;
         }
 
         public static bool AngleIsPositive(double angle)

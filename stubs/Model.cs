@@ -63,7 +63,7 @@ namespace OblaLio
     public static class Occurrence
     {
         /// <summary>The master of an occurrence, or the object itself.</summary>
-        public static T GetMaster<T>(T eval) where T : class
+        public static T GetMaster<T>(this T eval) where T : class
         {
             var occurrence = eval as IOccurrence;
             return occurrence == null ? eval : (T)occurrence.Master;

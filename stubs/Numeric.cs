@@ -93,6 +93,12 @@ namespace OblaLio.Numeric
                 Decimals = decimals;
             }
 
+            /// <summary>The last flag asks for inch lengths as fractions; the stand-in writes decimals only.</summary>
+            public FormatOptions(bool allowNegative, bool showPlus, bool trimZeros, int decimals, bool fractions)
+                : this(allowNegative, showPlus, trimZeros, decimals)
+            {
+            }
+
             public bool AllowNegative { get; private set; }
 
             public bool ShowPlus { get; private set; }

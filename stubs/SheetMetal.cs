@@ -69,7 +69,10 @@ namespace OblaLio
         LaserEdge,
         LaserSymmetric,
         Watertight,
-        Punch
+        Punch,
+        Custom,
+        DatumCorner,
+        BendAdjacent
     }
 
     public enum SheetMetalReliefReferenceType
@@ -82,7 +85,8 @@ namespace OblaLio
     {
         Basic,
         Flat,
-        Cylindrical
+        Cylindrical,
+        Unknown
     }
 
     /// <summary>The sheet-metal settings of a part.</summary>
@@ -120,7 +124,7 @@ namespace OblaLio
     }
 
     /// <summary>The relief cut at the ends of a bend.</summary>
-    public interface ISheetMetalBendRelief : IEvaluation
+    public interface ISheetMetalBendRelief : ISheetMetalObjectWithParameters<SheetMetalBendReliefParameterType>
     {
         SheetMetalBendReliefType Type { get; }
 
@@ -132,9 +136,11 @@ namespace OblaLio
     }
 
     /// <summary>A formed feature of a sheet-metal part, whose values are kept as parameters.</summary>
-    public interface ISheetMetalForm : IEvaluation
+    public interface ISheetMetalForm : ISheetMetalObjectWithParameters<SheetMetalFormParameterType>
     {
         SheetMetalFormType Type { get; }
+
+        SheetMetalFormShape Shape { get; }
 
         new IPart Parent { get; }
 
@@ -158,7 +164,7 @@ namespace OblaLio
             outerFace = new NominalFace(this, new Cylinder(innerRadius + Thickness));
             FirstEdge = new Edge();
             FirstEdge.NominalEdge = new NominalEdge(this, FirstEdge);
-            Relief = new SheetMetalBendRelief(this);
+            Relief = new SheetMetalBendRelief(document, name + " Relief", this);
         }
 
         public SheetMetalJunctionType Type { get; set; }
@@ -223,7 +229,7 @@ namespace OblaLio
 
     /// <summary>
     /// Base of the stand-in's objects that belong to another one and are not listed in the
-    /// document by themselves (bend faces, edges, reliefs): they go when their owner goes.
+    /// document by themselves (bend faces, edges): they go when their owner goes.
     /// </summary>
     public abstract class OwnedEvaluation : IEvaluation
     {
@@ -259,11 +265,32 @@ namespace OblaLio
         }
     }
 
-    public class SheetMetalBendRelief : OwnedEvaluation, ISheetMetalBendRelief
+    /// <summary>
+    /// The relief of a junction, listed in the document after it and deleted with it. Its
+    /// parameters are those its type takes: a square relief has a width and a depth, a rounded
+    /// one a radius too, a circular one a radius, a smooth one a depth; a rip and no relief none.
+    /// </summary>
+    public class SheetMetalBendRelief : Evaluation, ISheetMetalBendRelief
     {
-        public SheetMetalBendRelief(IEvaluation owner)
-            : base(owner)
+        public SheetMetalBendRelief(Document document, string name, ISheetMetalJunction junction)
+            : base(document, name)
         {
+            Parent = junction;
+        }
+
+        public IReadOnlyDictionary<SheetMetalBendReliefParameterType, ISheetMetalObjectParameterValue> Parameters
+        {
+            get
+            {
+                var parameters = new Dictionary<SheetMetalBendReliefParameterType, ISheetMetalObjectParameterValue>();
+                if (Type == SheetMetalBendReliefType.Rounded || Type == SheetMetalBendReliefType.Circular)
+                    parameters.Add(SheetMetalBendReliefParameterType.Radius, new SheetMetalObjectLengthParameterValue(Radius));
+                if (Type == SheetMetalBendReliefType.Square || Type == SheetMetalBendReliefType.Rounded)
+                    parameters.Add(SheetMetalBendReliefParameterType.Width, new SheetMetalObjectLengthParameterValue(Width));
+                if (Type == SheetMetalBendReliefType.Square || Type == SheetMetalBendReliefType.Rounded || Type == SheetMetalBendReliefType.Smooth)
+                    parameters.Add(SheetMetalBendReliefParameterType.Depth, new SheetMetalObjectLengthParameterValue(ReliefDepth));
+                return parameters;
+            }
         }
 
         public SheetMetalBendReliefType Type { get; set; }
@@ -346,13 +373,36 @@ namespace OblaLio.SheetMetal
 
     public enum SheetMetalFormType
     {
-        BendForm
+        ComplexFlangeForm,
+        CutoutForm,
+        AttachedForm
+    }
+
+    /// <summary>Where a form's shape comes from: the host's form library.</summary>
+    public enum SheetMetalFormShape
+    {
+        Library
     }
 
     public enum SheetMetalFormParameterType
     {
-        OverrideBendAllowance,
-        BendAngle
+        OuterRadius,
+        Depth,
+        Width,
+        Spacing,
+        CutoutDistance,
+        OffsetOne,
+        OffsetTwo,
+        FlangeExtension,
+        DetailAboveLength,
+        DetailBelowLength,
+        InnerRadius,
+        Height,
+        Rotation,
+        ThreadSize,
+        BendAngle,
+        BendAllowance,
+        OverrideBendAllowance
     }
 
     public interface ISheetMetalObjectParameterValue
@@ -362,6 +412,9 @@ namespace OblaLio.SheetMetal
     public interface ISheetMetalObjectNumericParameterValue : ISheetMetalObjectParameterValue
     {
         double Value { get; }
+
+        /// <summary>The value as the units show it.</summary>
+        string Format(IUnits units);
     }
 
     /// <summary>A value given either as a length or as a ratio of the sheet thickness.</summary>
@@ -593,7 +646,7 @@ namespace OblaLio.Commands.SheetMetal
     /// <summary>The relief values to change; a null part is left as it is.</summary>
     public class SheetMetalBendReliefInfo
     {
-        public static SheetMetalBendReliefInfo Create(SheetMetalBendReliefType? type)
+        public static SheetMetalBendReliefInfo Create(SheetMetalBendReliefType? type = null)
         {
             return new SheetMetalBendReliefInfo { Type = type };
         }
@@ -632,7 +685,7 @@ namespace OblaLio.Commands.SheetMetal
         {
         }
 
-        public void Apply()
+        public virtual void Apply()
         {
             foreach (ISheetMetalJunction junction in junctions)
                 Modify((SheetMetalJunction)Occurrence.GetMaster(junction));
@@ -712,6 +765,21 @@ namespace OblaLio.Commands.SheetMetal
     public class ModifySheetMetalBendDeductionCommand : ModifySheetMetalPropertiesCommand
     {
         private readonly double? bendDeduction;
+        private readonly ICollection<ISheetMetalBase> features = EmptyCollection<ISheetMetalBase>.Default;
+
+        /// <summary>Overrides the bend deduction of hems, hinges or joggles; null goes back to the computed one.</summary>
+        public ModifySheetMetalBendDeductionCommand(InteractionWindow window, ICollection<ISheetMetalBase> features, double? bendDeduction)
+            : this(window, EmptyCollection<ISheetMetalJunction>.Default, bendDeduction)
+        {
+            this.features = features;
+        }
+
+        public override void Apply()
+        {
+            base.Apply();
+            foreach (ISheetMetalBase feature in features)
+                ((ISheetMetalBendOverrides)Occurrence.GetMaster(feature)).BendDeductionOverride = bendDeduction;
+        }
 
         /// <summary>Overrides the bend allowance with the one that gives this deduction; null goes back to the computed one.</summary>
         public ModifySheetMetalBendDeductionCommand(InteractionWindow window, ICollection<ISheetMetalJunction> junctions, double? bendDeduction)
@@ -832,6 +900,12 @@ namespace OblaLio.Commands.SheetMetal
             this.info = info;
         }
 
+        /// <summary>Changes the reliefs, through the junctions they belong to.</summary>
+        public ModifySheetMetalBendReliefCommand(InteractionWindow window, ICollection<ISheetMetalBendRelief> reliefs, SheetMetalBendReliefInfo info)
+            : this(window, reliefs.Select(relief => (ISheetMetalJunction)relief.Parent).ToList(), info)
+        {
+        }
+
         protected override void Modify(SheetMetalJunction junction)
         {
             SheetMetalBendRelief relief = junction.Relief;
@@ -928,6 +1002,7 @@ namespace OblaLio.Commands.SheetMetal
         protected override void Modify(SheetMetalJunction junction)
         {
             junction.Delete();
+            junction.Relief.Delete();
         }
     }
 }
@@ -942,6 +1017,12 @@ namespace OblaLio
         public static void LogSevereConversionError(object value, Type type, CultureInfo culture, Exception ex)
         {
             Trace.TraceError("Cannot convert '{0}' to {1} ({2}): {3}", value, type, culture, ex);
+        }
+
+        /// <summary>The value as its type converter writes it for the invariant culture; an enum value's name.</summary>
+        public static string ConvertToInvariantString(object value)
+        {
+            return System.ComponentModel.TypeDescriptor.GetConverter(value).ConvertToInvariantString(value);
         }
     }
 }

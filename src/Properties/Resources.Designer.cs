@@ -1239,6 +1239,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Bead Parameter.
+        /// </summary>
+        internal static string ChangeBeadParameter {
+            get {
+                return ResourceManager.GetString("ChangeBeadParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Color.
         /// </summary>
         internal static string ChangeColor {
@@ -1257,11 +1266,56 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Corner Relief Parameter.
+        /// </summary>
+        internal static string ChangeCornerReliefParameter {
+            get {
+                return ResourceManager.GetString("ChangeCornerReliefParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Feedrate.
         /// </summary>
         internal static string ChangeFeedrate {
             get {
                 return ResourceManager.GetString("ChangeFeedrate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Form Parameter.
+        /// </summary>
+        internal static string ChangeFormParameter {
+            get {
+                return ResourceManager.GetString("ChangeFormParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Gusset Parameter.
+        /// </summary>
+        internal static string ChangeGussetParameter {
+            get {
+                return ResourceManager.GetString("ChangeGussetParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hem Parameter.
+        /// </summary>
+        internal static string ChangeHemParameter {
+            get {
+                return ResourceManager.GetString("ChangeHemParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hinge Parameter.
+        /// </summary>
+        internal static string ChangeHingeParameter {
+            get {
+                return ResourceManager.GetString("ChangeHingeParameter", resourceCulture);
             }
         }
         
@@ -1293,11 +1347,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Notch Parameter.
+        /// </summary>
+        internal static string ChangeNotchParameter {
+            get {
+                return ResourceManager.GetString("ChangeNotchParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Number of Sides.
         /// </summary>
         internal static string ChangeNumberOfSides {
             get {
                 return ResourceManager.GetString("ChangeNumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Panel Bend Parameter.
+        /// </summary>
+        internal static string ChangePanelBendParameter {
+            get {
+                return ResourceManager.GetString("ChangePanelBendParameter", resourceCulture);
             }
         }
         
@@ -1316,6 +1388,24 @@ namespace OblaLio.Properties {
         internal static string ChangeProperty {
             get {
                 return ResourceManager.GetString("ChangeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Radius.
+        /// </summary>
+        internal static string ChangeRadius {
+            get {
+                return ResourceManager.GetString("ChangeRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bead Type.
+        /// </summary>
+        internal static string ChangeSheetMetalBeadType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBeadType", resourceCulture);
             }
         }
         
@@ -1392,6 +1482,96 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Gusset Type.
+        /// </summary>
+        internal static string ChangeSheetMetalGussetType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalGussetType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hem Bend Allowance.
+        /// </summary>
+        internal static string ChangeSheetMetalHemBendAllowance {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalHemBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hem Bend Deduction.
+        /// </summary>
+        internal static string ChangeSheetMetalHemBendDeduction {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalHemBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hem Type.
+        /// </summary>
+        internal static string ChangeSheetMetalHemType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalHemType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hinge Bend Allowance.
+        /// </summary>
+        internal static string ChangeSheetMetalHingeBendAllowance {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalHingeBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hinge Bend Deduction.
+        /// </summary>
+        internal static string ChangeSheetMetalHingeBendDeduction {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalHingeBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Joggle Angle.
+        /// </summary>
+        internal static string ChangeSheetMetalJoggleAngle {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJoggleAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Joggle Bend Allowance.
+        /// </summary>
+        internal static string ChangeSheetMetalJoggleBendAllowance {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJoggleBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Joggle Bend Deduction.
+        /// </summary>
+        internal static string ChangeSheetMetalJoggleBendDeduction {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJoggleBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Joggle Radius.
+        /// </summary>
+        internal static string ChangeSheetMetalJoggleRadius {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJoggleRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Junction Gap.
         /// </summary>
         internal static string ChangeSheetMetalJunctionGap {
@@ -1410,6 +1590,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Notch Type.
+        /// </summary>
+        internal static string ChangeSheetMetalNotchType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalNotchType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Overlap Proportion.
         /// </summary>
         internal static string ChangeSheetMetalOverlapProportion {
@@ -1419,11 +1608,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Relief 2D Corner.
+        /// </summary>
+        internal static string ChangeSheetMetalRelief2DCorner {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalRelief2DCorner", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Relief Reference.
+        /// </summary>
+        internal static string ChangeSheetMetalReliefReference {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalReliefReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Relief Type.
+        /// </summary>
+        internal static string ChangeSheetMetalReliefType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalReliefType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Vee Die Width.
         /// </summary>
         internal static string ChangeSheetMetalVeeDieWidth {
             get {
                 return ResourceManager.GetString("ChangeSheetMetalVeeDieWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Tab Parameter.
+        /// </summary>
+        internal static string ChangeTabParameter {
+            get {
+                return ResourceManager.GetString("ChangeTabParameter", resourceCulture);
             }
         }
         
@@ -1581,6 +1806,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Diameter.
+        /// </summary>
+        internal static string Diameter {
+            get {
+                return ResourceManager.GetString("Diameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to .
         /// </summary>
         internal static string EmptyHelp {
@@ -1653,6 +1887,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Flat Length.
+        /// </summary>
+        internal static string FlatLength {
+            get {
+                return ResourceManager.GetString("FlatLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to No Flatten.
         /// </summary>
         internal static string FlattenFormTypeNoFlatten {
@@ -1680,6 +1923,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Full.
+        /// </summary>
+        internal static string Full {
+            get {
+                return ResourceManager.GetString("Full", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Full Overlap.
         /// </summary>
         internal static string FullOverlap {
@@ -1689,11 +1941,65 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Gap.
+        /// </summary>
+        internal static string Gap {
+            get {
+                return ResourceManager.GetString("Gap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Hatch.
         /// </summary>
         internal static string Hatch {
             get {
                 return ResourceManager.GetString("Hatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string Height {
+            get {
+                return ResourceManager.GetString("Height", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rolled.
+        /// </summary>
+        internal static string HemRolled {
+            get {
+                return ResourceManager.GetString("HemRolled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Simple.
+        /// </summary>
+        internal static string HemSimple {
+            get {
+                return ResourceManager.GetString("HemSimple", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Teardrop.
+        /// </summary>
+        internal static string HemTeardrop {
+            get {
+                return ResourceManager.GetString("HemTeardrop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to U-Bend.
+        /// </summary>
+        internal static string HemUBend {
+            get {
+                return ResourceManager.GetString("HemUBend", resourceCulture);
             }
         }
         
@@ -1757,6 +2063,15 @@ namespace OblaLio.Properties {
         internal static string Layout {
             get {
                 return ResourceManager.GetString("Layout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Length.
+        /// </summary>
+        internal static string Length {
+            get {
+                return ResourceManager.GetString("Length", resourceCulture);
             }
         }
         
@@ -2058,6 +2373,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Asymmetric Bevel.
+        /// </summary>
+        internal static string NotchAsymmetricBevel {
+            get {
+                return ResourceManager.GetString("NotchAsymmetricBevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string NotchRadius {
+            get {
+                return ResourceManager.GetString("NotchRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rectangular.
+        /// </summary>
+        internal static string NotchRectangular {
+            get {
+                return ResourceManager.GetString("NotchRectangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Square.
+        /// </summary>
+        internal static string NotchSquare {
+            get {
+                return ResourceManager.GetString("NotchSquare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Symmetric Bevel.
+        /// </summary>
+        internal static string NotchSymmetricBevel {
+            get {
+                return ResourceManager.GetString("NotchSymmetricBevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Not computed.
         /// </summary>
         internal static string NotComputed {
@@ -2166,11 +2526,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Partial, One-Sided.
+        /// </summary>
+        internal static string PartialOneSided {
+            get {
+                return ResourceManager.GetString("PartialOneSided", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Partial Overlap.
         /// </summary>
         internal static string PartialOverlap {
             get {
                 return ResourceManager.GetString("PartialOverlap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Partial, Two-Sided.
+        /// </summary>
+        internal static string PartialTwoSided {
+            get {
+                return ResourceManager.GetString("PartialTwoSided", resourceCulture);
             }
         }
         
@@ -2216,6 +2594,15 @@ namespace OblaLio.Properties {
         internal static string Punch {
             get {
                 return ResourceManager.GetString("Punch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string Radius {
+            get {
+                return ResourceManager.GetString("Radius", resourceCulture);
             }
         }
         
@@ -2270,6 +2657,15 @@ namespace OblaLio.Properties {
         internal static string Rounded {
             get {
                 return ResourceManager.GetString("Rounded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Round Radius.
+        /// </summary>
+        internal static string RoundRadius {
+            get {
+                return ResourceManager.GetString("RoundRadius", resourceCulture);
             }
         }
         
@@ -2346,6 +2742,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Bead Type.
+        /// </summary>
+        internal static string SheetMetalBeadType {
+            get {
+                return ResourceManager.GetString("SheetMetalBeadType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Bend Allowance.
         /// </summary>
         internal static string SheetMetalBendAllowance {
@@ -2409,11 +2814,146 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Form Parameters.
+        /// </summary>
+        internal static string SheetMetalFormParametersGroup {
+            get {
+                return ResourceManager.GetString("SheetMetalFormParametersGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Form Shape.
+        /// </summary>
+        internal static string SheetMetalFormShape {
+            get {
+                return ResourceManager.GetString("SheetMetalFormShape", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Form Type.
+        /// </summary>
+        internal static string SheetMetalFormType {
+            get {
+                return ResourceManager.GetString("SheetMetalFormType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Sheet Metal.
         /// </summary>
         internal static string SheetMetalGroup {
             get {
                 return ResourceManager.GetString("SheetMetalGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string SheetMetalGussetAngle {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Depth.
+        /// </summary>
+        internal static string SheetMetalGussetDepth {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string SheetMetalGussetRadius {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Round Radius.
+        /// </summary>
+        internal static string SheetMetalGussetRoundRadius {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetRoundRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Gusset Type.
+        /// </summary>
+        internal static string SheetMetalGussetType {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string SheetMetalGussetWidth {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hem Type.
+        /// </summary>
+        internal static string SheetMetalHemType {
+            get {
+                return ResourceManager.GetString("SheetMetalHemType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to End Play.
+        /// </summary>
+        internal static string SheetMetalHingeEndPlay {
+            get {
+                return ResourceManager.GetString("SheetMetalHingeEndPlay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Knuckle Length.
+        /// </summary>
+        internal static string SheetMetalHingeKnuckleLength {
+            get {
+                return ResourceManager.GetString("SheetMetalHingeKnuckleLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Paint Clearance.
+        /// </summary>
+        internal static string SheetMetalHingePaintClearance {
+            get {
+                return ResourceManager.GetString("SheetMetalHingePaintClearance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pin Diameter.
+        /// </summary>
+        internal static string SheetMetalHingePinDiameter {
+            get {
+                return ResourceManager.GetString("SheetMetalHingePinDiameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pitch.
+        /// </summary>
+        internal static string SheetMetalHingePitch {
+            get {
+                return ResourceManager.GetString("SheetMetalHingePitch", resourceCulture);
             }
         }
         
@@ -2436,6 +2976,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string SheetMetalJoggleAngle {
+            get {
+                return ResourceManager.GetString("SheetMetalJoggleAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string SheetMetalJoggleHeight {
+            get {
+                return ResourceManager.GetString("SheetMetalJoggleHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Junction Gap.
         /// </summary>
         internal static string SheetMetalJunctionGap {
@@ -2454,11 +3012,146 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Notch Type.
+        /// </summary>
+        internal static string SheetMetalNotchType {
+            get {
+                return ResourceManager.GetString("SheetMetalNotchType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Overlap Proportion.
         /// </summary>
         internal static string SheetMetalOverlapProportion {
             get {
                 return ResourceManager.GetString("SheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 2D Corner.
+        /// </summary>
+        internal static string SheetMetalRelief2DCorner {
+            get {
+                return ResourceManager.GetString("SheetMetalRelief2DCorner", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Diameter.
+        /// </summary>
+        internal static string SheetMetalReliefDiameter {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefDiameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string SheetMetalReliefHeight {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to L1.
+        /// </summary>
+        internal static string SheetMetalReliefL1 {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefL1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to L2.
+        /// </summary>
+        internal static string SheetMetalReliefL2 {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefL2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string SheetMetalReliefOffset {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reference.
+        /// </summary>
+        internal static string SheetMetalReliefReference {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Relief Type.
+        /// </summary>
+        internal static string SheetMetalReliefType {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string SheetMetalReliefWidth {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Chamfer Distance.
+        /// </summary>
+        internal static string SheetMetalTabChamferDistance {
+            get {
+                return ResourceManager.GetString("SheetMetalTabChamferDistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Side Clearance.
+        /// </summary>
+        internal static string SheetMetalTabClearance1 {
+            get {
+                return ResourceManager.GetString("SheetMetalTabClearance1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Depth Clearance.
+        /// </summary>
+        internal static string SheetMetalTabClearance2 {
+            get {
+                return ResourceManager.GetString("SheetMetalTabClearance2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Overlap.
+        /// </summary>
+        internal static string SheetMetalTabOverlap {
+            get {
+                return ResourceManager.GetString("SheetMetalTabOverlap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Space.
+        /// </summary>
+        internal static string SheetMetalTabSpace {
+            get {
+                return ResourceManager.GetString("SheetMetalTabSpace", resourceCulture);
             }
         }
         
@@ -2567,6 +3260,15 @@ namespace OblaLio.Properties {
         internal static string Watertight {
             get {
                 return ResourceManager.GetString("Watertight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string Width {
+            get {
+                return ResourceManager.GetString("Width", resourceCulture);
             }
         }
         
