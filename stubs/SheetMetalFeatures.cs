@@ -528,7 +528,10 @@ namespace OblaLio.SheetMetal
 
         public double? Angle { get; set; }
 
-        /// <summary>The inner radius of the bends; giving one to a sharp joggle gives it bend faces.</summary>
+        /// <summary>
+        /// The inner radius of the bends; giving one to a sharp joggle gives it its two bend faces
+        /// (the stand-in keeps no surface for them).
+        /// </summary>
         public double? InnerRadius
         {
             get { return innerRadius; }
@@ -536,9 +539,7 @@ namespace OblaLio.SheetMetal
             {
                 innerRadius = value;
                 if (value.HasValue && neutralFaces.Count == 0)
-                    neutralFaces.AddRange(new INominalFace[] { new NominalFace(this, new Cylinder(value.Value)), new NominalFace(this, new Cylinder(value.Value)) });
-                foreach (INominalFace face in neutralFaces)
-                    face.ModelerFace.GetGeometry<Cylinder>().Radius = value ?? 0;
+                    neutralFaces.AddRange(new INominalFace[] { new NominalFace(this, null), new NominalFace(this, null) });
             }
         }
 
