@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 
 using OblaLio.Collections;
 using OblaLio.Commands.SheetMetal;

@@ -55,7 +55,7 @@ namespace OblaLio
     }
 
     /// <summary>A part of a document's design, such as a beam profile with its section.</summary>
-    public class Part : Evaluation, IPart
+    public partial class Part : Evaluation, IPart
     {
         public Part(Document document, string name)
             : this(document, name, PartType.Standard)
@@ -95,6 +95,18 @@ namespace OblaLio
         public IEnumerable<IComponent> Components
         {
             get { return ComponentList; }
+        }
+
+        /// <summary>The part at the top of the parent chain, when it is a configurable root.</summary>
+        public IConfigurableRoot ConfigurableRoot
+        {
+            get
+            {
+                IEvaluation root = this;
+                while (root.Parent != null)
+                    root = root.Parent;
+                return root as IConfigurableRoot;
+            }
         }
 
         public IMaterial OverrideMaterial { get; set; }

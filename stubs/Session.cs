@@ -170,6 +170,8 @@ namespace OblaLio.UserInterface
     public interface IHostWindow
     {
         SectionMode SectionMode { get; }
+
+        void UpdateScenes();
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>
@@ -186,6 +188,8 @@ namespace OblaLio.UserInterface
         public Document Document { get; private set; }
 
         public SectionMode SectionMode { get; set; }
+
+        public InteractionView ActiveView { get; } = new InteractionView();
 
         /// <summary>Counts redraw requests; there is no scene to redraw.</summary>
         public int SceneUpdates { get; private set; }

@@ -1125,22 +1125,8 @@ namespace OblaLio.Timeline.SheetMetal { internal static class SheetMetalFeatures
 namespace OblaLio.Graphics.Touch.Dragging { internal static class SheetMetalFeaturesNamespaceMarker { } }
 namespace OblaLio.InteractionContexts.Dragging { internal static class SheetMetalFeaturesNamespaceMarker { } }
 
-// Also used by bodies (OblaLio.AmiNominal), patterns (OblaLio.Presentation), tables
-// (NominalHelper), collections (EmptyDictionary) and geometry (IFrame, Frame, directions): merged by the lead
+// Also used by bodies (OblaLio.AmiNominal), collections (EmptyDictionary) and geometry (directions): merged by the lead
 namespace OblaLio.AmiNominal { internal static class SheetMetalFeaturesNamespaceMarker { } }
-namespace OblaLio.Presentation { internal static class SheetMetalFeaturesNamespaceMarker { } }
-
-namespace OblaLio
-{
-    public static class NominalHelper
-    {
-        /// <summary>Whether the object exists and is not deleted.</summary>
-        public static bool IsAlive(IEvaluation eval)
-        {
-            return eval != null && !eval.IsDeleted;
-        }
-    }
-}
 
 namespace OblaLio.Collections
 {
@@ -1152,22 +1138,6 @@ namespace OblaLio.Collections
 
 namespace OblaLio.Geometry
 {
-    public interface IFrame
-    {
-        Direction DirY { get; }
-    }
-
-    /// <summary>A wall's frame; the stand-in keeps its Y direction, the one the panel reads.</summary>
-    public class Frame : IFrame
-    {
-        public Frame(Direction dirY)
-        {
-            DirY = dirY;
-        }
-
-        public Direction DirY { get; private set; }
-    }
-
     public static class DirectionExtensions
     {
         public static bool IsParallelTo(this Direction first, Direction second)

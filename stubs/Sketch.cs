@@ -472,7 +472,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMSketchCurveProxyHelper
+    public static partial class DCMSketchCurveProxyHelper
     {
         /// <summary>
         /// How many constraints or dimensions the curve still needs to be well defined (its
@@ -490,7 +490,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMConstraintHelper
+    public static partial class DCMConstraintHelper
     {
         public static IList<ConstraintType> GetAssociatedConstraintTypes(IDatum datum, ISketchCurve curve)
         {
@@ -503,7 +503,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMDimensionHelper
+    public static partial class DCMDimensionHelper
     {
         public static IList<ConstraintType> GetAssociatedDimensionTypes(IDatum datum, ISketchCurve curve)
         {
@@ -586,6 +586,8 @@ namespace OblaLio.UserInterface
 
     public interface IInteractionContext
     {
+        ICollection<IEvaluation> Selection { get; }
+
         /// <summary>The objects picked for a tool's secondary roles, such as a mirror line.</summary>
         IDictionary<SelectionBucket, ICollection<IEvaluation>> BucketSelections { get; }
 
@@ -601,11 +603,16 @@ namespace OblaLio.UserInterface
     public interface IInteractionWindow
     {
         IInteractionContext RootContext { get; }
+
+        void UpdateScenes(UpdateSceneType updateType, bool immediate, bool allViews);
+
+        VisualOverrides VisualOverrides { get; }
     }
 
     /// <summary>A window's own display colours; the stand-in's windows keep none.</summary>
     public class VisualOverrides
     {
+        public Dictionary<IEvaluation, System.Drawing.Color> Colors { get; } = new Dictionary<IEvaluation, System.Drawing.Color>();
     }
 
     /// <summary>The root context of a window on a design.</summary>
@@ -621,6 +628,9 @@ namespace OblaLio.UserInterface
         public IDictionary<SelectionBucket, ICollection<IEvaluation>> BucketSelections { get; } = new Dictionary<SelectionBucket, ICollection<IEvaluation>>();
 
         public Plane SketchingPlane { get; set; }
+
+        /// <summary>The selected objects; the host sets them when the user selects.</summary>
+        public ICollection<IEvaluation> Selection { get; set; } = new List<IEvaluation>();
 
         public ICollection<IEvaluation> SecondarySelection { get; } = new List<IEvaluation>();
 
@@ -645,9 +655,19 @@ namespace OblaLio.UserInterface
         private static readonly List<InteractionWindow> windows = new List<InteractionWindow>();
         private DesignWindowContext rootContext;
 
-        public IInteractionContext RootContext
+        public DesignWindowContext RootContext
         {
             get { return rootContext ?? (rootContext = new DesignWindowContext(Document)); }
+        }
+
+        IInteractionContext IHasRootContext.RootContext
+        {
+            get { return RootContext; }
+        }
+
+        IInteractionContext IInteractionWindow.RootContext
+        {
+            get { return RootContext; }
         }
 
         public VisualOverrides VisualOverrides { get; } = new VisualOverrides();
@@ -749,18 +769,7 @@ namespace OblaLio
 
 namespace OblaLio.Drawing
 {
-    public interface IDrawingSheet : IEvaluation
-    {
-    }
-
-    public class DrawingSheet : Evaluation, IDrawingSheet
-    {
-        public DrawingSheet(Document document, string name)
-            : base(document, name)
-        {
-        }
-    }
-
+    // IDrawingSheet and DrawingSheet stand in Drawing.cs.
     public interface IDrawingSheetContext
     {
         IDrawingSheet Sheet { get; }
@@ -770,14 +779,6 @@ namespace OblaLio.Drawing
 namespace OblaLio.Annotations
 {
     using OblaLio.Attributes;
-
-    public interface ITable : IEvaluation
-    {
-        /// <summary>What fills the table, such as a manufacturing curve table.</summary>
-        object DataSource { get; }
-
-        void UpdateFromDataSource();
-    }
 
     /// <summary>Lists curves with their feedrates.</summary>
     public interface IMfgCurveTable
@@ -800,29 +801,6 @@ namespace OblaLio.Annotations
                 ICustomTextAttribute feedrate = CustomAttributeHelper.GetCustomAttribute<ICustomTextAttribute>(c, ReservedAttributeName.feedrateAttrName);
                 return new[] { CaptionHelper.GetName(c, true), feedrate == null ? string.Empty : feedrate.Value };
             }).ToList();
-        }
-    }
-
-    /// <summary>A table on a datum or drawing sheet; its rows are read from its data source on update.</summary>
-    public class Table : Evaluation, ITable
-    {
-        public Table(Document document, string name, IEvaluation parent, object dataSource)
-            : base(document, name)
-        {
-            Parent = parent;
-            DataSource = dataSource;
-            Rows = new List<string[]>();
-        }
-
-        public object DataSource { get; private set; }
-
-        public IList<string[]> Rows { get; private set; }
-
-        public void UpdateFromDataSource()
-        {
-            var curves = DataSource as MfgCurveTable;
-            if (curves != null)
-                Rows = curves.ReadRows();
         }
     }
 }

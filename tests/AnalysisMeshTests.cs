@@ -100,7 +100,7 @@ namespace OblaLio.Tests
             var edge = TestHost.Get<AnalysisMeshEdgeControl>(document, "Edge Mesh Control 1");
             object both = ProxyOf(document, edge.Name, "Edge Mesh Control 2");
 
-            Assert.Equal("2 mm", TestHost.Value(both, "Size"));
+            Assert.Equal("2mm", TestHost.Value(both, "Size"));
             Assert.Null(TestHost.Row(both, "Divisions"));
             TestHost.Row(both, "Size").SetValue(both, "3.5");
             Assert.Equal(0.0035, TestHost.Get<AnalysisMeshEdgeControl>(document, "Edge Mesh Control 2").ElementSize.Value, 12);
@@ -122,7 +122,7 @@ namespace OblaLio.Tests
             object proxy = ProxyOf(document, face.Name, "Face Mesh Control 2");
 
             Assert.Null(TestHost.Value(proxy, "Size"));
-            TestHost.Row(proxy, "Size").SetValue(proxy, "4 mm");
+            TestHost.Row(proxy, "Size").SetValue(proxy, "4mm");
             Assert.Equal(0.004, face.ElementSize.Value, 12);
             Assert.Throws<CommandException>(() => TestHost.Row(proxy, "Size").SetValue(proxy, "-1"));
         }
@@ -209,7 +209,7 @@ namespace OblaLio.Tests
             Host rows = BodyRows(sheet);
 
             Assert.Equal(true, TestHost.Value(rows, "Remove Small Holes"));
-            Assert.Equal("1 mm", TestHost.Value(rows, "Maximum Radius to Remove"));
+            Assert.Equal("1mm", TestHost.Value(rows, "Maximum Radius to Remove"));
             TestHost.Row(rows, "Remove Small Holes").SetValue(rows, false);
 
             Assert.Equal("Body Mesh Settings", Session.Current.History.Last());
@@ -233,9 +233,9 @@ namespace OblaLio.Tests
             PropertyDescriptor automatic = TestHost.Row(rows, "Automatic Element Size");
             automatic.SetValue(rows, automatic.Converter.ConvertFromString("False"));
 
-            Assert.Equal("2 mm", TestHost.Value(BodyRows(solid), "Element Seed Size"));
+            Assert.Equal("2mm", TestHost.Value(BodyRows(solid), "Element Seed Size"));
             solid.MeshSettings[AnalysisMeshSettingsParameterType.SizeFunction] = ((int)SizeFunctionType.Fixed).ToString();
-            Assert.Equal("10 mm", TestHost.Value(BodyRows(solid), "Maximum Size"));
+            Assert.Equal("10mm", TestHost.Value(BodyRows(solid), "Maximum Size"));
         }
 
         [Fact]
