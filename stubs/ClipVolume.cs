@@ -116,16 +116,27 @@ namespace OblaLio.Geometry
     public interface IFrame
     {
         Point3D Origin { get; }
+
+        Direction DirY { get; }
     }
 
     public class Frame : IFrame
     {
+        /// <summary>A frame at the point, with the world's axes.</summary>
         public Frame(Point3D origin)
+            : this(origin, new Direction(0, 1, 0))
+        {
+        }
+
+        public Frame(Point3D origin, Direction dirY)
         {
             Origin = origin;
+            DirY = dirY;
         }
 
         public Point3D Origin { get; private set; }
+
+        public Direction DirY { get; private set; }
     }
 
     /// <summary>The vector stands in Patterns.cs; this is its constructor from one point to another.</summary>
