@@ -25,6 +25,7 @@ namespace OblaLio.Example
             AddProxy<IAnalysisMeshFaceStyleControl>(selected, proxies, items => new AnalysisMeshFaceStyleControlPropertiesProxy(items, true));
             AddProxy<INominalBoundaryCondition>(selected, proxies, items => new BoundaryConditionsControlPropertiesProxy(items, true));
             AddProxy<IBlocking>(selected, proxies, items => new BlockingPropertiesProxy(items, true));
+            AddProxy<INominalBody>(selected, proxies, items => new NominalBodyPropertiesProxy(items, true));
             AddProxy<INominalThread>(selected, proxies, items => new NominalThreadPropertiesProxy(items, true));
             AddProxy<IBeam>(selected, proxies, items => new BeamPropertiesProxy(items, true));
             // A pen stroke is kept as a sketch curve, but is its own kind with its own proxy.
@@ -94,6 +95,7 @@ namespace OblaLio.Example
             var selected = selection.ToList();
             var proxies = new List<object>();
             AddProxy<IMatingCondition>(selected, proxies, items => new MatingConditionPropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<IGeometric>(selected, proxies, items => new GeometricPropertiesProxy(UserInterface.Session.Current, items.First().Context, items, true));
             return proxies.Cast<ICommonProperties>().ToArray();
         }
 

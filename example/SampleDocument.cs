@@ -5,6 +5,8 @@ using System.Drawing;
 using OblaLio.Annotations;
 using OblaLio.Drawing;
 using OblaLio.Geometry;
+using OblaLio.GraphicsInterface;
+using OblaLio.UICommands;
 using OblaLio.Sketch;
 using OblaLio.UserInterface;
 using System;
@@ -62,14 +64,46 @@ namespace OblaLio.Example
             var plate = new Blocking(document, "Blocking (Plate)") { BlockingDimension = 2, HexaBlocking = new HexaBlocking { HasPreMesh = true, MinElementQuality = 0.35 } };
             plate.Volumes.AddRange(new[] { new BlockVolume(HexaBlockType.Mapped), new BlockVolume(HexaBlockType.Swept) });
             plate.Children.Add(plateMesh);
+
+            // Bodies of a steel part, with document and library materials; the host's meshing
+            // mode is on, so the bodies' mesh rows show too.
+            UICommandManager.Instance.GetUICommand("Ami.MeshingMode").Checked = true;
+            var steel = new Material(document.Materials, "Steel", 7850);
+            var aluminium = new Material(document.Materials, "Aluminium", 2700);
+            var water = new Material(document.Materials, "Water", 1000) { IsFluid = true };
+            var library = new MaterialSettings();
+            var copper = new Material(library, "Copper", 8960);
+            var titanium = new Material(library, "Titanium", 4500);
+            copper.MaterialProperties.SetProperty(MaterialLibraryPropertyList.GetTechnicalMaterialPropertyName(MaterialPropertyType.Density), copper.Density);
+            titanium.MaterialProperties.SetProperty(MaterialLibraryPropertyList.GetTechnicalMaterialPropertyName(MaterialPropertyType.Density), titanium.Density);
+            bool libraryChanged;
+            MaterialLibraryTable.AddMaterials(new[] { copper, titanium }, out libraryChanged);
+            var part = (Part)Design.Of(document).MasterPart;
+            part.OverrideMaterial = steel;
+            var custom = new TessellationInfo(0.00005, 10, 0.005);
+            var blockBody = new NominalBody(document, "Body (Block)") { Parent = part, IsSolid = true, Display = new BodyDisplay { TessellationQuality = 5 } };
+            var bracketBody = new NominalBody(document, "Body (Bracket)") { Parent = part, IsSolid = true, OverrideMaterial = aluminium, Display = new BodyDisplay { TessellationQuality = 5 } };
+            AppearanceHelper.SetColor(bracketBody, Color.Firebrick, null);
+            foreach (NominalBody solid in new[] { blockBody, bracketBody })
+            {
+                solid.MeshSettings[AnalysisMeshSettingsParameterType.SolidElementShape] = ((int)ElementShapeType.TetraOnly).ToString();
+                solid.MeshSettings[AnalysisMeshSettingsParameterType.MidsideNodes] = ((int)MidsideNodesType.Kept).ToString();
+            }
+            new NominalBody(document, "Body (Coolant)") { Parent = part, IsSolid = true, OverrideMaterial = water, Display = new BodyDisplay { TessellationQuality = 3 } };
+            new MidsurfaceBody(document, "Midsurface (Lid)") { Parent = part, Thickness = 0.002, BodyOffsetType = MidSurfaceOffsetType.Middle, Display = new BodyDisplay { TessellationQuality = TessellationInfo.CustomTessellationQuality, TessellationInfo = custom } };
+            new MidsurfaceBody(document, "Midsurface (Floor)") { Parent = part, Thickness = 0.002, BodyOffsetType = MidSurfaceOffsetType.Top, Display = new BodyDisplay { TessellationQuality = TessellationInfo.CustomTessellationQuality, TessellationInfo = custom } };
+            var cushion = new BoxEnclosureCushion(new CushionRange(0.01, 0.01), new CushionRange(0.01, 0.01), new CushionRange(0.005, 0.02));
+            new NominalBody(document, "Enclosure (Box 1)") { Parent = part, IsSolid = true, OverrideMaterial = water, EnclosureAspect = new EnclosureBodyAspect { EnclosureType = EnclosureType.Box, Cushion = cushion }, Display = new BodyDisplay { TessellationQuality = 3 } };
+            new NominalBody(document, "Enclosure (Box 2)") { Parent = part, IsSolid = true, OverrideMaterial = water, EnclosureAspect = new EnclosureBodyAspect { EnclosureType = EnclosureType.Box, Cushion = cushion }, Display = new BodyDisplay { TessellationQuality = 3 } };
+            new NominalBody(document, "Enclosure (Cylinder)") { Parent = part, IsSolid = true, OverrideMaterial = water, EnclosureAspect = new EnclosureBodyAspect { EnclosureType = EnclosureType.Cylinder, Cushion = new CylinderEnclosureCushion(0.01, 0.01, 0.015) }, Display = new BodyDisplay { TessellationQuality = 3 } };
             var tappedHole = new CylindricalFace(document, 0.0034, new Line(new Point3D(0.03, 0, 0), z)) { Hole = new NominalHole() };
             new NominalThread(document, "Thread M8 (tapped hole)", tappedHole, true, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M8"), 0.012);
             new NominalThread(document, "Thread M10 (bolt)", new CylindricalFace(document, 0.005, new Line(new Point3D(0.06, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M10"), null);
             new NominalThread(document, "Thread 1/4-20 (stud)", new CylindricalFace(document, 0.003175, new Line(new Point3D(0.09, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("UNC", "1/4-20"), 0.01);
             new NominalThread(document, "Thread custom (bore)", new CylindricalFace(document, 0.00425, new Line(new Point3D(0.12, 0, 0), x)), true, new NominalThreadCustomSizeChoice(0.00075), null);
-            var iProfile = new Part(document, "I-Profile 200x100", PartType.BeamProfile) { OverrideMaterial = new Material(document.Materials, "Steel", 7850) };
+            var iProfile = new Part(document, "I-Profile 200x100", PartType.BeamProfile) { OverrideMaterial = steel };
             iProfile.BeamProfileAspect = new BeamProfileAspect(new BeamProperties { Area = 2.848e-3, CentroidY = 0.1, ShearCenterY = 0.1, Ixx = 1.943e-5, Iyy = 1.424e-6, TorsionalConstant = 6.98e-8, WarpingConstant = 1.299e-8 });
-            var tube = new Part(document, "Square Tube 80x80", PartType.BeamProfile) { OverrideMaterial = new Material(document.Materials, "Aluminium", 2700) };
+            var tube = new Part(document, "Square Tube 80x80", PartType.BeamProfile) { OverrideMaterial = aluminium };
             tube.BeamProfileAspect = new BeamProfileAspect(new BeamProperties { Area = 1.17e-3, CentroidX = 0.04, CentroidY = 0.04, ShearCenterX = 0.04, ShearCenterY = 0.04, Ixx = 1.11e-6, Iyy = 1.11e-6, TorsionalConstant = 1.79e-6 });
             var sketch = new SketchCurveContainer(Design.Of(document).MasterPart, SketchCurveContainerType.Geometry);
             var line1 = new SketchCurve(document, "Sketch Line 1", sketch, TrimmedCurve.Create(new Line(new Point3D(0, 0, 0), x), new Interval(0, 2)));
@@ -239,9 +273,10 @@ namespace OblaLio.Example
             var sectionAA = new PlanarCrossSection(document, "Section A-A", new Plane(new Point3D(0, 0, 0.005), x, y));
             new PlanarCrossSection(document, "Section B-B", new Plane(new Point3D(0.02, 0, 0), y, z));
             var sectionInView = new ViewCrossSectionInfo(sectionAA, DrawingViewCrossSectionChoice.Area);
-            sectionView.CrossSectionInfoTable.Add(sectionInView);
-            var brokenOut = new ViewCrossSectionInfo(new BrokenOutCrossSection(0.004), DrawingViewCrossSectionChoice.Total);
-            detailView.CrossSectionInfoTable.Add(brokenOut);
+            sectionView.CrossSectionInfoTable.Add(sectionAA, sectionInView);
+            var brokenOutSection = new BrokenOutCrossSection(0.004);
+            var brokenOut = new ViewCrossSectionInfo(brokenOutSection, DrawingViewCrossSectionChoice.Total);
+            detailView.CrossSectionInfoTable.Add(brokenOutSection, brokenOut);
             new CrossSectionArrow(document, "Section Arrow A-A", frontView) { CarGridDescriptionLabel = "A-A", HasCarGridDescriptionReference = true };
             new CrossSectionArrow(document, "Section Arrow B-B", frontView) { CarGridDescriptionLabel = "B-B", IsSuitableForCarGridDescription = true };
             var hatch = new HatchCosmetics(false, false, System.Math.PI / 4, 0.002, 0.25);

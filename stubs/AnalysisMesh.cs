@@ -207,7 +207,7 @@ namespace OblaLio
     }
 
     /// <summary>A body of a part: solid or sheet, with its own mesh settings.</summary>
-    public class NominalBody : Evaluation, INominalBody
+    public partial class NominalBody : Evaluation, INominalBody
     {
         public NominalBody(Document document, string name)
             : base(document, name)

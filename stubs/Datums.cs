@@ -194,7 +194,7 @@ namespace OblaLio.UserInterface
 
         private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
 
-        /// <summary>The window's colour for the object when it overrides one, else the object's own, else a mesh's layer colour (Empty when unset).</summary>
+        /// <summary>The window's colour for the object when it overrides one, else the object's own, else a mesh's or body's layer colour (Empty when unset).</summary>
         public static Color GetColor(IEvaluation eval, VisualOverrides overrides)
         {
             Color color;
@@ -204,7 +204,10 @@ namespace OblaLio.UserInterface
             if (colors.TryGetValue(eval, out own))
                 return own.Value;
             var mesh = eval as IMesh;
-            return mesh != null && mesh.Layer != null ? mesh.Layer.Color : Color.Empty;
+            if (mesh != null && mesh.Layer != null)
+                return mesh.Layer.Color;
+            var body = eval as INominalBody;
+            return body != null && body.Layer != null ? body.Layer.Color : Color.Empty;
         }
 
         /// <summary>Gives the object its own colour, and drops the window's override of it so the colour shows.</summary>

@@ -36,7 +36,7 @@ namespace OblaLio
         Plane Plane { get; }
     }
 
-    public class PlanarCrossSection : Evaluation, IPlanarCrossSection, IHasName
+    public class PlanarCrossSection : Evaluation, IPlanarCrossSection, IHasName, OblaLio.Drawing.ICrossSection
     {
         public PlanarCrossSection(Document document, string name, Plane plane)
             : base(document, name)
@@ -169,10 +169,22 @@ namespace OblaLio.Drawing
         public IDrawingView SingleDeterminantView { get; set; }
     }
 
-    /// <summary>A section shown in a view: what cuts (a planar or broken-out section) and its kind.</summary>
+    /// <summary>What cuts a view: a planar or broken-out section.</summary>
+    public interface ICrossSection
+    {
+    }
+
+    /// <summary>
+    /// A section shown in a view: what cuts (a planar or broken-out section) and its kind, and how
+    /// it hatches each body: as cached, and as the user set it.
+    /// </summary>
     public interface IViewCrossSectionInfo
     {
         object Subject { get; }
+
+        IDictionary<INominalBody, IHatchCosmetics> UnversionedHatchCosmeticsTable { get; }
+
+        IDictionary<INominalBody, IHatchCosmetics> VersionedHatchCosmeticsTable { get; }
     }
 
     public class ViewCrossSectionInfo : IViewCrossSectionInfo
@@ -186,6 +198,10 @@ namespace OblaLio.Drawing
         public object Subject { get; private set; }
 
         public DrawingViewCrossSectionChoice SectionType { get; set; }
+
+        public IDictionary<INominalBody, IHatchCosmetics> UnversionedHatchCosmeticsTable { get; } = new Dictionary<INominalBody, IHatchCosmetics>();
+
+        public IDictionary<INominalBody, IHatchCosmetics> VersionedHatchCosmeticsTable { get; } = new Dictionary<INominalBody, IHatchCosmetics>();
     }
 
     /// <summary>A section that cuts a view only to a depth.</summary>
@@ -194,7 +210,7 @@ namespace OblaLio.Drawing
         double Depth { get; set; }
     }
 
-    public class BrokenOutCrossSection : IBrokenOutCrossSection
+    public class BrokenOutCrossSection : IBrokenOutCrossSection, ICrossSection
     {
         public BrokenOutCrossSection(double depth)
         {
@@ -210,7 +226,7 @@ namespace OblaLio.Drawing
 
         bool IsReorientable { get; }
 
-        ICollection<IViewCrossSectionInfo> CrossSectionInfoTable { get; }
+        IDictionary<ICrossSection, IViewCrossSectionInfo> CrossSectionInfoTable { get; }
 
         bool CanHaveProjectionArrow { get; }
 
@@ -266,7 +282,7 @@ namespace OblaLio.Drawing
     /// </summary>
     public class DrawingView : Evaluation, IDrawingView
     {
-        private readonly List<IViewCrossSectionInfo> crossSections = new List<IViewCrossSectionInfo>();
+        private readonly Dictionary<ICrossSection, IViewCrossSectionInfo> crossSections = new Dictionary<ICrossSection, IViewCrossSectionInfo>();
         private DrawingViewAlignmentType alignmentType = DrawingViewAlignmentType.Independent;
 
         public DrawingView(Document document, string name, DrawingSheet sheet, IPart rootPart)
@@ -304,7 +320,7 @@ namespace OblaLio.Drawing
             get { return Orientation.SingleDeterminantView == null; }
         }
 
-        public ICollection<IViewCrossSectionInfo> CrossSectionInfoTable
+        public IDictionary<ICrossSection, IViewCrossSectionInfo> CrossSectionInfoTable
         {
             get { return crossSections; }
         }
@@ -354,12 +370,12 @@ namespace OblaLio.Drawing
 
         public bool HasTotalSections
         {
-            get { return crossSections.OfType<ViewCrossSectionInfo>().Any(s => s.SectionType == DrawingViewCrossSectionChoice.Total); }
+            get { return crossSections.Values.OfType<ViewCrossSectionInfo>().Any(s => s.SectionType == DrawingViewCrossSectionChoice.Total); }
         }
 
         public bool HasAreaSections
         {
-            get { return crossSections.OfType<ViewCrossSectionInfo>().Any(s => s.SectionType == DrawingViewCrossSectionChoice.Area); }
+            get { return crossSections.Values.OfType<ViewCrossSectionInfo>().Any(s => s.SectionType == DrawingViewCrossSectionChoice.Area); }
         }
 
         public ViewDependency Orientation { get; private set; }
@@ -743,6 +759,13 @@ namespace OblaLio.Drawing
         public const string FromFormattedTranslatedString = "from {0}";
         public const string FromFormattedTranslatedStringTwoArgs = "from {0} on {1}";
 
+        /// <summary>The drawing view that shows the body, or null.</summary>
+        public static IDrawingView TryGetView(INominalBody body)
+        {
+            var nominalBody = body as NominalBody;
+            return nominalBody == null ? null : nominalBody.View;
+        }
+
         public static IEnumerable<ICrossSectionArrow> GetAllArrowsOnView(IDrawingView view)
         {
             var stored = view as DrawingView;
@@ -802,7 +825,7 @@ namespace OblaLio.Drawing
         {
             Session.Current.ExecuteCommand("Change Section Type", () =>
             {
-                foreach (ViewCrossSectionInfo section in view.CrossSectionInfoTable.OfType<ViewCrossSectionInfo>())
+                foreach (ViewCrossSectionInfo section in view.CrossSectionInfoTable.Values.OfType<ViewCrossSectionInfo>())
                     section.SectionType = choice;
             });
         }

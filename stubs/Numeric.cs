@@ -38,6 +38,11 @@ namespace OblaLio.Numeric
         public double MetersPerUnit { get; set; }
 
         public int Decimals { get; set; }
+
+        public int DecimalPlaces
+        {
+            get { return Decimals; }
+        }
     }
 
     public class Units : IUnits
@@ -80,6 +85,12 @@ namespace OblaLio.Numeric
         }
 
         public OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; set; }
+
+        /// <summary>Makes these units those of a volume, the length unit cubed, and returns them.</summary>
+        public Units Cubed
+        {
+            get { return RaiseToPower(3); }
+        }
 
         public Units CreateLocalCopy()
         {
@@ -187,6 +198,12 @@ namespace OblaLio.Numeric
             return Format(meters, units, options, showPlus, round, fixedFormat, trimZeros, localize, false);
         }
 
+        /// <summary>A length given in metres, with the symbol, rounded to the units' decimals or in full.</summary>
+        public static string Format(double meters, IUnits units, bool round, FormatOptions options)
+        {
+            return Format(meters, units, options, false, round, null, true, true);
+        }
+
         /// <summary>Reads a number in the units' length unit, with or without its symbol, as metres.</summary>
         public static bool Parse(string text, IUnits units, out double meters)
         {
@@ -246,6 +263,21 @@ namespace OblaLio.Numeric
                 return false;
             radians = degrees * Math.PI / 180;
             return true;
+        }
+
+        /// <summary>Reads degrees as Parse does, as radians when toRadians is set, else as degrees.</summary>
+        public static bool Parse(string text, out double value, bool toRadians)
+        {
+            if (!Parse(text, out value))
+                return false;
+            if (!toRadians)
+                value = OblaLio.Geometry.AngleHelper.ToDegrees(value);
+            return true;
+        }
+
+        public static double ToRadians(double degrees)
+        {
+            return OblaLio.Geometry.AngleHelper.ToRadians(degrees);
         }
     }
 

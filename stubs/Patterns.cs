@@ -686,11 +686,12 @@ namespace OblaLio
 
 namespace OblaLio.UserInterface
 {
-    /// <summary>How an object is filled: UnChanged as it inherits, None with no fill.</summary>
+    /// <summary>How an object is filled: UnChanged as it inherits, None with no fill, Shaded filled.</summary>
     public enum FillStyle
     {
         UnChanged,
-        None
+        None,
+        Shaded
     }
 
     /// <summary>A plain colour.</summary>
@@ -743,6 +744,13 @@ namespace OblaLio.UserInterface
         {
             StrongBox<FillStyle> style;
             return fillStyles.TryGetValue(eval, out style) ? style.Value : FillStyle.UnChanged;
+        }
+
+        /// <summary>The fill an object is drawn with: its own, else shaded.</summary>
+        public static FillStyle GetFillStyle(IEvaluation eval)
+        {
+            FillStyle style = GetFillStyle(eval, null);
+            return style == FillStyle.UnChanged ? FillStyle.Shaded : style;
         }
 
         public static void SetFillStyle(IEvaluation eval, FillStyle style)

@@ -27,7 +27,7 @@ namespace OblaLio.UserInterface
     /// What the scene draws differently for a preview: the reference images listed here are drawn
     /// with the override transparency instead of their own, until the list is cleared.
     /// </summary>
-    public class GraphicsSceneContext
+    public partial class GraphicsSceneContext
     {
         public static List<IRefImage> RefImagesToOverrideTransparencyForPreview { get; } = new List<IRefImage>();
 

@@ -73,6 +73,19 @@ namespace OblaLio.UserInterface
 
         public static Session Current { get; set; }
 
+        // Texts of the host's tessellation settings.
+        public static string ImageQualityCustom { get; } = "Custom";
+
+        public static string TessellationSurfaceTolerance { get; } = "Surface tolerance";
+
+        public static string TessellationNoamrlTolerance { get; } = "Normal tolerance";
+
+        public static string TessellationMaxEdgelength { get; } = "Max edge length";
+
+        public static string TessellationEmptyError { get; } = "must have a value.";
+
+        public static string TessellationZeroError { get; } = "The tolerances cannot all be zero.";
+
         public StatusQueue StatusQueue { get; private set; }
 
         public ScriptingContext ScriptingContext { get; private set; }
@@ -170,6 +183,8 @@ namespace OblaLio.UserInterface
     public interface IHostWindow
     {
         SectionMode SectionMode { get; }
+
+        ITool ActiveTool { get; }
 
         void UpdateScenes();
     }

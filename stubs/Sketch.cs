@@ -588,6 +588,8 @@ namespace OblaLio.UserInterface
     {
         ICollection<IEvaluation> Selection { get; }
 
+        ICollection<IEvaluation> SecondarySelection { get; }
+
         /// <summary>The objects picked for a tool's secondary roles, such as a mirror line.</summary>
         IDictionary<SelectionBucket, ICollection<IEvaluation>> BucketSelections { get; }
 
@@ -607,6 +609,8 @@ namespace OblaLio.UserInterface
         void UpdateScenes(UpdateSceneType updateType, bool immediate, bool allViews);
 
         VisualOverrides VisualOverrides { get; }
+
+        ITool ActiveTool { get; }
     }
 
     /// <summary>A window's own display colours; the stand-in's windows keep none.</summary>

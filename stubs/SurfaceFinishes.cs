@@ -126,6 +126,9 @@ namespace OblaLio.UICommands
         public Image Image { get; private set; }
 
         public string Text { get; private set; }
+
+        /// <summary>Whether a mode command is on.</summary>
+        public bool Checked { get; set; }
     }
 
     /// <summary>The host's registered UI commands, by name.</summary>
@@ -141,6 +144,8 @@ namespace OblaLio.UICommands
             foreach (string name in new[] { "Shaded", "Wireframe", "HiddenLine", "HiddenLineRemoved", "DrawingViewRenderModeDontCare" })
                 commands.Add(name, new UICommand(new Bitmap(16, 16)));
             commands.Add("EditBlockUseOriginalColor", new UICommand(new Bitmap(16, 16), "Use Original Color"));
+            // The analysis mesh's mode, in which the bodies show their mesh settings.
+            commands.Add("Ami.MeshingMode", new UICommand(new Bitmap(16, 16), "Meshing Mode"));
         }
 
         public static UICommandManager Instance { get; } = new UICommandManager();
