@@ -13,6 +13,12 @@ namespace OblaLio.Example
             AddProxy<IDatum>(selected, proxies, items => new DatumPlanePropertiesProxy(items, true));
             AddProxy<IDatumLine>(selected, proxies, items => new DatumLinePropertiesProxy(items, true));
             AddProxy<IDatumPoint>(selected, proxies, items => new DatumPointPropertiesProxy(items, true));
+            AddProxy<Annotations.INote>(selected, proxies, items => new NotePropertiesProxy(items, true));
+            AddProxy<Annotations.ILeader>(selected, proxies, items => new LeaderPropertiesProxy(items, false, true));
+            AddProxy<Annotations.IDatumCallout>(selected, proxies, items => new DatumCalloutPropertiesProxy(items, true));
+            AddProxy<IDatumTargetCircle>(selected, proxies, items => new DatumTargetCirclePropertiesProxy(items, true));
+            AddProxy<IDatumTargetLine>(selected, proxies, items => new DatumTargetLinePropertiesProxy(items, true));
+            AddProxy<NominalGeo.IDatumReferenceFrameEval>(selected, proxies, items => new DatumReferenceFramePropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

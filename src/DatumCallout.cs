@@ -1,4 +1,5 @@
 using OblaLio.Annotations;
+using OblaLio.Commands;
 using OblaLio.Geometry;
 using OblaLio.Numeric;
 using System.Collections.Generic;

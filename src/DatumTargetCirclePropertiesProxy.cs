@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using OblaLio.Geometry;
+using OblaLio.Commands;
 using Accuracy=OblaLio.Geometry.Accuracy;
 using OblaLio.Numeric;
 using OblaLio.UserInterface;

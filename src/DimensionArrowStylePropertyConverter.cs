@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using OblaLio.Annotations;
+using OblaLio.Commands;
 using OblaLio.Numeric;
 using OblaLio.Properties;
 

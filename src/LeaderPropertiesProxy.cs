@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Globalization;
 using OblaLio.Annotations;
 using OblaLio.Collections;
+using OblaLio.Commands;
 using OblaLio.Numeric;
 using OblaLio.Properties;
 using OblaLio.UserInterface;

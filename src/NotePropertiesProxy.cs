@@ -251,7 +251,7 @@ namespace OblaLio
                 if (text == null)
                     return null;
                 double value = text.Properties.CircularTextProperties.Radius;
-                Numeric.TextHeightUnits unitType = DocumentUnitHelper.GetUnits(note).IsMetric ? Numeric.TextHeightUnits.MilliMeters : Numeric.TextHeightUnits.Inches;
+                Numeric.TextHeightUnits unitType = DocumentUnitHelper.GetUnits(note).IsMetric ? Numeric.TextHeightUnits.Millimeters : Numeric.TextHeightUnits.Inches;
                 return TextRunProperties.ConvertMetersToTextHeightUnits(value, unitType);
             });
         }
@@ -273,7 +273,7 @@ namespace OblaLio
                 if (units == null)
                 {
                     units = DocumentUnitHelper.GetUnits(note);
-                    Numeric.TextHeightUnits unitType = units.IsMetric ? Numeric.TextHeightUnits.MilliMeters : Numeric.TextHeightUnits.Inches;
+                    Numeric.TextHeightUnits unitType = units.IsMetric ? Numeric.TextHeightUnits.Millimeters : Numeric.TextHeightUnits.Inches;
                     radius = TextRunProperties.ConvertTextHeightUnitsToMeters(radius, unitType);
                 }
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System;
 using OblaLio.Geometry;
+using OblaLio.Commands;
 using Accuracy=OblaLio.Geometry.Accuracy;
 using OblaLio.Numeric;
 using OblaLio.UserInterface;

@@ -5,7 +5,7 @@ using System.Globalization;
 
 namespace OblaLio.Geometry
 {
-    public struct Point3D
+    public partial struct Point3D
     {
         public Point3D(double x, double y, double z)
             : this()
@@ -23,7 +23,7 @@ namespace OblaLio.Geometry
     }
 
     /// <summary>A unit vector.</summary>
-    public struct Direction
+    public partial struct Direction
     {
         public Direction(double x, double y, double z)
             : this()
@@ -60,7 +60,7 @@ namespace OblaLio.Geometry
         }
     }
 
-    public class Plane
+    public partial class Plane
     {
         /// <summary>A plane through the origin with the given normal; DirX and DirY complete the frame.</summary>
         public Plane(Point3D origin, Direction dirX, Direction dirY)

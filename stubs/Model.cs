@@ -166,15 +166,15 @@ namespace OblaLio
         }
     }
 
-    public interface IDetailSettings
+    public partial interface IDetailSettings
     {
     }
 
-    public class DetailSettings : IDetailSettings
+    public partial class DetailSettings : IDetailSettings
     {
     }
 
-    public static class DetailSettingsHelper
+    public static partial class DetailSettingsHelper
     {
         public static IDetailSettings GetSettings(IDesignContext context)
         {

@@ -8,3 +8,4 @@ namespace OblaLio.ModelInterface { internal static class NamespaceMarker { } }
 namespace OblaLio.ComponentConstraintSolver { internal static class NamespaceMarker { } }
 namespace OblaLio.MeshedModes.ModelInterface { internal static class NamespaceMarker { } }
 namespace OblaLio.Application.Geometry.ModelInterface { internal static class NamespaceMarker { } }
+namespace OblaLio.Parameters { internal static class NamespaceMarker { } }

@@ -5,7 +5,7 @@ using System.Globalization;
 
 namespace OblaLio.Numeric
 {
-    public interface IUnits
+    public partial interface IUnits
     {
         LengthProperties LengthProperties { get; }
 
@@ -32,7 +32,7 @@ namespace OblaLio.Numeric
         public int Decimals { get; set; }
     }
 
-    public class Units : IUnits
+    public partial class Units : IUnits
     {
         public Units(string symbol, double metersPerUnit, int decimals)
         {
@@ -55,7 +55,7 @@ namespace OblaLio.Numeric
         }
     }
 
-    public static class Length
+    public static partial class Length
     {
         [Flags]
         public enum FormatOptions

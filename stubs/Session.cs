@@ -26,7 +26,7 @@ namespace OblaLio.UserInterface
     }
 
     /// <summary>Keeps the status messages that commands report, newest last.</summary>
-    public class StatusQueue
+    public partial class StatusQueue
     {
         private readonly List<KeyValuePair<string, StatusMessageType>> messages = new List<KeyValuePair<string, StatusMessageType>>();
 
@@ -152,13 +152,13 @@ namespace OblaLio.UserInterface
         }
     }
 
-    public interface IHostWindow
+    public partial interface IHostWindow
     {
         SectionMode SectionMode { get; }
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>
-    public class InteractionWindow : IHostWindow
+    public partial class InteractionWindow : IHostWindow
     {
         public InteractionWindow(Document document)
         {
@@ -211,7 +211,7 @@ namespace OblaLio.Commands
     {
     }
 
-    public class CommandException : Exception
+    public partial class CommandException : Exception
     {
         public CommandException(string message)
             : base(message)
