@@ -52,7 +52,7 @@ namespace OblaLio.Tests
         public void DatumPlaneLineAndPointRowsDescribeTheirObjects()
         {
             Document document = TestHost.Open();
-            var proxies = ProxyFactory.CreateProxies(document.Objects.Where(o => ((Evaluation)o).Name != "Datum Plane XY"));
+            var proxies = ProxyFactory.CreateProxies(document.Objects.Where(o => ((Evaluation)o).Name != "Datum Plane XY" && (o is IDatum || o is IDatumLine || o is IDatumPoint)));
 
             Assert.Equal(3, proxies.Length);
             Assert.Null(TestHost.Value(proxies[0], "Plane"));
