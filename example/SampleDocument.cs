@@ -1,4 +1,27 @@
+using AnsysInterfaces.MeshModeler;
+using OblaLio.BlockModeler;
+using OblaLio.Annotation;
+using System.Drawing;
+using OblaLio.Annotations;
+using OblaLio.Drawing;
 using OblaLio.Geometry;
+using OblaLio.Sketch;
+using OblaLio.UserInterface;
+using System;
+using OblaLio.Collections;
+using OblaLio.Geometry;
+using OblaLio.SheetMetal;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using OblaLio.Geometry;
+using OblaLio.Scene;
+using OblaLio.Annotations;
+using OblaLio.Drawing;
+using OblaLio.Modeler;
+using OblaLio.UserInterface;
+using System;
+using System.Drawing;
 
 namespace OblaLio.Example
 {
@@ -49,7 +72,290 @@ namespace OblaLio.Example
             frameDE.PrimaryLevel.Constrained.AddRange(new[] { NominalGeo.DegreeOfFreedom.zTranslation, NominalGeo.DegreeOfFreedom.xRotation, NominalGeo.DegreeOfFreedom.yRotation });
             frameDE.SecondaryLevel.Features.Add(new NominalGeo.DatumFeature("E", new NominalGeo.ConicalSurfaceFeature()));
             frameDE.SecondaryLevel.Constrained.AddRange(new[] { NominalGeo.DegreeOfFreedom.xTranslation, NominalGeo.DegreeOfFreedom.yTranslation });
+            // Analysis mesh: the mesh rows are an incubator option of the host, on here.
+            IncubatorOptions.AnsysMeshingIntegration = true;
+            var blockMesh = new AnalysisMeshAspect(document, "Analysis Mesh (Block)") { MeshBody = new AnsysMesh { MeshState = AnsysMeshState.PermanentCornerNodes }, ElementCount = 1200, NodeCount = 300 };
+            var plateMesh = new AnalysisMeshAspect(document, "Analysis Mesh (Plate)") { MeshBody = new AnsysMesh { MeshState = AnsysMeshState.PermanentCornerNodes }, ElementCount = 800, NodeCount = 450 };
+            new AnalysisMeshAspect(document, "Analysis Mesh (Lid, not meshed)");
+            new AnalysisMeshBoundaryLayersControl(document, "Boundary Layers (first layer)") { InflationOptions = InflationOptions.First, NumLayers = 5, MaxLayers = 8 };
+            new AnalysisMeshBoundaryLayersControl(document, "Boundary Layers (maximum)") { MaxLayers = 5 };
+            new AnalysisMeshEdgeControl(document, "Edge Mesh Control 1") { ElementSize = 0.002, EdgeDivision = 4 };
+            new AnalysisMeshEdgeControl(document, "Edge Mesh Control 2") { ElementSize = 0.002, EdgeDivision = 6 };
+            new AnalysisMeshFaceControl(document, "Face Mesh Control 1") { ElementSize = 0.005 };
+            new AnalysisMeshFaceControl(document, "Face Mesh Control 2") { ElementSize = 0.005 };
+            new AnalysisMeshFaceStyleControl(document, "Face Style Control 1") { NumberDivision = 3, ElementSize = 0.01 };
+            new AnalysisMeshFaceStyleControl(document, "Face Style Control 2") { NumberDivision = 3, ElementSize = 0.02 };
+            new NominalBoundaryCondition(document, "Temperature (inlet)", "Temperature") { Value = 68 };
+            new NominalBoundaryCondition(document, "Temperature (outlet)", "Temperature") { Value = 68 };
+            new NominalBoundaryCondition(document, "Force", "Force") { IsVectorBC = true };
+            var block = new Blocking(document, "Blocking (Block)") { BlockingDimension = 3, HexaBlocking = new HexaBlocking { HasPreMesh = true, MinElementQuality = 0.42 } };
+            block.Volumes.AddRange(new[] { new BlockVolume(HexaBlockType.Mapped), new BlockVolume(HexaBlockType.Mapped), new BlockVolume(HexaBlockType.Swept), new BlockVolume(HexaBlockType.Free) });
+            block.Children.Add(blockMesh);
+            var plate = new Blocking(document, "Blocking (Plate)") { BlockingDimension = 2, HexaBlocking = new HexaBlocking { HasPreMesh = true, MinElementQuality = 0.35 } };
+            plate.Volumes.AddRange(new[] { new BlockVolume(HexaBlockType.Mapped), new BlockVolume(HexaBlockType.Swept) });
+            plate.Children.Add(plateMesh);
+            var tappedHole = new CylindricalFace(document, 0.0034, new Line(new Point3D(0.03, 0, 0), z)) { Hole = new NominalHole() };
+            new NominalThread(document, "Thread M8 (tapped hole)", tappedHole, true, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M8"), 0.012);
+            new NominalThread(document, "Thread M10 (bolt)", new CylindricalFace(document, 0.005, new Line(new Point3D(0.06, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M10"), null);
+            new NominalThread(document, "Thread 1/4-20 (stud)", new CylindricalFace(document, 0.003175, new Line(new Point3D(0.09, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("UNC", "1/4-20"), 0.01);
+            new NominalThread(document, "Thread custom (bore)", new CylindricalFace(document, 0.00425, new Line(new Point3D(0.12, 0, 0), x)), true, new NominalThreadCustomSizeChoice(0.00075), null);
+            var iProfile = new Part(document, "I-Profile 200x100", PartType.BeamProfile) { OverrideMaterial = new Material(document.Materials, "Steel", 7850) };
+            iProfile.BeamProfileAspect = new BeamProfileAspect(new BeamProperties { Area = 2.848e-3, CentroidY = 0.1, ShearCenterY = 0.1, Ixx = 1.943e-5, Iyy = 1.424e-6, TorsionalConstant = 6.98e-8, WarpingConstant = 1.299e-8 });
+            var tube = new Part(document, "Square Tube 80x80", PartType.BeamProfile) { OverrideMaterial = new Material(document.Materials, "Aluminium", 2700) };
+            tube.BeamProfileAspect = new BeamProfileAspect(new BeamProperties { Area = 1.17e-3, CentroidX = 0.04, CentroidY = 0.04, ShearCenterX = 0.04, ShearCenterY = 0.04, Ixx = 1.11e-6, Iyy = 1.11e-6, TorsionalConstant = 1.79e-6 });
+            var sketch = new SketchCurveContainer(Design.Of(document).MasterPart, SketchCurveContainerType.Geometry);
+            var line1 = new SketchCurve(document, "Sketch Line 1", sketch, TrimmedCurve.Create(new Line(new Point3D(0, 0, 0), x), new Interval(0, 2)));
+            var line2 = new SketchCurve(document, "Sketch Line 2", sketch, TrimmedCurve.Create(new Line(new Point3D(0, 0.5, 0), x), new Interval(0, 2)));
+            var hexagon = new SketchCurve(document, "Sketch Hexagon", sketch, TrimmedCurve.Create(new Polygon(new Point3D(1, 1, 0), x, y, 0.25, 6), new Interval(0, 1)));
+            var spline = new SketchCurve(document, "Sketch Spline", sketch, TrimmedCurve.Create(new Spline(new[] { new Point3D(0, 1, 0), new Point3D(0.5, 1.5, 0), new Point3D(1, 1.2, 0) }, false)));
+            foreach (var curve in new[] { line1, line2, hexagon })
+                AppearanceHelper.SetColor(curve, Color.RoyalBlue, null);
+            AppearanceHelper.SetColor(spline, Color.DarkOrange, null);
+            new Beam(document, "Beam 1", line1, iProfile);
+            new Beam(document, "Beam 2", line2, iProfile) { Orientation = Math.PI / 2 };
+            // Sheet metal: a 1 mm bracket with a bend table, two bends and two corners, and a folded box.
+            var table = new BendTable("Steel 1 mm");
+            table.Compensations.Add(new Pair<double, double?>(0.001, 0.008));
+            table.Compensations.Add(new Pair<double, double?>(0.001, 0.012));
+            table.Compensations.Add(new Pair<double, double?>(0.001, null));
+            table.Compensations.Add(new Pair<double, double?>(0.002, 0.016));
+            BendTableDB.Add(table);
+            var bracket = new Part(document, "Bracket");
+            new SheetMetalBehavior(bracket, 0.001, 0.44, 0.002) { BendTable = table.Name };
+            foreach (string name in new[] { "Bend 1", "Bend 2" })
+            {
+                var bend = new SheetMetalJunction(document, name, bracket, SheetMetalJunctionType.Bend, 0.002, Math.PI / 2);
+                bend.Relief.Type = SheetMetalBendReliefType.Rounded;
+                bend.Relief.Radius = 0.0005;
+                bend.Relief.ReliefDepth = 0.0015;
+                bend.Relief.Width = 0.001;
+            }
+            new SheetMetalJunction(document, "Corner 1", bracket, SheetMetalJunctionType.PartialOverlap, 0, 0) { OverlapProportion = 0.5 };
+            new SheetMetalJunction(document, "Corner 2", bracket, SheetMetalJunctionType.PartialOverlap, 0, 0) { OverlapProportion = 0.5, JunctionGap = 0.0002 };
+            var box = new Part(document, "Folded Box") { Type = PartType.Folding };
+            new SheetMetalBehavior(box, 0.0015, 0.5, 0.0015);
+            var fold = new SheetMetalJunction(document, "Fold 1", box, SheetMetalJunctionType.Bend, 0.0015, Math.PI / 2);
+            fold.Relief.Type = SheetMetalBendReliefType.Square;
+            fold.Relief.ReliefDepth = 0.002;
+            fold.Relief.Width = 0.0015;
+            new RefImage(document, "Reference Image (front)", "front.png", Picture(Color.SkyBlue)) { KeepAspect = true };
+            new RefImage(document, "Reference Image (top)", "top.png", Picture(Color.Khaki)) { KeepAspect = true, Lock = RefImageLock.Location, Transparency = 0.5f };
+            new RefImage(document, "Reference Video", "walkthrough.mp4", null);
+            var gearbox = new AssemblyPart(document, "Gearbox (assembly)", "Default", "Open", "Service");
+            new Traceline(document, "Traceline 1", gearbox, "Default", "Open");
+            new Traceline(document, "Traceline 2", gearbox, "Default");
+            new MatingCondition(document, "Mate (distance)", MatingConditionType.Distance) { Offset = 0.005 };
+            new MatingCondition(document, "Mate (angle)", MatingConditionType.Angle) { IsReversed = true };
+            new MatingCondition(document, "Mate (cylindrical)", MatingConditionType.Cylindrical);
+
+            // Drawing views and sections: a part drawn on two sheets, its views (front, top
+            // projected and aligned, a section view on the second sheet, a detail of it), views being
+            // placed, sections, arrows, body intersections, break handles, symbols, clip views,
+            // sketch points and face curves.
+            var housing = new Part(document, "Housing");
+            housing.NamedViews.Add(new NamedProjectionView("Mounting Side", "MountingSide"));
+            var sheet1 = new DrawingSheet(document, "Sheet 1", "1", new ScaleValuePair(1, 2));
+            var sheet2 = new DrawingSheet(document, "Sheet 2", "2", new ScaleValuePair(1, 1));
+            var frontView = new DrawingView(document, "Front View", sheet1, housing) { ViewName = "A", NamedView = NamedProjectionView.StandardViews[0], ShowViewSpaceAnnotations = true };
+            frontView.Scaling.Value = new ScaleValuePair(1, 2);
+            var topView = new DrawingView(document, "Top View", sheet1, housing) { ViewName = "B", ShowProjectionArrow = true, ShowProjectedViewLabel = true, RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            topView.ProjectFrom(frontView, DrawingViewOrientationType.FromTopView);
+            topView.AlignmentType = DrawingViewAlignmentType.Aligned;
+            var sectionView = new DrawingView(document, "Section View", sheet2, housing) { ViewName = "C", StructureTreeNameOverride = "Section A-A", RenderingMode = DrawingViewRenderingModes.HiddenLineRemoved };
+            sectionView.ProjectFrom(frontView, DrawingViewOrientationType.Projected);
+            sectionView.Scaling.ScaleOption = ViewScaleOptions.IndependentFromSheet;
+            sectionView.Scaling.Value = new ScaleValuePair(1, 1);
+            var detailView = new DrawingView(document, "Detail View", sheet2, housing) { ViewName = "D", UseParentRenderingMode = true, BoundaryType = ClippingBoundaryType.ByBoundary };
+            detailView.ProjectFrom(sectionView, DrawingViewOrientationType.Detailed);
+            new NewGeneralDrawingView(document, "New General View", sheet1, housing) { Scale = new ScaleValuePair(1, 2), NamedView = NamedProjectionView.StandardViews[6] };
+            new NewGeneralDrawingView(document, "New General View (linked scale)", sheet2, housing) { ScaleOption = ViewScaleOptions.LinkedToSheet, Scale = new ScaleValuePair(1, 1), RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            new NewProjectedDrawingView(document, "New Projected View (right of A)", sheet1, frontView, NamedProjectionView.StandardViews[5]);
+            new NewProjectedDrawingView(document, "New Projected View (below C)", sheet2, sectionView, NamedProjectionView.StandardViews[3]) { RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            var sectionAA = new PlanarCrossSection(document, "Section A-A", new Plane(new Point3D(0, 0, 0.005), x, y));
+            new PlanarCrossSection(document, "Section B-B", new Plane(new Point3D(0.02, 0, 0), y, z));
+            var sectionInView = new ViewCrossSectionInfo(sectionAA, DrawingViewCrossSectionChoice.Area);
+            sectionView.CrossSectionInfoTable.Add(sectionInView);
+            var brokenOut = new ViewCrossSectionInfo(new BrokenOutCrossSection(0.004), DrawingViewCrossSectionChoice.Total);
+            detailView.CrossSectionInfoTable.Add(brokenOut);
+            new CrossSectionArrow(document, "Section Arrow A-A", frontView) { CarGridDescriptionLabel = "A-A", HasCarGridDescriptionReference = true };
+            new CrossSectionArrow(document, "Section Arrow B-B", frontView) { CarGridDescriptionLabel = "B-B", IsSuitableForCarGridDescription = true };
+            var hatch = new HatchCosmetics(false, false, System.Math.PI / 4, 0.002, 0.25);
+            new CrossSectionBodyIntersection(document, "Body Intersection (housing)", sectionView, sectionInView, hatch);
+            new CrossSectionBodyIntersection(document, "Body Intersection (bushing)", sectionView, sectionInView, hatch);
+            new CrossSectionBodyIntersection(document, "Body Intersection (broken out)", detailView, brokenOut, new HatchCosmetics(false, false, -System.Math.PI / 4, 0.003, 0));
+            new BrokenViewCutHandle(document, "Break Line Handle 1", frontView, System.Math.PI / 2);
+            new BrokenViewCutHandle(document, "Break Line Handle 2", frontView, System.Math.PI / 2);
+            new BrokenOutBoundaryHandle(document, "Broken-Out Boundary Handle 1", detailView, 0.004);
+            new BrokenOutBoundaryHandle(document, "Broken-Out Boundary Handle 2", detailView, 0.006);
+            var weldSymbol = new Block(document, "Block (weld symbol)", 0.0035) { AttachmentPreference = AttachmentMethod.PerpendicularAutomaticFlip };
+            new Block(document, "Block (surface symbol)", 0.0035) { UseOriginalColor = true };
+            new BlockInstance(document, "Weld Symbol 1", weldSymbol) { TextHeight = 0.0035, EvaluatedFrame = new AnnotationOnDatumAndGeometryFrame(document.Objects[0], false) };
+            new BlockInstance(document, "Weld Symbol 2", weldSymbol) { TextHeight = 0.0035, Scale = 2, OverrideCosmeticSpace = CosmeticSpaceType.ViewSpace };
+            new ClipViewSphere(document, "Clip View Sphere 1");
+            new ClipViewSphere(document, "Clip View Sphere 2");
+            var solvedSketch = new SketchCurveContainer((IDatum)document.Objects[0], SketchCurveContainerType.Geometry) { IsDCubedSketch = true };
+            var solvedLine = new SketchCurve(document, "Sketch Line (solved sketch)", solvedSketch, TrimmedCurve.Create(new Line(new Point3D(0, 0, 0), x), new Interval(0, 0.02)));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Coincident, ConstraintKind.Constraint, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Horizontal, ConstraintKind.Constraint, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Coincident, ConstraintKind.Internal, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Distance, ConstraintKind.Dimension, solvedLine));
+            new CurvePoint(document, "Sketch Line Start", solvedLine) { DegreesOfFreedom = 2 };
+            new CurvePoint(document, "Sketch Line End", solvedLine);
+            new FaceCurve(document, "Face Curve 1");
+            new FaceCurve(document, "Face Curve 2") { Periodic = true };
+            // Tables: two parts lists, a hole table, a hole chart and a plain table. A parts list
+            // or hole table table has a single column of cells picked, so its column rows show.
+            var gearboxList = new PartsList(document, "Gearbox Parts List (source)") { ItemCount = 6, GroupingProperty = "Vendor", GroupsStartingStep = 100 };
+            gearboxList.CustomPropertyNames.AddRange(new[] { "Vendor", "Finish", "Cost Center" });
+            gearboxList.AddColumn(1, BomColumnCategory.Item, "Item");
+            gearboxList.AddColumn(2, BomColumnCategory.Quantity, "Quantity");
+            gearboxList.AddColumn(3, BomColumnCategory.PartName, "Part Name");
+            gearboxList.AddColumn(4, BomColumnCategory.CustomProperty, "Vendor");
+            gearboxList.AddColumn(5, BomColumnCategory.DocumentProperty, "Author");
+            var gearboxTable = new Table(document, "Parts List Table (Gearbox)", 5, 1, gearboxList, "BillOfMaterials");
+            for (int i = 0; i < 5; i++)
+                gearboxTable.Grid.Columns[i].DataSource = new DataSource((ulong)i + 1, string.Empty);
+            gearboxTable.SelectCells(3, 1, 3, 6);
+            var pump = new PartsList(document, "Pump Parts List (source)") { ItemCount = 4, Type = BillOfMaterialsType.PartsOnly };
+            pump.CustomPropertyNames.AddRange(new[] { "Vendor", "Weight Class" });
+            pump.AddColumn(1, BomColumnCategory.Item, "Item");
+            pump.AddColumn(2, BomColumnCategory.PartName, "Part Name");
+            pump.AddColumn(3, BomColumnCategory.Quantity, "Quantity");
+            pump.AddColumn(4, BomColumnCategory.DocumentProperty, "Title");
+            var pumpTable = new Table(document, "Parts List Table (Pump)", 4, 1, pump, "BillOfMaterials");
+            for (int i = 0; i < 4; i++)
+                pumpTable.Grid.Columns[i].DataSource = new DataSource((ulong)i + 1, string.Empty);
+            pumpTable.SelectCells(2, 1, 2, 4);
+            var holes = new HoleTable(document, "Housing Holes (source)") { HoleCount = 5 };
+            foreach (IHoleTableColumn column in new[] { HoleTableColumn.Hole, HoleTableColumn.X, HoleTableColumn.Y, HoleTableColumn.Depth })
+                holes.AddColumn(column);
+            holes.ColumnTitles.Add(HoleTableColumn.Depth.Id, "Hole Depth");
+            var holeTable = new Table(document, "Hole Table", 4, 1, holes, "HoleTable");
+            for (int i = 0; i < 4; i++)
+                holeTable.Grid.Columns[i].DataSource = new DataSource((ulong)i + 1, string.Empty);
+            holeTable.SelectCells(3, 0, 3, 5);
+            var chart = new HoleTable(document, "Cover Holes (source)") { HoleCount = 3 };
+            chart.AddHoleChartColumn(HoleTableColumn.HoleChartHole);
+            chart.AddHoleChartColumn(HoleTableColumn.HoleChartQty);
+            var holeChart = new Table(document, "Hole Chart", 2, 1, chart, "HoleChart");
+            holeChart.Grid.Columns[0].DataSource = new DataSource(HoleTableColumn.HoleChartHole.Id, string.Empty);
+            holeChart.Grid.Columns[1].DataSource = new DataSource(HoleTableColumn.HoleChartQty.Id, string.Empty);
+            holeChart.SelectCells(1, 0, 1, 3);
+            new Table(document, "Revision Table", 3, 4);
+
+            // Car grids on a sheet in the XY plane: one whose X and Y axes lie in the sheet, and
+            // one tilted about X, of which only the X lines show.
+            var sheet = new DrawingSheet(document, "Sheet 1", new Plane(new Point3D(0, 0, 0), x, y));
+            new CarGrid(document, "Car Grid (Top View)", sheet, new Plane(new Point3D(0, 0, 0), x, y));
+            new CarGrid(document, "Car Grid (Tilted)", sheet, new Plane(new Point3D(0, 0, 0), x, new Direction(0, 1, 1))) { Interval = 0.2, DrawBalloon = true };
+
+            // Surface finishes, with the document's templates.
+            var standard = new SurfaceFinishTemplate("Standard");
+            document.Materials.SurfaceFinishTemplates.Add(standard);
+            document.Materials.SurfaceFinishTemplates.Add(new SurfaceFinishTemplate("With Lay Symbol"));
+            new SurfaceFinish(document, "Surface Finish (Ra 1.6)", standard) { MaterialRemovalAllowance = SurfaceFinishMaterialRemovalAllowance.Required };
+            new SurfaceFinish(document, "Surface Finish (Ra 3.2)", standard) { MaterialRemovalAllowance = SurfaceFinishMaterialRemovalAllowance.Required, AllAroundSymbol = true };
+
+            // Barcode labels of each symbology (sizes in metres).
+            new BarcodeLabel(document, "Barcode (Part Number)", BarcodeType.Code128, "PN-20417", 0.04, 0.01);
+            new BarcodeLabel(document, "Barcode (Serial)", BarcodeType.Code128, "20417001", 0.04, 0.01);
+            new BarcodeLabel(document, "QR Code (Service Link)", BarcodeType.QRCode, "https://service.example/parts/20417", 0.02, 0.02);
+            new BarcodeLabel(document, "Data Matrix (Lot)", BarcodeType.DataMatrix, "LOT 2026-12", 0.015, 0.015);
+            new BarcodeLabel(document, "PDF417 (Shipping)", BarcodeType.PDF417, "SHIP 20417 QTY 12", 0.06, 0.02);
+            new BarcodeLabel(document, "Aztec (Ticket)", BarcodeType.Aztec, "TICKET 0042", 0.015, 0.015);
+
+            // Welds (steel, 7850 kg/m³): intermittent segments can be changed while the host's
+            // incubator option for fillet-weld changes is on, as here.
+            IncubatorOptions.FilletWeldModifications = true;
+            var flangeEdge = new Line(new Point3D(0, 0.05, 0), x);
+            var webEdge = new Line(new Point3D(0, 0.05, 0.02), x);
+            var firstFillet = new FilletWeldData("Fillet Weld 1", "W-01", 0.005, 0.005, 0.4, 7850) { IsIntermittent = true };
+            firstFillet.InterData.Length = 0.05;
+            firstFillet.InterData.Pitch = 0.1;
+            firstFillet.InterData.NumberOfWelds = 4;
+            firstFillet.SetTime(90);
+            new Weld(document, "Fillet Weld 1 (intermittent)", firstFillet, new WeldGeometry(new[] { flangeEdge }));
+            var secondFillet = new FilletWeldData("Fillet Weld 2", "W-02", 0.005, 0.005, 0.6, 7850) { IsIntermittent = true };
+            secondFillet.InterData.Length = 0.05;
+            secondFillet.InterData.Pitch = 0.1;
+            secondFillet.InterData.NumberOfWelds = 6;
+            secondFillet.SetTime(90);
+            new Weld(document, "Fillet Weld 2 (intermittent)", secondFillet, new WeldGeometry(new[] { flangeEdge, webEdge }));
+            var thirdFillet = new FilletWeldData("Fillet Weld 3", "W-03", 0.006, 0.004, 0.25, 7850);
+            thirdFillet.SetNumberOfSides(2);
+            thirdFillet.SetRodLength(0.35);
+            new Weld(document, "Fillet Weld 3 (continuous)", thirdFillet, new WeldGeometry(new[] { webEdge }));
+            new Weld(document, "Groove Weld", new WeldData("Groove", "Groove Weld", "W-04", 0.008, 0.004, 0.2, 7850), new WeldGeometry(new[] { flangeEdge }));
+            var chosenFace = new SpotWeldFace(0.001, true);
+            new SpotWeld(document, "Spot Weld 1 (5 points)", 0.02, new[] { new SpotWeldLoop(new Point3D(0, 0, 0), x, 0.3) }, new[] { chosenFace })
+                { StartOffset = 0.01, EndOffset = 0.01, EdgeOffset = 0.008, SearchRange = 0.002, NumberOfPoints = 5 };
+            new SpotWeld(document, "Spot Weld 2 (5 points, two edges)", 0.02, new[] { new SpotWeldLoop(new Point3D(0, 0.1, 0), x, 0.3), new SpotWeldLoop(new Point3D(0.3, 0.1, 0), y, 0.3) },
+                new[] { chosenFace, new SpotWeldFace(0.0015, false) })
+                { StartOffset = 0.01, EndOffset = 0.01, EdgeOffset = 0.008, SearchRange = 0.002, NumberOfPoints = 5 };
+            new SpotWeld(document, "Spot Weld 3 (25 mm apart)", 0.02, new[] { new SpotWeldLoop(new Point3D(0, 0.2, 0), x, 0.25) }, new[] { chosenFace })
+                { StartOffset = 0.0125, EndOffset = 0.0125, EdgeOffset = 0.008, SearchRange = 0.002, Increment = 0.025 };
+            new WeldPoint(document, "Weld Point 1", new Point3D(0.01, 0.008, 0));
+            new WeldPoint(document, "Weld Point 2", new Point3D(0.08, 0.008, 0));
+            new PenStroke(document, "Pen Stroke 1", System.Drawing.Color.Red, sketch, Stroke(0));
+            new PenStroke(document, "Pen Stroke 2", System.Drawing.Color.Red, sketch, Stroke(0.1));
+            new PenStroke(document, "Pen Stroke 3 (construction)", System.Drawing.Color.Blue, sketch, Stroke(0.2)) { IsConstruction = true };
+
+            // Patterns of a part's geometry: linear, circular and fill; and evaluated patterns.
+            new Pattern(document, "Linear Pattern (holes 4 x 1)", new LinearPatternGenerator(new Vector(0.01, 0, 0), 4, new Vector(0, 0.01, 0), 1, null), new Point3D(0, 0.05, 0));
+            new Pattern(document, "Linear Pattern (pins 4 x 2)", new LinearPatternGenerator(new Vector(0.01, 0, 0), 4, new Vector(0, 0.015, 0), 2, null), new Point3D(0, 0.08, 0));
+            new Pattern(document, "Linear Pattern (slots 3 x 2)", new LinearPatternGenerator(new Vector(0.012, 0, 0), 3, new Vector(0, 0.015, 0), 2, null), new Point3D(0, 0.11, 0));
+            new Pattern(document, "Circular Pattern (6 bolts)", new CircularPatternGenerator(new Line(new Point3D(0.2, 0, 0), z), Math.PI / 3, 6, new Vector(0.01, 0, 0), 1, null), new Point3D(0.23, 0, 0));
+            new Pattern(document, "Circular Pattern (8 bolts)", new CircularPatternGenerator(new Line(new Point3D(0.3, 0, 0), z), Math.PI / 4, 8, new Vector(0.01, 0, 0), 1, null), new Point3D(0.33, 0, 0));
+            new Pattern(document, "Circular Pattern (2 rings of 12)", new CircularPatternGenerator(new Line(new Point3D(0.4, 0, 0), z), Math.PI / 6, 12, new Vector(0.008, 0, 0), 2, null), new Point3D(0.42, 0, 0));
+            new Pattern(document, "Fill Pattern (grid)", new FillPatternGenerator(FillPatternType.Grid, 0.005, 0.005, null, null, null, null, 0.001), new Point3D(0.5, 0, 0));
+            new Pattern(document, "Fill Pattern (offset)", new FillPatternGenerator(FillPatternType.Offset, 0.005, 0.006, null, null, null, null, 0.001), new Point3D(0.6, 0, 0));
+            new Pattern(document, "Fill Pattern (skewed)", new FillPatternGenerator(FillPatternType.Skewed, 0.004, 0.004, 0.004, 0, 0.002, 0.0035, 0.0005), new Point3D(0.7, 0, 0));
+            new EvaluationPattern(document, "Component Pattern (3 brackets)", new LinearPatternGenerator(new Vector(0.02, 0, 0), 3, new Vector(0, 0.02, 0), 1, null), new Point3D(0, 0.2, 0));
+            new EvaluationPattern(document, "Component Pattern (5 brackets)", new LinearPatternGenerator(new Vector(0.02, 0, 0), 5, new Vector(0, 0.02, 0), 1, null), new Point3D(0, 0.25, 0));
+            new EvaluationPattern(document, "Component Pattern (4 clamps)", new CircularPatternGenerator(new Line(new Point3D(0, 0.3, 0), z), Math.PI / 2, 4, new Vector(0.01, 0, 0), 1, null), new Point3D(0.025, 0.3, 0));
+            new EvaluationPattern(document, "Component Pattern (6 clamps)", new CircularPatternGenerator(new Line(new Point3D(0.1, 0.3, 0), z), Math.PI / 3, 6, new Vector(0.01, 0, 0), 1, null), new Point3D(0.125, 0.3, 0));
+
+            // Datum target points; the document's settings give point size, hatch spacing and angle where a target sets none.
+            new DatumTargetPoint(document, "Target Point A1 (circular)", DatumTargetPointType.Circular) { Radius = 0.002 };
+            var a2 = new DatumTargetPoint(document, "Target Point A2 (circular)", DatumTargetPointType.Circular) { Radius = 0.002 };
+            a2.Definition.HatchSpacing = 0.0005;
+            new DatumTargetPoint(document, "Target Point B1 (rectangular)", DatumTargetPointType.Rectangular) { Width = 0.004, Height = 0.002, Rotation = Math.PI / 6 };
+            new DatumTargetPoint(document, "Target Point C1 (point)", DatumTargetPointType.Point);
+
+            // Mesh points on two meshes of the blue Scans layer; the casting mesh has its own colour and no fill.
+            var scans = new Layer("Scans", Color.Blue);
+            var scan = new MeshBody(document, "Scan Mesh", scans);
+            var casting = new MeshBody(document, "Casting Mesh", scans);
+            AppearanceHelper.SetColor(casting, Color.Red, null);
+            AppearanceHelper.SetFillStyle(casting, FillStyle.None);
+            new MeshPoint(document, "Mesh Point (scan, entire)", scan, MeshPointCode.Entire);
+            new MeshPoint(document, "Mesh Point (scan, body)", scan, MeshPointCode.Body);
+            new MeshPoint(document, "Mesh Point (casting, body)", casting, MeshPointCode.Body);
+            new MeshPoint(document, "Mesh Point (casting, marked)", casting, MeshPointCode.Body) { IsColorOverridden = true, OverrideColor = Color.Orange };
             return document;
+        }
+
+        /// <summary>A freehand stroke, drawn at the given height above the sketch's origin.</summary>
+        private static ITrimmedCurve Stroke(double y)
+        {
+            return TrimmedCurve.Create(new Spline(new[] { new Point3D(0, y, 0), new Point3D(0.05, y + 0.02, 0), new Point3D(0.1, y, 0) }, false));
+        }
+
+        /// <summary>A small picture of a few flat colours, encoded as PNG, for a reference image.</summary>
+        private static byte[] Picture(Color background)
+        {
+            using (var bitmap = new Bitmap(160, 120))
+            using (var stream = new MemoryStream())
+            {
+                using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(background);
+                    graphics.FillRectangle(Brushes.ForestGreen, 0, 80, 160, 40);
+                    graphics.FillEllipse(Brushes.OrangeRed, 60, 20, 40, 40);
+                }
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
         }
     }
 }

@@ -1,5 +1,4 @@
 using OblaLio.Annotations;
-using OblaLio.Commands;
 using OblaLio.Geometry;
 using OblaLio.Numeric;
 using System.Collections.Generic;

@@ -179,7 +179,7 @@ namespace OblaLio.Annotations
 
         public void Mirror()
         {
-            frame = new Frame(frame.Origin, -frame.DirX, frame.DirY);
+            frame = new Frame(frame.Origin, new Direction(-frame.DirX.X, -frame.DirX.Y, -frame.DirX.Z), frame.DirY);
         }
 
         public bool Stacked { get; set; }
@@ -463,26 +463,11 @@ namespace OblaLio.Annotations
             nominal = Length.Format(measured.Value, plain, Length.FormatOptions.Default, false, false, "0.###", true, true, false);
             tol = LimitsAndFitsExtensions.GetFundamentalDeviationName(fit.FundamentalDeviation)
                 + LimitsAndFitsExtensions.GetInternationalToleranceGradeName(fit.Grade);
-            limitsAndFits = " " + Length.Format(fit.UpperDeviation, plain, Length.FormatOptions.AllowNegative, true, false, "0.000", true, true, false)
-                + "/" + Length.Format(fit.LowerDeviation, plain, Length.FormatOptions.AllowNegative, true, false, "0.000", true, true, false);
+            limitsAndFits = " " + Length.Format(fit.UpperDeviation, plain, Length.FormatOptions.DefaultAllowNegative, true, false, "0.000", true, true, false)
+                + "/" + Length.Format(fit.LowerDeviation, plain, Length.FormatOptions.DefaultAllowNegative, true, false, "0.000", true, true, false);
             limitsLower = Length.Format(measured.Value + fit.LowerDeviation, plain, Length.FormatOptions.Default, false, false, "0.000", false, true, false);
             limitsUpper = Length.Format(measured.Value + fit.UpperDeviation, plain, Length.FormatOptions.Default, false, false, "0.000", false, true, false);
             return true;
-        }
-    }
-
-    public static class TextRunProperties
-    {
-        private const double MetersPerInch = 0.0254;
-
-        public static double ConvertMetersToTextHeightUnits(double meters, TextHeightUnits units)
-        {
-            return units == TextHeightUnits.Inches ? meters / MetersPerInch : meters * 1000;
-        }
-
-        public static double ConvertTextHeightUnitsToMeters(double value, TextHeightUnits units)
-        {
-            return units == TextHeightUnits.Inches ? value * MetersPerInch : value / 1000;
         }
     }
 }
@@ -545,20 +530,6 @@ namespace OblaLio
         LimitsLowerUpperAndFitsDimensionTolerance,
         LimitsLowerUpper,
         DimensionAndFits
-    }
-
-    /// <summary>The precision of a dimension value: decimal, or a fraction of an inch.</summary>
-    public enum DecimalFractionDropDownList
-    {
-        Default,
-        Decimal,
-        Half,
-        Quarter,
-        Eighth,
-        Sixteenth,
-        ThirtySecond,
-        SixtyFourth,
-        OneHundredTwentyEighth
     }
 
     public static class LimitsAndFitsExtensions
@@ -659,34 +630,6 @@ namespace OblaLio
         public IDimension Dimension { get; private set; }
     }
 
-    public enum DatumTargetPointType
-    {
-        Point,
-        Circular,
-        Rectangular
-    }
-
-    /// <summary>What a datum target and its occurrences share: point size and point display, when set.</summary>
-    public interface IDatumTargetMaster : IDefinition
-    {
-        /// <summary>In metres; null for the settings' size.</summary>
-        double? PointSize { get; set; }
-
-        /// <summary>Null for the settings' choice.</summary>
-        bool? ShowPoints { get; set; }
-    }
-
-    public interface IDatumTarget : IEvaluation
-    {
-        new IDatumTargetMaster Definition { get; }
-
-        /// <summary>The point size drawn, in metres.</summary>
-        double PointSize { get; }
-
-        /// <summary>In radians.</summary>
-        double Rotation { get; set; }
-    }
-
     public interface IDatumTargetCircle : IDatumTarget
     {
     }
@@ -765,44 +708,6 @@ namespace OblaLio
                 return false;
             segment = new LineSegment(Line.Origin + StartParam * Line.Direction, Line.Origin + EndParam * Line.Direction);
             return true;
-        }
-    }
-
-    /// <summary>The detail settings of the annotations: leader ends and datum targets, in metres.</summary>
-    public interface IUserDetailSettings : IDetailSettings
-    {
-        double LeaderArrowLength { get; }
-
-        double LeaderArrowWidth { get; }
-
-        double LeaderCircleSize { get; }
-    }
-
-    public partial interface IDetailSettings
-    {
-        double DatumTargetPointSize { get; }
-
-        bool DatumTargetShowLineEndPoints { get; }
-    }
-
-    public partial class DetailSettings : IUserDetailSettings
-    {
-        public double LeaderArrowLength { get; set; } = 0.003;
-
-        public double LeaderArrowWidth { get; set; } = 0.001;
-
-        public double LeaderCircleSize { get; set; } = 0.0015;
-
-        public double DatumTargetPointSize { get; set; } = 0.002;
-
-        public bool DatumTargetShowLineEndPoints { get; set; } = true;
-    }
-
-    public static partial class DetailSettingsHelper
-    {
-        public static IDetailSettings GetSettings(IEvaluation eval)
-        {
-            return GetSettings(eval.Context);
         }
     }
 }
@@ -1073,15 +978,6 @@ namespace OblaLio.Commands
     {
         public const string ChangeArrowStyleCommandName = "Change Arrow Style";
     }
-
-    /// <summary>Moves a note's anchor to another point of its box.</summary>
-    public static class AnchorPositionAnnotationCommand
-    {
-        public static void Execute(INote note, AnchorPosition position)
-        {
-            ((Note)note).AnchorPosition = position;
-        }
-    }
 }
 
 namespace OblaLio.Utilities.ComponentModel
@@ -1092,438 +988,8 @@ namespace OblaLio.Utilities.ComponentModel
     }
 }
 
-// Also used by drawing views and sections: merged by the lead
-namespace OblaLio.Annotations
-{
-    public enum CosmeticSpaceType
-    {
-        ModelView,
-        DrawingView
-    }
-}
-
-// Also used by tables, car grids, surface finishes and barcodes: merged by the lead
-namespace OblaLio.Annotations
-{
-    /// <summary>The point of an annotation's box that stays in place.</summary>
-    public enum AnchorPosition
-    {
-        TopLeft,
-        TopCenter,
-        TopRight,
-        LeftCenter,
-        Center,
-        RightCenter,
-        BottomLeft,
-        BottomCenter,
-        BottomRight
-    }
-}
-
-namespace OblaLio
-{
-    /// <summary>
-    /// An enum value that may also hold a name this build does not know (from a newer document);
-    /// converting such a value to the enum fails.
-    /// </summary>
-    public struct ExtensibleEnum<T> where T : struct
-    {
-        private readonly string name;
-
-        private ExtensibleEnum(string name)
-        {
-            this.name = name;
-        }
-
-        public static implicit operator ExtensibleEnum<T>(T value)
-        {
-            return new ExtensibleEnum<T>(value.ToString());
-        }
-
-        public static explicit operator T(ExtensibleEnum<T> value)
-        {
-            T result;
-            if (value.name == null || !Enum.TryParse(value.name, out result) || !Enum.IsDefined(typeof(T), result))
-                throw new InvalidCastException("'" + value.name + "' is no " + typeof(T).Name + ".");
-            return result;
-        }
-
-        public string Serialize()
-        {
-            return name;
-        }
-
-        public static ExtensibleEnum<T> Deserialize(string text)
-        {
-            return new ExtensibleEnum<T>(text);
-        }
-
-        public override string ToString()
-        {
-            return name;
-        }
-    }
-
-    public static class DocumentUnitHelper
-    {
-        /// <summary>The units of the object's document.</summary>
-        public static IUnits GetUnits(IEvaluation eval)
-        {
-            return ((Document)eval.Context.Document).Units;
-        }
-    }
-}
-
-namespace OblaLio.Numeric
-{
-    public enum TextHeightUnits
-    {
-        Millimeters,
-        Inches
-    }
-
-    public partial interface IUnits
-    {
-        /// <summary>Whether the length unit is a power of ten of the metre.</summary>
-        bool IsMetric { get; }
-    }
-
-    public partial class Units
-    {
-        public bool IsMetric
-        {
-            get
-            {
-                double exponent = Math.Log10(LengthProperties.MetersPerUnit);
-                return Math.Abs(exponent - Math.Round(exponent)) < 1e-9;
-            }
-        }
-    }
-}
-
-namespace OblaLio.UICommands
-{
-    using System.Drawing;
-
-    /// <summary>A command of the host's menus and ribbon; the host's images are not here, so it has none.</summary>
-    public class UICommand
-    {
-        public UICommand(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-
-        public Image Image { get; set; }
-    }
-
-    /// <summary>Keeps the host's UI commands by name; a command is made the first time it is asked for.</summary>
-    public class UICommandManager
-    {
-        private readonly Dictionary<string, UICommand> commands = new Dictionary<string, UICommand>();
-
-        public static UICommandManager Instance { get; } = new UICommandManager();
-
-        public UICommand GetUICommand(string name)
-        {
-            UICommand command;
-            if (!commands.TryGetValue(name, out command))
-            {
-                command = new UICommand(name);
-                commands.Add(name, command);
-            }
-            return command;
-        }
-    }
-}
-
-namespace OblaLio.UserInterface
-{
-    [Flags]
-    public enum UpdateSceneType
-    {
-        RenderOnly = 1
-    }
-
-    /// <summary>A view of a window; the stand-in draws nothing.</summary>
-    public class WindowView
-    {
-        /// <summary>Counts redraw requests; there is no scene to redraw.</summary>
-        public int SceneUpdates { get; private set; }
-
-        public void UpdateScene(UpdateSceneType type, bool flag1, bool flag2)
-        {
-            SceneUpdates++;
-        }
-    }
-
-    public partial class InteractionWindow
-    {
-        public WindowView ActiveView { get; } = new WindowView();
-    }
-
-    public partial class StatusQueue
-    {
-        public void ReportStatus(string message)
-        {
-            ReportStatus(message, StatusMessageType.Information);
-        }
-    }
-}
-
-// Also used by most areas (commands, lengths, angles, geometry): merged by the lead
-namespace OblaLio.UserInterface
-{
-    public partial interface IHostWindow
-    {
-        void UpdateScenes();
-    }
-}
-
-namespace OblaLio.Commands
-{
-    public partial class CommandException
-    {
-        public static CommandException Create(string message)
-        {
-            return new CommandException(message);
-        }
-    }
-}
-
-namespace OblaLio.Numeric
-{
-    public static partial class Length
-    {
-        /// <summary>The length in the units, rounded to their decimals, with their symbol when they show it.</summary>
-        public static string Format(double meters, IUnits units, bool showPlus)
-        {
-            return Format(meters, units, FormatOptions.Default, showPlus, true, null, true, true, true);
-        }
-
-        /// <summary>Reads a number in the units, with or without their symbol, as metres.</summary>
-        public static bool Parse(string text, IUnits units, out double meters)
-        {
-            meters = 0;
-            if (text == null)
-                return false;
-            text = text.Trim();
-            string symbol = units.LengthProperties.Symbol;
-            if (symbol.Length > 0 && text.EndsWith(symbol, StringComparison.Ordinal))
-                text = text.Substring(0, text.Length - symbol.Length).TrimEnd();
-            double value;
-            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
-                return false;
-            meters = value * units.LengthProperties.MetersPerUnit;
-            return true;
-        }
-    }
-
-    /// <summary>Angles, given in radians and shown in degrees.</summary>
-    public static class Angle
-    {
-        public const string Symbol = "°";
-
-        public static string Format(double radians, IUnits units)
-        {
-            double degrees = Math.Round(radians * 180 / Math.PI, units.LengthProperties.Decimals);
-            return degrees.ToString("0.##########", CultureInfo.CurrentCulture) + Symbol;
-        }
-
-        /// <summary>Reads degrees, with or without the symbol, as radians.</summary>
-        public static bool Parse(string text, out double radians)
-        {
-            radians = 0;
-            if (text == null)
-                return false;
-            text = text.Trim();
-            if (text.EndsWith(Symbol, StringComparison.Ordinal))
-                text = text.Substring(0, text.Length - Symbol.Length).TrimEnd();
-            double degrees;
-            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out degrees))
-                return false;
-            radians = degrees * Math.PI / 180;
-            return true;
-        }
-    }
-}
-
 namespace OblaLio.Geometry
 {
-    /// <summary>How near two lengths (metres) must be to count as equal.</summary>
-    public static class Accuracy
-    {
-        public const double LinearResolution = 1e-8;
-
-        public static bool LengthIsPositive(double length)
-        {
-            return length > LinearResolution;
-        }
-
-        public static bool LengthIsNegative(double length)
-        {
-            return length < -LinearResolution;
-        }
-
-        public static bool LengthIsZero(double length)
-        {
-            return Math.Abs(length) <= LinearResolution;
-        }
-    }
-
-    public struct Vector
-    {
-        public Vector(double x, double y, double z)
-            : this()
-        {
-            X = x;
-            Y = y;
-            Z = z;
-        }
-
-        public Vector(Point3D from, Point3D to)
-            : this(to.X - from.X, to.Y - from.Y, to.Z - from.Z)
-        {
-        }
-
-        public double X { get; private set; }
-
-        public double Y { get; private set; }
-
-        public double Z { get; private set; }
-
-        public double Magnitude
-        {
-            get { return Math.Sqrt(X * X + Y * Y + Z * Z); }
-        }
-
-        /// <summary>The vector's direction; a zero vector has none.</summary>
-        public Direction Direction
-        {
-            get { return new Direction(X, Y, Z); }
-        }
-
-        public static Point3D operator +(Point3D point, Vector vector)
-        {
-            return new Point3D(point.X + vector.X, point.Y + vector.Y, point.Z + vector.Z);
-        }
-    }
-
-    public partial struct Point3D
-    {
-        public static Vector operator -(Point3D a, Point3D b)
-        {
-            return new Vector(b, a);
-        }
-    }
-
-    public partial struct Direction
-    {
-        public static Vector operator *(double length, Direction direction)
-        {
-            return new Vector(length * direction.X, length * direction.Y, length * direction.Z);
-        }
-
-        public static Direction operator -(Direction direction)
-        {
-            return new Direction(-direction.X, -direction.Y, -direction.Z);
-        }
-
-        public bool IsOppositeTo(Direction other)
-        {
-            return X * other.X + Y * other.Y + Z * other.Z < -1 + 1e-9;
-        }
-    }
-
-    public interface IPlane
-    {
-        Direction DirZ { get; }
-    }
-
-    public partial class Plane : IPlane
-    {
-    }
-
-    public interface IFrame
-    {
-        Point3D Origin { get; }
-
-        Direction DirZ { get; }
-
-        IFrame CreateTransformedCopy(Matrix matrix);
-    }
-
-    /// <summary>An origin and three axes; DirZ is DirX × DirY.</summary>
-    public class Frame : IFrame
-    {
-        public Frame(Point3D origin, Direction dirX, Direction dirY)
-        {
-            Origin = origin;
-            DirX = dirX;
-            DirY = dirY;
-            DirZ = Direction.Cross(dirX, dirY);
-        }
-
-        public Point3D Origin { get; private set; }
-
-        public Direction DirX { get; private set; }
-
-        public Direction DirY { get; private set; }
-
-        public Direction DirZ { get; private set; }
-
-        public IFrame CreateTransformedCopy(Matrix matrix)
-        {
-            return new Frame(matrix * Origin, matrix * DirX, matrix * DirY);
-        }
-    }
-
-    /// <summary>A transform that scales evenly about the origin, then moves.</summary>
-    public struct Matrix
-    {
-        private Matrix(double scale, Vector translation)
-            : this()
-        {
-            Scale = scale;
-            Translation = translation;
-        }
-
-        public static Matrix Identity
-        {
-            get { return new Matrix(1, new Vector()); }
-        }
-
-        public static Matrix CreateTranslation(Vector translation)
-        {
-            return new Matrix(1, translation);
-        }
-
-        public static Matrix CreateScale(double scale)
-        {
-            return new Matrix(scale, new Vector());
-        }
-
-        public double Scale { get; private set; }
-
-        public Vector Translation { get; private set; }
-
-        public Matrix Inverse
-        {
-            get { return new Matrix(1 / Scale, new Vector(-Translation.X / Scale, -Translation.Y / Scale, -Translation.Z / Scale)); }
-        }
-
-        public static Point3D operator *(Matrix matrix, Point3D point)
-        {
-            return new Point3D(matrix.Scale * point.X, matrix.Scale * point.Y, matrix.Scale * point.Z) + matrix.Translation;
-        }
-
-        public static Direction operator *(Matrix matrix, Direction direction)
-        {
-            return direction;
-        }
-    }
-
     public class LineSegment
     {
         public LineSegment(Point3D start, Point3D end)
@@ -1552,15 +1018,8 @@ namespace OblaLio
         Normal
     }
 
+    /// <summary>A hole feature (OblaLio.Annotation.NominalHole in Threads.cs).</summary>
     public interface INominalHole : IEvaluation
     {
-    }
-
-    public class NominalHole : Evaluation, INominalHole
-    {
-        public NominalHole(Document document, string name)
-            : base(document, name)
-        {
-        }
     }
 }

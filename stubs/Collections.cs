@@ -56,6 +56,11 @@ namespace OblaLio
         private readonly bool oldValue;
         private readonly bool restore;
 
+        public SetFlag(Flag flag, bool value)
+            : this(flag, value, true)
+        {
+        }
+
         public SetFlag(Flag flag, bool value, bool restore)
         {
             this.flag = flag;
@@ -70,6 +75,8 @@ namespace OblaLio
                 flag.Value = oldValue;
         }
     }
+
+    public delegate TResult GetValue<TResult>();
 
     public delegate TResult GetValue<TArg, TResult>(TArg arg);
 }
@@ -96,13 +103,51 @@ namespace OblaLio.Collections
     /// <summary>A two-way map between keys and values.</summary>
     public class Association<TKey, TValue>
     {
-        private readonly Dictionary<TKey, TValue> values = new Dictionary<TKey, TValue>();
-        private readonly Dictionary<TValue, TKey> keys = new Dictionary<TValue, TKey>();
+        private readonly Dictionary<TKey, TValue> values;
+        private readonly Dictionary<TValue, TKey> keys;
+
+        public Association()
+            : this(null, null)
+        {
+        }
+
+        public Association(int capacity)
+        {
+            values = new Dictionary<TKey, TValue>(capacity);
+            keys = new Dictionary<TValue, TKey>(capacity);
+        }
+
+        /// <summary>Keys and values compare with the given comparers; null takes the default one.</summary>
+        public Association(IEqualityComparer<TKey> keyComparer, IEqualityComparer<TValue> valueComparer)
+        {
+            values = new Dictionary<TKey, TValue>(keyComparer);
+            keys = new Dictionary<TValue, TKey>(valueComparer);
+        }
 
         public void Add(TKey key, TValue value)
         {
             values.Add(key, value);
             keys.Add(value, key);
+        }
+
+        public ICollection<TKey> Keys
+        {
+            get { return values.Keys; }
+        }
+
+        public int Count
+        {
+            get { return values.Count; }
+        }
+
+        public bool TryGetValue(TKey key, out TValue value)
+        {
+            return values.TryGetValue(key, out value);
+        }
+
+        public bool TryGetKey(TValue value, out TKey key)
+        {
+            return keys.TryGetValue(value, out key);
         }
 
         /// <summary>The value of a key, or the default when the key has none.</summary>
@@ -138,7 +183,7 @@ namespace OblaLio.Collections
     }
 
     /// <summary>Makes its list on the first Add; List is empty until then.</summary>
-    public class LazyList<T>
+    public struct LazyList<T> : IEnumerable<T>
     {
         private List<T> list;
 
@@ -153,10 +198,45 @@ namespace OblaLio.Collections
         {
             get { return list ?? EmptyList<T>.Default; }
         }
+
+        public int Count
+        {
+            get { return List.Count; }
+        }
+
+        public T this[int index]
+        {
+            get { return List[index]; }
+        }
+
+        public bool Contains(T item)
+        {
+            return List.Contains(item);
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            return List.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 
     public static class Walk
     {
+        /// <summary>The given items that are not null, in order.</summary>
+        public static IEnumerable<T> Over<T>(params T[] items) where T : class
+        {
+            foreach (T item in items)
+            {
+                if (item != null)
+                    yield return item;
+            }
+        }
+
         /// <summary>The items of the sequence that are of type T, in order.</summary>
         public static IEnumerable<T> Filter<T>(IEnumerable items)
         {
@@ -191,6 +271,41 @@ namespace OblaLio.Collections
             return default(T);
         }
 
+        public static ICollection<T> Create<T>(T item)
+        {
+            return new List<T> { item };
+        }
+
+        public static bool IsEmpty<T>(ICollection<T> items)
+        {
+            return items == null || items.Count == 0;
+        }
+
+        /// <summary>Whether the items give one value, within the comparison; false, with the default, for none or for several values.</summary>
+        public static bool TryGetCommonValue<T, TValue>(this IEnumerable<T> items, Func<T, TValue> getValue, Func<TValue, TValue, bool> equal, out TValue value)
+        {
+            value = default(TValue);
+            bool any = false;
+            foreach (T item in items)
+            {
+                TValue itemValue = getValue(item);
+                if (!any)
+                    value = itemValue;
+                else if (!equal(value, itemValue))
+                {
+                    value = default(TValue);
+                    return false;
+                }
+                any = true;
+            }
+            return any;
+        }
+
+        public static bool TryGetCommonValue<T, TValue>(this IEnumerable<T> items, Func<T, TValue> getValue, out TValue value)
+        {
+            return TryGetCommonValue(items, getValue, EqualityComparer<TValue>.Default.Equals, out value);
+        }
+
         public static ICollection<TOutput> ConvertAll<TInput, TOutput>(ICollection<TInput> items)
             where TInput : TOutput
         {
@@ -209,6 +324,47 @@ namespace OblaLio.Collections
             items.CopyTo(result, 0);
             return result;
         }
+
+        /// <summary>True with the value when there are values and all are equal.</summary>
+        public static bool TryGetCommonValue<T>(IEnumerable<T> values, out T value)
+        {
+            value = default(T);
+            bool any = false;
+            foreach (T item in values)
+            {
+                if (!any)
+                {
+                    value = item;
+                    any = true;
+                }
+                else if (!Equals(value, item))
+                {
+                    value = default(T);
+                    return false;
+                }
+            }
+            return any;
+        }
+
+        /// <summary>The result the test gives for every item, or null when results differ or there are no items.</summary>
+        public static TResult? TestAll<T, TResult>(IEnumerable<T> items, Func<T, TResult> test) where TResult : struct
+        {
+            TResult common;
+            var results = new List<TResult>();
+            foreach (T item in items)
+                results.Add(test(item));
+            return TryGetCommonValue(results, out common) ? common : (TResult?)null;
+        }
+
+        /// <summary>Adds the items that the collection does not hold yet.</summary>
+        public static void AddUnique<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (T item in items)
+            {
+                if (!collection.Contains(item))
+                    collection.Add(item);
+            }
+        }
     }
 
     public static class ArrayHelper
@@ -222,6 +378,12 @@ namespace OblaLio.Collections
             if (items != null)
                 result.AddRange(items);
             return result.ToArray();
+        }
+
+        /// <summary>A new array with the items after those of the given array, which may be null.</summary>
+        public static T[] Append<T>(this T[] array, params T[] items)
+        {
+            return AppendOrCreate(array, items);
         }
     }
 
@@ -284,6 +446,35 @@ namespace OblaLio
         public override string ToString()
         {
             return Value.HasValue ? Value.Value.ToString() : string.Empty;
+        }
+    }
+}
+
+namespace OblaLio.Collections
+{
+    /// <summary>A set whose &amp; operator gives the items both sets hold.</summary>
+    public class Set<T> : HashSet<T>
+    {
+        public Set()
+        {
+        }
+
+        public Set(IEnumerable<T> items)
+            : base(items)
+        {
+        }
+
+        public void AddRange<TItem>(IEnumerable<TItem> items) where TItem : T
+        {
+            foreach (TItem item in items)
+                Add(item);
+        }
+
+        public static Set<T> operator &(Set<T> first, Set<T> second)
+        {
+            var result = new Set<T>(first);
+            result.IntersectWith(second);
+            return result;
         }
     }
 }

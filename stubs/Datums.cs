@@ -150,10 +150,16 @@ namespace OblaLio.UserInterface
     using OblaLio.UICommands;
 
     /// <summary>Keeps each datum plane's graphics attribute.</summary>
-    public static class AppearanceHelper
+    public static partial class AppearanceHelper
     {
-        private static readonly ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute> attributes = new ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute>();
+        /// <summary>The colour an object shows: its override colour where it has one.</summary>
+        public static Color GetColor(IEvaluation eval)
+        {
+            var hasColor = eval as IHasMasterColor;
+            return hasColor == null ? Color.Empty : hasColor.MasterOverrideColor;
+        }
 
+        private static readonly ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute> attributes = new ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute>();
         public static bool GetDatumPlaneAttribute(IDatum datum, out DatumPlaneGraphicsAttribute attribute)
         {
             return attributes.TryGetValue(datum, out attribute);
@@ -184,6 +190,29 @@ namespace OblaLio.UserInterface
                 attribute.ClipFaceColor = ColorValue.Empty;
             if (attribute.Flags == DatumPlaneGraphicsAttribute.State.None)
                 attributes.Remove(datum);
+        }
+
+        private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
+
+        /// <summary>The window's colour for the object when it overrides one, else the object's own, else a mesh's layer colour (Empty when unset).</summary>
+        public static Color GetColor(IEvaluation eval, VisualOverrides overrides)
+        {
+            Color color;
+            if (overrides != null && overrides.Colors.TryGetValue(eval, out color))
+                return color;
+            StrongBox<Color> own;
+            if (colors.TryGetValue(eval, out own))
+                return own.Value;
+            var mesh = eval as IMesh;
+            return mesh != null && mesh.Layer != null ? mesh.Layer.Color : Color.Empty;
+        }
+
+        /// <summary>Gives the object its own colour, and drops the window's override of it so the colour shows.</summary>
+        public static void SetColor(IEvaluation eval, Color color, VisualOverrides overrides)
+        {
+            colors.GetOrCreateValue(eval).Value = color;
+            if (overrides != null)
+                overrides.Colors.Remove(eval);
         }
     }
 }

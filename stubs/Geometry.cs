@@ -20,6 +20,32 @@ namespace OblaLio.Geometry
         public double Y { get; private set; }
 
         public double Z { get; private set; }
+
+        public static bool operator ==(Point3D a, Point3D b)
+        {
+            return a.X == b.X && a.Y == b.Y && a.Z == b.Z;
+        }
+
+        public static bool operator !=(Point3D a, Point3D b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Point3D && this == (Point3D)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return X.GetHashCode() ^ (Y.GetHashCode() * 31) ^ (Z.GetHashCode() * 961);
+        }
+
+        /// <summary>"(x, y, z)" in metres, as the grid shows a point that has no converter.</summary>
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "({0}, {1}, {2})", X, Y, Z);
+        }
     }
 
     /// <summary>A unit vector.</summary>
@@ -60,7 +86,7 @@ namespace OblaLio.Geometry
         }
     }
 
-    public partial class Plane
+    public class Plane : IPlane
     {
         /// <summary>A plane through the origin with the given normal; DirX and DirY complete the frame.</summary>
         public Plane(Point3D origin, Direction dirX, Direction dirY)
@@ -78,9 +104,16 @@ namespace OblaLio.Geometry
         public Direction DirY { get; private set; }
 
         public Direction DirZ { get; private set; }
+
+        /// <summary>The origin in metres and the normal.</summary>
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "Origin = ({0}, {1}, {2}) m, Normal = {3}",
+                Origin.X, Origin.Y, Origin.Z, DirZ.ToString("0.#####"));
+        }
     }
 
-    public class Line
+    public class Line : ILine
     {
         public Line(Point3D origin, Direction direction)
         {
@@ -91,5 +124,49 @@ namespace OblaLio.Geometry
         public Point3D Origin { get; private set; }
 
         public Direction Direction { get; private set; }
+    }
+
+    /// <summary>The tolerances within which the host counts numbers, lengths and angles as equal.</summary>
+    public static class Accuracy
+    {
+        public const double LengthAccuracy = 1e-8;
+        public const double AngleAccuracy = 1e-6;
+        public const double DoubleAccuracy = 1e-12;
+
+        public static bool LengthIsPositive(double length)
+        {
+            return length > LengthAccuracy;
+        }
+
+        public static bool AngleIsPositive(double angle)
+        {
+            return angle > AngleAccuracy;
+        }
+
+        public static bool DoubleIsPositive(double value)
+        {
+            return value > DoubleAccuracy;
+        }
+
+        public static bool LengthIsNegative(double length)
+        {
+            return length < -LengthAccuracy;
+        }
+
+        public static bool LengthIsZero(double length)
+        {
+            return Math.Abs(length) <= LengthAccuracy;
+        }
+
+        public static bool EqualDoubles(double a, double b)
+        {
+            return Math.Abs(a - b) <= DoubleAccuracy * Math.Max(1, Math.Max(Math.Abs(a), Math.Abs(b)));
+        }
+
+        /// <summary>Lengths (in metres) within a hundredth of a micrometre are equal.</summary>
+        public static bool EqualLengths(double first, double second)
+        {
+            return Math.Abs(first - second) <= LengthAccuracy;
+        }
     }
 }

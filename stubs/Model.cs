@@ -34,6 +34,8 @@ namespace OblaLio
         IDocument Document { get; }
 
         IConfiguration SourceConfiguration { get; }
+
+        IPart MasterPart { get; }
     }
 
     /// <summary>An object of a document, as the session hands it to the panel.</summary>
@@ -116,6 +118,11 @@ namespace OblaLio
         {
             get { return null; }
         }
+
+        IPart IDesignContext.MasterPart
+        {
+            get { return Design.Of(this).MasterPart; }
+        }
     }
 
     /// <summary>The plain base of the stand-in's objects; Delete marks an object deleted.</summary>
@@ -166,20 +173,29 @@ namespace OblaLio
         }
     }
 
-    public partial interface IDetailSettings
+    public interface IDetailSettings
     {
+        /// <summary>The size datum target points are drawn with, in metres.</summary>
+        double DatumTargetPointSize { get; }
+
+        bool DatumTargetShowLineEndPoints { get; }
     }
 
     public partial class DetailSettings : IDetailSettings
     {
     }
 
-    public static partial class DetailSettingsHelper
+    public static class DetailSettingsHelper
     {
         public static IDetailSettings GetSettings(IDesignContext context)
         {
             var document = context == null ? null : context.Document as Document;
             return document == null ? null : document.DetailSettings;
+        }
+
+        public static IDetailSettings GetSettings(IEvaluation eval)
+        {
+            return GetSettings(eval.Context);
         }
     }
 
@@ -230,6 +246,10 @@ namespace OblaLio
     public static class IncubatorOptions
     {
         public static bool SubdivisionSurfaces { get; set; }
+
+        public static bool AnsysMeshingIntegration { get; set; }
+
+        public static bool FilletWeldModifications { get; set; }
     }
 
     public interface INominalEdge : IEvaluation
@@ -247,6 +267,11 @@ namespace OblaLio
         }
 
         public bool IsSuperSketcherEnabled
+        {
+            get { return false; }
+        }
+
+        public bool IsEngineer
         {
             get { return false; }
         }

@@ -12,6 +12,7 @@ namespace OblaLio.UserInterface
 
     public interface ISession
     {
+        bool ExecuteCommand(OblaLio.Commands.ICommand command);
     }
 
     /// <summary>An interactive tool of the host, such as a sketch or selection tool.</summary>
@@ -22,11 +23,12 @@ namespace OblaLio.UserInterface
     public enum StatusMessageType
     {
         Information,
-        Error
+        Error,
+        Warning
     }
 
     /// <summary>Keeps the status messages that commands report, newest last.</summary>
-    public partial class StatusQueue
+    public class StatusQueue
     {
         private readonly List<KeyValuePair<string, StatusMessageType>> messages = new List<KeyValuePair<string, StatusMessageType>>();
 
@@ -39,11 +41,24 @@ namespace OblaLio.UserInterface
         {
             messages.Add(new KeyValuePair<string, StatusMessageType>(message, type));
         }
+
+        public void ReportStatus(string message)
+        {
+            ReportStatus(message, StatusMessageType.Information);
+        }
+
+        /// <summary>Reports a failure about the given objects; the stand-in highlights none of them.</summary>
+        public void ReportStatus(string message, ICollection<IEvaluation> objects)
+        {
+            ReportStatus(message, StatusMessageType.Error);
+        }
     }
 
     public class ScriptingContext
     {
         public bool IsFeatureTrackingActive { get; set; }
+
+        public ScriptRecordManager ScriptRecordManager { get; } = new ScriptRecordManager();
     }
 
     public class Session : ISession
@@ -96,7 +111,7 @@ namespace OblaLio.UserInterface
                     succeeded = !command.IsAborted;
                 }
             }
-            catch (OblaLio.Commands.CommandException ex)
+            catch (OblaLio.CommandException ex)
             {
                 if (!string.IsNullOrEmpty(ex.Message))
                     StatusQueue.ReportStatus(ex.Message, StatusMessageType.Error);
@@ -152,17 +167,20 @@ namespace OblaLio.UserInterface
         }
     }
 
-    public partial interface IHostWindow
+    public interface IHostWindow
     {
         SectionMode SectionMode { get; }
+
+        void UpdateScenes();
     }
 
     /// <summary>A window on a document; the stand-in draws nothing.</summary>
-    public partial class InteractionWindow : IHostWindow
+    public partial class InteractionWindow : IHostWindow, IHasRootContext
     {
         public InteractionWindow(Document document)
         {
             Document = document;
+            windows.Add(this);
         }
 
         public static InteractionWindow ActiveWindow { get; set; }
@@ -170,6 +188,8 @@ namespace OblaLio.UserInterface
         public Document Document { get; private set; }
 
         public SectionMode SectionMode { get; set; }
+
+        public InteractionView ActiveView { get; } = new InteractionView();
 
         /// <summary>Counts redraw requests; there is no scene to redraw.</summary>
         public int SceneUpdates { get; private set; }
@@ -211,18 +231,30 @@ namespace OblaLio.Commands
     {
     }
 
-    public partial class CommandException : Exception
-    {
-        public CommandException(string message)
-            : base(message)
-        {
-        }
-    }
-
-    /// <summary>The stand-in keeps no undo record, so a transaction only marks a unit of work.</summary>
+    /// <summary>
+    /// A unit of work. What stand-in objects record while it is open is undone, newest first, when
+    /// it ends without Commit; on Commit the records pass to the enclosing transaction.
+    /// </summary>
     public sealed class Transaction : IDisposable
     {
+        [ThreadStatic]
+        private static Transaction current;
+        private readonly Transaction outer;
+        private readonly List<Action> undo = new List<Action>();
+
+        public Transaction()
+        {
+            outer = current;
+            current = this;
+        }
+
         public bool IsCommitted { get; private set; }
+
+        internal static void Record(Action undoAction)
+        {
+            if (current != null)
+                current.undo.Add(undoAction);
+        }
 
         public void Commit()
         {
@@ -231,6 +263,14 @@ namespace OblaLio.Commands
 
         public void Dispose()
         {
+            if (current != this)
+                return;
+            current = outer;
+            if (IsCommitted && outer != null)
+                outer.undo.AddRange(undo);
+            else if (!IsCommitted)
+                for (int i = undo.Count - 1; i >= 0; i--)
+                    undo[i]();
         }
     }
 
@@ -244,6 +284,23 @@ namespace OblaLio.Commands
         public static IUnits GetUnitsSecondary(InteractionWindow window)
         {
             return window == null ? Units.Default : window.Document.UnitsSecondary;
+        }
+    }
+}
+
+namespace OblaLio
+{
+    /// <summary>The failure of a command: its message is reported, and the command does not count as done.</summary>
+    public class CommandException : Exception
+    {
+        public CommandException(string message)
+            : base(message)
+        {
+        }
+
+        public static CommandException Create(string message)
+        {
+            return new CommandException(message);
         }
     }
 }

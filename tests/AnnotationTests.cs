@@ -216,7 +216,7 @@ namespace OblaLio.Tests
             Assert.Equal(0.0015, arrow.EndArrowOverrideWidth.Value, 12);
             Assert.Equal(0.002, smart.EndTerminatorOverrideSize.Value, 12);
             Assert.Null(smart.EndArrowOverrideLength);
-            Assert.Equal(new[] { "Arrow Length=4 mm", "Width=1.5 mm" }, ArrowChildRows(arrowProxy));
+            Assert.Equal(new[] { "Arrow Length=4mm", "Width=1.5mm" }, ArrowChildRows(arrowProxy));
             Set(arrowProxy, "Arrow Style", new DimensionArrowStyleProperty(null, "Default", null));
             Assert.Null(arrow.EndArrowOverrideLength);
             Set(arrowProxy, "Arrow Style", new DimensionArrowStyleProperty(PropertyPageLeaderArrowStyle.DotBlank, "3", null));
@@ -231,7 +231,7 @@ namespace OblaLio.Tests
         {
             Document document = TestHost.Open();
             var converter = new DimensionArrowStylePropertyConverter();
-            var style = new DimensionArrowStyleProperty(PropertyPageLeaderArrowStyle.Oblique, "4 mm", "Default");
+            var style = new DimensionArrowStyleProperty(PropertyPageLeaderArrowStyle.Oblique, "4mm", "Default");
 
             string text = converter.ConvertToString(null, style);
 
@@ -292,7 +292,7 @@ namespace OblaLio.Tests
         {
             Document document = TestHost.Open();
             var linear = new DimensionPanel(FitDimension(document, TestHost.Get<DatumPlane>(document, "Datum Plane XY")));
-            var diameter = new DimensionPanel(FitDimension(document, new NominalHole(document, "Hole")));
+            var diameter = new DimensionPanel(FitDimension(document, new Annotation.NominalHole { Context = document }));
             var converter = new MethodOfDesignatingConverter();
             var diameterConverter = new MethodOfDesignatingConverter();
 
@@ -310,7 +310,7 @@ namespace OblaLio.Tests
         {
             var units = Numeric.Units.Default;
             Assert.Equal("Default", DimensionPropertiesProxy.GetLengthStringFromNullable(null, units));
-            Assert.Equal("2.5 mm", DimensionPropertiesProxy.GetLengthStringFromNullable(0.0025, units));
+            Assert.Equal("2.5mm", DimensionPropertiesProxy.GetLengthStringFromNullable(0.0025, units));
             Assert.Null(DimensionPropertiesProxy.GetNullableLengthFromString("", units));
             Assert.Equal(0.0, DimensionPropertiesProxy.GetNullableLengthFromString("0", units));
             Assert.Throws<CommandException>(() => DimensionPropertiesProxy.GetNullableLengthFromString("-2", units));
@@ -324,7 +324,7 @@ namespace OblaLio.Tests
         {
             Document document = TestHost.Open();
             object proxy = Proxy(document, "Datum Callout A", "Datum Callout B");
-            Assert.Equal("3.5 mm", TestHost.Value(proxy, "Text Height"));
+            Assert.Equal("3.5mm", TestHost.Value(proxy, "Text Height"));
             Assert.Null(TestHost.Value(proxy, "Layout"));
             Assert.Equal("Automatic", TestHost.Row(proxy, "Text Position").Converter.ConvertToString(TestHost.Value(proxy, "Text Position")));
 
@@ -373,7 +373,7 @@ namespace OblaLio.Tests
 
             Assert.Equal(0.003, second.Definition.PointSize.Value, 12);
             Assert.Equal(false, first.Definition.ShowPoints);
-            Assert.Equal("3 mm", TestHost.Value(proxy, "Point Size"));
+            Assert.Equal("3mm", TestHost.Value(proxy, "Point Size"));
             Assert.Equal("30°", TestHost.Value(proxy, "Rotation"));
             Assert.Equal(2, Session.Current.History.Count(name => name == "Change Datum Target"));
 
@@ -395,7 +395,7 @@ namespace OblaLio.Tests
             Document document = TestHost.Open();
             var line = TestHost.Get<DatumTargetLine>(document, "Datum Target B1 (line)");
             object proxy = Proxy(document, "Datum Target B1 (line)");
-            Assert.Equal("10 mm", TestHost.Value(proxy, "Length"));
+            Assert.Equal("10mm", TestHost.Value(proxy, "Length"));
             Assert.Null(TestHost.Value(Proxy(document, "Datum Target B1 (line)", "Datum Target B2 (line)"), "Length"));
 
             Set(proxy, "Length", "12");
@@ -404,7 +404,7 @@ namespace OblaLio.Tests
             Assert.Equal(-0.006, line.EndParam, 12);
             Assert.Throws<CommandException>(() => Set(proxy, "Length", "-1"));
             Set(proxy, "Length", "0");
-            Assert.Equal("0 mm", TestHost.Value(proxy, "Length"));
+            Assert.Equal("0mm", TestHost.Value(proxy, "Length"));
             line.Line = null;
             Assert.Null(TestHost.Value(proxy, "Length"));
         }
