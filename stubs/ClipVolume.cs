@@ -1,6 +1,7 @@
 // Stand-in for the CAD host window's clip volume (a sphere or box that clips the scene), the
 // clip-view objects, the commands that change or record the volume, and the host's deferred call.
 // In memory; nothing is drawn.
+using System;
 using System.Threading;
 using System.Windows.Forms;
 using OblaLio.Geometry;
@@ -117,16 +118,25 @@ namespace OblaLio.Geometry
     {
         Point3D Origin { get; }
 
+        Direction DirY { get; }
+
         Direction DirZ { get; }
 
         IFrame CreateTransformedCopy(Matrix matrix);
     }
 
-    /// <summary>An origin and three axes; DirZ is DirX × DirY. A frame given only its origin has the world's axes.</summary>
+    /// <summary>An origin and three axes; DirZ is DirX × DirY.</summary>
     public class Frame : IFrame
     {
+        /// <summary>A frame at the point, with the world's axes.</summary>
         public Frame(Point3D origin)
-            : this(origin, new Direction(1, 0, 0), new Direction(0, 1, 0))
+            : this(origin, new Direction(0, 1, 0))
+        {
+        }
+
+        /// <summary>A frame at the point whose Y axis is dirY; its X axis is dirY × Z (dirY × X when dirY is along Z).</summary>
+        public Frame(Point3D origin, Direction dirY)
+            : this(origin, Direction.Cross(dirY, Math.Abs(dirY.Z) < 0.9 ? new Direction(0, 0, 1) : new Direction(1, 0, 0)), dirY)
         {
         }
 
