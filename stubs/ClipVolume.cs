@@ -1,6 +1,7 @@
 // Stand-in for the CAD host window's clip volume (a sphere or box that clips the scene), the
 // clip-view objects, the commands that change or record the volume, and the host's deferred call.
 // In memory; nothing is drawn.
+using System;
 using System.Threading;
 using System.Windows.Forms;
 using OblaLio.Geometry;
@@ -118,8 +119,13 @@ namespace OblaLio.Geometry
         Point3D Origin { get; }
 
         Direction DirY { get; }
+
+        Direction DirZ { get; }
+
+        IFrame CreateTransformedCopy(Matrix matrix);
     }
 
+    /// <summary>An origin and three axes; DirZ is DirX × DirY.</summary>
     public class Frame : IFrame
     {
         /// <summary>A frame at the point, with the world's axes.</summary>
@@ -128,15 +134,32 @@ namespace OblaLio.Geometry
         {
         }
 
+        /// <summary>A frame at the point whose Y axis is dirY; its X axis is dirY × Z (dirY × X when dirY is along Z).</summary>
         public Frame(Point3D origin, Direction dirY)
+            : this(origin, Direction.Cross(dirY, Math.Abs(dirY.Z) < 0.9 ? new Direction(0, 0, 1) : new Direction(1, 0, 0)), dirY)
+        {
+        }
+
+        public Frame(Point3D origin, Direction dirX, Direction dirY)
         {
             Origin = origin;
+            DirX = dirX;
             DirY = dirY;
+            DirZ = Direction.Cross(dirX, dirY);
         }
 
         public Point3D Origin { get; private set; }
 
+        public Direction DirX { get; private set; }
+
         public Direction DirY { get; private set; }
+
+        public Direction DirZ { get; private set; }
+
+        public IFrame CreateTransformedCopy(Matrix matrix)
+        {
+            return new Frame(matrix * Origin, matrix * DirX, matrix * DirY);
+        }
     }
 
     /// <summary>The vector stands in Patterns.cs; this is its constructor from one point to another.</summary>
@@ -148,14 +171,44 @@ namespace OblaLio.Geometry
         }
     }
 
-    /// <summary>A move; the stand-in's matrices only translate.</summary>
+    /// <summary>The stand-in's matrices scale evenly about the origin (a note's view to model), then move.</summary>
     public struct Matrix
     {
+        private Matrix(double scale, Vector translation)
+            : this()
+        {
+            Scale = scale;
+            Translation = translation;
+        }
+
+        public static Matrix Identity
+        {
+            get { return new Matrix(1, new Vector()); }
+        }
+
+        public double Scale { get; private set; }
+
         public Vector Translation { get; private set; }
+
+        public Matrix Inverse
+        {
+            get { return new Matrix(1 / Scale, new Vector(-Translation.X / Scale, -Translation.Y / Scale, -Translation.Z / Scale)); }
+        }
 
         public static Matrix CreateTranslation(Vector translation)
         {
-            return new Matrix { Translation = translation };
+            return new Matrix(1, translation);
+        }
+
+        public static Point3D operator *(Matrix matrix, Point3D point)
+        {
+            return new Point3D(matrix.Scale * point.X, matrix.Scale * point.Y, matrix.Scale * point.Z) + matrix.Translation;
+        }
+
+        /// <summary>An even scale and a move turn no direction.</summary>
+        public static Direction operator *(Matrix matrix, Direction direction)
+        {
+            return direction;
         }
     }
 }

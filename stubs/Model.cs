@@ -183,6 +183,10 @@ namespace OblaLio
 
     public interface IDetailSettings
     {
+        /// <summary>The size datum target points are drawn with, in metres.</summary>
+        double DatumTargetPointSize { get; }
+
+        bool DatumTargetShowLineEndPoints { get; }
     }
 
     public partial class DetailSettings : IDetailSettings
@@ -195,6 +199,11 @@ namespace OblaLio
         {
             var document = context == null ? null : context.Document as Document;
             return document == null ? null : document.DetailSettings;
+        }
+
+        public static IDetailSettings GetSettings(IEvaluation eval)
+        {
+            return GetSettings(eval.Context);
         }
     }
 

@@ -8,6 +8,7 @@ namespace OblaLio.ModelInterface { internal static class NamespaceMarker { } }
 namespace OblaLio.ComponentConstraintSolver { internal static class NamespaceMarker { } }
 namespace OblaLio.MeshedModes.ModelInterface { internal static class NamespaceMarker { } }
 namespace OblaLio.Application.Geometry.ModelInterface { internal static class NamespaceMarker { } }
+namespace OblaLio.Parameters { internal static class NamespaceMarker { } }
 namespace OblaLio.Graphics { internal static class NamespaceMarker { } }
 namespace OblaLio.Colors { internal static class NamespaceMarker { } }
 namespace OblaLio.Scene { internal static class NamespaceMarker { } }

@@ -15,7 +15,7 @@ namespace OblaLio.Numeric
         /// <summary>Whether the length unit is metric (a power of ten of the metre).</summary>
         bool IsMetric { get; }
 
-        OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; }
+        TextHeightUnits TextHeightUnits { get; }
 
         Units CreateLocalCopy();
     }
@@ -50,7 +50,7 @@ namespace OblaLio.Numeric
         public Units(string symbol, double metersPerUnit, int decimals)
         {
             LengthProperties = new LengthProperties(symbol, metersPerUnit, decimals);
-            TextHeightUnits = IsMetric ? OblaLio.Annotations.TextHeightUnits.Millimeters : OblaLio.Annotations.TextHeightUnits.Inches;
+            TextHeightUnits = IsMetric ? TextHeightUnits.Millimeters : TextHeightUnits.Inches;
         }
 
         /// <summary>Millimetres with two decimals.</summary>
@@ -84,7 +84,7 @@ namespace OblaLio.Numeric
             }
         }
 
-        public OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; set; }
+        public TextHeightUnits TextHeightUnits { get; set; }
 
         /// <summary>Makes these units those of a volume, the length unit cubed, and returns them.</summary>
         public Units Cubed

@@ -359,6 +359,8 @@ namespace OblaLio
     {
         public double? PointSize { get; set; }
 
+        public bool? ShowPoints { get; set; }
+
         public double? HatchSpacing { get; set; }
 
         public double? HatchAngle { get; set; }
@@ -459,6 +461,14 @@ namespace OblaLio
     {
         public double DatumTargetPointSize { get; set; } = 0.002;
 
+        public bool DatumTargetShowLineEndPoints { get; set; } = true;
+
+        public double LeaderArrowLength { get; set; } = 0.003;
+
+        public double LeaderArrowWidth { get; set; } = 0.001;
+
+        public double LeaderCircleSize { get; set; } = 0.0015;
+
         public double DatumTargetHatchSpacing { get; set; } = 0.001;
 
         public double DatumTargetHatchAngle { get; set; } = Math.PI / 4;
@@ -497,11 +507,14 @@ namespace OblaLio
         Rectangular
     }
 
-    /// <summary>What a datum target and its occurrences share: the point size, when set.</summary>
+    /// <summary>What a datum target and its occurrences share: point size and point display, when set.</summary>
     public interface IDatumTargetMaster : IDefinition
     {
         /// <summary>In metres; null for the document's size.</summary>
         double? PointSize { get; set; }
+
+        /// <summary>Null for the document's choice.</summary>
+        bool? ShowPoints { get; set; }
     }
 
     public interface IDatumTarget : IEvaluation
@@ -515,10 +528,14 @@ namespace OblaLio
         double Rotation { get; set; }
     }
 
-    /// <summary>The document's detail settings for datum targets: lengths in metres, angles in radians.</summary>
+    /// <summary>The document's detail settings for leader ends and datum targets: lengths in metres, angles in radians.</summary>
     public interface IUserDetailSettings : IDetailSettings
     {
-        double DatumTargetPointSize { get; }
+        double LeaderArrowLength { get; }
+
+        double LeaderArrowWidth { get; }
+
+        double LeaderCircleSize { get; }
 
         double DatumTargetHatchSpacing { get; }
 
@@ -567,6 +584,16 @@ namespace OblaLio.Geometry
         public static Vector operator *(Direction direction, double length)
         {
             return new Vector(direction.X * length, direction.Y * length, direction.Z * length);
+        }
+
+        public static Vector operator *(double length, Direction direction)
+        {
+            return direction * length;
+        }
+
+        public bool IsOppositeTo(Direction other)
+        {
+            return X * other.X + Y * other.Y + Z * other.Z < -1 + 1e-9;
         }
     }
 

@@ -12,7 +12,8 @@ namespace OblaLio.UserInterface
         None = 0,
         ModelTree = 1,
         ViewObjects = 2,
-        Update = ModelTree | ViewObjects
+        Update = ModelTree | ViewObjects,
+        RenderOnly = 4
     }
 
     public partial class InteractionWindow

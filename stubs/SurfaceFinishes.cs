@@ -3,6 +3,7 @@
 // the commands' images are blank.
 using System.Collections.Generic;
 using System.Drawing;
+using OblaLio.Numeric;
 
 namespace OblaLio.Annotations
 {
@@ -146,6 +147,10 @@ namespace OblaLio.UICommands
             commands.Add("EditBlockUseOriginalColor", new UICommand(new Bitmap(16, 16), "Use Original Color"));
             // The analysis mesh's mode, in which the bodies show their mesh settings.
             commands.Add("Ami.MeshingMode", new UICommand(new Bitmap(16, 16), "Meshing Mode"));
+            // The leader and dimension arrow styles.
+            foreach (string name in new[] { "ArrowStyleOblique", "DimArrowStyleClosed", "DimArrowStyleClosedBlank", "DimArrowStyleClosedFilled", "DimArrowStyleDotBlank",
+                "DimArrowStyleDotClosed", "DimArrowStyleDotFilled", "DimArrowStyleNone", "DimArrowStyleOpen", "DimArrowStyleSmart" })
+                commands.Add(name, new UICommand(new Bitmap(16, 16)));
         }
 
         public static UICommandManager Instance { get; } = new UICommandManager();

@@ -908,6 +908,12 @@ namespace OblaLio.Commands
         {
             ((Table)table).AnchorPosition = anchor;
         }
+
+        /// <summary>Moves a note's anchor to another point of its box.</summary>
+        public static void Execute(INote note, AnchorPosition anchor)
+        {
+            ((Note)note).AnchorPosition = anchor;
+        }
     }
 
     /// <summary>Starts an edit of tables. The stand-in keeps no undo record, so this changes nothing.</summary>
@@ -1007,6 +1013,20 @@ namespace OblaLio
         {
             return unknownName ?? value.ToString();
         }
+
+        /// <summary>The value's name, as a document keeps it.</summary>
+        public string Serialize()
+        {
+            return ToString();
+        }
+
+        /// <summary>The known value; a value this version does not know converts to none.</summary>
+        public static explicit operator T(ExtensibleEnum<T> value)
+        {
+            if (value.HasUnknownValue)
+                throw new InvalidCastException("'" + value.unknownName + "' is no " + typeof(T).Name + ".");
+            return value.value;
+        }
     }
 
     public static class DowngradeMessageHelper
@@ -1066,13 +1086,20 @@ namespace OblaLio
     }
 }
 
-namespace OblaLio.Annotations
+namespace OblaLio.Numeric
 {
+    /// <summary>The files name the first both Millimeters and MilliMeters.</summary>
     public enum TextHeightUnits
     {
         Millimeters,
-        Inches
+        Inches,
+        MilliMeters = Millimeters
     }
+}
+
+namespace OblaLio.Annotations
+{
+    using OblaLio.Numeric;
 
     public static class TextRunProperties
     {
@@ -1095,6 +1122,7 @@ namespace OblaLio.Geometry
     /// <summary>A plane as the host's smart geometry gives it.</summary>
     public interface IPlane
     {
+        Direction DirZ { get; }
     }
 }
 
@@ -1130,6 +1158,11 @@ namespace OblaLio.UserInterface
         public void UpdateScene(UpdateSceneType type)
         {
             SceneUpdates++;
+        }
+
+        public void UpdateScene(UpdateSceneType type, bool immediate, bool allViews)
+        {
+            UpdateScene(type);
         }
     }
 }
