@@ -196,22 +196,6 @@ namespace OblaLio.Geometry
     }
 }
 
-namespace OblaLio.Geometry
-{
-    public static class AngleHelper
-    {
-        public static double ClampMin(double value, double min)
-        {
-            return Math.Max(value, min);
-        }
-
-        public static double ToDegrees(double radians)
-        {
-            return radians * 180 / Math.PI;
-        }
-    }
-}
-
 namespace OblaLio.UserInterface
 {
     /// <summary>Records the user's actions as a script while recording is on.</summary>

@@ -76,6 +76,8 @@ namespace OblaLio
         }
     }
 
+    public delegate TResult GetValue<TResult>();
+
     public delegate TResult GetValue<TArg, TResult>(TArg arg);
 }
 
@@ -101,13 +103,51 @@ namespace OblaLio.Collections
     /// <summary>A two-way map between keys and values.</summary>
     public class Association<TKey, TValue>
     {
-        private readonly Dictionary<TKey, TValue> values = new Dictionary<TKey, TValue>();
-        private readonly Dictionary<TValue, TKey> keys = new Dictionary<TValue, TKey>();
+        private readonly Dictionary<TKey, TValue> values;
+        private readonly Dictionary<TValue, TKey> keys;
+
+        public Association()
+            : this(null, null)
+        {
+        }
+
+        public Association(int capacity)
+        {
+            values = new Dictionary<TKey, TValue>(capacity);
+            keys = new Dictionary<TValue, TKey>(capacity);
+        }
+
+        /// <summary>Keys and values compare with the given comparers; null takes the default one.</summary>
+        public Association(IEqualityComparer<TKey> keyComparer, IEqualityComparer<TValue> valueComparer)
+        {
+            values = new Dictionary<TKey, TValue>(keyComparer);
+            keys = new Dictionary<TValue, TKey>(valueComparer);
+        }
 
         public void Add(TKey key, TValue value)
         {
             values.Add(key, value);
             keys.Add(value, key);
+        }
+
+        public ICollection<TKey> Keys
+        {
+            get { return values.Keys; }
+        }
+
+        public int Count
+        {
+            get { return values.Count; }
+        }
+
+        public bool TryGetValue(TKey key, out TValue value)
+        {
+            return values.TryGetValue(key, out value);
+        }
+
+        public bool TryGetKey(TValue value, out TKey key)
+        {
+            return keys.TryGetValue(value, out key);
         }
 
         /// <summary>The value of a key, or the default when the key has none.</summary>
@@ -236,7 +276,19 @@ namespace OblaLio.Collections
             return new List<T> { item };
         }
 
-        public static bool IsEmpty<T>(ICollection<T> items)
+        /// <summary>A new collection holding the one item.</summary>
+        public static ICollection<T> Collection<T>(this T item)
+        {
+            return new List<T> { item };
+        }
+
+        /// <summary>True with the value when there are items and every one gives the same value, not null.</summary>
+        public static bool TryGetCommonNonNullValue<T, TValue>(this IEnumerable<T> items, Func<T, TValue> getValue, out TValue value) where TValue : class
+        {
+            return items.TryGetCommonValue(getValue, out value) && value != null;
+        }
+
+        public static bool IsEmpty<T>(this ICollection<T> items)
         {
             return items == null || items.Count == 0;
         }
@@ -360,6 +412,12 @@ namespace OblaLio.Collections
             if (items != null)
                 result.AddRange(items);
             return result.ToArray();
+        }
+
+        /// <summary>A new array with the items after those of the given array, which may be null.</summary>
+        public static T[] Append<T>(this T[] array, params T[] items)
+        {
+            return AppendOrCreate(array, items);
         }
     }
 

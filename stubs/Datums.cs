@@ -150,7 +150,7 @@ namespace OblaLio.UserInterface
     using OblaLio.UICommands;
 
     /// <summary>Keeps each datum plane's graphics attribute.</summary>
-    public static class AppearanceHelper
+    public static partial class AppearanceHelper
     {
         /// <summary>The colour an object shows: its override colour where it has one.</summary>
         public static Color GetColor(IEvaluation eval)
@@ -160,30 +160,6 @@ namespace OblaLio.UserInterface
         }
 
         private static readonly ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute> attributes = new ConditionalWeakTable<IDatum, DatumPlaneGraphicsAttribute>();
-        private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
-
-        /// <summary>The object's colour, else a body's own or its layer's, else no colour; the stand-in's windows override none.</summary>
-        public static Color GetColor(IEvaluation eval, IHasVisualOverride overrides)
-        {
-            StrongBox<Color> color;
-            if (colors.TryGetValue(eval, out color))
-                return color.Value;
-            var body = eval as INominalBody;
-            return body == null ? Color.Empty : (body as NominalBody)?.Color ?? body.Layer.Color;
-        }
-
-        /// <summary>How a body is filled; shaded unless the body says otherwise.</summary>
-        public static FillStyle GetFillStyle(IEvaluation eval)
-        {
-            var body = eval as NominalBody;
-            return body == null ? FillStyle.Shaded : body.FillStyle;
-        }
-
-        public static void SetColor(IEvaluation eval, Color color, VisualOverrides overrides)
-        {
-            colors.GetOrCreateValue(eval).Value = color;
-        }
-
         public static bool GetDatumPlaneAttribute(IDatum datum, out DatumPlaneGraphicsAttribute attribute)
         {
             return attributes.TryGetValue(datum, out attribute);
@@ -214,6 +190,37 @@ namespace OblaLio.UserInterface
                 attribute.ClipFaceColor = ColorValue.Empty;
             if (attribute.Flags == DatumPlaneGraphicsAttribute.State.None)
                 attributes.Remove(datum);
+        }
+
+        private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
+
+        /// <summary>The window's colour for the object when it overrides one, else the object's own, else a mesh's or body's layer colour (Empty when unset).</summary>
+        public static Color GetColor(IEvaluation eval, VisualOverrides overrides)
+        {
+            Color color;
+            if (overrides != null && overrides.Colors.TryGetValue(eval, out color))
+                return color;
+            StrongBox<Color> own;
+            if (colors.TryGetValue(eval, out own))
+                return own.Value;
+            var mesh = eval as IMesh;
+            if (mesh != null && mesh.Layer != null)
+                return mesh.Layer.Color;
+            var body = eval as INominalBody;
+            return body != null && body.Layer != null ? body.Layer.Color : Color.Empty;
+        }
+
+        public static Color GetColor(IEvaluation eval, IHasVisualOverride overrides)
+        {
+            return GetColor(eval, overrides as VisualOverrides);
+        }
+
+        /// <summary>Gives the object its own colour, and drops the window's override of it so the colour shows.</summary>
+        public static void SetColor(IEvaluation eval, Color color, VisualOverrides overrides)
+        {
+            colors.GetOrCreateValue(eval).Value = color;
+            if (overrides != null)
+                overrides.Colors.Remove(eval);
         }
     }
 }

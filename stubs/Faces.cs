@@ -58,6 +58,7 @@ namespace OblaLio
             Parent = owner;
             ModelerFace = new Face(geometry);
             definition = new NominalFaceDef(this);
+            (owner as INominalBody)?.Faces.Add(this);
         }
 
         public Face ModelerFace { get; private set; }
@@ -161,9 +162,13 @@ namespace OblaLio
             return face.FindRelationship<T>();
         }
 
-        /// <summary>The face's own colour; null when it takes its body's. The stand-in's windows override none.</summary>
+        /// <summary>The window's colour for the face, else the face's own; null when it takes its body's.</summary>
         public static Color? GetOverrideColor(this INominalFace face, IHasVisualOverride visualOverrides)
         {
+            Color color;
+            var windowOverrides = visualOverrides as VisualOverrides;
+            if (windowOverrides != null && windowOverrides.Colors.TryGetValue(face, out color))
+                return color;
             var nominalFace = face as NominalFace;
             return nominalFace == null ? null : nominalFace.OverrideColor;
         }
@@ -339,6 +344,14 @@ namespace OblaLio
         }
 
         public ICollection<INominalFace> Faces { get; private set; }
+    }
+
+    public static class NominalMidsurfaceBodyHelper
+    {
+        public static bool IsMidsurfaceBody(INominalBody body)
+        {
+            return body is INominalMidsurfaceBody;
+        }
     }
 
     public static class LegacyHelper
@@ -638,6 +651,7 @@ namespace OblaLio.Modeler
             Parent = owner;
             ModelerEdge = edge;
             edge.NominalEdge = this;
+            (owner as INominalBody)?.Edges.Add(this);
         }
 
         public Edge ModelerEdge { get; private set; }
@@ -1034,17 +1048,6 @@ namespace OblaLio.UserInterface
     {
     }
 
-    /// <summary>A tool that picks objects.</summary>
-    public interface ISelectionTool : ITool
-    {
-    }
-
-    /// <summary>A tool that offers actions in the panel.</summary>
-    public interface IHasToolProxy
-    {
-        bool EnableDimensionActionButton { get; }
-    }
-
     /// <summary>The curvature analysis tool: the least and greatest absolute curvature of the faces it shows.</summary>
     public interface IAnalysisCurvatureTool : ITool
     {
@@ -1076,50 +1079,10 @@ namespace OblaLio.UserInterface
 
     public partial class InteractionWindow
     {
-        /// <summary>The tool the user works with; null for none.</summary>
-        public ITool ActiveTool { get; set; }
-
         /// <summary>The design the window evaluates.</summary>
         public IDesignContext EvalContext
         {
             get { return Document; }
-        }
-
-        /// <summary>The part being edited in the window: its design's master part.</summary>
-        public IPart GetCurrentPart()
-        {
-            return Design.Of(Document).MasterPart;
-        }
-    }
-
-    /// <summary>A context's selection as seen from a part; the stand-in has no placements, so it is the same.</summary>
-    public class ConvertingContext : IInteractionContext
-    {
-        private readonly IInteractionContext context;
-
-        public ConvertingContext(IInteractionContext context, IPart part)
-        {
-            this.context = context;
-        }
-
-        public ICollection<IEvaluation> Selection
-        {
-            get { return context.Selection; }
-        }
-
-        public ICollection<IEvaluation> SecondarySelection
-        {
-            get { return context.SecondarySelection; }
-        }
-
-        public IDictionary<SelectionBucket, ICollection<IEvaluation>> BucketSelections
-        {
-            get { return context.BucketSelections; }
-        }
-
-        public Plane SketchingPlane
-        {
-            get { return context.SketchingPlane; }
         }
     }
 }
@@ -1271,60 +1234,24 @@ namespace OblaLio.MelmedexModelingInterfaces.ComponentReferences
     }
 }
 
-// Also used by bodies (layers, forms, colours, midsurface bodies and their commands): merged by the lead
 namespace OblaLio
 {
-    public interface ILayer
+    /// <summary>
+    /// The body a thread is drawn as: the faces and edges made for the thread belong to it, and it
+    /// stands for the thread wherever a face's or edge's owner is asked for, as an occurrence of
+    /// the thread would. It is not listed among the document's objects.
+    /// </summary>
+    public class NominalThreadBody : Evaluation, INominalBody, INominalThread, IDeleteStateProvider
     {
-        Color Color { get; }
-    }
+        private readonly NominalThread thread;
 
-    public class Layer : ILayer
-    {
-        public Layer(string name, Color color)
+        public NominalThreadBody(NominalThread thread)
+            : base(thread.Document)
         {
-            Name = name;
-            Color = color;
+            this.thread = thread;
+            Parent = thread.Parent;
         }
 
-        public string Name { get; set; }
-
-        public Color Color { get; set; }
-    }
-
-    /// <summary>The form of a body: the modeler body it is made of.</summary>
-    public interface IBodyForm
-    {
-        ModelerBody Body { get; }
-    }
-
-    public class BodyForm : IBodyForm
-    {
-        public ModelerBody Body { get; set; } = new ModelerBody();
-    }
-
-    public partial interface INominalBody
-    {
-        ILayer Layer { get; }
-
-        IBodyForm Form { get; }
-    }
-
-    public partial class NominalBody
-    {
-        public ILayer Layer { get; set; } = new Layer("Layer0", System.Drawing.Color.DarkGray);
-
-        public IBodyForm Form { get; set; } = new BodyForm();
-
-        /// <summary>The body's own colour; null when it takes its layer's.</summary>
-        public Color? Color { get; set; }
-
-        public FillStyle FillStyle { get; set; } = FillStyle.Shaded;
-    }
-
-    /// <summary>A thread is drawn as a body of its own: its faces and edges belong to it.</summary>
-    public partial class NominalThread : INominalBody
-    {
         public ILayer Layer { get; set; } = new Layer("Layer0", System.Drawing.Color.DarkGray);
 
         public IBodyForm Form { get; } = new BodyForm();
@@ -1336,228 +1263,87 @@ namespace OblaLio
             get { return OverrideMaterial; }
         }
 
+        public ICollection<INominalFace> Faces { get; } = new List<INominalFace>();
+
+        public ICollection<INominalEdge> Edges { get; } = new List<INominalEdge>();
+
+        /// <summary>A thread's body is cosmetic: it has no volume.</summary>
+        public bool TryGetVolume(out double volume)
+        {
+            volume = 0;
+            return false;
+        }
+
         IPart INominalBody.Parent
         {
             get { return Parent as IPart; }
         }
-    }
 
-    public enum MidSurfaceOffsetType
-    {
-        Top,
-        Middle,
-        Bottom
-    }
-
-    /// <summary>A sheet body that stands for a thin solid: a thickness and how the sheet sits in it.</summary>
-    public interface INominalMidsurfaceBody : INominalBody
-    {
-        MidSurfaceOffsetType BodyOffsetType { get; }
-
-        bool TryGetFaceThickness(INominalFace face, out double thickness);
-    }
-
-    public class MidsurfaceBody : NominalBody, INominalMidsurfaceBody
-    {
-        public MidsurfaceBody(Document document, string name)
-            : base(document, name)
+        bool IDeleteStateProvider.IsDeleted
         {
+            get { return IsDeleted || thread.IsDeleted; }
         }
 
-        /// <summary>In metres; null while the body has none.</summary>
-        public double? Thickness { get; set; }
-
-        public MidSurfaceOffsetType BodyOffsetType { get; set; }
-
-        /// <summary>The thickness of the body at the face: the body's one thickness.</summary>
-        public bool TryGetFaceThickness(INominalFace face, out double thickness)
+        bool IEvaluation.IsDeleted
         {
-            thickness = Thickness ?? 0;
-            return Thickness.HasValue;
-        }
-    }
-
-    public static class NominalMidsurfaceBodyHelper
-    {
-        public static bool IsMidsurfaceBody(INominalBody body)
-        {
-            return body is INominalMidsurfaceBody;
-        }
-    }
-
-    /// <summary>A named selection group of the primary and secondary selection.</summary>
-    public class NamedSelectionGroup : Evaluation
-    {
-        public NamedSelectionGroup(Document document, string name, IEnumerable<IEvaluation> members)
-            : base(document, name)
-        {
-            Members = members.ToList();
+            get { return IsDeleted || thread.IsDeleted; }
         }
 
-        public IList<IEvaluation> Members { get; private set; }
-
-        public bool HasDrivingDimension { get; set; }
-    }
-}
-
-namespace OblaLio.Modeler
-{
-    /// <summary>The modeler's body behind a design body.</summary>
-    public class ModelerBody
-    {
-        public bool IsClosedBody { get; set; }
-    }
-}
-
-namespace OblaLio.UserInterface
-{
-    public enum FillStyle
-    {
-        None,
-        Shaded
-    }
-
-    /// <summary>A plain colour.</summary>
-    public struct SimpleColor : IColor
-    {
-        public SimpleColor(Color color)
-            : this()
+        public NominalThreadType ThreadType
         {
-            Color = color;
+            get { return thread.ThreadType; }
         }
 
-        public Color Color { get; private set; }
-    }
-
-    /// <summary>A colour material: a named colour.</summary>
-    public class ColorMaterial : IColorMaterial
-    {
-        public ColorMaterial(string name, Color color)
+        public NominalThreadDepthType DepthType
         {
-            Name = name;
-            Color = color;
+            get { return thread.DepthType; }
         }
 
-        public string Name { get; private set; }
-
-        public Color Color { get; private set; }
-    }
-
-    public interface ISurfaceColor
-    {
-        IColorMaterial ColorMaterial { get; }
-    }
-
-    /// <summary>The colour material an object's surface is painted with, kept per object.</summary>
-    public class SurfaceColor : ISurfaceColor
-    {
-        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<IEvaluation, ISurfaceColor> surfaceColors = new System.Runtime.CompilerServices.ConditionalWeakTable<IEvaluation, ISurfaceColor>();
-
-        public SurfaceColor(IColorMaterial colorMaterial)
+        public double? Depth
         {
-            ColorMaterial = colorMaterial;
+            get { return thread.Depth; }
         }
 
-        public IColorMaterial ColorMaterial { get; private set; }
-
-        public static bool TryGetSurfaceColor(IEvaluation eval, out ISurfaceColor surfaceColor)
+        public OblaLio.Annotation.NominalThreadSizeChoice SizeChoice
         {
-            return surfaceColors.TryGetValue(eval, out surfaceColor);
+            get { return thread.SizeChoice; }
+            set { thread.SizeChoice = value; }
         }
 
-        public static void SetSurfaceColor(IEvaluation eval, ISurfaceColor surfaceColor)
+        public T GetSizeChoice<T>() where T : OblaLio.Annotation.NominalThreadSizeChoice
         {
-            surfaceColors.Remove(eval);
-            surfaceColors.Add(eval, surfaceColor);
+            return thread.GetSizeChoice<T>();
+        }
+
+        public bool IsInner
+        {
+            get { return thread.IsInner; }
+        }
+
+        public bool IsSatisfied
+        {
+            get { return thread.IsSatisfied; }
+        }
+
+        public INominalFace LastSeedThreadedFace
+        {
+            get { return thread.LastSeedThreadedFace; }
+        }
+
+        public bool TryGetInnerDiameter(out double diameter)
+        {
+            return thread.TryGetInnerDiameter(out diameter);
+        }
+
+        public bool TryGetOuterDiameter(out double diameter)
+        {
+            return thread.TryGetOuterDiameter(out diameter);
+        }
+
+        public INominalThreadMaster GetMaster()
+        {
+            return thread.GetMaster();
         }
     }
 }
 
-namespace OblaLio.Commands
-{
-    /// <summary>A midsurface body given, or the body of a face given.</summary>
-    internal static class MidsurfaceBodies
-    {
-        public static IEnumerable<MidsurfaceBody> Of(IEnumerable<IEvaluation> evals)
-        {
-            return evals.Select(eval => eval as MidsurfaceBody ?? (eval as INominalFace)?.Parent as MidsurfaceBody).Where(body => body != null).Distinct().ToList();
-        }
-    }
-
-    /// <summary>Gives the midsurface bodies (given, or of the faces given) a thickness.</summary>
-    public class ConvertMidsurfaceBodiesCommand : FaceEdgeCommand
-    {
-        private readonly ICollection<IEvaluation> evals;
-        private readonly double thickness;
-
-        public ConvertMidsurfaceBodiesCommand(InteractionWindow window, ICollection<IEvaluation> evals, double thickness, bool keepSelection)
-            : base("Convert Midsurface Bodies")
-        {
-            this.evals = evals;
-            this.thickness = thickness;
-        }
-
-        public override void Apply()
-        {
-            foreach (MidsurfaceBody body in MidsurfaceBodies.Of(evals))
-                body.Thickness = thickness;
-        }
-    }
-
-    /// <summary>Sets how the midsurface bodies (given, or of the faces given) sit in their thickness.</summary>
-    public class ChangeMidsurfaceOffsetTypeCommand : FaceEdgeCommand
-    {
-        private readonly ICollection<IEvaluation> evals;
-        private readonly MidSurfaceOffsetType offsetType;
-
-        public ChangeMidsurfaceOffsetTypeCommand(InteractionWindow window, ICollection<IEvaluation> evals, MidSurfaceOffsetType offsetType, bool keepSelection)
-            : base("Change Midsurface Offset")
-        {
-            this.evals = evals;
-            this.offsetType = offsetType;
-        }
-
-        public override void Apply()
-        {
-            foreach (MidsurfaceBody body in MidsurfaceBodies.Of(evals))
-                body.BodyOffsetType = offsetType;
-        }
-    }
-
-    /// <summary>Creates a named selection group of a context's selection.</summary>
-    public class CreateNamedSelectionGroupCommand : FaceEdgeCommand
-    {
-        private readonly InteractionWindow window;
-        private readonly IInteractionContext context;
-        private readonly bool includeSecondarySelection;
-        private readonly bool createDrivingDimension;
-
-        public CreateNamedSelectionGroupCommand(InteractionWindow window, IInteractionContext context, bool includeSecondarySelection, bool createDrivingDimension)
-            : base("Create Named Selection")
-        {
-            this.window = window;
-            this.context = context;
-            this.includeSecondarySelection = includeSecondarySelection;
-            this.createDrivingDimension = createDrivingDimension;
-        }
-
-        public override void Apply()
-        {
-            IEnumerable<IEvaluation> members = includeSecondarySelection ? context.Selection.Concat(context.SecondarySelection) : context.Selection;
-            new NamedSelectionGroup(window.Document, "Group", members) { HasDrivingDimension = createDrivingDimension };
-        }
-    }
-}
-
-// Also used by notes, leaders, dimensions and datum annotations (chamfer dimensions): merged by the lead
-namespace OblaLio
-{
-    /// <summary>How a chamfer dimension measures. The host names each kind twice (Type1 is Linear, Type2 Normal).</summary>
-    public enum ChamferDimensionType
-    {
-        Linear = 0,
-        Type1 = Linear,
-        Normal = 1,
-        Type2 = Normal
-    }
-}

@@ -5,7 +5,7 @@ using System.Globalization;
 
 namespace OblaLio.Geometry
 {
-    public struct Point3D
+    public partial struct Point3D
     {
         public Point3D(double x, double y, double z)
             : this()
@@ -21,7 +21,27 @@ namespace OblaLio.Geometry
 
         public double Z { get; private set; }
 
-        /// <summary>"(x, y, z)" in metres.</summary>
+        public static bool operator ==(Point3D a, Point3D b)
+        {
+            return a.X == b.X && a.Y == b.Y && a.Z == b.Z;
+        }
+
+        public static bool operator !=(Point3D a, Point3D b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Point3D && this == (Point3D)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return X.GetHashCode() ^ (Y.GetHashCode() * 31) ^ (Z.GetHashCode() * 961);
+        }
+
+        /// <summary>"(x, y, z)" in metres, as the grid shows a point that has no converter.</summary>
         public override string ToString()
         {
             return string.Format(CultureInfo.CurrentCulture, "({0}, {1}, {2})", X, Y, Z);
@@ -29,7 +49,7 @@ namespace OblaLio.Geometry
     }
 
     /// <summary>A unit vector.</summary>
-    public struct Direction
+    public partial struct Direction
     {
         public Direction(double x, double y, double z)
             : this()
@@ -84,6 +104,13 @@ namespace OblaLio.Geometry
         public Direction DirY { get; private set; }
 
         public Direction DirZ { get; private set; }
+
+        /// <summary>The origin in metres and the normal.</summary>
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "Origin = ({0}, {1}, {2}) m, Normal = {3}",
+                Origin.X, Origin.Y, Origin.Z, DirZ.ToString("0.#####"));
+        }
     }
 
     public class Line : ILine
@@ -106,6 +133,9 @@ namespace OblaLio.Geometry
         public const double AngleAccuracy = 1e-6;
         public const double DoubleAccuracy = 1e-12;
 
+        /// <summary>How far apart, in metres, two values the host fits to each other may lie.</summary>
+        public const double FitTolerance = 1e-6;
+
         public static bool LengthIsPositive(double length)
         {
             return length > LengthAccuracy;
@@ -119,6 +149,11 @@ namespace OblaLio.Geometry
         public static bool DoubleIsPositive(double value)
         {
             return value > DoubleAccuracy;
+        }
+
+        public static bool LengthIsNegative(double length)
+        {
+            return length < -LengthAccuracy;
         }
 
         public static bool LengthIsZero(double length)

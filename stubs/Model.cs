@@ -63,7 +63,7 @@ namespace OblaLio
     public static class Occurrence
     {
         /// <summary>The master of an occurrence, or the object itself.</summary>
-        public static T GetMaster<T>(T eval) where T : class
+        public static T GetMaster<T>(this T eval) where T : class
         {
             var occurrence = eval as IOccurrence;
             return occurrence == null ? eval : (T)occurrence.Master;
@@ -108,6 +108,14 @@ namespace OblaLio
         public MaterialSettings Materials { get; } = new MaterialSettings();
 
         public List<IEvaluation> Objects { get; } = new List<IEvaluation>();
+
+        /// <summary>Whether the document has changes not saved yet.</summary>
+        public bool IsModified { get; private set; }
+
+        public void SetModifiedUndoable(bool modified)
+        {
+            IsModified = modified;
+        }
 
         IDocument IDesignContext.Document
         {
@@ -181,9 +189,13 @@ namespace OblaLio
 
     public interface IDetailSettings
     {
+        /// <summary>The size datum target points are drawn with, in metres.</summary>
+        double DatumTargetPointSize { get; }
+
+        bool DatumTargetShowLineEndPoints { get; }
     }
 
-    public class DetailSettings : IDetailSettings
+    public partial class DetailSettings : IDetailSettings
     {
     }
 
@@ -193,6 +205,11 @@ namespace OblaLio
         {
             var document = context == null ? null : context.Document as Document;
             return document == null ? null : document.DetailSettings;
+        }
+
+        public static IDetailSettings GetSettings(IEvaluation eval)
+        {
+            return GetSettings(eval.Context);
         }
     }
 
@@ -246,11 +263,15 @@ namespace OblaLio
 
         public static bool AnsysMeshingIntegration { get; set; }
 
-        public static bool AnsysModelingIntegration { get; set; }
+        public static bool IcepakTools { get; set; }
 
         public static bool MelmedexModelingIntegration { get; set; }
 
         public static bool MelmedexMeshingIntegration { get; set; }
+
+        public static bool FilletWeldModifications { get; set; }
+
+        public static bool AnsysModelingIntegration { get; set; }
     }
 
     /// <summary>The licence of the host; the stand-in licenses no optional module.</summary>
@@ -263,6 +284,16 @@ namespace OblaLio
         }
 
         public bool IsSuperSketcherEnabled
+        {
+            get { return false; }
+        }
+
+        public bool IsMelmedex
+        {
+            get { return false; }
+        }
+
+        public bool IsEngineer
         {
             get { return false; }
         }

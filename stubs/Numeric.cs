@@ -15,7 +15,7 @@ namespace OblaLio.Numeric
         /// <summary>Whether the length unit is metric (a power of ten of the metre).</summary>
         bool IsMetric { get; }
 
-        OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; }
+        TextHeightUnits TextHeightUnits { get; }
 
         Units CreateLocalCopy();
     }
@@ -38,6 +38,11 @@ namespace OblaLio.Numeric
         public double MetersPerUnit { get; set; }
 
         public int Decimals { get; set; }
+
+        public int DecimalPlaces
+        {
+            get { return Decimals; }
+        }
     }
 
     public class Units : IUnits
@@ -45,7 +50,7 @@ namespace OblaLio.Numeric
         public Units(string symbol, double metersPerUnit, int decimals)
         {
             LengthProperties = new LengthProperties(symbol, metersPerUnit, decimals);
-            TextHeightUnits = IsMetric ? OblaLio.Annotations.TextHeightUnits.Millimeters : OblaLio.Annotations.TextHeightUnits.Inches;
+            TextHeightUnits = IsMetric ? TextHeightUnits.Millimeters : TextHeightUnits.Inches;
         }
 
         /// <summary>Millimetres with two decimals.</summary>
@@ -79,7 +84,13 @@ namespace OblaLio.Numeric
             }
         }
 
-        public OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; set; }
+        public TextHeightUnits TextHeightUnits { get; set; }
+
+        /// <summary>Makes these units those of a volume, the length unit cubed, and returns them.</summary>
+        public Units Cubed
+        {
+            get { return RaiseToPower(3); }
+        }
 
         /// <summary>Makes these units those of an area, such as mm^2, and returns them.</summary>
         public Units Squared
@@ -123,6 +134,12 @@ namespace OblaLio.Numeric
                 Decimals = decimals;
             }
 
+            /// <summary>The last flag asks for inch lengths as fractions; the stand-in writes decimals only.</summary>
+            public FormatOptions(bool allowNegative, bool showPlus, bool trimZeros, int decimals, bool fractions)
+                : this(allowNegative, showPlus, trimZeros, decimals)
+            {
+            }
+
             public bool AllowNegative { get; private set; }
 
             public bool ShowPlus { get; private set; }
@@ -145,12 +162,6 @@ namespace OblaLio.Numeric
         public static string Format(double meters, IUnits units, FormatOptions options)
         {
             return Format(meters, units, options, options.ShowPlus, true, null, options.TrimZeros, true, false);
-        }
-
-        /// <summary>A length in metres, rounded to the options' (or the units') decimals when round is set.</summary>
-        public static string Format(double meters, IUnits units, bool round, FormatOptions options)
-        {
-            return Format(meters, units, options, options.ShowPlus, round, null, options.TrimZeros, true, false);
         }
 
         public static string Format(double meters, IHasUnits context, FormatOptions options)
@@ -191,6 +202,18 @@ namespace OblaLio.Numeric
             if (length.SymbolDisplay)
                 text += (spaceBeforeSymbol ? " " : string.Empty) + length.Symbol;
             return text;
+        }
+
+        public static string Format(double meters, IUnits units, FormatOptions options, bool showPlus, bool round,
+            string fixedFormat, bool trimZeros, bool localize)
+        {
+            return Format(meters, units, options, showPlus, round, fixedFormat, trimZeros, localize, false);
+        }
+
+        /// <summary>A length given in metres, with the symbol, rounded to the units' decimals or in full.</summary>
+        public static string Format(double meters, IUnits units, bool round, FormatOptions options)
+        {
+            return Format(meters, units, options, false, round, null, true, true);
         }
 
         /// <summary>Reads a number in the units' length unit, with or without its symbol, as metres.</summary>
@@ -252,6 +275,21 @@ namespace OblaLio.Numeric
                 return false;
             radians = degrees * Math.PI / 180;
             return true;
+        }
+
+        /// <summary>Reads degrees as Parse does, as radians when toRadians is set, else as degrees.</summary>
+        public static bool Parse(string text, out double value, bool toRadians)
+        {
+            if (!Parse(text, out value))
+                return false;
+            if (!toRadians)
+                value = OblaLio.Geometry.AngleHelper.ToDegrees(value);
+            return true;
+        }
+
+        public static double ToRadians(double degrees)
+        {
+            return OblaLio.Geometry.AngleHelper.ToRadians(degrees);
         }
     }
 

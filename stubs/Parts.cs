@@ -55,7 +55,7 @@ namespace OblaLio
     }
 
     /// <summary>A part of a document's design, such as a beam profile with its section.</summary>
-    public class Part : Evaluation, IPart
+    public partial class Part : Evaluation, IPart
     {
         public Part(Document document, string name)
             : this(document, name, PartType.Standard)

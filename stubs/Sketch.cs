@@ -494,7 +494,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMSketchCurveProxyHelper
+    public static partial class DCMSketchCurveProxyHelper
     {
         /// <summary>
         /// How many constraints or dimensions the curve still needs to be well defined (its
@@ -512,7 +512,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMConstraintHelper
+    public static partial class DCMConstraintHelper
     {
         public static IList<ConstraintType> GetAssociatedConstraintTypes(IDatum datum, ISketchCurve curve)
         {
@@ -525,7 +525,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMDimensionHelper
+    public static partial class DCMDimensionHelper
     {
         public static IList<ConstraintType> GetAssociatedDimensionTypes(IDatum datum, ISketchCurve curve)
         {
@@ -629,11 +629,16 @@ namespace OblaLio.UserInterface
         IInteractionContext RootContext { get; }
 
         void UpdateScenes(UpdateSceneType updateType, bool immediate, bool allViews);
+
+        VisualOverrides VisualOverrides { get; }
+
+        ITool ActiveTool { get; }
     }
 
     /// <summary>A window's own display colours; the stand-in's windows keep none.</summary>
     public class VisualOverrides : IHasVisualOverride
     {
+        public Dictionary<IEvaluation, System.Drawing.Color> Colors { get; } = new Dictionary<IEvaluation, System.Drawing.Color>();
     }
 
     /// <summary>The root context of a window on a design.</summary>
@@ -790,6 +795,7 @@ namespace OblaLio
 
 namespace OblaLio.Drawing
 {
+    // IDrawingSheet and DrawingSheet stand in Drawing.cs.
     public interface IDrawingSheetContext
     {
         IDrawingSheet Sheet { get; }

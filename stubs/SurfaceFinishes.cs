@@ -3,6 +3,7 @@
 // the commands' images are blank.
 using System.Collections.Generic;
 using System.Drawing;
+using OblaLio.Numeric;
 
 namespace OblaLio.Annotations
 {
@@ -117,7 +118,18 @@ namespace OblaLio.UICommands
             Image = image;
         }
 
+        public UICommand(Image image, string text)
+            : this(image)
+        {
+            Text = text;
+        }
+
         public Image Image { get; private set; }
+
+        public string Text { get; private set; }
+
+        /// <summary>Whether a mode command is on.</summary>
+        public bool Checked { get; set; }
     }
 
     /// <summary>The host's registered UI commands, by name.</summary>
@@ -128,6 +140,16 @@ namespace OblaLio.UICommands
         private UICommandManager()
         {
             foreach (string name in new[] { "SurfaceFinishMaterialRemovalProhibited", "SurfaceFinishMaterialRemovalRequired", "SurfaceFinishMaterialRemovalUndefined" })
+                commands.Add(name, new UICommand(new Bitmap(16, 16)));
+            // Drawing views' display styles and the blocks' colour toggle.
+            foreach (string name in new[] { "Shaded", "Wireframe", "HiddenLine", "HiddenLineRemoved", "DrawingViewRenderModeDontCare" })
+                commands.Add(name, new UICommand(new Bitmap(16, 16)));
+            commands.Add("EditBlockUseOriginalColor", new UICommand(new Bitmap(16, 16), "Use Original Color"));
+            // The analysis mesh's mode, in which the bodies show their mesh settings.
+            commands.Add("Ami.MeshingMode", new UICommand(new Bitmap(16, 16), "Meshing Mode"));
+            // The leader and dimension arrow styles.
+            foreach (string name in new[] { "ArrowStyleOblique", "DimArrowStyleClosed", "DimArrowStyleClosedBlank", "DimArrowStyleClosedFilled", "DimArrowStyleDotBlank",
+                "DimArrowStyleDotClosed", "DimArrowStyleDotFilled", "DimArrowStyleNone", "DimArrowStyleOpen", "DimArrowStyleSmart" })
                 commands.Add(name, new UICommand(new Bitmap(16, 16)));
         }
 

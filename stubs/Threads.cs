@@ -76,7 +76,7 @@ namespace OblaLio
     /// twice the offset; an outer thread's major diameter is the face's, its minor one less twice
     /// the offset. Changes are recorded in the open transaction, so an uncommitted one undoes them.
     /// </summary>
-    public partial class NominalThread : Evaluation, INominalThreadMaster, IDeleteStateProvider
+    public class NominalThread : Evaluation, INominalThreadMaster, IDeleteStateProvider
     {
         private NominalThreadSizeChoice sizeChoice;
         private double? depth;
@@ -360,14 +360,34 @@ namespace OblaLio
 
 namespace OblaLio.Annotation
 {
-    /// <summary>A hole feature; its faces name it.</summary>
-    public class NominalHole
+    /// <summary>A hole feature; its faces name it, and a dimension may measure it.</summary>
+    public class NominalHole : INominalHole
     {
+        private readonly Definition definition = new Definition();
+
         public static NominalHole GetNominalHole(INominalFace face)
         {
             var cylinder = face as CylindricalFace;
             return cylinder == null ? null : cylinder.Hole;
         }
+
+        public bool IsDeleted { get; set; }
+
+        public bool IsImplicit { get; set; }
+
+        public IDefinition Definition
+        {
+            get { return definition; }
+        }
+
+        public string Moniker
+        {
+            get { return "Hole:" + definition.Id.ToString("N"); }
+        }
+
+        public IEvaluation Parent { get; set; }
+
+        public IDesignContext Context { get; set; }
     }
 
     public abstract class NominalThreadSizeChoice

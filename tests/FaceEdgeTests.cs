@@ -239,9 +239,9 @@ namespace OblaLio.Tests
             Assert.Equal("Anodized Red", ((IColorHelper)TestHost.Value(Again("Hole Face"), "Color")).ColorMaterial.Name);
 
             var plate = Get<NominalBody>("Plate (body)");
-            plate.Color = Color.SteelBlue;
+            AppearanceHelper.SetColor(plate, Color.SteelBlue, null);
             Assert.Equal("By Body", TestHost.Value(Again("Round 1"), "Style"));
-            plate.FillStyle = FillStyle.None;
+            AppearanceHelper.SetFillStyle(plate, FillStyle.None);
             Assert.Equal("By Body, By Style", TestHost.Value(Again("Round 1"), "Style"));
         }
 

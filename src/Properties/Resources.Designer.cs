@@ -78,6 +78,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Alignment.
+        /// </summary>
+        internal static string Alignment {
+            get {
+                return ResourceManager.GetString("Alignment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to All Around.
+        /// </summary>
+        internal static string AllAround {
+            get {
+                return ResourceManager.GetString("AllAround", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Adaptive Resolution.
         /// </summary>
         internal static string AmiAdaptiveResolution {
@@ -1014,6 +1032,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string Angle {
+            get {
+                return ResourceManager.GetString("Angle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Angular.
+        /// </summary>
+        internal static string AngularType {
+            get {
+                return ResourceManager.GetString("AngularType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Maximum Layers.
         /// </summary>
         internal static string AnsysInflationMaxLayers {
@@ -1032,11 +1068,65 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Arc Length.
+        /// </summary>
+        internal static string ArcLengthType {
+            get {
+                return ResourceManager.GetString("ArcLengthType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Area Section.
+        /// </summary>
+        internal static string AreaCrossSection {
+            get {
+                return ResourceManager.GetString("AreaCrossSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to ARGB.
         /// </summary>
         internal static string ARGB {
             get {
                 return ResourceManager.GetString("ARGB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Arrow 1 Style.
+        /// </summary>
+        internal static string Arrow1Style {
+            get {
+                return ResourceManager.GetString("Arrow1Style", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Arrow 2 Style.
+        /// </summary>
+        internal static string Arrow2Style {
+            get {
+                return ResourceManager.GetString("Arrow2Style", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Arrow Length.
+        /// </summary>
+        internal static string ArrowLength {
+            get {
+                return ResourceManager.GetString("ArrowLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Arrow Style.
+        /// </summary>
+        internal static string ArrowStyle {
+            get {
+                return ResourceManager.GetString("ArrowStyle", resourceCulture);
             }
         }
         
@@ -1752,6 +1842,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Symbol Instance.
+        /// </summary>
+        internal static string BlockInsertParameters {
+            get {
+                return ResourceManager.GetString("BlockInsertParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Symbol.
+        /// </summary>
+        internal static string BlockParameters {
+            get {
+                return ResourceManager.GetString("BlockParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Column Type.
         /// </summary>
         internal static string BomColumnType {
@@ -1887,6 +1995,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Box.
+        /// </summary>
+        internal static string Box {
+            get {
+                return ResourceManager.GetString("Box", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Break Line.
+        /// </summary>
+        internal static string BreakLineParameters {
+            get {
+                return ResourceManager.GetString("BreakLineParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to By Body.
         /// </summary>
         internal static string ByBody {
@@ -1905,11 +2031,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to By Increment.
+        /// </summary>
+        internal static string ByIncrement {
+            get {
+                return ResourceManager.GetString("ByIncrement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to By Layer.
         /// </summary>
         internal static string ByLayer {
             get {
                 return ResourceManager.GetString("ByLayer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to By Number of Points.
+        /// </summary>
+        internal static string ByNumberOfPoints {
+            get {
+                return ResourceManager.GetString("ByNumberOfPoints", resourceCulture);
             }
         }
         
@@ -1928,6 +2072,15 @@ namespace OblaLio.Properties {
         internal static string CarGridAllowOneDirection {
             get {
                 return ResourceManager.GetString("CarGridAllowOneDirection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Modular Grid Display.
+        /// </summary>
+        internal static string CarGridChangedGridDisplay {
+            get {
+                return ResourceManager.GetString("CarGridChangedGridDisplay", resourceCulture);
             }
         }
         
@@ -2211,11 +2364,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Angle.
+        /// </summary>
+        internal static string ChangeAngle {
+            get {
+                return ResourceManager.GetString("ChangeAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Attachment Flip.
+        /// </summary>
+        internal static string ChangeAttachmentFlip {
+            get {
+                return ResourceManager.GetString("ChangeAttachmentFlip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Baseline.
         /// </summary>
         internal static string ChangeBaseLine {
             get {
                 return ResourceManager.GetString("ChangeBaseLine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bead Parameter.
+        /// </summary>
+        internal static string ChangeBeadParameter {
+            get {
+                return ResourceManager.GetString("ChangeBeadParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Tessellation Quality.
+        /// </summary>
+        internal static string ChangeBodyTessellationQualityCommandName {
+            get {
+                return ResourceManager.GetString("ChangeBodyTessellationQualityCommandName", resourceCulture);
             }
         }
         
@@ -2337,6 +2526,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Circular Text Radius.
+        /// </summary>
+        internal static string ChangeCircularTextRadius {
+            get {
+                return ResourceManager.GetString("ChangeCircularTextRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Circular Text Type.
+        /// </summary>
+        internal static string ChangeCircularTextType {
+            get {
+                return ResourceManager.GetString("ChangeCircularTextType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Clipping Boundary.
+        /// </summary>
+        internal static string ChangeClippingBoundaryType {
+            get {
+                return ResourceManager.GetString("ChangeClippingBoundaryType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Color.
         /// </summary>
         internal static string ChangeColor {
@@ -2355,6 +2571,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Corner Relief Parameter.
+        /// </summary>
+        internal static string ChangeCornerReliefParameter {
+            get {
+                return ResourceManager.GetString("ChangeCornerReliefParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Space.
         /// </summary>
         internal static string ChangeCosmeticSpaceType {
@@ -2364,11 +2589,74 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Section Type.
+        /// </summary>
+        internal static string ChangeCrossSectionType {
+            get {
+                return ResourceManager.GetString("ChangeCrossSectionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Datum Callout.
+        /// </summary>
+        internal static string ChangeDatumCalloutParameter {
+            get {
+                return ResourceManager.GetString("ChangeDatumCalloutParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Datum Target.
+        /// </summary>
+        internal static string ChangeDatumTargetParameters {
+            get {
+                return ResourceManager.GetString("ChangeDatumTargetParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Degrees of Freedom Constrained by Primary Datum.
+        /// </summary>
+        internal static string ChangeDegreesOfFreedomConstrainedByPrimary {
+            get {
+                return ResourceManager.GetString("ChangeDegreesOfFreedomConstrainedByPrimary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Degrees of Freedom Constrained by Secondary Datum.
+        /// </summary>
+        internal static string ChangeDegreesOfFreedomConstrainedBySecondary {
+            get {
+                return ResourceManager.GetString("ChangeDegreesOfFreedomConstrainedBySecondary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Degrees of Freedom Constrained by Tertiary Datum.
+        /// </summary>
+        internal static string ChangeDegreesOfFreedomConstrainedByTertiary {
+            get {
+                return ResourceManager.GetString("ChangeDegreesOfFreedomConstrainedByTertiary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Distance.
         /// </summary>
         internal static string ChangeDistance {
             get {
                 return ResourceManager.GetString("ChangeDistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Enclosure Type.
+        /// </summary>
+        internal static string ChangeEnclosureType {
+            get {
+                return ResourceManager.GetString("ChangeEnclosureType", resourceCulture);
             }
         }
         
@@ -2418,11 +2706,92 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Flag Note Minimum Width.
+        /// </summary>
+        internal static string ChangeFlagnoteMinimumWidth {
+            get {
+                return ResourceManager.GetString("ChangeFlagnoteMinimumWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Flag Note Type.
+        /// </summary>
+        internal static string ChangeFlagnoteType {
+            get {
+                return ResourceManager.GetString("ChangeFlagnoteType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Form Parameter.
+        /// </summary>
+        internal static string ChangeFormParameter {
+            get {
+                return ResourceManager.GetString("ChangeFormParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Grouping Property.
         /// </summary>
         internal static string ChangeGroupingProperty {
             get {
                 return ResourceManager.GetString("ChangeGroupingProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Gusset Parameter.
+        /// </summary>
+        internal static string ChangeGussetParameter {
+            get {
+                return ResourceManager.GetString("ChangeGussetParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hatch Angle.
+        /// </summary>
+        internal static string ChangeHatchAngle {
+            get {
+                return ResourceManager.GetString("ChangeHatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hatch Offset.
+        /// </summary>
+        internal static string ChangeHatchPhase {
+            get {
+                return ResourceManager.GetString("ChangeHatchPhase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hatch Spacing.
+        /// </summary>
+        internal static string ChangeHatchSpacing {
+            get {
+                return ResourceManager.GetString("ChangeHatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hem Parameter.
+        /// </summary>
+        internal static string ChangeHemParameter {
+            get {
+                return ResourceManager.GetString("ChangeHemParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hinge Parameter.
+        /// </summary>
+        internal static string ChangeHingeParameter {
+            get {
+                return ResourceManager.GetString("ChangeHingeParameter", resourceCulture);
             }
         }
         
@@ -2526,6 +2895,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Notch Parameter.
+        /// </summary>
+        internal static string ChangeNotchParameter {
+            get {
+                return ResourceManager.GetString("ChangeNotchParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Number of Parts List Rows.
         /// </summary>
         internal static string ChangeNumberOfBomRows {
@@ -2580,6 +2958,60 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Panel Bend Parameter.
+        /// </summary>
+        internal static string ChangePanelBendParameter {
+            get {
+                return ResourceManager.GetString("ChangePanelBendParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Count.
+        /// </summary>
+        internal static string ChangePatternCount {
+            get {
+                return ResourceManager.GetString("ChangePatternCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Fill Type.
+        /// </summary>
+        internal static string ChangePatternFillType {
+            get {
+                return ResourceManager.GetString("ChangePatternFillType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Margin.
+        /// </summary>
+        internal static string ChangePatternMargin {
+            get {
+                return ResourceManager.GetString("ChangePatternMargin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Offset.
+        /// </summary>
+        internal static string ChangePatternOffset {
+            get {
+                return ResourceManager.GetString("ChangePatternOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Pattern Spacing.
+        /// </summary>
+        internal static string ChangePatternSpacing {
+            get {
+                return ResourceManager.GetString("ChangePatternSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Periodic.
         /// </summary>
         internal static string ChangePeriodic {
@@ -2612,6 +3044,42 @@ namespace OblaLio.Properties {
         internal static string ChangeRotation {
             get {
                 return ResourceManager.GetString("ChangeRotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Ruler Text Height.
+        /// </summary>
+        internal static string ChangeRulerTextHeight {
+            get {
+                return ResourceManager.GetString("ChangeRulerTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Scale.
+        /// </summary>
+        internal static string ChangeScale {
+            get {
+                return ResourceManager.GetString("ChangeScale", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Section Depth.
+        /// </summary>
+        internal static string ChangeSectionDepth {
+            get {
+                return ResourceManager.GetString("ChangeSectionDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Bead Type.
+        /// </summary>
+        internal static string ChangeSheetMetalBeadType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBeadType", resourceCulture);
             }
         }
         
@@ -2688,6 +3156,96 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Gusset Type.
+        /// </summary>
+        internal static string ChangeSheetMetalGussetType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalGussetType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hem Bend Allowance.
+        /// </summary>
+        internal static string ChangeSheetMetalHemBendAllowance {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalHemBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hem Bend Deduction.
+        /// </summary>
+        internal static string ChangeSheetMetalHemBendDeduction {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalHemBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hem Type.
+        /// </summary>
+        internal static string ChangeSheetMetalHemType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalHemType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hinge Bend Allowance.
+        /// </summary>
+        internal static string ChangeSheetMetalHingeBendAllowance {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalHingeBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Hinge Bend Deduction.
+        /// </summary>
+        internal static string ChangeSheetMetalHingeBendDeduction {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalHingeBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Joggle Angle.
+        /// </summary>
+        internal static string ChangeSheetMetalJoggleAngle {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJoggleAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Joggle Bend Allowance.
+        /// </summary>
+        internal static string ChangeSheetMetalJoggleBendAllowance {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJoggleBendAllowance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Joggle Bend Deduction.
+        /// </summary>
+        internal static string ChangeSheetMetalJoggleBendDeduction {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJoggleBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Joggle Radius.
+        /// </summary>
+        internal static string ChangeSheetMetalJoggleRadius {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalJoggleRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Junction Gap.
         /// </summary>
         internal static string ChangeSheetMetalJunctionGap {
@@ -2706,11 +3264,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Notch Type.
+        /// </summary>
+        internal static string ChangeSheetMetalNotchType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalNotchType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Overlap Proportion.
         /// </summary>
         internal static string ChangeSheetMetalOverlapProportion {
             get {
                 return ResourceManager.GetString("ChangeSheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Relief 2D Corner.
+        /// </summary>
+        internal static string ChangeSheetMetalRelief2DCorner {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalRelief2DCorner", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Relief Reference.
+        /// </summary>
+        internal static string ChangeSheetMetalReliefReference {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalReliefReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Relief Type.
+        /// </summary>
+        internal static string ChangeSheetMetalReliefType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalReliefType", resourceCulture);
             }
         }
         
@@ -2729,6 +3323,24 @@ namespace OblaLio.Properties {
         internal static string ChangeStartGroupsFrom {
             get {
                 return ResourceManager.GetString("ChangeStartGroupsFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Subdivision Render Style.
+        /// </summary>
+        internal static string ChangeSubDivRenderStyle {
+            get {
+                return ResourceManager.GetString("ChangeSubDivRenderStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Surface Attachment Type.
+        /// </summary>
+        internal static string ChangeSurfaceAttachmentType {
+            get {
+                return ResourceManager.GetString("ChangeSurfaceAttachmentType", resourceCulture);
             }
         }
         
@@ -2778,6 +3390,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Tab Parameter.
+        /// </summary>
+        internal static string ChangeTabParameter {
+            get {
+                return ResourceManager.GetString("ChangeTabParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Text Height.
+        /// </summary>
+        internal static string ChangeTextHeight {
+            get {
+                return ResourceManager.GetString("ChangeTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Text Orientation.
+        /// </summary>
+        internal static string ChangeTextOrientation {
+            get {
+                return ResourceManager.GetString("ChangeTextOrientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Thickness.
         /// </summary>
         internal static string ChangeThickness {
@@ -2805,11 +3444,209 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change View Orientation.
+        /// </summary>
+        internal static string ChangeViewOrientation {
+            get {
+                return ResourceManager.GetString("ChangeViewOrientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Orientation Type.
+        /// </summary>
+        internal static string ChangeViewOrientationType {
+            get {
+                return ResourceManager.GetString("ChangeViewOrientationType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Display Style.
+        /// </summary>
+        internal static string ChangeViewRenderingStyle {
+            get {
+                return ResourceManager.GetString("ChangeViewRenderingStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Scale.
+        /// </summary>
+        internal static string ChangeViewScale {
+            get {
+                return ResourceManager.GetString("ChangeViewScale", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change View Scale Type.
+        /// </summary>
+        internal static string ChangeViewScaleType {
+            get {
+                return ResourceManager.GetString("ChangeViewScaleType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Circular.
         /// </summary>
         internal static string Circular {
             get {
                 return ResourceManager.GetString("Circular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Circular Text.
+        /// </summary>
+        internal static string CircularTextGroup {
+            get {
+                return ResourceManager.GetString("CircularTextGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string CircularTextRadius {
+            get {
+                return ResourceManager.GetString("CircularTextRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Direction.
+        /// </summary>
+        internal static string CircularTextType {
+            get {
+                return ResourceManager.GetString("CircularTextType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Counterclockwise.
+        /// </summary>
+        internal static string CircularTextTypeCCW {
+            get {
+                return ResourceManager.GetString("CircularTextTypeCCW", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clockwise.
+        /// </summary>
+        internal static string CircularTextTypeCW {
+            get {
+                return ResourceManager.GetString("CircularTextTypeCW", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string CircularTextTypeNone {
+            get {
+                return ResourceManager.GetString("CircularTextTypeNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clipping Boundary.
+        /// </summary>
+        internal static string ClippingBoundary {
+            get {
+                return ResourceManager.GetString("ClippingBoundary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string ClippingNone {
+            get {
+                return ResourceManager.GetString("ClippingNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string ClipViewRadius {
+            get {
+                return ResourceManager.GetString("ClipViewRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clip Selection.
+        /// </summary>
+        internal static string ClipViewSelection {
+            get {
+                return ResourceManager.GetString("ClipViewSelection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shape.
+        /// </summary>
+        internal static string ClipViewShape {
+            get {
+                return ResourceManager.GetString("ClipViewShape", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Box.
+        /// </summary>
+        internal static string ClipViewShapeBox {
+            get {
+                return ResourceManager.GetString("ClipViewShapeBox", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sphere.
+        /// </summary>
+        internal static string ClipViewShapeSphere {
+            get {
+                return ResourceManager.GetString("ClipViewShapeSphere", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Center.
+        /// </summary>
+        internal static string ClipViewSphereCenter {
+            get {
+                return ResourceManager.GetString("ClipViewSphereCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Closed.
+        /// </summary>
+        internal static string Closed {
+            get {
+                return ResourceManager.GetString("Closed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Closed Blank.
+        /// </summary>
+        internal static string ClosedBlank {
+            get {
+                return ResourceManager.GetString("ClosedBlank", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Closed Filled.
+        /// </summary>
+        internal static string ClosedFilled {
+            get {
+                return ResourceManager.GetString("ClosedFilled", resourceCulture);
             }
         }
         
@@ -2832,11 +3669,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Column X Offset.
+        /// </summary>
+        internal static string ColumnXOffset {
+            get {
+                return ResourceManager.GetString("ColumnXOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Column Y Offset.
+        /// </summary>
+        internal static string ColumnYOffset {
+            get {
+                return ResourceManager.GetString("ColumnYOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Cone.
         /// </summary>
         internal static string Cone {
             get {
                 return ResourceManager.GetString("Cone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Constrained Degrees of Freedom.
+        /// </summary>
+        internal static string ConstrainedDegreesOfFreedom {
+            get {
+                return ResourceManager.GetString("ConstrainedDegreesOfFreedom", resourceCulture);
             }
         }
         
@@ -2877,6 +3741,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Mirrored.
+        /// </summary>
+        internal static string CosmeticMirrored {
+            get {
+                return ResourceManager.GetString("CosmeticMirrored", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Cosmetic Space.
         /// </summary>
         internal static string CosmeticSpaceGroup {
@@ -2895,11 +3768,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cross-Hatching.
+        ///   Looks up a localized string similar to Stacked.
+        /// </summary>
+        internal static string CosmeticStacked {
+            get {
+                return ResourceManager.GetString("CosmeticStacked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Count.
+        /// </summary>
+        internal static string Count {
+            get {
+                return ResourceManager.GetString("Count", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cross Hatching.
         /// </summary>
         internal static string CrossHatchingGroup {
             get {
                 return ResourceManager.GetString("CrossHatchingGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section.
+        /// </summary>
+        internal static string CrossSectionSettingsGroup {
+            get {
+                return ResourceManager.GetString("CrossSectionSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Type.
+        /// </summary>
+        internal static string CrossSectionType {
+            get {
+                return ResourceManager.GetString("CrossSectionType", resourceCulture);
             }
         }
         
@@ -2909,6 +3818,96 @@ namespace OblaLio.Properties {
         internal static string CurveTableGroup {
             get {
                 return ResourceManager.GetString("CurveTableGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion +Axis.
+        /// </summary>
+        internal static string CushionAxisHigh {
+            get {
+                return ResourceManager.GetString("CushionAxisHigh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion -Axis.
+        /// </summary>
+        internal static string CushionAxisLow {
+            get {
+                return ResourceManager.GetString("CushionAxisLow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion Radius.
+        /// </summary>
+        internal static string CushionRadius {
+            get {
+                return ResourceManager.GetString("CushionRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion +X.
+        /// </summary>
+        internal static string CushionXHigh {
+            get {
+                return ResourceManager.GetString("CushionXHigh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion -X.
+        /// </summary>
+        internal static string CushionXLow {
+            get {
+                return ResourceManager.GetString("CushionXLow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion +Y.
+        /// </summary>
+        internal static string CushionYHigh {
+            get {
+                return ResourceManager.GetString("CushionYHigh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion -Y.
+        /// </summary>
+        internal static string CushionYLow {
+            get {
+                return ResourceManager.GetString("CushionYLow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion +Z.
+        /// </summary>
+        internal static string CushionZHigh {
+            get {
+                return ResourceManager.GetString("CushionZHigh", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cushion -Z.
+        /// </summary>
+        internal static string CushionZLow {
+            get {
+                return ResourceManager.GetString("CushionZLow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Shape.
+        /// </summary>
+        internal static string CustomShape {
+            get {
+                return ResourceManager.GetString("CustomShape", resourceCulture);
             }
         }
         
@@ -2936,6 +3935,15 @@ namespace OblaLio.Properties {
         internal static string DateType {
             get {
                 return ResourceManager.GetString("DateType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Datum Callout.
+        /// </summary>
+        internal static string DatumCalloutParameters {
+            get {
+                return ResourceManager.GetString("DatumCalloutParameters", resourceCulture);
             }
         }
         
@@ -2985,11 +3993,56 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Hatch Angle.
+        /// </summary>
+        internal static string DatumTargetHatchAngle {
+            get {
+                return ResourceManager.GetString("DatumTargetHatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hatch Spacing.
+        /// </summary>
+        internal static string DatumTargetHatchSpacing {
+            get {
+                return ResourceManager.GetString("DatumTargetHatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Datum Target.
+        /// </summary>
+        internal static string DatumTargetParameters {
+            get {
+                return ResourceManager.GetString("DatumTargetParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Decimal.
+        /// </summary>
+        internal static string Decimal {
+            get {
+                return ResourceManager.GetString("Decimal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Default.
         /// </summary>
         internal static string Default {
             get {
                 return ResourceManager.GetString("Default", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Defining Parameter.
+        /// </summary>
+        internal static string DefinitionParameter {
+            get {
+                return ResourceManager.GetString("DefinitionParameter", resourceCulture);
             }
         }
         
@@ -3003,6 +4056,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Depth.
+        /// </summary>
+        internal static string Depth {
+            get {
+                return ResourceManager.GetString("Depth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Description Label.
         /// </summary>
         internal static string DescriptionLabelString {
@@ -3012,11 +4074,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Detail View.
+        /// </summary>
+        internal static string DetailViewSettingsGroups {
+            get {
+                return ResourceManager.GetString("DetailViewSettingsGroups", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Diagonal.
         /// </summary>
         internal static string Diagonal {
             get {
                 return ResourceManager.GetString("Diagonal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Diameter.
+        /// </summary>
+        internal static string Diameter {
+            get {
+                return ResourceManager.GetString("Diameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Diameter.
+        /// </summary>
+        internal static string DiameterType {
+            get {
+                return ResourceManager.GetString("DiameterType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Arrows.
+        /// </summary>
+        internal static string DimArrowGroup {
+            get {
+                return ResourceManager.GetString("DimArrowGroup", resourceCulture);
             }
         }
         
@@ -3075,11 +4173,65 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Properties.
+        ///   Looks up a localized string similar to Discovery.
         /// </summary>
         internal static string DiscoPropertiesGroup {
             get {
                 return ResourceManager.GetString("DiscoPropertiesGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Volume.
+        /// </summary>
+        internal static string DiscoVolume {
+            get {
+                return ResourceManager.GetString("DiscoVolume", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Same as Parent.
+        /// </summary>
+        internal static string Dontcare {
+            get {
+                return ResourceManager.GetString("Dontcare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dot Blank.
+        /// </summary>
+        internal static string DotBlank {
+            get {
+                return ResourceManager.GetString("DotBlank", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dot Closed.
+        /// </summary>
+        internal static string DotClosed {
+            get {
+                return ResourceManager.GetString("DotClosed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dot Filled.
+        /// </summary>
+        internal static string DotFilled {
+            get {
+                return ResourceManager.GetString("DotFilled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Double.
+        /// </summary>
+        internal static string Double {
+            get {
+                return ResourceManager.GetString("Double", resourceCulture);
             }
         }
         
@@ -3102,11 +4254,65 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Edge Offset.
+        /// </summary>
+        internal static string EdgeOffset {
+            get {
+                return ResourceManager.GetString("EdgeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 1/8.
+        /// </summary>
+        internal static string Eighth {
+            get {
+                return ResourceManager.GetString("Eighth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to .
         /// </summary>
         internal static string EmptyHelp {
             get {
                 return ResourceManager.GetString("EmptyHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure.
+        /// </summary>
+        internal static string EnclosureGroup {
+            get {
+                return ResourceManager.GetString("EnclosureGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Type.
+        /// </summary>
+        internal static string EnclosureType {
+            get {
+                return ResourceManager.GetString("EnclosureType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to End Offset.
+        /// </summary>
+        internal static string EndOffset {
+            get {
+                return ResourceManager.GetString("EndOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter the designated degrees of freedom as letters separated by commas, such as x,y,w, from those the datum constrains..
+        /// </summary>
+        internal static string ErrorInDesignatedDegreesOfFreedomFormat {
+            get {
+                return ResourceManager.GetString("ErrorInDesignatedDegreesOfFreedomFormat", resourceCulture);
             }
         }
         
@@ -3192,11 +4398,461 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to All Around.
+        /// </summary>
+        internal static string FilletWeldParamAllAround {
+            get {
+                return ResourceManager.GetString("FilletWeldParamAllAround", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Sides.
+        /// </summary>
+        internal static string FilletWeldParamNumberOfSides {
+            get {
+                return ResourceManager.GetString("FilletWeldParamNumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fillet Weld.
+        /// </summary>
+        internal static string FilletWeldParams {
+            get {
+                return ResourceManager.GetString("FilletWeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trajectory Length.
+        /// </summary>
+        internal static string FilletWeldParamTrajectoryLength {
+            get {
+                return ResourceManager.GetString("FilletWeldParamTrajectoryLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Grid.
+        /// </summary>
+        internal static string FillPatternTypeGrid {
+            get {
+                return ResourceManager.GetString("FillPatternTypeGrid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string FillPatternTypeOffset {
+            get {
+                return ResourceManager.GetString("FillPatternTypeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Skewed.
+        /// </summary>
+        internal static string FillPatternTypeSkewed {
+            get {
+                return ResourceManager.GetString("FillPatternTypeSkewed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fill Type.
+        /// </summary>
+        internal static string FillType {
+            get {
+                return ResourceManager.GetString("FillType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to First Row.
         /// </summary>
         internal static string FirstBomRow {
             get {
                 return ResourceManager.GetString("FirstBomRow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteBothFlags {
+            get {
+                return GetBitmap("FlagnoteBothFlags");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteCircle {
+            get {
+                return GetBitmap("FlagnoteCircle");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteDiamond {
+            get {
+                return GetBitmap("FlagnoteDiamond");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flag Note.
+        /// </summary>
+        internal static string FlagnoteGroup {
+            get {
+                return ResourceManager.GetString("FlagnoteGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteHexagon {
+            get {
+                return GetBitmap("FlagnoteHexagon");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteLeftFlag {
+            get {
+                return GetBitmap("FlagnoteLeftFlag");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteLeftOblong {
+            get {
+                return GetBitmap("FlagnoteLeftOblong");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteLeftParallelogram {
+            get {
+                return GetBitmap("FlagnoteLeftParallelogram");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteLeftTriangle {
+            get {
+                return GetBitmap("FlagnoteLeftTriangle");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Minimum Width.
+        /// </summary>
+        internal static string FlagnoteMinimumWidth {
+            get {
+                return ResourceManager.GetString("FlagnoteMinimumWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteNota {
+            get {
+                return GetBitmap("FlagnoteNota");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteOblong {
+            get {
+                return GetBitmap("FlagnoteOblong");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteOctagon {
+            get {
+                return GetBitmap("FlagnoteOctagon");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnotePentagon {
+            get {
+                return GetBitmap("FlagnotePentagon");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteRectangle {
+            get {
+                return GetBitmap("FlagnoteRectangle");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteRightFlag {
+            get {
+                return GetBitmap("FlagnoteRightFlag");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteRightOblong {
+            get {
+                return GetBitmap("FlagnoteRightOblong");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteRightParallelogram {
+            get {
+                return GetBitmap("FlagnoteRightParallelogram");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteRightTriangle {
+            get {
+                return GetBitmap("FlagnoteRightTriangle");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteSquare {
+            get {
+                return GetBitmap("FlagnoteSquare");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap FlagnoteTriangle {
+            get {
+                return GetBitmap("FlagnoteTriangle");
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shape.
+        /// </summary>
+        internal static string FlagnoteType {
+            get {
+                return ResourceManager.GetString("FlagnoteType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Both Flags.
+        /// </summary>
+        internal static string FlagnoteTypeBothFlag {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeBothFlag", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Circle.
+        /// </summary>
+        internal static string FlagnoteTypeCircle {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeCircle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Diamond.
+        /// </summary>
+        internal static string FlagnoteTypeDiamond {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeDiamond", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hexagon.
+        /// </summary>
+        internal static string FlagnoteTypeHexagon {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeHexagon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Left Flag.
+        /// </summary>
+        internal static string FlagnoteTypeLeftFlag {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeLeftFlag", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Left Oblong.
+        /// </summary>
+        internal static string FlagnoteTypeLeftOblong {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeLeftOblong", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Left Parallelogram.
+        /// </summary>
+        internal static string FlagnoteTypeLeftParallelogram {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeLeftParallelogram", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Left Triangle.
+        /// </summary>
+        internal static string FlagnoteTypeLeftTriangle {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeLeftTriangle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string FlagnoteTypeNone {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Nota.
+        /// </summary>
+        internal static string FlagnoteTypeNota {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeNota", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Oblong.
+        /// </summary>
+        internal static string FlagnoteTypeOblong {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeOblong", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Octagon.
+        /// </summary>
+        internal static string FlagnoteTypeOctagon {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeOctagon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pentagon.
+        /// </summary>
+        internal static string FlagnoteTypePentagon {
+            get {
+                return ResourceManager.GetString("FlagnoteTypePentagon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rectangle.
+        /// </summary>
+        internal static string FlagnoteTypeRectangle {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeRectangle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Right Flag.
+        /// </summary>
+        internal static string FlagnoteTypeRightFlag {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeRightFlag", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Right Oblong.
+        /// </summary>
+        internal static string FlagnoteTypeRightOblong {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeRightOblong", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Right Parallelogram.
+        /// </summary>
+        internal static string FlagnoteTypeRightParallelogram {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeRightParallelogram", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Right Triangle.
+        /// </summary>
+        internal static string FlagnoteTypeRightTriangle {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeRightTriangle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Square.
+        /// </summary>
+        internal static string FlagnoteTypeSquare {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeSquare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Triangle.
+        /// </summary>
+        internal static string FlagnoteTypeTriangle {
+            get {
+                return ResourceManager.GetString("FlagnoteTypeTriangle", resourceCulture);
             }
         }
         
@@ -3215,6 +4871,15 @@ namespace OblaLio.Properties {
         internal static string Flat {
             get {
                 return ResourceManager.GetString("Flat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flat Length.
+        /// </summary>
+        internal static string FlatLength {
+            get {
+                return ResourceManager.GetString("FlatLength", resourceCulture);
             }
         }
         
@@ -3246,11 +4911,56 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Flip Symbol.
+        /// </summary>
+        internal static string FlipBlockInsert {
+            get {
+                return ResourceManager.GetString("FlipBlockInsert", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flipped.
+        /// </summary>
+        internal static string Flipped {
+            get {
+                return ResourceManager.GetString("Flipped", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flipped Attachment.
+        /// </summary>
+        internal static string FlippedAttachment {
+            get {
+                return ResourceManager.GetString("FlippedAttachment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flip Section.
+        /// </summary>
+        internal static string FlipSection {
+            get {
+                return ResourceManager.GetString("FlipSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Font Size.
         /// </summary>
         internal static string FontSize {
             get {
                 return ResourceManager.GetString("FontSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Full.
+        /// </summary>
+        internal static string Full {
+            get {
+                return ResourceManager.GetString("Full", resourceCulture);
             }
         }
         
@@ -3264,6 +4974,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Gap.
+        /// </summary>
+        internal static string Gap {
+            get {
+                return ResourceManager.GetString("Gap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Grouping Property.
         /// </summary>
         internal static string GroupingProperty {
@@ -3273,11 +4992,137 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to 1/2.
+        /// </summary>
+        internal static string Half {
+            get {
+                return ResourceManager.GetString("Half", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Hatch.
         /// </summary>
         internal static string Hatch {
             get {
                 return ResourceManager.GetString("Hatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string HatchAngle {
+            get {
+                return ResourceManager.GetString("HatchAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Exclude from Sectioning.
+        /// </summary>
+        internal static string HatchExclude {
+            get {
+                return ResourceManager.GetString("HatchExclude", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fill Style.
+        /// </summary>
+        internal static string HatchFillStyles {
+            get {
+                return ResourceManager.GetString("HatchFillStyles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string HatchPhase {
+            get {
+                return ResourceManager.GetString("HatchPhase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spacing.
+        /// </summary>
+        internal static string HatchSpacing {
+            get {
+                return ResourceManager.GetString("HatchSpacing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string Height {
+            get {
+                return ResourceManager.GetString("Height", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rolled.
+        /// </summary>
+        internal static string HemRolled {
+            get {
+                return ResourceManager.GetString("HemRolled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Simple.
+        /// </summary>
+        internal static string HemSimple {
+            get {
+                return ResourceManager.GetString("HemSimple", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Teardrop.
+        /// </summary>
+        internal static string HemTeardrop {
+            get {
+                return ResourceManager.GetString("HemTeardrop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to U-Bend.
+        /// </summary>
+        internal static string HemUBend {
+            get {
+                return ResourceManager.GetString("HemUBend", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hidden.
+        /// </summary>
+        internal static string Hidden {
+            get {
+                return ResourceManager.GetString("Hidden", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hidden Line.
+        /// </summary>
+        internal static string HiddenLine {
+            get {
+                return ResourceManager.GetString("HiddenLine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hidden Line Removed.
+        /// </summary>
+        internal static string HiddenLineRemoved {
+            get {
+                return ResourceManager.GetString("HiddenLineRemoved", resourceCulture);
             }
         }
         
@@ -3345,6 +5190,105 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Icepak Property.
+        /// </summary>
+        internal static string IcepakChange {
+            get {
+                return ResourceManager.GetString("IcepakChange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure X Max.
+        /// </summary>
+        internal static string IcepakEnclosureXMax {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureXMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure X Min.
+        /// </summary>
+        internal static string IcepakEnclosureXMin {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureXMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure Y Max.
+        /// </summary>
+        internal static string IcepakEnclosureYMax {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureYMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure Y Min.
+        /// </summary>
+        internal static string IcepakEnclosureYMin {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureYMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure Z Max.
+        /// </summary>
+        internal static string IcepakEnclosureZMax {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureZMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure Z Min.
+        /// </summary>
+        internal static string IcepakEnclosureZMin {
+            get {
+                return ResourceManager.GetString("IcepakEnclosureZMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fan Case Height.
+        /// </summary>
+        internal static string IcepakFanCaseHeight {
+            get {
+                return ResourceManager.GetString("IcepakFanCaseHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fan Hub Radius.
+        /// </summary>
+        internal static string IcepakFanHubRadius {
+            get {
+                return ResourceManager.GetString("IcepakFanHubRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fan Shroud Radius.
+        /// </summary>
+        internal static string IcepakFanShroudRadius {
+            get {
+                return ResourceManager.GetString("IcepakFanShroudRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Grille Free Area Ratio.
+        /// </summary>
+        internal static string IcepakGrilleFreeAreaRatio {
+            get {
+                return ResourceManager.GetString("IcepakGrilleFreeAreaRatio", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Icepak.
         /// </summary>
         internal static string IcepakGroup {
@@ -3354,11 +5298,335 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Block.
+        /// </summary>
+        internal static string IcepakObjectBlock {
+            get {
+                return ResourceManager.GetString("IcepakObjectBlock", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enclosure.
+        /// </summary>
+        internal static string IcepakObjectEnclosure {
+            get {
+                return ResourceManager.GetString("IcepakObjectEnclosure", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fan.
+        /// </summary>
+        internal static string IcepakObjectFan {
+            get {
+                return ResourceManager.GetString("IcepakObjectFan", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Grille.
+        /// </summary>
+        internal static string IcepakObjectGrille {
+            get {
+                return ResourceManager.GetString("IcepakObjectGrille", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string IcepakObjectNone {
+            get {
+                return ResourceManager.GetString("IcepakObjectNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Opening.
+        /// </summary>
+        internal static string IcepakObjectOpening {
+            get {
+                return ResourceManager.GetString("IcepakObjectOpening", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PCB.
+        /// </summary>
+        internal static string IcepakObjectPCB {
+            get {
+                return ResourceManager.GetString("IcepakObjectPCB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Plate.
+        /// </summary>
+        internal static string IcepakObjectPlate {
+            get {
+                return ResourceManager.GetString("IcepakObjectPlate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Resistance.
+        /// </summary>
+        internal static string IcepakObjectResistance {
+            get {
+                return ResourceManager.GetString("IcepakObjectResistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Source.
+        /// </summary>
+        internal static string IcepakObjectSource {
+            get {
+                return ResourceManager.GetString("IcepakObjectSource", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Object Type.
+        /// </summary>
+        internal static string IcepakObjectType {
+            get {
+                return ResourceManager.GetString("IcepakObjectType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Wall.
+        /// </summary>
+        internal static string IcepakObjectWall {
+            get {
+                return ResourceManager.GetString("IcepakObjectWall", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shape.
+        /// </summary>
+        internal static string IcepakShape {
+            get {
+                return ResourceManager.GetString("IcepakShape", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Annular Cylinder.
+        /// </summary>
+        internal static string IcepakShapeAnnularCylinder {
+            get {
+                return ResourceManager.GetString("IcepakShapeAnnularCylinder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Annular Frustum.
+        /// </summary>
+        internal static string IcepakShapeAnnularFrustum {
+            get {
+                return ResourceManager.GetString("IcepakShapeAnnularFrustum", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Axis-Aligned Box.
+        /// </summary>
+        internal static string IcepakShapeAxisAlignedBox {
+            get {
+                return ResourceManager.GetString("IcepakShapeAxisAlignedBox", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Axis-Aligned Rectangle.
+        /// </summary>
+        internal static string IcepakShapeAxisAlignedRectangle {
+            get {
+                return ResourceManager.GetString("IcepakShapeAxisAlignedRectangle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Circle.
+        /// </summary>
+        internal static string IcepakShapeCircle {
+            get {
+                return ResourceManager.GetString("IcepakShapeCircle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cylinder.
+        /// </summary>
+        internal static string IcepakShapeCylinder {
+            get {
+                return ResourceManager.GetString("IcepakShapeCylinder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ellipsoid.
+        /// </summary>
+        internal static string IcepakShapeEllipsoid {
+            get {
+                return ResourceManager.GetString("IcepakShapeEllipsoid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Elliptical Cylinder.
+        /// </summary>
+        internal static string IcepakShapeEllipticalCylinder {
+            get {
+                return ResourceManager.GetString("IcepakShapeEllipticalCylinder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Faceted (Coarse).
+        /// </summary>
+        internal static string IcepakShapeFacetedCoarse {
+            get {
+                return ResourceManager.GetString("IcepakShapeFacetedCoarse", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Faceted (Fine).
+        /// </summary>
+        internal static string IcepakShapeFacetedFine {
+            get {
+                return ResourceManager.GetString("IcepakShapeFacetedFine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Faceted (Medium).
+        /// </summary>
+        internal static string IcepakShapeFacetedMedium {
+            get {
+                return ResourceManager.GetString("IcepakShapeFacetedMedium", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Faceted (Very Coarse).
+        /// </summary>
+        internal static string IcepakShapeFacetedVeryCoarse {
+            get {
+                return ResourceManager.GetString("IcepakShapeFacetedVeryCoarse", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Faceted (Very Fine).
+        /// </summary>
+        internal static string IcepakShapeFacetedVeryFine {
+            get {
+                return ResourceManager.GetString("IcepakShapeFacetedVeryFine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fan.
+        /// </summary>
+        internal static string IcepakShapeFan {
+            get {
+                return ResourceManager.GetString("IcepakShapeFan", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Frustum.
+        /// </summary>
+        internal static string IcepakShapeFrustum {
+            get {
+                return ResourceManager.GetString("IcepakShapeFrustum", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inclined Rectangle.
+        /// </summary>
+        internal static string IcepakShapeInclinedRectangle {
+            get {
+                return ResourceManager.GetString("IcepakShapeInclinedRectangle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 3D Polygon.
+        /// </summary>
+        internal static string IcepakShapeThreeDimensionalPolygon {
+            get {
+                return ResourceManager.GetString("IcepakShapeThreeDimensionalPolygon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 2D Polygon.
+        /// </summary>
+        internal static string IcepakShapeTwoDimensionalPolygon {
+            get {
+                return ResourceManager.GetString("IcepakShapeTwoDimensionalPolygon", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unknown.
+        /// </summary>
+        internal static string IcepakUnknown {
+            get {
+                return ResourceManager.GetString("IcepakUnknown", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Increment.
+        /// </summary>
+        internal static string Increment {
+            get {
+                return ResourceManager.GetString("Increment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Independent from Sheet.
+        /// </summary>
+        internal static string IndependentFromSheet {
+            get {
+                return ResourceManager.GetString("IndependentFromSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inside.
+        /// </summary>
+        internal static string Inside {
+            get {
+                return ResourceManager.GetString("Inside", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Intervals per Grid Line.
         /// </summary>
         internal static string IntervalsPerGridLine {
             get {
                 return ResourceManager.GetString("IntervalsPerGridLine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid parameter.
+        /// </summary>
+        internal static string InvalidParameter {
+            get {
+                return ResourceManager.GetString("InvalidParameter", resourceCulture);
             }
         }
         
@@ -3426,6 +5694,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Leader.
+        /// </summary>
+        internal static string LeaderStyleGroup {
+            get {
+                return ResourceManager.GetString("LeaderStyleGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Oblique.
+        /// </summary>
+        internal static string LeaderTerminatorShape_Oblique {
+            get {
+                return ResourceManager.GetString("LeaderTerminatorShape_Oblique", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Length.
+        /// </summary>
+        internal static string Length {
+            get {
+                return ResourceManager.GetString("Length", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Line.
         /// </summary>
         internal static string Line {
@@ -3440,6 +5735,24 @@ namespace OblaLio.Properties {
         internal static string LinearType {
             get {
                 return ResourceManager.GetString("LinearType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked to Sheet.
+        /// </summary>
+        internal static string LinkedToSheet {
+            get {
+                return ResourceManager.GetString("LinkedToSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Margin.
+        /// </summary>
+        internal static string Margin {
+            get {
+                return ResourceManager.GetString("Margin", resourceCulture);
             }
         }
         
@@ -3588,6 +5901,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Mate to Any Face.
+        /// </summary>
+        internal static string MateToAnyFace {
+            get {
+                return ResourceManager.GetString("MateToAnyFace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Mesh State.
         /// </summary>
         internal static string MeshState {
@@ -3633,6 +5955,69 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to 5 Characters.
+        /// </summary>
+        internal static string MinimumFlagnoteWidthFive {
+            get {
+                return ResourceManager.GetString("MinimumFlagnoteWidthFive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 4 Characters.
+        /// </summary>
+        internal static string MinimumFlagnoteWidthFour {
+            get {
+                return ResourceManager.GetString("MinimumFlagnoteWidthFour", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string MinimumFlagnoteWidthNone {
+            get {
+                return ResourceManager.GetString("MinimumFlagnoteWidthNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 1 Character.
+        /// </summary>
+        internal static string MinimumFlagnoteWidthOne {
+            get {
+                return ResourceManager.GetString("MinimumFlagnoteWidthOne", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 6 Characters.
+        /// </summary>
+        internal static string MinimumFlagnoteWidthSix {
+            get {
+                return ResourceManager.GetString("MinimumFlagnoteWidthSix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 3 Characters.
+        /// </summary>
+        internal static string MinimumFlagnoteWidthThree {
+            get {
+                return ResourceManager.GetString("MinimumFlagnoteWidthThree", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 2 Characters.
+        /// </summary>
+        internal static string MinimumFlagnoteWidthTwo {
+            get {
+                return ResourceManager.GetString("MinimumFlagnoteWidthTwo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Minimum Quality.
         /// </summary>
         internal static string MinimumQuality {
@@ -3656,6 +6041,15 @@ namespace OblaLio.Properties {
         internal static string MirrorHelp {
             get {
                 return ResourceManager.GetString("MirrorHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mirror Note.
+        /// </summary>
+        internal static string MirrorNote {
+            get {
+                return ResourceManager.GetString("MirrorNote", resourceCulture);
             }
         }
         
@@ -3813,6 +6207,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Asymmetric Bevel.
+        /// </summary>
+        internal static string NotchAsymmetricBevel {
+            get {
+                return ResourceManager.GetString("NotchAsymmetricBevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string NotchRadius {
+            get {
+                return ResourceManager.GetString("NotchRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rectangular.
+        /// </summary>
+        internal static string NotchRectangular {
+            get {
+                return ResourceManager.GetString("NotchRectangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Square.
+        /// </summary>
+        internal static string NotchSquare {
+            get {
+                return ResourceManager.GetString("NotchSquare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Symmetric Bevel.
+        /// </summary>
+        internal static string NotchSymmetricBevel {
+            get {
+                return ResourceManager.GetString("NotchSymmetricBevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Not computed.
         /// </summary>
         internal static string NotComputed {
@@ -3836,6 +6275,15 @@ namespace OblaLio.Properties {
         internal static string NumberOfBomRows {
             get {
                 return ResourceManager.GetString("NumberOfBomRows", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Callouts.
+        /// </summary>
+        internal static string NumberOfCallouts {
+            get {
+                return ResourceManager.GetString("NumberOfCallouts", resourceCulture);
             }
         }
         
@@ -3881,6 +6329,15 @@ namespace OblaLio.Properties {
         internal static string NumberOfNodes {
             get {
                 return ResourceManager.GetString("NumberOfNodes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Points.
+        /// </summary>
+        internal static string NumberOfPoints {
+            get {
+                return ResourceManager.GetString("NumberOfPoints", resourceCulture);
             }
         }
         
@@ -3975,6 +6432,168 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to 1/128.
+        /// </summary>
+        internal static string OneHundredTwentyEighth {
+            get {
+                return ResourceManager.GetString("OneHundredTwentyEighth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Only Plane Is Needed.
+        /// </summary>
+        internal static string OnlyPlaneIsNeeded {
+            get {
+                return ResourceManager.GetString("OnlyPlaneIsNeeded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Only Point Is Needed.
+        /// </summary>
+        internal static string OnlyPointIsNeeded {
+            get {
+                return ResourceManager.GetString("OnlyPointIsNeeded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Only Straight Line Is Needed.
+        /// </summary>
+        internal static string OnlyStraightLineIsNeeded {
+            get {
+                return ResourceManager.GetString("OnlyStraightLineIsNeeded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Open.
+        /// </summary>
+        internal static string Open {
+            get {
+                return ResourceManager.GetString("Open", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation.
+        /// </summary>
+        internal static string Orientation {
+            get {
+                return ResourceManager.GetString("Orientation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation Constraint Only.
+        /// </summary>
+        internal static string OrientationConstraintOnly {
+            get {
+                return ResourceManager.GetString("OrientationConstraintOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation Settings.
+        /// </summary>
+        internal static string OrientationSettingsGroup {
+            get {
+                return ResourceManager.GetString("OrientationSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Orientation Type.
+        /// </summary>
+        internal static string OrientationType {
+            get {
+                return ResourceManager.GetString("OrientationType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Auxiliary.
+        /// </summary>
+        internal static string OrientationTypeAuxiliary {
+            get {
+                return ResourceManager.GetString("OrientationTypeAuxiliary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Auxiliary from {0}.
+        /// </summary>
+        internal static string OrientationTypeAuxiliaryFromView {
+            get {
+                return ResourceManager.GetString("OrientationTypeAuxiliaryFromView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Auxiliary from {0} on {1}.
+        /// </summary>
+        internal static string OrientationTypeAuxiliaryFromViewOnSheet {
+            get {
+                return ResourceManager.GetString("OrientationTypeAuxiliaryFromViewOnSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail.
+        /// </summary>
+        internal static string OrientationTypeDetailed {
+            get {
+                return ResourceManager.GetString("OrientationTypeDetailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail of {0}.
+        /// </summary>
+        internal static string OrientationTypeDetailedFromView {
+            get {
+                return ResourceManager.GetString("OrientationTypeDetailedFromView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Detail of {0} on {1}.
+        /// </summary>
+        internal static string OrientationTypeDetailedFromViewOnSheet {
+            get {
+                return ResourceManager.GetString("OrientationTypeDetailedFromViewOnSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked.
+        /// </summary>
+        internal static string OrientationTypeLinked {
+            get {
+                return ResourceManager.GetString("OrientationTypeLinked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked to {0}.
+        /// </summary>
+        internal static string OrientationTypeLinkedFromView {
+            get {
+                return ResourceManager.GetString("OrientationTypeLinkedFromView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linked to {0} on {1}.
+        /// </summary>
+        internal static string OrientationTypeLinkedFromViewOnSheet {
+            get {
+                return ResourceManager.GetString("OrientationTypeLinkedFromViewOnSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Other Face.
         /// </summary>
         internal static string OtherFace {
@@ -3984,11 +6603,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Outside.
+        /// </summary>
+        internal static string Outside {
+            get {
+                return ResourceManager.GetString("Outside", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Partial, One-Sided.
+        /// </summary>
+        internal static string PartialOneSided {
+            get {
+                return ResourceManager.GetString("PartialOneSided", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Partial Overlap.
         /// </summary>
         internal static string PartialOverlap {
             get {
                 return ResourceManager.GetString("PartialOverlap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Partial, Two-Sided.
+        /// </summary>
+        internal static string PartialTwoSided {
+            get {
+                return ResourceManager.GetString("PartialTwoSided", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pattern Layout.
+        /// </summary>
+        internal static string PatternLayoutGroup {
+            get {
+                return ResourceManager.GetString("PatternLayoutGroup", resourceCulture);
             }
         }
         
@@ -4011,6 +6666,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Aligned.
+        /// </summary>
+        internal static string PlacementAligned {
+            get {
+                return ResourceManager.GetString("PlacementAligned", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Aligned to {0}.
+        /// </summary>
+        internal static string PlacementAlignedToView {
+            get {
+                return ResourceManager.GetString("PlacementAlignedToView", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Independent.
+        /// </summary>
+        internal static string PlacementIndependent {
+            get {
+                return ResourceManager.GetString("PlacementIndependent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Plane.
         /// </summary>
         internal static string Plane {
@@ -4029,11 +6711,65 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Point Size.
+        /// </summary>
+        internal static string PointSize {
+            get {
+                return ResourceManager.GetString("PointSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Point.
+        /// </summary>
+        internal static string PointType {
+            get {
+                return ResourceManager.GetString("PointType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Primary Datum.
+        /// </summary>
+        internal static string PrimaryDatumGroup {
+            get {
+                return ResourceManager.GetString("PrimaryDatumGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Projected View.
+        /// </summary>
+        internal static string ProjectedViewParametersGroup {
+            get {
+                return ResourceManager.GetString("ProjectedViewParametersGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Punch.
         /// </summary>
         internal static string Punch {
             get {
                 return ResourceManager.GetString("Punch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 1/4.
+        /// </summary>
+        internal static string Quarter {
+            get {
+                return ResourceManager.GetString("Quarter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radial.
+        /// </summary>
+        internal static string RadialType {
+            get {
+                return ResourceManager.GetString("RadialType", resourceCulture);
             }
         }
         
@@ -4155,11 +6891,56 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Rename Section.
+        /// </summary>
+        internal static string RenameSection {
+            get {
+                return ResourceManager.GetString("RenameSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Display Style.
+        /// </summary>
+        internal static string RenderingMode {
+            get {
+                return ResourceManager.GetString("RenderingMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Display.
+        /// </summary>
+        internal static string RenderSettingsGroup {
+            get {
+                return ResourceManager.GetString("RenderSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Rip.
         /// </summary>
         internal static string Rip {
             get {
                 return ResourceManager.GetString("Rip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Root Part.
+        /// </summary>
+        internal static string RootPartName {
+            get {
+                return ResourceManager.GetString("RootPartName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rotation.
+        /// </summary>
+        internal static string Rotation {
+            get {
+                return ResourceManager.GetString("Rotation", resourceCulture);
             }
         }
         
@@ -4182,6 +6963,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Round Radius.
+        /// </summary>
+        internal static string RoundRadius {
+            get {
+                return ResourceManager.GetString("RoundRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Rows and Columns.
         /// </summary>
         internal static string RowsAndColumnsGroup {
@@ -4191,11 +6981,101 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Row X Offset.
+        /// </summary>
+        internal static string RowXOffset {
+            get {
+                return ResourceManager.GetString("RowXOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Row Y Offset.
+        /// </summary>
+        internal static string RowYOffset {
+            get {
+                return ResourceManager.GetString("RowYOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ruler Text Height.
+        /// </summary>
+        internal static string RulerTextHeight {
+            get {
+                return ResourceManager.GetString("RulerTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Same as first.
         /// </summary>
         internal static string SameAsFirst {
             get {
                 return ResourceManager.GetString("SameAsFirst", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Same as Original.
+        /// </summary>
+        internal static string SameAsOriginal {
+            get {
+                return ResourceManager.GetString("SameAsOriginal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Scale Settings.
+        /// </summary>
+        internal static string ScaleSettingsGroup {
+            get {
+                return ResourceManager.GetString("ScaleSettingsGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Scale Type.
+        /// </summary>
+        internal static string ScaleType {
+            get {
+                return ResourceManager.GetString("ScaleType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Scale.
+        /// </summary>
+        internal static string ScaleValue {
+            get {
+                return ResourceManager.GetString("ScaleValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Search Range.
+        /// </summary>
+        internal static string SearchRange {
+            get {
+                return ResourceManager.GetString("SearchRange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Secondary Datum.
+        /// </summary>
+        internal static string SecondaryDatumGroup {
+            get {
+                return ResourceManager.GetString("SecondaryDatumGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Section Name.
+        /// </summary>
+        internal static string SectionName {
+            get {
+                return ResourceManager.GetString("SectionName", resourceCulture);
             }
         }
         
@@ -4272,11 +7152,83 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Defining Parameter.
+        /// </summary>
+        internal static string SetDefiningParameterForSpotWeld {
+            get {
+                return ResourceManager.GetString("SetDefiningParameterForSpotWeld", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Set Mesh Control Size.
         /// </summary>
         internal static string SetMeshControlSize {
             get {
                 return ResourceManager.GetString("SetMeshControlSize", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Edge Offset.
+        /// </summary>
+        internal static string SetSpotWeldEdgeOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldEdgeOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld End Offset.
+        /// </summary>
+        internal static string SetSpotWeldEndOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldEndOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Increment.
+        /// </summary>
+        internal static string SetSpotWeldIncrement {
+            get {
+                return ResourceManager.GetString("SetSpotWeldIncrement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Number of Points.
+        /// </summary>
+        internal static string SetSpotWeldNumberOfPoints {
+            get {
+                return ResourceManager.GetString("SetSpotWeldNumberOfPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Search Range.
+        /// </summary>
+        internal static string SetSpotWeldSearchRange {
+            get {
+                return ResourceManager.GetString("SetSpotWeldSearchRange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Set Spot Weld Start Offset.
+        /// </summary>
+        internal static string SetSpotWeldStartOffset {
+            get {
+                return ResourceManager.GetString("SetSpotWeldStartOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shaded.
+        /// </summary>
+        internal static string Shaded {
+            get {
+                return ResourceManager.GetString("Shaded", resourceCulture);
             }
         }
         
@@ -4290,11 +7242,56 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Groups.
+        /// </summary>
+        internal static string ShareTopologyGroups {
+            get {
+                return ResourceManager.GetString("ShareTopologyGroups", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Merge.
+        /// </summary>
+        internal static string ShareTopologyMerge {
+            get {
+                return ResourceManager.GetString("ShareTopologyMerge", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string ShareTopologyNone {
+            get {
+                return ResourceManager.GetString("ShareTopologyNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Share.
+        /// </summary>
+        internal static string ShareTopologyShare {
+            get {
+                return ResourceManager.GetString("ShareTopologyShare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Sharp.
         /// </summary>
         internal static string Sharp {
             get {
                 return ResourceManager.GetString("Sharp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bead Type.
+        /// </summary>
+        internal static string SheetMetalBeadType {
+            get {
+                return ResourceManager.GetString("SheetMetalBeadType", resourceCulture);
             }
         }
         
@@ -4362,11 +7359,146 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Form Parameters.
+        /// </summary>
+        internal static string SheetMetalFormParametersGroup {
+            get {
+                return ResourceManager.GetString("SheetMetalFormParametersGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Form Shape.
+        /// </summary>
+        internal static string SheetMetalFormShape {
+            get {
+                return ResourceManager.GetString("SheetMetalFormShape", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Form Type.
+        /// </summary>
+        internal static string SheetMetalFormType {
+            get {
+                return ResourceManager.GetString("SheetMetalFormType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Sheet Metal.
         /// </summary>
         internal static string SheetMetalGroup {
             get {
                 return ResourceManager.GetString("SheetMetalGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string SheetMetalGussetAngle {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Depth.
+        /// </summary>
+        internal static string SheetMetalGussetDepth {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Radius.
+        /// </summary>
+        internal static string SheetMetalGussetRadius {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Round Radius.
+        /// </summary>
+        internal static string SheetMetalGussetRoundRadius {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetRoundRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Gusset Type.
+        /// </summary>
+        internal static string SheetMetalGussetType {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string SheetMetalGussetWidth {
+            get {
+                return ResourceManager.GetString("SheetMetalGussetWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hem Type.
+        /// </summary>
+        internal static string SheetMetalHemType {
+            get {
+                return ResourceManager.GetString("SheetMetalHemType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to End Play.
+        /// </summary>
+        internal static string SheetMetalHingeEndPlay {
+            get {
+                return ResourceManager.GetString("SheetMetalHingeEndPlay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Knuckle Length.
+        /// </summary>
+        internal static string SheetMetalHingeKnuckleLength {
+            get {
+                return ResourceManager.GetString("SheetMetalHingeKnuckleLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Paint Clearance.
+        /// </summary>
+        internal static string SheetMetalHingePaintClearance {
+            get {
+                return ResourceManager.GetString("SheetMetalHingePaintClearance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pin Diameter.
+        /// </summary>
+        internal static string SheetMetalHingePinDiameter {
+            get {
+                return ResourceManager.GetString("SheetMetalHingePinDiameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pitch.
+        /// </summary>
+        internal static string SheetMetalHingePitch {
+            get {
+                return ResourceManager.GetString("SheetMetalHingePitch", resourceCulture);
             }
         }
         
@@ -4389,6 +7521,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Angle.
+        /// </summary>
+        internal static string SheetMetalJoggleAngle {
+            get {
+                return ResourceManager.GetString("SheetMetalJoggleAngle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string SheetMetalJoggleHeight {
+            get {
+                return ResourceManager.GetString("SheetMetalJoggleHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Junction Gap.
         /// </summary>
         internal static string SheetMetalJunctionGap {
@@ -4407,11 +7557,146 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Notch Type.
+        /// </summary>
+        internal static string SheetMetalNotchType {
+            get {
+                return ResourceManager.GetString("SheetMetalNotchType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Overlap Proportion.
         /// </summary>
         internal static string SheetMetalOverlapProportion {
             get {
                 return ResourceManager.GetString("SheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 2D Corner.
+        /// </summary>
+        internal static string SheetMetalRelief2DCorner {
+            get {
+                return ResourceManager.GetString("SheetMetalRelief2DCorner", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Diameter.
+        /// </summary>
+        internal static string SheetMetalReliefDiameter {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefDiameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Height.
+        /// </summary>
+        internal static string SheetMetalReliefHeight {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to L1.
+        /// </summary>
+        internal static string SheetMetalReliefL1 {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefL1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to L2.
+        /// </summary>
+        internal static string SheetMetalReliefL2 {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefL2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Offset.
+        /// </summary>
+        internal static string SheetMetalReliefOffset {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reference.
+        /// </summary>
+        internal static string SheetMetalReliefReference {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Relief Type.
+        /// </summary>
+        internal static string SheetMetalReliefType {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string SheetMetalReliefWidth {
+            get {
+                return ResourceManager.GetString("SheetMetalReliefWidth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Chamfer Distance.
+        /// </summary>
+        internal static string SheetMetalTabChamferDistance {
+            get {
+                return ResourceManager.GetString("SheetMetalTabChamferDistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Side Clearance.
+        /// </summary>
+        internal static string SheetMetalTabClearance1 {
+            get {
+                return ResourceManager.GetString("SheetMetalTabClearance1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Depth Clearance.
+        /// </summary>
+        internal static string SheetMetalTabClearance2 {
+            get {
+                return ResourceManager.GetString("SheetMetalTabClearance2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Overlap.
+        /// </summary>
+        internal static string SheetMetalTabOverlap {
+            get {
+                return ResourceManager.GetString("SheetMetalTabOverlap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Space.
+        /// </summary>
+        internal static string SheetMetalTabSpace {
+            get {
+                return ResourceManager.GetString("SheetMetalTabSpace", resourceCulture);
             }
         }
         
@@ -4452,6 +7737,69 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Show Points.
+        /// </summary>
+        internal static string ShowPoints {
+            get {
+                return ResourceManager.GetString("ShowPoints", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Projected View Label.
+        /// </summary>
+        internal static string ShowProjectedViewLabel {
+            get {
+                return ResourceManager.GetString("ShowProjectedViewLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show Projection Arrow.
+        /// </summary>
+        internal static string ShowProjectionArrow {
+            get {
+                return ResourceManager.GetString("ShowProjectionArrow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Show View Space Annotations.
+        /// </summary>
+        internal static string ShowViewSpaceAnnotations {
+            get {
+                return ResourceManager.GetString("ShowViewSpaceAnnotations", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Single.
+        /// </summary>
+        internal static string Single {
+            get {
+                return ResourceManager.GetString("Single", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 1/16.
+        /// </summary>
+        internal static string Sixteenth {
+            get {
+                return ResourceManager.GetString("Sixteenth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 1/64.
+        /// </summary>
+        internal static string SixtyFourth {
+            get {
+                return ResourceManager.GetString("SixtyFourth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Size.
         /// </summary>
         internal static string Size {
@@ -4466,6 +7814,15 @@ namespace OblaLio.Properties {
         internal static string SketchColorHelp {
             get {
                 return ResourceManager.GetString("SketchColorHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Smart.
+        /// </summary>
+        internal static string Smart {
+            get {
+                return ResourceManager.GetString("Smart", resourceCulture);
             }
         }
         
@@ -4488,6 +7845,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The spot weld could not be generated with these parameters..
+        /// </summary>
+        internal static string SpotWeldGenerationWarning {
+            get {
+                return ResourceManager.GetString("SpotWeldGenerationWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Spot Weld.
+        /// </summary>
+        internal static string SpotWeldParams {
+            get {
+                return ResourceManager.GetString("SpotWeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This change would keep the spot weld from being generated..
+        /// </summary>
+        internal static string SpotWeldPreventGenerationErrorWarning {
+            get {
+                return ResourceManager.GetString("SpotWeldPreventGenerationErrorWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Square.
         /// </summary>
         internal static string Square {
@@ -4506,11 +7890,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Start Offset.
+        /// </summary>
+        internal static string StartOffset {
+            get {
+                return ResourceManager.GetString("StartOffset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Style.
         /// </summary>
         internal static string Style {
             get {
                 return ResourceManager.GetString("Style", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Render Style.
+        /// </summary>
+        internal static string SubDivRenderStyle {
+            get {
+                return ResourceManager.GetString("SubDivRenderStyle", resourceCulture);
             }
         }
         
@@ -4560,6 +7962,78 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Free.
+        /// </summary>
+        internal static string SymbolAttachmentFree {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentFree", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Attachment Method.
+        /// </summary>
+        internal static string SymbolAttachmentMethodChanged {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentMethodChanged", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Attachment Method.
+        /// </summary>
+        internal static string SymbolAttachmentMethodPropertyName {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentMethodPropertyName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Origin Only.
+        /// </summary>
+        internal static string SymbolAttachmentOriginOnly {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentOriginOnly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Perpendicular, Automatic Flip.
+        /// </summary>
+        internal static string SymbolAttachmentPerpendicularAutomaticFlip {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentPerpendicularAutomaticFlip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Perpendicular, Manual Flip.
+        /// </summary>
+        internal static string SymbolAttachmentPerpendicularManualFlip {
+            get {
+                return ResourceManager.GetString("SymbolAttachmentPerpendicularManualFlip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hole Basis.
+        /// </summary>
+        internal static string SystemOfFitsHoleBasis {
+            get {
+                return ResourceManager.GetString("SystemOfFitsHoleBasis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shaft Basis.
+        /// </summary>
+        internal static string SystemOfFitsShaftBasis {
+            get {
+                return ResourceManager.GetString("SystemOfFitsShaftBasis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Columns.
         /// </summary>
         internal static string TableColumns {
@@ -4596,6 +8070,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Tertiary Datum.
+        /// </summary>
+        internal static string TertiaryDatumGroup {
+            get {
+                return ResourceManager.GetString("TertiaryDatumGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Text Height.
+        /// </summary>
+        internal static string TextHeight {
+            get {
+                return ResourceManager.GetString("TextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Text Position.
+        /// </summary>
+        internal static string TextPosition {
+            get {
+                return ResourceManager.GetString("TextPosition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Text.
         /// </summary>
         internal static string TextType {
@@ -4623,6 +8124,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to 1/32.
+        /// </summary>
+        internal static string ThirtySecond {
+            get {
+                return ResourceManager.GetString("ThirtySecond", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to This Face.
         /// </summary>
         internal static string ThisFace {
@@ -4632,11 +8142,146 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Toggle Projected View Label.
+        /// </summary>
+        internal static string ToggleShowProjectedViewLabel {
+            get {
+                return ResourceManager.GetString("ToggleShowProjectedViewLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle Projection Arrow.
+        /// </summary>
+        internal static string ToggleShowProjectionArrow {
+            get {
+                return ResourceManager.GetString("ToggleShowProjectionArrow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle View Space Annotations.
+        /// </summary>
+        internal static string ToggleShowViewSpaceAnnotations {
+            get {
+                return ResourceManager.GetString("ToggleShowViewSpaceAnnotations", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toggle Original Symbol Color.
+        /// </summary>
+        internal static string ToggleUseOriginalColor {
+            get {
+                return ResourceManager.GetString("ToggleUseOriginalColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Basic.
+        /// </summary>
+        internal static string ToleranceTypeBasic {
+            get {
+                return ResourceManager.GetString("ToleranceTypeBasic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Limits.
+        /// </summary>
+        internal static string ToleranceTypeLimits {
+            get {
+                return ResourceManager.GetString("ToleranceTypeLimits", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Limits and Fits.
+        /// </summary>
+        internal static string ToleranceTypeLimitsAndFits {
+            get {
+                return ResourceManager.GetString("ToleranceTypeLimitsAndFits", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Maximum.
+        /// </summary>
+        internal static string ToleranceTypeMax {
+            get {
+                return ResourceManager.GetString("ToleranceTypeMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Minimum.
+        /// </summary>
+        internal static string ToleranceTypeMin {
+            get {
+                return ResourceManager.GetString("ToleranceTypeMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string ToleranceTypeNone {
+            get {
+                return ResourceManager.GetString("ToleranceTypeNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Plus/Minus.
+        /// </summary>
+        internal static string ToleranceTypePlusMinus {
+            get {
+                return ResourceManager.GetString("ToleranceTypePlusMinus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Symmetric.
+        /// </summary>
+        internal static string ToleranceTypePlusMinusSymmetric {
+            get {
+                return ResourceManager.GetString("ToleranceTypePlusMinusSymmetric", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Torus.
         /// </summary>
         internal static string Torus {
             get {
                 return ResourceManager.GetString("Torus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Total Section.
+        /// </summary>
+        internal static string TotalCrossSection {
+            get {
+                return ResourceManager.GetString("TotalCrossSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Total Mates Generated.
+        /// </summary>
+        internal static string TotalMatesGenerated {
+            get {
+                return ResourceManager.GetString("TotalMatesGenerated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Points Generated.
+        /// </summary>
+        internal static string TotalPointsGenerated {
+            get {
+                return ResourceManager.GetString("TotalPointsGenerated", resourceCulture);
             }
         }
         
@@ -4691,6 +8336,15 @@ namespace OblaLio.Properties {
         internal static string TypeProperty {
             get {
                 return ResourceManager.GetString("TypeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Use Original Symbol Color.
+        /// </summary>
+        internal static string UseOriginalColorInInserts {
+            get {
+                return ResourceManager.GetString("UseOriginalColorInInserts", resourceCulture);
             }
         }
         
@@ -4758,6 +8412,195 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string WeldDisplayName {
+            get {
+                return ResourceManager.GetString("WeldDisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intermittence.
+        /// </summary>
+        internal static string WeldIntermitanceParams {
+            get {
+                return ResourceManager.GetString("WeldIntermitanceParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Angular.
+        /// </summary>
+        internal static string WeldParamIntermittentIsAngular {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentIsAngular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is at Center.
+        /// </summary>
+        internal static string WeldParamIntermittentIsAtCenter {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentIsAtCenter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intermittent Length.
+        /// </summary>
+        internal static string WeldParamIntermittentLength {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Welds.
+        /// </summary>
+        internal static string WeldParamIntermittentNWelds {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentNWelds", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pitch.
+        /// </summary>
+        internal static string WeldParamIntermittentPitch {
+            get {
+                return ResourceManager.GetString("WeldParamIntermittentPitch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Is Intermittent.
+        /// </summary>
+        internal static string WeldParamIsIntermittent {
+            get {
+                return ResourceManager.GetString("WeldParamIsIntermittent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Length.
+        /// </summary>
+        internal static string WeldParamLength {
+            get {
+                return ResourceManager.GetString("WeldParamLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mass.
+        /// </summary>
+        internal static string WeldParamMass {
+            get {
+                return ResourceManager.GetString("WeldParamMass", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Number of Wires.
+        /// </summary>
+        internal static string WeldParamNumberOfWires {
+            get {
+                return ResourceManager.GetString("WeldParamNumberOfWires", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rod Length.
+        /// </summary>
+        internal static string WeldParamRodLength {
+            get {
+                return ResourceManager.GetString("WeldParamRodLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Weld.
+        /// </summary>
+        internal static string WeldParams {
+            get {
+                return ResourceManager.GetString("WeldParams", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sequence Id.
+        /// </summary>
+        internal static string WeldParamSequenceId {
+            get {
+                return ResourceManager.GetString("WeldParamSequenceId", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size 1.
+        /// </summary>
+        internal static string WeldParamSize1 {
+            get {
+                return ResourceManager.GetString("WeldParamSize1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Size 2.
+        /// </summary>
+        internal static string WeldParamSize2 {
+            get {
+                return ResourceManager.GetString("WeldParamSize2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Time.
+        /// </summary>
+        internal static string WeldParamTime {
+            get {
+                return ResourceManager.GetString("WeldParamTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Weld Type.
+        /// </summary>
+        internal static string WeldParamType {
+            get {
+                return ResourceManager.GetString("WeldParamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Volume.
+        /// </summary>
+        internal static string WeldParamVolume {
+            get {
+                return ResourceManager.GetString("WeldParamVolume", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Width.
+        /// </summary>
+        internal static string Width {
+            get {
+                return ResourceManager.GetString("Width", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Wireframe.
+        /// </summary>
+        internal static string Wireframe {
+            get {
+                return ResourceManager.GetString("Wireframe", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to X.
         /// </summary>
         internal static string X {
@@ -4808,6 +8651,15 @@ namespace OblaLio.Properties {
         internal static string XPositiveSuffix {
             get {
                 return ResourceManager.GetString("XPositiveSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to X Spacing.
+        /// </summary>
+        internal static string XSpacing {
+            get {
+                return ResourceManager.GetString("XSpacing", resourceCulture);
             }
         }
         
@@ -4880,6 +8732,15 @@ namespace OblaLio.Properties {
         internal static string YPositiveSuffix {
             get {
                 return ResourceManager.GetString("YPositiveSuffix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Y Spacing.
+        /// </summary>
+        internal static string YSpacing {
+            get {
+                return ResourceManager.GetString("YSpacing", resourceCulture);
             }
         }
         
