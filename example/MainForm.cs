@@ -18,6 +18,13 @@ namespace OblaLio.Example
             ClientSize = new Size(760, 480);
 
             dockItem.Control = new PropertyGridControl(session, dockItem) { Dock = DockStyle.Fill, HelpVisible = true };
+            // As the host does, the grid rebuilds its proxies after each change to the document (once the
+            // edit that made it is done), so rows that an edit or a menu command adds, removes or renames show.
+            session.HandleUpdated(dockItem.Control, (sender, e) =>
+            {
+                if (dockItem.Control.IsHandleCreated)
+                    dockItem.Control.BeginInvoke((Action)(() => dockItem.Control.UpdateContext(true)));
+            });
             objectList.Dock = DockStyle.Left;
             objectList.Width = 220;
             objectList.SelectionMode = SelectionMode.MultiExtended;

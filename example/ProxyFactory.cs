@@ -38,6 +38,9 @@ namespace OblaLio.Example
             AddProxy<ISpotWeld>(selected, proxies, items => new SpotWeldPropertiesProxy(items, true));
             AddProxy<IWeldPoint>(selected, proxies, items => new WeldPointPropertiesProxy(items, true));
             AddProxy<IPenStroke>(selected, proxies, items => new PenStrokePropertiesProxy(items, true));
+            // Parts and components share one proxy.
+            AddProxy<IEvaluation>(selected.Where(o => o is IPart || o is IComponent).ToList(), proxies, items => new PartComponentPropertiesProxy(items, true));
+            AddProxy<ICustomObject>(selected, proxies, items => new CustomObjectPropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

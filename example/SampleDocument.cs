@@ -17,6 +17,8 @@ using System.IO;
 using OblaLio.Geometry;
 using OblaLio.Scene;
 using OblaLio.Modeler;
+using OblaLio.Configurations;
+using OblaLio.UICommands;
 
 namespace OblaLio.Example
 {
@@ -206,6 +208,58 @@ namespace OblaLio.Example
             new PenStroke(document, "Pen Stroke 1", System.Drawing.Color.Red, sketch, Stroke(0));
             new PenStroke(document, "Pen Stroke 2", System.Drawing.Color.Red, sketch, Stroke(0.1));
             new PenStroke(document, "Pen Stroke 3 (construction)", System.Drawing.Color.Blue, sketch, Stroke(0.2)) { IsConstruction = true };
+
+            // Parts and components. The document's file and custom properties show for each part of
+            // it; the root part ("Design") shows its document's name, path and lock, and its mesh
+            // settings (an incubator option and the host's meshing mode, both on here).
+            IncubatorOptions.MelmedexMeshingIntegration = true;
+            UICommandManager.Instance.GetUICommand("Ami.MeshingMode").Checked = true;
+            var design = (Part)Design.Of(document).MasterPart;
+            design.MeshSettings[AnalysisMeshSettingsParameterType.Physics] = ((int)PhysicsType.Structural).ToString();
+            design.MeshSettings[AnalysisMeshSettingsParameterType.RetryOnMeshFailure] = "True";
+            document.Path = "Gearbox Housing.scdoc";
+            document.Properties.Title = "Gearbox Housing";
+            document.Properties.Creator = "A. Designer";
+            document.Properties.Created = new DateTime(2024, 3, 1, 9, 30, 0);
+            document.Properties.Revision = "B";
+            document.CustomProperties.Properties.Add(new CustomDocumentTextProperty("Part Number") { Value = "GH-1001" });
+            document.CustomProperties.Properties.Add(new CustomDocumentNumberProperty("Weight Limit") { Value = 12.5 });
+            document.CustomProperties.Properties.Add(new CustomDocumentBoolProperty("Released") { Value = true });
+            document.CustomProperties.Properties.Add(new CustomDocumentDateProperty("Release Date") { Value = new DateTime(2024, 6, 14) });
+            // Custom component properties (user attributes) of the sheet-metal parts.
+            foreach (var part in new[] { bracket, box })
+            {
+                new CustomUserAttribute(document, part, "Supplier", "Acme Sheet Metal");
+                new CustomUserAttribute(document, part, "Purchased", false);
+            }
+            new CustomUserAttribute(document, bracket, "Unit Cost", 4.25);
+            new CustomUserAttribute(document, box, "Unit Cost", 7.5);
+            // Two components of the bracket, and two of a bolt from another document, in its
+            // configuration "M8 x 20"; a configuration's operation sets the bolt's parameters.
+            new Component(document, "Bracket (1)", design, bracket);
+            new Component(document, "Bracket (2)", design, bracket) { Transform = Matrix.CreateTranslation(0.1, 0, 0) };
+            var boltDocument = new Document { Path = "Bolt M8.scdoc" };
+            ((Part)Design.Of(boltDocument).MasterPart).Name = "Bolt M8";
+            IConfiguration shortBolt = null;
+            foreach (var size in new[] { new Pair<string, double>("M8 x 20", 0.02), new Pair<string, double>("M8 x 30", 0.03) })
+            {
+                var configuration = new Configuration(boltDocument, size.First);
+                var operation = new OperationWrapper(boltDocument, configuration, "Bolt Size", null, new IComponent[0]);
+                new Parameter(boltDocument, operation, "Length", size.Second);
+                new Parameter(boltDocument, operation, "Head Height", 0.0053);
+                shortBolt = shortBolt ?? configuration;
+            }
+            foreach (string name in new[] { "Bolt (1)", "Bolt (2)" })
+                Configuration.SetConfiguration(new Component(document, name, design, Design.Of(boltDocument).MasterPart), shortBolt.Moniker);
+            // Custom objects of an add-in, with the add-in's properties.
+            CustomObjectProperty.Register("Supplier Code", "Add-In");
+            CustomObjectProperty.Register("Stock Level", "Add-In");
+            var valve = new CustomObject(document, "Valve (add-in object)");
+            valve.Values["Supplier Code"] = "V-220";
+            valve.Values["Stock Level"] = "12";
+            var sensor = new CustomObject(document, "Sensor (add-in object)");
+            sensor.Values["Supplier Code"] = "S-17";
+            sensor.Values["Stock Level"] = "12";
             return document;
         }
 

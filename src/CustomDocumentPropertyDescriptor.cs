@@ -279,13 +279,13 @@ namespace OblaLio
 
             String tn = value as string;
             // Picking the type the property already has does nothing, so no journal entry is made.
-            if (tn == Properties.Resources.NumberType && descriptor.ComponentType == typeof(CustomDocumentNumberProperty))
+            if (tn == Properties.Resources.NumberType && descriptor.PropertyType == typeof(double))
                 return;
-            if (tn == Properties.Resources.BoolType && descriptor.ComponentType == typeof(CustomDocumentBoolProperty))
+            if (tn == Properties.Resources.BoolType && descriptor.PropertyType == typeof(bool))
                 return;
-            if (tn == Properties.Resources.DateType && descriptor.ComponentType == typeof(CustomDocumentDateProperty))
+            if (tn == Properties.Resources.DateType && descriptor.PropertyType == typeof(DateTime))
                 return;
-            if (tn == Properties.Resources.TextType && descriptor.ComponentType == typeof(CustomDocumentTextProperty))
+            if (tn == Properties.Resources.TextType && descriptor.PropertyType == typeof(string))
                 return;
             typeEditJournalAction.OnExecute(new string[] { descriptor.CustomDocumentPropertyName, value as string,
                                                            descriptor.GetValue(null).ToString() });

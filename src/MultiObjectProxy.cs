@@ -182,6 +182,11 @@ namespace OblaLio
             return PropertiesHelper.GetCommonValue(Walk.Filter<T>(WalkLiveTargets()), getCommonValueDelegate);
         }
 
+        protected static object GetCommonValue<T>(IEnumerable<T> objects, GetCommonValueDelegate<T> getCommonValueDelegate)
+        {
+            return PropertiesHelper.GetCommonValue(objects, getCommonValueDelegate);
+        }
+
         /// <summary>
         /// Yields only targets that are non-null, not deleted, and whose source configuration, if
         /// any, is not deleted.

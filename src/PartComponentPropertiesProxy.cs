@@ -57,9 +57,9 @@ namespace OblaLio {
       if(((bool?)GetCommonValue(evals, (eval) => eval is IRedlinePart) != true)
          && !isBeam) {
 
-        PropertyData material = new PropertyData("Material Name", Properties.Resources.MaterialName, typeof(MaterialProxy), Properties.Resources.MaterialGroup,
-            Properties.Resources.EmptyHelp, null, typeof(ComplexMaterialConverter), GetMaterialProps(), SetMaterialProps, GetMaterialProps, null, false,
-            Properties.Resources.ChangeMaterialProperties);
+        PropertyData material = new PropertyData("Material Name", OblaLio.Properties.Resources.MaterialName, typeof(MaterialProxy), OblaLio.Properties.Resources.MaterialGroup,
+            OblaLio.Properties.Resources.EmptyHelp, null, typeof(ComplexMaterialConverter), GetMaterialProps(), SetMaterialProps, GetMaterialProps, null, false,
+            OblaLio.Properties.Resources.ChangeMaterialProperties);
         material.ToggleExpand = true;
         Properties.Add(material);
 
@@ -69,9 +69,9 @@ namespace OblaLio {
           // A null common value (mixed or unknown) counts as not unfolded, so the Sheet Metal
           // toggle still shows for a mixed selection.
           if(!(isUnfolded == null ? false : (bool)isUnfolded)) {
-            Properties.Add(new PropertyData("Sheet Metal", Properties.Resources.IsSheetMetal, typeof(bool),
-              Properties.Resources.SheetMetalGroup, Properties.Resources.EmptyHelp, null, typeof(BooleanConverter),
-              GetIsSheetMetal(), SetIsSheetMetal, GetIsSheetMetal, SortOrderComparer, false, Properties.Resources.ChangeIsSheetMetal));
+            Properties.Add(new PropertyData("Sheet Metal", OblaLio.Properties.Resources.IsSheetMetal, typeof(bool),
+              OblaLio.Properties.Resources.SheetMetalGroup, OblaLio.Properties.Resources.EmptyHelp, null, typeof(BooleanConverter),
+              GetIsSheetMetal(), SetIsSheetMetal, GetIsSheetMetal, SortOrderComparer, false, OblaLio.Properties.Resources.ChangeIsSheetMetal));
           }
 
           object isSheetMetal = GetIsSheetMetal();
@@ -85,20 +85,20 @@ namespace OblaLio {
         if(!ApplicationHelper.Instance.IsEmbedded || ApplicationHelper.Instance.IsDisco) {
           if(!License.Instance.IsMechSpark) {
             if(!IncubatorOptions.ShareTopo) {
-              Properties.Add(new PropertyData("Share Topology", Properties.Resources.ShareTopology, typeof(ShareTopologyType),
-                Properties.Resources.Analysis, Properties.Resources.EmptyHelp, null, typeof(SharedTopologyConverter),
-                GetShareTopology(), SetShareTopology, GetShareTopology, null, false, Properties.Resources.ChangeShareTopology));
+              Properties.Add(new PropertyData("Share Topology", OblaLio.Properties.Resources.ShareTopology, typeof(ShareTopologyType),
+                OblaLio.Properties.Resources.Analysis, OblaLio.Properties.Resources.EmptyHelp, null, typeof(SharedTopologyConverter),
+                GetShareTopology(), SetShareTopology, GetShareTopology, null, false, OblaLio.Properties.Resources.ChangeShareTopology));
             } else if(!IsShareTopologyEditable()) {
-              Properties.Add(new PropertyData("Share Topology", Properties.Resources.ShareTopology, typeof(string),
-                Properties.Resources.Analysis, Properties.Resources.EmptyHelp, GetShareTopology(), null, GetShareTopology, null, null));
+              Properties.Add(new PropertyData("Share Topology", OblaLio.Properties.Resources.ShareTopology, typeof(string),
+                OblaLio.Properties.Resources.Analysis, OblaLio.Properties.Resources.EmptyHelp, GetShareTopology(), null, GetShareTopology, null, null));
             } else if(ShareTopologyHelper.IsLegacyShareTopology()) {
-              Properties.Add(new PropertyData("Share Topology", Properties.Resources.ShareTopology, typeof(ShareTopologyType),
-                Properties.Resources.Analysis, Properties.Resources.EmptyHelp, null, typeof(SharedTopologyConverter),
-                GetShareTopology(), SetShareTopology, GetShareTopology, null, false, Properties.Resources.ChangeShareTopology));
+              Properties.Add(new PropertyData("Share Topology", OblaLio.Properties.Resources.ShareTopology, typeof(ShareTopologyType),
+                OblaLio.Properties.Resources.Analysis, OblaLio.Properties.Resources.EmptyHelp, null, typeof(SharedTopologyConverter),
+                GetShareTopology(), SetShareTopology, GetShareTopology, null, false, OblaLio.Properties.Resources.ChangeShareTopology));
             } else {
-              Properties.Add(new PropertyData("Share Topology", Properties.Resources.ShareTopology, typeof(ShareTopologyType),
-                Properties.Resources.Analysis, Properties.Resources.EmptyHelp, null, typeof(MultiBodyConverter),
-                GetShareTopology(), SetShareTopology, GetShareTopology, null, false, Properties.Resources.ChangeShareTopology));
+              Properties.Add(new PropertyData("Share Topology", OblaLio.Properties.Resources.ShareTopology, typeof(ShareTopologyType),
+                OblaLio.Properties.Resources.Analysis, OblaLio.Properties.Resources.EmptyHelp, null, typeof(MultiBodyConverter),
+                GetShareTopology(), SetShareTopology, GetShareTopology, null, false, OblaLio.Properties.Resources.ChangeShareTopology));
             }
           }
         }
@@ -246,26 +246,26 @@ namespace OblaLio {
 
       AddThicknessProperty();
 
-      Properties.Add(new PropertyData("Inner Radius", Properties.Resources.SheetMetalInnerRadius, typeof(InnerRadiusDefinitionProxy),
-        sheetMetalGroup, Properties.Resources.EmptyHelp, null, typeof(InnerRadiusDefinitionConverter), GetSheetMetalInnerRadiusDefinition(),
+      Properties.Add(new PropertyData("Inner Radius", OblaLio.Properties.Resources.SheetMetalInnerRadius, typeof(InnerRadiusDefinitionProxy),
+        sheetMetalGroup, OblaLio.Properties.Resources.EmptyHelp, null, typeof(InnerRadiusDefinitionConverter), GetSheetMetalInnerRadiusDefinition(),
         SetSheetMetalInnerRadiusDefinition, GetSheetMetalInnerRadiusDefinition, SortOrderComparer, false,
-        Properties.Resources.ChangeSheetMetalInnerRadius));
+        OblaLio.Properties.Resources.ChangeSheetMetalInnerRadius));
 
-      Properties.Add(new PropertyData("K-Factor Type", Properties.Resources.SheetMetalKFactorType, typeof(KFactorType),
-        sheetMetalGroup, Properties.Resources.EmptyHelp, null, typeof(SheetMetalKFactorTypeTypeConverter), GetSheetMetalKFactorType(),
-        SetSheetMetalKFactorType, GetSheetMetalKFactorType, SortOrderComparer, false, Properties.Resources.ChangeSheetMetalKFactorType));
+      Properties.Add(new PropertyData("K-Factor Type", OblaLio.Properties.Resources.SheetMetalKFactorType, typeof(KFactorType),
+        sheetMetalGroup, OblaLio.Properties.Resources.EmptyHelp, null, typeof(SheetMetalKFactorTypeTypeConverter), GetSheetMetalKFactorType(),
+        SetSheetMetalKFactorType, GetSheetMetalKFactorType, SortOrderComparer, false, OblaLio.Properties.Resources.ChangeSheetMetalKFactorType));
 
-      Properties.Add(new PropertyData("K-Factor (for R=T)", Properties.Resources.SheetMetalKFactor, typeof(double),
-        sheetMetalGroup, Properties.Resources.EmptyHelp, GetSheetMetalKFactor(), SetSheetMetalKFactor, GetSheetMetalKFactor, SortOrderComparer,
-        Properties.Resources.ChangeSheetMetalKFactor));
+      Properties.Add(new PropertyData("K-Factor (for R=T)", OblaLio.Properties.Resources.SheetMetalKFactor, typeof(double),
+        sheetMetalGroup, OblaLio.Properties.Resources.EmptyHelp, GetSheetMetalKFactor(), SetSheetMetalKFactor, GetSheetMetalKFactor, SortOrderComparer,
+        OblaLio.Properties.Resources.ChangeSheetMetalKFactor));
 
-      Properties.Add(new PropertyData("Bend Table", Properties.Resources.SheetMetalBendTablePropertyLabel, typeof(string),
-        sheetMetalGroup, Properties.Resources.EmptyHelp, null, typeof(BendTableStringConverter), GetSheetMetalBendTable(),
-        SetSheetMetalBendTable, GetSheetMetalBendTable, SortOrderComparer, false, Properties.Resources.ChangeSheetMetalBendTable));
+      Properties.Add(new PropertyData("Bend Table", OblaLio.Properties.Resources.SheetMetalBendTablePropertyLabel, typeof(string),
+        sheetMetalGroup, OblaLio.Properties.Resources.EmptyHelp, null, typeof(BendTableStringConverter), GetSheetMetalBendTable(),
+        SetSheetMetalBendTable, GetSheetMetalBendTable, SortOrderComparer, false, OblaLio.Properties.Resources.ChangeSheetMetalBendTable));
 
-      Properties.Add(new PropertyData("Flatten Form Type", Properties.Resources.SheetMetalFlattenFormPropertyLabel, typeof(FlattenFormType),
-        sheetMetalGroup, Properties.Resources.EmptyHelp, null, typeof(SheetMetalFlattenFormTypeConverter), GetSheetMetalFlattenFormType(),
-        SetSheetMetalFlattenFormType, GetSheetMetalFlattenFormType, SortOrderComparer, false, Properties.Resources.ChangeSheetMetalFlattenFormType));
+      Properties.Add(new PropertyData("Flatten Form Type", OblaLio.Properties.Resources.SheetMetalFlattenFormPropertyLabel, typeof(FlattenFormType),
+        sheetMetalGroup, OblaLio.Properties.Resources.EmptyHelp, null, typeof(SheetMetalFlattenFormTypeConverter), GetSheetMetalFlattenFormType(),
+        SetSheetMetalFlattenFormType, GetSheetMetalFlattenFormType, SortOrderComparer, false, OblaLio.Properties.Resources.ChangeSheetMetalFlattenFormType));
     }
 
     private void AddThicknessProperty() {
@@ -273,14 +273,14 @@ namespace OblaLio {
       // a two-column drop-down lists gauge name and formatted length while still allowing free
       // text.
       if(!TryGetGaugeTable(TargetParts, out MaterialGaugeTable gaugeTable)) {
-        Properties.Add(new PropertyData("Thickness", Properties.Resources.SheetMetalThickness, typeof(string),
-        Properties.Resources.SheetMetalGroup, Properties.Resources.EmptyHelp, GetSheetMetalThickness(), SetSheetMetalThickness,
-        GetSheetMetalThickness, SortOrderComparer, Properties.Resources.ChangeSheetMetalThickness));
+        Properties.Add(new PropertyData("Thickness", OblaLio.Properties.Resources.SheetMetalThickness, typeof(string),
+        OblaLio.Properties.Resources.SheetMetalGroup, OblaLio.Properties.Resources.EmptyHelp, GetSheetMetalThickness(), SetSheetMetalThickness,
+        GetSheetMetalThickness, SortOrderComparer, OblaLio.Properties.Resources.ChangeSheetMetalThickness));
       } else {
         // Has a gauge table
-        PropertyData thicknessProperty = new PropertyData("Thickness", Properties.Resources.SheetMetalThickness, typeof(string),
-        Properties.Resources.SheetMetalGroup, Properties.Resources.EmptyHelp, GetSheetMetalThickness(), SetSheetMetalThickness,
-        GetSheetMetalThickness, SortOrderComparer, Properties.Resources.ChangeSheetMetalThickness);
+        PropertyData thicknessProperty = new PropertyData("Thickness", OblaLio.Properties.Resources.SheetMetalThickness, typeof(string),
+        OblaLio.Properties.Resources.SheetMetalGroup, OblaLio.Properties.Resources.EmptyHelp, GetSheetMetalThickness(), SetSheetMetalThickness,
+        GetSheetMetalThickness, SortOrderComparer, OblaLio.Properties.Resources.ChangeSheetMetalThickness);
 
         // set up drop down to show 2 values, mm and gauge
         MultiColumnEditableComboBoxTypeEditor editor = new MultiColumnEditableComboBoxTypeEditor(2); // 2 columns (gauge and value)
@@ -309,9 +309,12 @@ namespace OblaLio {
 
     private void TryAddDocumentAndComponentProperties() {
       if(TargetComponents.Count > 0) {
-        Properties.Add(new PropertyData("Component Name", Properties.Resources.ComponentName, typeof(string),
-            Properties.Resources.NameProperty, Resources.EmptyHelp, GetComponentName(), SetComponentName, GetComponentName,
-            null, Properties.Resources.ChangeCategory));
+        Properties.Add(new PropertyData("Component Name", OblaLio.Properties.Resources.ComponentName, typeof(string),
+            OblaLio.Properties.Resources.NameProperty, Resources.EmptyHelp, GetComponentName(), SetComponentName, GetComponentName,
+            null, OblaLio.Properties.Resources.ChangeCategory));
+      }
+      if(TargetInternalComponentsOfExternalParts.Any()) {
+        AddConfigurationProperties();
       }
 
       if(TargetParts.Count == 0) {
@@ -328,74 +331,74 @@ namespace OblaLio {
       }
 
       if(partIsRootPart) {
-        Properties.Add(new PropertyData("Display Name", Properties.Resources.DisplayName, typeof(string),
-            Properties.Resources.DocumentProperties, Resources.EmptyHelp, GetRootPartName(), SetRootPartName,
-            GetRootPartName, null, Properties.Resources.ChangeDisplayName));
+        Properties.Add(new PropertyData("Display Name", OblaLio.Properties.Resources.DisplayName, typeof(string),
+            OblaLio.Properties.Resources.DocumentProperties, Resources.EmptyHelp, GetRootPartName(), SetRootPartName,
+            GetRootPartName, null, OblaLio.Properties.Resources.ChangeDisplayName));
 
-        Properties.Add(new PropertyData("Document Path", Properties.Resources.DocumentPath, typeof(string),
-            Properties.Resources.DocumentProperties, Resources.EmptyHelp, GetDocumentPath(), null, GetDocumentPath, null, Properties.Resources.ChangeCategory));
+        Properties.Add(new PropertyData("Document Path", OblaLio.Properties.Resources.DocumentPath, typeof(string),
+            OblaLio.Properties.Resources.DocumentProperties, Resources.EmptyHelp, GetDocumentPath(), null, GetDocumentPath, null, OblaLio.Properties.Resources.ChangeCategory));
 
-        Properties.Add(new PropertyData("Lock Name", Properties.Resources.LockDocumentName, typeof(bool),
-            Properties.Resources.DocumentProperties, Resources.EmptyHelp, null, typeof(BooleanConverter),
-            GetLockName(), SetLockname, GetLockName, null, false, Properties.Resources.ChangeUseFileName));
+        Properties.Add(new PropertyData("Lock Name", OblaLio.Properties.Resources.LockDocumentName, typeof(bool),
+            OblaLio.Properties.Resources.DocumentProperties, Resources.EmptyHelp, null, typeof(BooleanConverter),
+            GetLockName(), SetLockname, GetLockName, null, false, OblaLio.Properties.Resources.ChangeUseFileName));
 
-        Properties.Add(new PropertyData("Is Locked", Properties.Resources.Locked, typeof(bool),
-            Properties.Resources.DocumentProperties, Resources.EmptyHelp, null, typeof(BooleanConverter),
-            GetDocumentLocked(), SetDocumentLocked, GetDocumentLocked, null, false, Properties.Resources.ChangeLocked));
+        Properties.Add(new PropertyData("Is Locked", OblaLio.Properties.Resources.Locked, typeof(bool),
+            OblaLio.Properties.Resources.DocumentProperties, Resources.EmptyHelp, null, typeof(BooleanConverter),
+            GetDocumentLocked(), SetDocumentLocked, GetDocumentLocked, null, false, OblaLio.Properties.Resources.ChangeLocked));
       }
 
       if(!License.Instance.IsMechSpark) {
         Properties.Add(new PropertyData("Category", DocumentPropertyHelper.Category, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetCategory(), SetCategory, GetCategory,
-            null, Properties.Resources.ChangeCategory));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetCategory(), SetCategory, GetCategory,
+            null, OblaLio.Properties.Resources.ChangeCategory));
         Properties.Add(new PropertyData("Content Status", DocumentPropertyHelper.ContentStatus, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetContentStatus(), SetContentStatus, GetContentStatus,
-            null, Properties.Resources.ChangeContentStatus));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetContentStatus(), SetContentStatus, GetContentStatus,
+            null, OblaLio.Properties.Resources.ChangeContentStatus));
         Properties.Add(new PropertyData("Content Type", DocumentPropertyHelper.ContentType, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetContentType(), SetContentType, GetContentType,
-            null, Properties.Resources.ChangeContentType));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetContentType(), SetContentType, GetContentType,
+            null, OblaLio.Properties.Resources.ChangeContentType));
         PropertyData created = new PropertyData("Created", DocumentPropertyHelper.Created, typeof(DateTime),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetCreated(), null, GetCreated, null, null);
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetCreated(), null, GetCreated, null, null);
         created.Attributes = new Attribute[] { ReadOnlyAttribute.Yes };
         Properties.Add(created);
         Properties.Add(new PropertyData("Creator", DocumentPropertyHelper.Creator, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetCreator(), SetCreator, GetCreator, null,
-            Properties.Resources.ChangeCreator));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetCreator(), SetCreator, GetCreator, null,
+            OblaLio.Properties.Resources.ChangeCreator));
         Properties.Add(new PropertyData("Description", DocumentPropertyHelper.Description, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetDescription(), SetDescription, GetDescription,
-            null, Properties.Resources.ChangeDescription));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetDescription(), SetDescription, GetDescription,
+            null, OblaLio.Properties.Resources.ChangeDescription));
         Properties.Add(new PropertyData("Identifier", DocumentPropertyHelper.Identifier, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetIdentifier(), SetIdentifier, GetIdentifier,
-            null, Properties.Resources.ChangeIdentifier));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetIdentifier(), SetIdentifier, GetIdentifier,
+            null, OblaLio.Properties.Resources.ChangeIdentifier));
         Properties.Add(new PropertyData("Keywords", DocumentPropertyHelper.Keywords, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetKeywords(), SetKeywords, GetKeywords,
-            null, Properties.Resources.ChangeKeywords));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetKeywords(), SetKeywords, GetKeywords,
+            null, OblaLio.Properties.Resources.ChangeKeywords));
         Properties.Add(new PropertyData("Language", DocumentPropertyHelper.Language, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetLanguage(), SetLanguage, GetLanguage,
-            null, Properties.Resources.ChangeLanguage));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetLanguage(), SetLanguage, GetLanguage,
+            null, OblaLio.Properties.Resources.ChangeLanguage));
         Properties.Add(new PropertyData("Last Modified By", DocumentPropertyHelper.LastModifiedBy, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetLastModifiedBy(), SetLastModifiedBy, GetLastModifiedBy,
-            null, Properties.Resources.ChangeLastModifiedBy));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetLastModifiedBy(), SetLastModifiedBy, GetLastModifiedBy,
+            null, OblaLio.Properties.Resources.ChangeLastModifiedBy));
         PropertyData lastPrinted = new PropertyData("Last Printed", DocumentPropertyHelper.LastPrinted, typeof(DateTime),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetLastPrinted(), null, GetLastPrinted, null, null);
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetLastPrinted(), null, GetLastPrinted, null, null);
         lastPrinted.Attributes = new Attribute[] { ReadOnlyAttribute.Yes };
         Properties.Add(lastPrinted);
         PropertyData modified = new PropertyData("Modified", DocumentPropertyHelper.Modified, typeof(DateTime),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetModified(), null, GetModified, null, null);
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetModified(), null, GetModified, null, null);
         modified.Attributes = new Attribute[] { ReadOnlyAttribute.Yes };
         Properties.Add(modified);
         Properties.Add(new PropertyData("Revision", DocumentPropertyHelper.Revision, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetRevision(), SetRevision, GetRevision,
-            null, Properties.Resources.ChangeRevision));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetRevision(), SetRevision, GetRevision,
+            null, OblaLio.Properties.Resources.ChangeRevision));
         Properties.Add(new PropertyData("Subject", DocumentPropertyHelper.Subject, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetSubject(), SetSubject, GetSubject,
-            null, Properties.Resources.ChangeSubject));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetSubject(), SetSubject, GetSubject,
+            null, OblaLio.Properties.Resources.ChangeSubject));
         Properties.Add(new PropertyData("Title", DocumentPropertyHelper.Title, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetTitle(), SetTitle, GetTitle,
-            null, Properties.Resources.ChangeTitle));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetTitle(), SetTitle, GetTitle,
+            null, OblaLio.Properties.Resources.ChangeTitle));
         Properties.Add(new PropertyData("Version", DocumentPropertyHelper.Version, typeof(string),
-            Properties.Resources.FileProperties, Resources.EmptyHelp, GetVersion(), SetVersion, GetVersion,
-            null, Properties.Resources.ChangeVersion));
+            OblaLio.Properties.Resources.FileProperties, Resources.EmptyHelp, GetVersion(), SetVersion, GetVersion,
+            null, OblaLio.Properties.Resources.ChangeVersion));
       }
 
       // Sorting runs after all properties are added, so the comparers passed per property decide
@@ -531,6 +534,7 @@ namespace OblaLio {
             if(!replaced) {
               oldParams.Add(new KeyValuePair<IMoniker<IParameter>, object>(parameter.Moniker, value));
             }
+            doc.OverrideParameters = oldParams;
           }
         }
       }
@@ -545,7 +549,7 @@ namespace OblaLio {
       // Components that are parts get their configuration set directly; the rest are grouped by
       // current configuration so each group is changed through one select-configuration operation.
       Dictionary<IConfiguration, List<IComponent>> byConfig = Configuration.GroupByConfiguration(TargetInternalComponentsOfExternalParts, out componentsThatAreParts);
-      IMoniker<IConfiguration> moniker = ((IConfiguration)value).Moniker;
+      IMoniker<IConfiguration> moniker = ((IConfiguration)value)?.Moniker;
 
       foreach(IComponent component in componentsThatAreParts) {
         Configuration.SetConfiguration(component, moniker);

@@ -92,13 +92,17 @@ namespace OblaLio {
 
             UpdateColorScheme();
 
-            // The child at (4,4) is taken as the grid's view area; mouse-up messages for it are
-            // caught by the message filter, since the view control doesn't raise the events
+            // The child at (4,4) is taken as the grid's view area (or, where that child is a border
+            // around the view, as under Mono, the border's child there); mouse-up messages for it
+            // are caught by the message filter, since the view control doesn't raise the events
             // itself.
             Control viewControl = propertyGrid1.GetChildAtPoint(new Point(4, 4));
+            viewControl = viewControl?.GetChildAtPoint(new Point(4, 4)) ?? viewControl;
             System.Windows.Forms.Application.AddMessageFilter(new PropertyGridMessageFilter(viewControl, OnPropGridViewMouseUp));
 
             contextMenu = new ContextMenuStrip();
+            // The grid's own menu (Mono gives it one) would cover this one.
+            propertyGrid1.ContextMenu = null;
         }
 
         public void UpdateColorScheme() {

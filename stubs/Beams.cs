@@ -91,6 +91,13 @@ namespace OblaLio
         }
 
         public BeamProperties CustomBeamProperties { get; set; }
+
+        /// <summary>The section of a beam profile part, or null for another part.</summary>
+        public static BeamProfileAspect GetBeamProfileAspect(IPart part)
+        {
+            var profile = part as Part;
+            return profile == null ? null : profile.BeamProfileAspect;
+        }
     }
 
     public interface IBeam : IHasMaterial
@@ -168,7 +175,7 @@ namespace OblaLio
     }
 
     /// <summary>The name the host shows for an object.</summary>
-    public static class CaptionHelper
+    public static partial class CaptionHelper
     {
         public static string GetName(IEvaluation eval, bool includeDefault)
         {

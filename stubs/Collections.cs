@@ -221,7 +221,7 @@ namespace OblaLio.Collections
     public static class CollectionHelper
     {
         /// <summary>The first item, or the default of T for an empty or null sequence.</summary>
-        public static T GetFirstMember<T>(IEnumerable<T> items)
+        public static T GetFirstMember<T>(this IEnumerable<T> items)
         {
             if (items != null)
             {

@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 
 namespace OblaLio.Journal
 {
-    public class JournalManager
+    public partial class JournalManager
     {
         public static JournalManager Instance { get; } = new JournalManager();
 

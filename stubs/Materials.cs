@@ -37,7 +37,7 @@ namespace OblaLio
         };
     }
 
-    public class MaterialGaugeTable
+    public partial class MaterialGaugeTable
     {
     }
 
@@ -128,7 +128,7 @@ namespace OblaLio
         IMaterial OverrideMaterial { get; set; }
     }
 
-    public interface IDocumentSettings
+    public partial interface IDocumentSettings
     {
         IEnumerable<IMaterial> Materials { get; }
 
@@ -177,7 +177,7 @@ namespace OblaLio
     }
 
     /// <summary>The settings of one document: its materials and surface finish templates.</summary>
-    public class MaterialSettings : IDocumentSettings
+    public partial class MaterialSettings : IDocumentSettings
     {
         private readonly List<IMaterial> materials = new List<IMaterial>();
 
@@ -204,7 +204,7 @@ namespace OblaLio
         }
     }
 
-    public static class DocumentSettings
+    public static partial class DocumentSettings
     {
         public static IDocumentSettings GetDocumentSettings(IMaterial material)
         {
@@ -319,12 +319,12 @@ namespace OblaLio
         }
     }
 
-    public interface IComponent
+    public partial interface IComponent : IEvaluation
     {
-        IEvaluation SourceOccurrence { get; }
+        IPart SourceOccurrence { get; }
     }
 
-    public interface IPart : IHasMaterial
+    public partial interface IPart : IHasMaterial
     {
         IEnumerable<IComponent> Components { get; }
 

@@ -20,12 +20,12 @@ namespace OblaLio
         UpdateState UpdateState { get; }
     }
 
-    public interface IConfiguration
+    public partial interface IConfiguration
     {
         bool IsDeleted { get; }
     }
 
-    public interface IDocument
+    public partial interface IDocument
     {
     }
 
@@ -90,7 +90,7 @@ namespace OblaLio
     }
 
     /// <summary>A document of the stand-in: its units and the objects made in it.</summary>
-    public class Document : IDocument, IDesignContext
+    public partial class Document : IDocument, IDesignContext
     {
         public Document()
         {
@@ -241,6 +241,11 @@ namespace OblaLio
         public static bool AnsysMeshingIntegration { get; set; }
 
         public static bool FilletWeldModifications { get; set; }
+
+        public static bool MelmedexMeshingIntegration { get; set; }
+
+        /// <summary>The newer share topology of parts (single body or multi-body parts).</summary>
+        public static bool ShareTopo { get; set; }
     }
 
     public interface INominalEdge : IEvaluation
@@ -258,6 +263,18 @@ namespace OblaLio
         }
 
         public bool IsSuperSketcherEnabled
+        {
+            get { return false; }
+        }
+
+        /// <summary>The sheet-metal module, which the stand-in does not license.</summary>
+        public bool SheetMetal
+        {
+            get { return false; }
+        }
+
+        /// <summary>Whether the host runs as its reduced mechanical edition; the stand-in is the full product.</summary>
+        public bool IsMechSpark
         {
             get { return false; }
         }

@@ -11,7 +11,12 @@ namespace OblaLio
     {
         Standard,
         BeamProfile,
-        Folding
+        Folding,
+        /// <summary>A beam part: the host names beam profile parts so too.</summary>
+        Beam = BeamProfile,
+        Unfold,
+        LightWeightScan,
+        PointCloud
     }
 
     public interface IDesign
@@ -114,6 +119,26 @@ namespace OblaLio
         public IMaterial EffectiveMaterial
         {
             get { return OverrideMaterial; }
+        }
+
+        public ShareTopologyType ShareTopology { get; set; }
+
+        public bool HasLegacyShareTopology { get; set; }
+
+        public IEnumerable<IHasBoundingBox> WalkAllBodies
+        {
+            get { return this.GetChildren<IHasBoundingBox>(); }
+        }
+
+        /// <summary>Whether the part is the root part of its document.</summary>
+        public static bool IsRootPart(IPart part)
+        {
+            return part == Design.Of((Document)part.Context.Document).MasterPart;
+        }
+
+        public static string GetPartName(IPart part, bool includeDefault)
+        {
+            return ((Evaluation)part).Name;
         }
     }
 }

@@ -92,6 +92,15 @@ namespace OblaLio
         string BendTable { get; }
 
         double Thickness { get; }
+
+        double KFactor { get; }
+
+        OblaLio.SheetMetal.KFactorType KFactorType { get; }
+
+        OblaLio.SheetMetal.FlattenFormType FlattenFormType { get; }
+
+        /// <summary>The inner radius of a new bend, as a length or as a ratio of the thickness.</summary>
+        OblaLio.SheetMetal.ValueDefinition InnerRadiusDefinition { get; }
     }
 
     /// <summary>A junction between two walls of a sheet-metal part: a bend, or a corner where they overlap.</summary>
@@ -285,6 +294,11 @@ namespace OblaLio
             tables[table.Name] = table;
         }
 
+        public static ICollection<BendTable> BendTables
+        {
+            get { return tables.Values.ToList(); }
+        }
+
         /// <summary>The table of that name, or null when there is none.</summary>
         public static BendTable GetBendTable(string name)
         {
@@ -367,11 +381,25 @@ namespace OblaLio.SheetMetal
     /// <summary>A value given either as a length or as a ratio of the sheet thickness.</summary>
     public class ValueDefinition
     {
+        /// <summary>The host names each kind twice: Absolute and Value, SheetMetalThicknessRatio and Factor.</summary>
         public enum ValueType
         {
             Absolute,
-            SheetMetalThicknessRatio
+            SheetMetalThicknessRatio,
+            Value = Absolute,
+            Factor = SheetMetalThicknessRatio
         }
+
+        public ValueDefinition(double value, ValueType type)
+        {
+            Value = value;
+            Type = type;
+        }
+
+        /// <summary>A length in metres, or a ratio.</summary>
+        public double Value { get; private set; }
+
+        public ValueType Type { get; private set; }
     }
 
     /// <summary>
@@ -400,6 +428,24 @@ namespace OblaLio.SheetMetal
 
         /// <summary>The inner radius of a new bend.</summary>
         public double InnerRadius { get; set; }
+
+        /// <summary>Whether the inner radius is given as a length or as a ratio of the thickness.</summary>
+        public ValueDefinition.ValueType InnerRadiusType { get; set; }
+
+        public ValueDefinition InnerRadiusDefinition
+        {
+            get { return new ValueDefinition(InnerRadiusType == ValueDefinition.ValueType.Absolute ? InnerRadius : InnerRadius / Thickness, InnerRadiusType); }
+        }
+
+        public KFactorType KFactorType { get; set; }
+
+        public FlattenFormType FlattenFormType { get; set; }
+
+        /// <summary>The part is no sheet-metal part any more.</summary>
+        internal static void Remove(IPart part)
+        {
+            behaviors.Remove(Occurrence.GetMaster(part));
+        }
 
         /// <summary>The behaviour of the part, or of the part the object belongs to; null for no sheet-metal part.</summary>
         public static ISheetMetalBehavior GetBehavior(IEvaluation eval)
@@ -611,15 +657,39 @@ namespace OblaLio.Commands.SheetMetal
     /// Base of the sheet-metal commands: each changes the masters of its junctions in Apply.
     /// Lengths are read in the units of the context, and given in metres.
     /// </summary>
-    public abstract class ModifySheetMetalPropertiesCommand : ICommand
+    public class ModifySheetMetalPropertiesCommand : ICommand
     {
+        /// <summary>The sheet-metal values of a part to change; a null one is left as it is.</summary>
+        public class Parameters
+        {
+            public double? Thickness { get; set; }
+
+            public double? KFactor { get; set; }
+
+            public KFactorType? KFactorType { get; set; }
+
+            public FlattenFormType? FlattenFormType { get; set; }
+
+            public ValueDefinition InnerRadius { get; set; }
+        }
+
         protected ModifySheetMetalPropertiesCommand(string name, ICollection<ISheetMetalJunction> junctions)
         {
             Name = name;
             this.junctions = junctions;
         }
 
+        /// <summary>Changes the part's sheet-metal values.</summary>
+        public ModifySheetMetalPropertiesCommand(InteractionWindow window, IPart part, Parameters parameters)
+            : this("Modify Sheet Metal Properties", new ISheetMetalJunction[0])
+        {
+            this.part = part;
+            this.parameters = parameters;
+        }
+
         private readonly ICollection<ISheetMetalJunction> junctions;
+        private readonly IPart part;
+        private readonly Parameters parameters;
 
         public string Name { get; private set; }
 
@@ -636,6 +706,18 @@ namespace OblaLio.Commands.SheetMetal
         {
             foreach (ISheetMetalJunction junction in junctions)
                 Modify((SheetMetalJunction)Occurrence.GetMaster(junction));
+            var behavior = (SheetMetalBehavior)SheetMetalBehavior.GetBehavior(part);
+            if (behavior == null || parameters == null)
+                return;
+            behavior.Thickness = parameters.Thickness ?? behavior.Thickness;
+            behavior.KFactor = parameters.KFactor ?? behavior.KFactor;
+            behavior.KFactorType = parameters.KFactorType ?? behavior.KFactorType;
+            behavior.FlattenFormType = parameters.FlattenFormType ?? behavior.FlattenFormType;
+            if (parameters.InnerRadius != null)
+            {
+                behavior.InnerRadiusType = parameters.InnerRadius.Type;
+                behavior.InnerRadius = parameters.InnerRadius.Type == ValueDefinition.ValueType.Absolute ? parameters.InnerRadius.Value : parameters.InnerRadius.Value * behavior.Thickness;
+            }
         }
 
         public void Complete()
@@ -646,7 +728,9 @@ namespace OblaLio.Commands.SheetMetal
         {
         }
 
-        protected abstract void Modify(SheetMetalJunction junction);
+        protected virtual void Modify(SheetMetalJunction junction)
+        {
+        }
 
         /// <summary>A length of zero or more, with or without the unit symbol.</summary>
         public static bool TryParseLengthArgument(IHasUnits context, string text, out double length)

@@ -1,6 +1,7 @@
 // Stand-in for the CAD host's surface finish symbols (OblaLio.Annotations) and the UI commands
 // (OblaLio.UICommands) whose images the panel shows: finishes keep their values in memory, and
 // the commands' images are blank.
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -109,7 +110,7 @@ namespace OblaLio.Annotations
 
 namespace OblaLio.UICommands
 {
-    /// <summary>A command of the host's menus and ribbons; the stand-in runs none of them.</summary>
+    /// <summary>A command of the host's menus and ribbons; it runs what its owner hooked to Executed.</summary>
     public class UICommand
     {
         public UICommand(Image image)
@@ -117,7 +118,27 @@ namespace OblaLio.UICommands
             Image = image;
         }
 
+        public UICommand(Image image, string text)
+            : this(image)
+        {
+            Text = text;
+        }
+
         public Image Image { get; private set; }
+
+        public string Text { get; private set; }
+
+        /// <summary>Whether a mode that the command switches is on.</summary>
+        public bool Checked { get; set; }
+
+        public event EventHandler Executed;
+
+        /// <summary>Runs the command; the source is what the user picked it from.</summary>
+        public void Execute(object source)
+        {
+            if (Executed != null)
+                Executed(source, EventArgs.Empty);
+        }
     }
 
     /// <summary>The host's registered UI commands, by name.</summary>
@@ -129,6 +150,10 @@ namespace OblaLio.UICommands
         {
             foreach (string name in new[] { "SurfaceFinishMaterialRemovalProhibited", "SurfaceFinishMaterialRemovalRequired", "SurfaceFinishMaterialRemovalUndefined" })
                 commands.Add(name, new UICommand(new Bitmap(16, 16)));
+            // The analysis meshing mode, and the custom property commands of the properties panel's menu.
+            commands.Add("Ami.MeshingMode", new UICommand(new Bitmap(16, 16), "Meshing Mode"));
+            foreach (KeyValuePair<string, UICommand> command in CustomPropertyUICommands.Create())
+                commands.Add(command.Key, command.Value);
         }
 
         public static UICommandManager Instance { get; } = new UICommandManager();

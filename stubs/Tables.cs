@@ -1048,10 +1048,20 @@ namespace OblaLio
         Author,
         Subject,
         Keywords,
-        LastSavedBy
+        LastSavedBy,
+        Category,
+        ContentStatus,
+        ContentType,
+        Creator,
+        Description,
+        Identifier,
+        Language,
+        LastModifiedBy,
+        Revision,
+        Version
     }
 
-    public static class DocumentPropertyHelper
+    public static partial class DocumentPropertyHelper
     {
         public static string GetDocumentPropertyTitle(DocumentPropertyName name)
         {

@@ -36,6 +36,9 @@ namespace OblaLio
         /// <summary>Whether the host runs inside another program's window.</summary>
         public bool IsEmbedded { get; set; }
 
+        /// <summary>Whether the host runs as its simplified discovery product.</summary>
+        public bool IsDisco { get; set; }
+
         public static void SetPropertyGridBackgroundColor(PropertyGrid grid)
         {
             grid.BackColor = SystemColors.Control;

@@ -879,6 +879,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Analysis.
+        /// </summary>
+        internal static string Analysis {
+            get {
+                return ResourceManager.GetString("Analysis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Analysis Mesh.
         /// </summary>
         internal static string AnalysisMeshGroup {
@@ -2238,6 +2247,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Category.
+        /// </summary>
+        internal static string ChangeCategory {
+            get {
+                return ResourceManager.GetString("ChangeCategory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Cell Bottom Margin.
         /// </summary>
         internal static string ChangeCellBottomMargin {
@@ -2292,11 +2310,56 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Content Status.
+        /// </summary>
+        internal static string ChangeContentStatus {
+            get {
+                return ResourceManager.GetString("ChangeContentStatus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Content Type.
+        /// </summary>
+        internal static string ChangeContentType {
+            get {
+                return ResourceManager.GetString("ChangeContentType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Space.
         /// </summary>
         internal static string ChangeCosmeticSpaceType {
             get {
                 return ResourceManager.GetString("ChangeCosmeticSpaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Creator.
+        /// </summary>
+        internal static string ChangeCreator {
+            get {
+                return ResourceManager.GetString("ChangeCreator", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Description.
+        /// </summary>
+        internal static string ChangeDescription {
+            get {
+                return ResourceManager.GetString("ChangeDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Display Name.
+        /// </summary>
+        internal static string ChangeDisplayName {
+            get {
+                return ResourceManager.GetString("ChangeDisplayName", resourceCulture);
             }
         }
         
@@ -2373,6 +2436,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Identifier.
+        /// </summary>
+        internal static string ChangeIdentifier {
+            get {
+                return ResourceManager.GetString("ChangeIdentifier", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Intervals per Grid Line.
         /// </summary>
         internal static string ChangeIntervalsPerGridLine {
@@ -2382,11 +2454,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Sheet Metal.
+        /// </summary>
+        internal static string ChangeIsSheetMetal {
+            get {
+                return ResourceManager.GetString("ChangeIsSheetMetal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Keep Aspect Ratio.
         /// </summary>
         internal static string ChangeKeepAspect {
             get {
                 return ResourceManager.GetString("ChangeKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Keywords.
+        /// </summary>
+        internal static string ChangeKeywords {
+            get {
+                return ResourceManager.GetString("ChangeKeywords", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Language.
+        /// </summary>
+        internal static string ChangeLanguage {
+            get {
+                return ResourceManager.GetString("ChangeLanguage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Last Modified By.
+        /// </summary>
+        internal static string ChangeLastModifiedBy {
+            get {
+                return ResourceManager.GetString("ChangeLastModifiedBy", resourceCulture);
             }
         }
         
@@ -2499,11 +2607,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Revision.
+        /// </summary>
+        internal static string ChangeRevision {
+            get {
+                return ResourceManager.GetString("ChangeRevision", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Reverse Rotation Direction.
         /// </summary>
         internal static string ChangeRotation {
             get {
                 return ResourceManager.GetString("ChangeRotation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Share Topology.
+        /// </summary>
+        internal static string ChangeShareTopology {
+            get {
+                return ResourceManager.GetString("ChangeShareTopology", resourceCulture);
             }
         }
         
@@ -2580,6 +2706,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Bend Table.
+        /// </summary>
+        internal static string ChangeSheetMetalBendTable {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendTable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Flatten Form Type.
+        /// </summary>
+        internal static string ChangeSheetMetalFlattenFormType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalFlattenFormType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Inner Radius.
+        /// </summary>
+        internal static string ChangeSheetMetalInnerRadius {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalInnerRadius", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Junction Gap.
         /// </summary>
         internal static string ChangeSheetMetalJunctionGap {
@@ -2598,11 +2751,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change K-Factor.
+        /// </summary>
+        internal static string ChangeSheetMetalKFactor {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalKFactor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change K-Factor Type.
+        /// </summary>
+        internal static string ChangeSheetMetalKFactorType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalKFactorType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Overlap Proportion.
         /// </summary>
         internal static string ChangeSheetMetalOverlapProportion {
             get {
                 return ResourceManager.GetString("ChangeSheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Thickness.
+        /// </summary>
+        internal static string ChangeSheetMetalThickness {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalThickness", resourceCulture);
             }
         }
         
@@ -2621,6 +2801,15 @@ namespace OblaLio.Properties {
         internal static string ChangeStartGroupsFrom {
             get {
                 return ResourceManager.GetString("ChangeStartGroupsFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Subject.
+        /// </summary>
+        internal static string ChangeSubject {
+            get {
+                return ResourceManager.GetString("ChangeSubject", resourceCulture);
             }
         }
         
@@ -2670,11 +2859,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Title.
+        /// </summary>
+        internal static string ChangeTitle {
+            get {
+                return ResourceManager.GetString("ChangeTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Transparency.
         /// </summary>
         internal static string ChangeTransparency {
             get {
                 return ResourceManager.GetString("ChangeTransparency", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Lock Name.
+        /// </summary>
+        internal static string ChangeUseFileName {
+            get {
+                return ResourceManager.GetString("ChangeUseFileName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Version.
+        /// </summary>
+        internal static string ChangeVersion {
+            get {
+                return ResourceManager.GetString("ChangeVersion", resourceCulture);
             }
         }
         
@@ -2711,6 +2927,24 @@ namespace OblaLio.Properties {
         internal static string ColumnValue {
             get {
                 return ResourceManager.GetString("ColumnValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Component Name.
+        /// </summary>
+        internal static string ComponentName {
+            get {
+                return ResourceManager.GetString("ComponentName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Component Properties.
+        /// </summary>
+        internal static string ComponentProperties {
+            get {
+                return ResourceManager.GetString("ComponentProperties", resourceCulture);
             }
         }
         
@@ -2774,6 +3008,24 @@ namespace OblaLio.Properties {
         internal static string CurveTableGroup {
             get {
                 return ResourceManager.GetString("CurveTableGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Component Properties.
+        /// </summary>
+        internal static string CustomComponentProperties {
+            get {
+                return ResourceManager.GetString("CustomComponentProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Document Properties.
+        /// </summary>
+        internal static string CustomDocumentProperties {
+            get {
+                return ResourceManager.GetString("CustomDocumentProperties", resourceCulture);
             }
         }
         
@@ -2886,6 +3138,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Display Name.
+        /// </summary>
+        internal static string DisplayName {
+            get {
+                return ResourceManager.GetString("DisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document Path.
+        /// </summary>
+        internal static string DocumentPath {
+            get {
+                return ResourceManager.GetString("DocumentPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document Properties.
+        /// </summary>
+        internal static string DocumentProperties {
+            get {
+                return ResourceManager.GetString("DocumentProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Edge Offset.
         /// </summary>
         internal static string EdgeOffset {
@@ -2945,6 +3224,15 @@ namespace OblaLio.Properties {
         internal static string Feedrate {
             get {
                 return ResourceManager.GetString("Feedrate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to File Properties.
+        /// </summary>
+        internal static string FileProperties {
+            get {
+                return ResourceManager.GetString("FileProperties", resourceCulture);
             }
         }
         
@@ -3066,6 +3354,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Gauge {0}.
+        /// </summary>
+        internal static string GaugeValue {
+            get {
+                return ResourceManager.GetString("GaugeValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Grouping Property.
         /// </summary>
         internal static string GroupingProperty {
@@ -3147,6 +3444,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Identity.
+        /// </summary>
+        internal static string Identity {
+            get {
+                return ResourceManager.GetString("Identity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Increment.
         /// </summary>
         internal static string Increment {
@@ -3188,6 +3494,15 @@ namespace OblaLio.Properties {
         internal static string IsFluid {
             get {
                 return ResourceManager.GetString("IsFluid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sheet Metal.
+        /// </summary>
+        internal static string IsSheetMetal {
+            get {
+                return ResourceManager.GetString("IsSheetMetal", resourceCulture);
             }
         }
         
@@ -3242,6 +3557,24 @@ namespace OblaLio.Properties {
         internal static string Line {
             get {
                 return ResourceManager.GetString("Line", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Lock Name.
+        /// </summary>
+        internal static string LockDocumentName {
+            get {
+                return ResourceManager.GetString("LockDocumentName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Locked.
+        /// </summary>
+        internal static string Locked {
+            get {
+                return ResourceManager.GetString("Locked", resourceCulture);
             }
         }
         
@@ -4038,6 +4371,51 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Share Topology.
+        /// </summary>
+        internal static string ShareTopology {
+            get {
+                return ResourceManager.GetString("ShareTopology", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Groups.
+        /// </summary>
+        internal static string ShareTopologyGroups {
+            get {
+                return ResourceManager.GetString("ShareTopologyGroups", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Merge.
+        /// </summary>
+        internal static string ShareTopologyMerge {
+            get {
+                return ResourceManager.GetString("ShareTopologyMerge", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        internal static string ShareTopologyNone {
+            get {
+                return ResourceManager.GetString("ShareTopologyNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Share.
+        /// </summary>
+        internal static string ShareTopologyShare {
+            get {
+                return ResourceManager.GetString("ShareTopologyShare", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Sharp.
         /// </summary>
         internal static string Sharp {
@@ -4110,6 +4488,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Bend Table.
+        /// </summary>
+        internal static string SheetMetalBendTablePropertyLabel {
+            get {
+                return ResourceManager.GetString("SheetMetalBendTablePropertyLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flatten Form Type.
+        /// </summary>
+        internal static string SheetMetalFlattenFormPropertyLabel {
+            get {
+                return ResourceManager.GetString("SheetMetalFlattenFormPropertyLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Sheet Metal.
         /// </summary>
         internal static string SheetMetalGroup {
@@ -4137,6 +4533,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The K-factor should be greater than 0 and at most 0.5..
+        /// </summary>
+        internal static string SheetMetalInvalidKFactorValue {
+            get {
+                return ResourceManager.GetString("SheetMetalInvalidKFactorValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Junction Gap.
         /// </summary>
         internal static string SheetMetalJunctionGap {
@@ -4155,11 +4560,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to K-Factor (for R=T).
+        /// </summary>
+        internal static string SheetMetalKFactor {
+            get {
+                return ResourceManager.GetString("SheetMetalKFactor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to K-Factor Type.
+        /// </summary>
+        internal static string SheetMetalKFactorType {
+            get {
+                return ResourceManager.GetString("SheetMetalKFactorType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Overlap Proportion.
         /// </summary>
         internal static string SheetMetalOverlapProportion {
             get {
                 return ResourceManager.GetString("SheetMetalOverlapProportion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thickness.
+        /// </summary>
+        internal static string SheetMetalThickness {
+            get {
+                return ResourceManager.GetString("SheetMetalThickness", resourceCulture);
             }
         }
         
@@ -4439,6 +4871,15 @@ namespace OblaLio.Properties {
         internal static string TypeProperty {
             get {
                 return ResourceManager.GetString("TypeProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value.
+        /// </summary>
+        internal static string ValueProperty {
+            get {
+                return ResourceManager.GetString("ValueProperty", resourceCulture);
             }
         }
         
