@@ -5,6 +5,8 @@ using System.Drawing;
 using OblaLio.Annotations;
 using OblaLio.Drawing;
 using OblaLio.Geometry;
+using OblaLio.GraphicsInterface;
+using OblaLio.UICommands;
 using OblaLio.Sketch;
 using OblaLio.UserInterface;
 using System;
@@ -16,9 +18,14 @@ using System.Drawing.Imaging;
 using System.IO;
 using OblaLio.Geometry;
 using OblaLio.Scene;
+using OblaLio.Annotations;
+using OblaLio.Drawing;
 using OblaLio.Modeler;
 using OblaLio.Configurations;
 using OblaLio.UICommands;
+using OblaLio.UserInterface;
+using System;
+using System.Drawing;
 
 namespace OblaLio.Example
 {
@@ -37,6 +44,38 @@ namespace OblaLio.Example
             new DatumLine(document, "Datum Line", new Line(new Point3D(0.005, 0.0125, 0), new Direction(1, 1, 0)));
             new DatumPoint(document, "Datum Point", new Point3D(0.001, 0.002, 0.003)) { Pinned = true };
 
+            // Notes, leaders, dimensions and datum annotations
+            IEvaluation planeXY = document.Objects.Find(o => o.ToString() == "Datum Plane XY");
+            new Annotations.Note(document, "Note \"DRILL 4X\"", new Frame(new Point3D(0.03, 0.02, 0), x, y))
+                { Parent = planeXY, FlagnoteType = Annotations.FlagnoteType.Triangle, MinimumFlagnoteWidth = Annotations.MinimumFlagnoteWidth.Two };
+            var circularNote = new Annotations.Note(document, "Note \"MADE IN OBLA\" (circular)", new Frame(new Point3D(0.07, 0.02, 0), x, y))
+                { Parent = planeXY, FlagnoteType = Annotations.FlagnoteType.Triangle, MinimumFlagnoteWidth = Annotations.MinimumFlagnoteWidth.Two, Stacked = true };
+            circularNote.NoteText.Properties.CircularTextProperties.Center = new Point3D(0.06, 0.02, 0);
+            circularNote.CircularTextType = Annotations.CircularTextType.Clockwise;
+            circularNote.CircularTextRadius = 0.01;
+            var arrow = new Annotations.LeaderTerminatorStyle(Annotations.LeaderTerminatorShape.Arrow, Annotations.LeaderTerminatorFillStyle.Fill);
+            var pointer = new Annotations.LeaderTerminatorStyle(Annotations.LeaderTerminatorShape.Pointer, Annotations.LeaderTerminatorFillStyle.Unfilled);
+            new Annotations.Leader(document, "Leader 1", arrow);
+            new Annotations.Leader(document, "Leader 2 (all around)", arrow) { AllAround = true };
+            new Annotations.Leader(document, "Leader 3 (smart, on a face)", pointer) { EndsOnFace = true };
+            new Annotations.DatumCallout(document, "Datum Callout A") { TextHeight = 0.0035 };
+            new Annotations.DatumCallout(document, "Datum Callout B") { TextHeight = 0.0035, Layout = Annotations.RectangleSide.Left, NumberOfCallouts = 2 };
+            new DatumTargetCircle(document, "Datum Target A1 (circle)", 0.006);
+            new DatumTargetCircle(document, "Datum Target A2 (circle)", 0.006) { Rotation = System.Math.PI / 4 };
+            new DatumTargetLine(document, "Datum Target B1 (line)", new Line(new Point3D(0.02, 0, 0), x)) { StartParam = 0.005, EndParam = -0.005 };
+            new DatumTargetLine(document, "Datum Target B2 (line)", new Line(new Point3D(0.02, 0.01, 0), x)) { StartParam = 0.0075, EndParam = -0.0075 };
+            var frameABC = new NominalGeo.DatumReferenceFrame(document, "Datum Reference Frame |A|B|C|");
+            frameABC.PrimaryLevel.Features.Add(new NominalGeo.DatumFeature("A", new NominalGeo.PlanarSurfaceFeature()));
+            frameABC.PrimaryLevel.Constrained.AddRange(new[] { NominalGeo.DegreeOfFreedom.zTranslation, NominalGeo.DegreeOfFreedom.xRotation, NominalGeo.DegreeOfFreedom.yRotation });
+            frameABC.SecondaryLevel.Features.Add(new NominalGeo.DatumFeature("B", new NominalGeo.PlanarSurfaceFeature()));
+            frameABC.SecondaryLevel.Constrained.AddRange(new[] { NominalGeo.DegreeOfFreedom.yTranslation, NominalGeo.DegreeOfFreedom.zRotation });
+            frameABC.TertiaryLevel.Features.Add(new NominalGeo.DatumFeature("C", new NominalGeo.PlanarSurfaceFeature()));
+            frameABC.TertiaryLevel.Constrained.Add(NominalGeo.DegreeOfFreedom.xTranslation);
+            var frameDE = new NominalGeo.DatumReferenceFrame(document, "Datum Reference Frame |D|E| (cone)");
+            frameDE.PrimaryLevel.Features.Add(new NominalGeo.DatumFeature("D", new NominalGeo.PlanarSurfaceFeature()));
+            frameDE.PrimaryLevel.Constrained.AddRange(new[] { NominalGeo.DegreeOfFreedom.zTranslation, NominalGeo.DegreeOfFreedom.xRotation, NominalGeo.DegreeOfFreedom.yRotation });
+            frameDE.SecondaryLevel.Features.Add(new NominalGeo.DatumFeature("E", new NominalGeo.ConicalSurfaceFeature()));
+            frameDE.SecondaryLevel.Constrained.AddRange(new[] { NominalGeo.DegreeOfFreedom.xTranslation, NominalGeo.DegreeOfFreedom.yTranslation });
             // Analysis mesh: the mesh rows are an incubator option of the host, on here.
             IncubatorOptions.AnsysMeshingIntegration = true;
             var blockMesh = new AnalysisMeshAspect(document, "Analysis Mesh (Block)") { MeshBody = new AnsysMesh { MeshState = AnsysMeshState.PermanentCornerNodes }, ElementCount = 1200, NodeCount = 300 };
@@ -59,14 +98,46 @@ namespace OblaLio.Example
             var plate = new Blocking(document, "Blocking (Plate)") { BlockingDimension = 2, HexaBlocking = new HexaBlocking { HasPreMesh = true, MinElementQuality = 0.35 } };
             plate.Volumes.AddRange(new[] { new BlockVolume(HexaBlockType.Mapped), new BlockVolume(HexaBlockType.Swept) });
             plate.Children.Add(plateMesh);
+
+            // Bodies of a steel part, with document and library materials; the host's meshing
+            // mode is on, so the bodies' mesh rows show too.
+            UICommandManager.Instance.GetUICommand("Ami.MeshingMode").Checked = true;
+            var steel = new Material(document.Materials, "Steel", 7850);
+            var aluminium = new Material(document.Materials, "Aluminium", 2700);
+            var water = new Material(document.Materials, "Water", 1000) { IsFluid = true };
+            var library = new MaterialSettings();
+            var copper = new Material(library, "Copper", 8960);
+            var titanium = new Material(library, "Titanium", 4500);
+            copper.MaterialProperties.SetProperty(MaterialLibraryPropertyList.GetTechnicalMaterialPropertyName(MaterialPropertyType.Density), copper.Density);
+            titanium.MaterialProperties.SetProperty(MaterialLibraryPropertyList.GetTechnicalMaterialPropertyName(MaterialPropertyType.Density), titanium.Density);
+            bool libraryChanged;
+            MaterialLibraryTable.AddMaterials(new[] { copper, titanium }, out libraryChanged);
+            var part = (Part)Design.Of(document).MasterPart;
+            part.OverrideMaterial = steel;
+            var custom = new TessellationInfo(0.00005, 10, 0.005);
+            var blockBody = new NominalBody(document, "Body (Block)") { Parent = part, IsSolid = true, Display = new BodyDisplay { TessellationQuality = 5 } };
+            var bracketBody = new NominalBody(document, "Body (Bracket)") { Parent = part, IsSolid = true, OverrideMaterial = aluminium, Display = new BodyDisplay { TessellationQuality = 5 } };
+            AppearanceHelper.SetColor(bracketBody, Color.Firebrick, null);
+            foreach (NominalBody solid in new[] { blockBody, bracketBody })
+            {
+                solid.MeshSettings[AnalysisMeshSettingsParameterType.SolidElementShape] = ((int)ElementShapeType.TetraOnly).ToString();
+                solid.MeshSettings[AnalysisMeshSettingsParameterType.MidsideNodes] = ((int)MidsideNodesType.Kept).ToString();
+            }
+            new NominalBody(document, "Body (Coolant)") { Parent = part, IsSolid = true, OverrideMaterial = water, Display = new BodyDisplay { TessellationQuality = 3 } };
+            new MidsurfaceBody(document, "Midsurface (Lid)") { Parent = part, Thickness = 0.002, BodyOffsetType = MidSurfaceOffsetType.Middle, Display = new BodyDisplay { TessellationQuality = TessellationInfo.CustomTessellationQuality, TessellationInfo = custom } };
+            new MidsurfaceBody(document, "Midsurface (Floor)") { Parent = part, Thickness = 0.002, BodyOffsetType = MidSurfaceOffsetType.Top, Display = new BodyDisplay { TessellationQuality = TessellationInfo.CustomTessellationQuality, TessellationInfo = custom } };
+            var cushion = new BoxEnclosureCushion(new CushionRange(0.01, 0.01), new CushionRange(0.01, 0.01), new CushionRange(0.005, 0.02));
+            new NominalBody(document, "Enclosure (Box 1)") { Parent = part, IsSolid = true, OverrideMaterial = water, EnclosureAspect = new EnclosureBodyAspect { EnclosureType = EnclosureType.Box, Cushion = cushion }, Display = new BodyDisplay { TessellationQuality = 3 } };
+            new NominalBody(document, "Enclosure (Box 2)") { Parent = part, IsSolid = true, OverrideMaterial = water, EnclosureAspect = new EnclosureBodyAspect { EnclosureType = EnclosureType.Box, Cushion = cushion }, Display = new BodyDisplay { TessellationQuality = 3 } };
+            new NominalBody(document, "Enclosure (Cylinder)") { Parent = part, IsSolid = true, OverrideMaterial = water, EnclosureAspect = new EnclosureBodyAspect { EnclosureType = EnclosureType.Cylinder, Cushion = new CylinderEnclosureCushion(0.01, 0.01, 0.015) }, Display = new BodyDisplay { TessellationQuality = 3 } };
             var tappedHole = new CylindricalFace(document, 0.0034, new Line(new Point3D(0.03, 0, 0), z)) { Hole = new NominalHole() };
             new NominalThread(document, "Thread M8 (tapped hole)", tappedHole, true, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M8"), 0.012);
             new NominalThread(document, "Thread M10 (bolt)", new CylindricalFace(document, 0.005, new Line(new Point3D(0.06, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("ISO Metric Coarse", "M10"), null);
             new NominalThread(document, "Thread 1/4-20 (stud)", new CylindricalFace(document, 0.003175, new Line(new Point3D(0.09, 0, 0), z)), false, NominalThreadStandardSizeChoiceBase.Create("UNC", "1/4-20"), 0.01);
             new NominalThread(document, "Thread custom (bore)", new CylindricalFace(document, 0.00425, new Line(new Point3D(0.12, 0, 0), x)), true, new NominalThreadCustomSizeChoice(0.00075), null);
-            var iProfile = new Part(document, "I-Profile 200x100", PartType.BeamProfile) { OverrideMaterial = new Material(document.Materials, "Steel", 7850) };
+            var iProfile = new Part(document, "I-Profile 200x100", PartType.BeamProfile) { OverrideMaterial = steel };
             iProfile.BeamProfileAspect = new BeamProfileAspect(new BeamProperties { Area = 2.848e-3, CentroidY = 0.1, ShearCenterY = 0.1, Ixx = 1.943e-5, Iyy = 1.424e-6, TorsionalConstant = 6.98e-8, WarpingConstant = 1.299e-8 });
-            var tube = new Part(document, "Square Tube 80x80", PartType.BeamProfile) { OverrideMaterial = new Material(document.Materials, "Aluminium", 2700) };
+            var tube = new Part(document, "Square Tube 80x80", PartType.BeamProfile) { OverrideMaterial = aluminium };
             tube.BeamProfileAspect = new BeamProfileAspect(new BeamProperties { Area = 1.17e-3, CentroidX = 0.04, CentroidY = 0.04, ShearCenterX = 0.04, ShearCenterY = 0.04, Ixx = 1.11e-6, Iyy = 1.11e-6, TorsionalConstant = 1.79e-6 });
             var sketch = new SketchCurveContainer(Design.Of(document).MasterPart, SketchCurveContainerType.Geometry);
             var line1 = new SketchCurve(document, "Sketch Line 1", sketch, TrimmedCurve.Create(new Line(new Point3D(0, 0, 0), x), new Interval(0, 2)));
@@ -103,6 +174,103 @@ namespace OblaLio.Example
             fold.Relief.Type = SheetMetalBendReliefType.Square;
             fold.Relief.ReliefDepth = 0.002;
             fold.Relief.Width = 0.0015;
+            // Sheet-metal features of the bracket (the bends' reliefs are listed after their junctions).
+            foreach (string name in new[] { "Bead 1", "Bead 2" })
+            {
+                var bead = new SheetMetalBead(document, name, bracket, SheetMetalBeadType.Circular);
+                bead.SetParameter(SheetMetalBeadParameterType.Radius, 0.002);
+                bead.SetParameter(SheetMetalBeadParameterType.Height, 0.001);
+                bead.SetParameter(SheetMetalBeadParameterType.RoundRadius, 0.0005);
+            }
+            foreach (string name in new[] { "Corner Relief 1", "Corner Relief 2" })
+            {
+                var cornerRelief = new SheetMetalCornerRelief(document, name, bracket, SheetMetalCornerReliefType.Circular, SheetMetalReliefReferenceType.Corner);
+                cornerRelief.SetParameter(SheetMetalCornerReliefParameterType.Offset, 0.0005);
+                cornerRelief.SetParameter(SheetMetalCornerReliefParameterType.Diameter, 0.003);
+            }
+            var flatCorner = new SheetMetalCornerRelief(document, "Corner Relief 3 (2D)", bracket, SheetMetalCornerReliefType.Rectangular, SheetMetalReliefReferenceType.Middle) { Is2DCorner = true };
+            flatCorner.SetParameter(SheetMetalCornerReliefParameterType.L1, 0.002);
+            flatCorner.SetParameter(SheetMetalCornerReliefParameterType.L2, 0.003);
+            new SheetMetalCornerRelief(document, "Corner Relief 4 (custom)", bracket, SheetMetalCornerReliefType.Custom, SheetMetalReliefReferenceType.Corner);
+            foreach (string name in new[] { "Flange Form 1", "Flange Form 2" })
+            {
+                var flange = new SheetMetalForm(document, name, bracket, SheetMetalFormType.ComplexFlangeForm, SheetMetalFormShape.Library);
+                flange.SetParameter(SheetMetalFormParameterType.FlangeExtension, 0.01);
+                flange.SetParameter(SheetMetalFormParameterType.InnerRadius, 0.001);
+                flange.SetParameter(SheetMetalFormParameterType.BendAngle, Math.PI / 2);
+            }
+            foreach (string name in new[] { "Tapped Form 1", "Tapped Form 2" })
+            {
+                var tapped = new SheetMetalForm(document, name, bracket, SheetMetalFormType.CutoutForm, SheetMetalFormShape.Library);
+                tapped.SetParameter(SheetMetalFormParameterType.OuterRadius, 0.004);
+                tapped.SetParameter(SheetMetalFormParameterType.Depth, 0.002);
+                tapped.SetParameter(SheetMetalFormParameterType.Rotation, 0);
+                tapped.SetParameter(SheetMetalFormParameterType.ThreadSize, new SheetMetalObjectStringParameterValue("M4"));
+            }
+            foreach (string name in new[] { "Gusset 1", "Gusset 2" })
+            {
+                var gusset = new SheetMetalGusset(document, name, bracket, SheetMetalGussetType.Basic);
+                gusset.SetParameter(SheetMetalGussetParameterType.Angle, Math.PI / 4);
+                gusset.SetParameter(SheetMetalGussetParameterType.Depth, 0.008);
+                gusset.SetParameter(SheetMetalGussetParameterType.Width, 0.005);
+                gusset.SetParameter(SheetMetalGussetParameterType.RoundRadius, 0.001);
+            }
+            var roundGusset = new SheetMetalGusset(document, "Gusset 3 (cylindrical)", bracket, SheetMetalGussetType.Cylindrical);
+            roundGusset.SetParameter(SheetMetalGussetParameterType.Angle, Math.PI / 4);
+            roundGusset.SetParameter(SheetMetalGussetParameterType.Depth, 0.008);
+            roundGusset.SetParameter(SheetMetalGussetParameterType.Radius, 0.003);
+            foreach (string name in new[] { "Hem 1", "Hem 2" })
+            {
+                var hem = new SheetMetalHem(document, name, bracket, SheetMetalHemType.SimpleHem);
+                hem.SetParameter(SheetMetalHemParameterType.Length, 0.006);
+                hem.SetParameter(SheetMetalHemParameterType.Gap, 0.0005);
+            }
+            var rolledHem = new SheetMetalHem(document, "Hem 3 (continuous)", bracket, SheetMetalHemType.Rolled) { IsContinuous = true };
+            rolledHem.SetParameter(SheetMetalHemParameterType.Gap, 0.002);
+            rolledHem.SetParameter(SheetMetalHemParameterType.RadialHoleDiameter, 0.003);
+            foreach (string name in new[] { "Hinge 1", "Hinge 2" })
+            {
+                var hinge = new SheetMetalHinge(document, name, bracket);
+                hinge.SetParameter(SheetMetalHingeParameterType.PinDiameter, 0.003);
+                hinge.SetParameter(SheetMetalHingeParameterType.Pitch, 0.02);
+                hinge.SetParameter(SheetMetalHingeParameterType.KnuckleLength, 0.008);
+                hinge.SetParameter(SheetMetalHingeParameterType.EndPlay, 0.0005);
+                hinge.SetParameter(SheetMetalHingeParameterType.PaintClearance, 0.0001);
+            }
+            new SheetMetalJoggle(document, "Joggle 1", bracket, 0.003, Math.PI / 4, 0.001);
+            new SheetMetalJoggle(document, "Joggle 2", bracket, 0.003, Math.PI / 4, 0.001);
+            new SheetMetalJoggle(document, "Joggle 3 (sharp)", bracket, 0.002, Math.PI / 2, null);
+            new SheetMetalMarker(document, "Marker 1", bracket);
+            new SheetMetalMarker(document, "Marker 2", bracket);
+            foreach (string name in new[] { "Notch 1", "Notch 2" })
+            {
+                var notch = new SheetMetalNotch(document, name, bracket, SheetMetalNotchType.Rectangular);
+                notch.SetParameter(SheetMetalNotchParameterType.ReliefWidth, 0.002);
+                notch.SetParameter(SheetMetalNotchParameterType.ReliefL1, 0.001);
+                notch.SetParameter(SheetMetalNotchParameterType.ReliefL2, 0.0015);
+            }
+            new SheetMetalNotch(document, "Notch 3 (radius)", bracket, SheetMetalNotchType.Radius).SetParameter(SheetMetalNotchParameterType.Radius, 0.001);
+            foreach (string name in new[] { "Panel Bend 1", "Panel Bend 2" })
+            {
+                var panelBend = new SheetMetalPanelBend(document, name, bracket);
+                panelBend.SetParameter(SheetMetalPanelBendParameterType.Angle, Math.PI / 2);
+                panelBend.SetParameter(SheetMetalPanelBendParameterType.Radius, 0.001);
+                panelBend.SetParameter(SheetMetalPanelBendParameterType.Height, 0.015);
+                panelBend.SetParameter(SheetMetalPanelBendParameterType.FlatLength, 0.04);
+            }
+            foreach (string name in new[] { "Tab 1", "Tab 2", "Tab 3 (T-tab)" })
+            {
+                bool tTab = name == "Tab 3 (T-tab)";
+                var tab = new SheetMetalTab(document, name, bracket, tTab ? SheetMetalTabType.Straight : SheetMetalTabType.Beveled,
+                    tTab ? SheetMetalTabOverlap.Full : SheetMetalTabOverlap.PartialTwoSided, new Frame(new Point3D(0, 0, 0), y), new Frame(new Point3D(0, 0, 0), tTab ? y : z)) { IsTTab = tTab };
+                tab.SetParameter(SheetMetalTabParameterType.Length, 0.01);
+                tab.SetParameter(SheetMetalTabParameterType.Space, 0.02);
+                tab.SetParameter(SheetMetalTabParameterType.Clearance1, 0.0002);
+                tab.SetParameter(SheetMetalTabParameterType.Height, 0.005);
+                tab.SetParameter(SheetMetalTabParameterType.Clearance2, 0.0003);
+                tab.SetParameter(SheetMetalTabParameterType.RoundRadius, 0.001);
+                tab.SetParameter(SheetMetalTabParameterType.ChamferDistance, 0.0005);
+            }
             new RefImage(document, "Reference Image (front)", "front.png", Picture(Color.SkyBlue)) { KeepAspect = true };
             new RefImage(document, "Reference Image (top)", "top.png", Picture(Color.Khaki)) { KeepAspect = true, Lock = RefImageLock.Location, Transparency = 0.5f };
             new RefImage(document, "Reference Video", "walkthrough.mp4", null);
@@ -112,6 +280,63 @@ namespace OblaLio.Example
             new MatingCondition(document, "Mate (distance)", MatingConditionType.Distance) { Offset = 0.005 };
             new MatingCondition(document, "Mate (angle)", MatingConditionType.Angle) { IsReversed = true };
             new MatingCondition(document, "Mate (cylindrical)", MatingConditionType.Cylindrical);
+
+            // Drawing views and sections: a part drawn on two sheets, its views (front, top
+            // projected and aligned, a section view on the second sheet, a detail of it), views being
+            // placed, sections, arrows, body intersections, break handles, symbols, clip views,
+            // sketch points and face curves.
+            var housing = new Part(document, "Housing");
+            housing.NamedViews.Add(new NamedProjectionView("Mounting Side", "MountingSide"));
+            var sheet1 = new DrawingSheet(document, "Sheet 1", "1", new ScaleValuePair(1, 2));
+            var sheet2 = new DrawingSheet(document, "Sheet 2", "2", new ScaleValuePair(1, 1));
+            var frontView = new DrawingView(document, "Front View", sheet1, housing) { ViewName = "A", NamedView = NamedProjectionView.StandardViews[0], ShowViewSpaceAnnotations = true };
+            frontView.Scaling.Value = new ScaleValuePair(1, 2);
+            var topView = new DrawingView(document, "Top View", sheet1, housing) { ViewName = "B", ShowProjectionArrow = true, ShowProjectedViewLabel = true, RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            topView.ProjectFrom(frontView, DrawingViewOrientationType.FromTopView);
+            topView.AlignmentType = DrawingViewAlignmentType.Aligned;
+            var sectionView = new DrawingView(document, "Section View", sheet2, housing) { ViewName = "C", StructureTreeNameOverride = "Section A-A", RenderingMode = DrawingViewRenderingModes.HiddenLineRemoved };
+            sectionView.ProjectFrom(frontView, DrawingViewOrientationType.Projected);
+            sectionView.Scaling.ScaleOption = ViewScaleOptions.IndependentFromSheet;
+            sectionView.Scaling.Value = new ScaleValuePair(1, 1);
+            var detailView = new DrawingView(document, "Detail View", sheet2, housing) { ViewName = "D", UseParentRenderingMode = true, BoundaryType = ClippingBoundaryType.ByBoundary };
+            detailView.ProjectFrom(sectionView, DrawingViewOrientationType.Detailed);
+            new NewGeneralDrawingView(document, "New General View", sheet1, housing) { Scale = new ScaleValuePair(1, 2), NamedView = NamedProjectionView.StandardViews[6] };
+            new NewGeneralDrawingView(document, "New General View (linked scale)", sheet2, housing) { ScaleOption = ViewScaleOptions.LinkedToSheet, Scale = new ScaleValuePair(1, 1), RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            new NewProjectedDrawingView(document, "New Projected View (right of A)", sheet1, frontView, NamedProjectionView.StandardViews[5]);
+            new NewProjectedDrawingView(document, "New Projected View (below C)", sheet2, sectionView, NamedProjectionView.StandardViews[3]) { RenderingMode = DrawingViewRenderingModes.HiddenLine };
+            var sectionAA = new PlanarCrossSection(document, "Section A-A", new Plane(new Point3D(0, 0, 0.005), x, y));
+            new PlanarCrossSection(document, "Section B-B", new Plane(new Point3D(0.02, 0, 0), y, z));
+            var sectionInView = new ViewCrossSectionInfo(sectionAA, DrawingViewCrossSectionChoice.Area);
+            sectionView.CrossSectionInfoTable.Add(sectionAA, sectionInView);
+            var brokenOutSection = new BrokenOutCrossSection(0.004);
+            var brokenOut = new ViewCrossSectionInfo(brokenOutSection, DrawingViewCrossSectionChoice.Total);
+            detailView.CrossSectionInfoTable.Add(brokenOutSection, brokenOut);
+            new CrossSectionArrow(document, "Section Arrow A-A", frontView) { CarGridDescriptionLabel = "A-A", HasCarGridDescriptionReference = true };
+            new CrossSectionArrow(document, "Section Arrow B-B", frontView) { CarGridDescriptionLabel = "B-B", IsSuitableForCarGridDescription = true };
+            var hatch = new HatchCosmetics(false, false, System.Math.PI / 4, 0.002, 0.25);
+            new CrossSectionBodyIntersection(document, "Body Intersection (housing)", sectionView, sectionInView, hatch);
+            new CrossSectionBodyIntersection(document, "Body Intersection (bushing)", sectionView, sectionInView, hatch);
+            new CrossSectionBodyIntersection(document, "Body Intersection (broken out)", detailView, brokenOut, new HatchCosmetics(false, false, -System.Math.PI / 4, 0.003, 0));
+            new BrokenViewCutHandle(document, "Break Line Handle 1", frontView, System.Math.PI / 2);
+            new BrokenViewCutHandle(document, "Break Line Handle 2", frontView, System.Math.PI / 2);
+            new BrokenOutBoundaryHandle(document, "Broken-Out Boundary Handle 1", detailView, 0.004);
+            new BrokenOutBoundaryHandle(document, "Broken-Out Boundary Handle 2", detailView, 0.006);
+            var weldSymbol = new Block(document, "Block (weld symbol)", 0.0035) { AttachmentPreference = AttachmentMethod.PerpendicularAutomaticFlip };
+            new Block(document, "Block (surface symbol)", 0.0035) { UseOriginalColor = true };
+            new BlockInstance(document, "Weld Symbol 1", weldSymbol) { TextHeight = 0.0035, EvaluatedFrame = new AnnotationOnDatumAndGeometryFrame(document.Objects[0], false) };
+            new BlockInstance(document, "Weld Symbol 2", weldSymbol) { TextHeight = 0.0035, Scale = 2, OverrideCosmeticSpace = CosmeticSpaceType.ViewSpace };
+            new ClipViewSphere(document, "Clip View Sphere 1");
+            new ClipViewSphere(document, "Clip View Sphere 2");
+            var solvedSketch = new SketchCurveContainer((IDatum)document.Objects[0], SketchCurveContainerType.Geometry) { IsDCubedSketch = true };
+            var solvedLine = new SketchCurve(document, "Sketch Line (solved sketch)", solvedSketch, TrimmedCurve.Create(new Line(new Point3D(0, 0, 0), x), new Interval(0, 0.02)));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Coincident, ConstraintKind.Constraint, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Horizontal, ConstraintKind.Constraint, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Coincident, ConstraintKind.Internal, solvedLine));
+            solvedSketch.Constraints.Add(new SketchConstraint(ConstraintType.Distance, ConstraintKind.Dimension, solvedLine));
+            new CurvePoint(document, "Sketch Line Start", solvedLine) { DegreesOfFreedom = 2 };
+            new CurvePoint(document, "Sketch Line End", solvedLine);
+            new FaceCurve(document, "Face Curve 1");
+            new FaceCurve(document, "Face Curve 2") { Periodic = true };
             // Tables: two parts lists, a hole table, a hole chart and a plain table. A parts list
             // or hole table table has a single column of cells picked, so its column rows show.
             var gearboxList = new PartsList(document, "Gearbox Parts List (source)") { ItemCount = 6, GroupingProperty = "Vendor", GroupsStartingStep = 100 };
@@ -227,17 +452,17 @@ namespace OblaLio.Example
             document.CustomProperties.Properties.Add(new CustomDocumentBoolProperty("Released") { Value = true });
             document.CustomProperties.Properties.Add(new CustomDocumentDateProperty("Release Date") { Value = new DateTime(2024, 6, 14) });
             // Custom component properties (user attributes) of the sheet-metal parts.
-            foreach (var part in new[] { bracket, box })
+            foreach (var sheetPart in new[] { bracket, box })
             {
-                new CustomUserAttribute(document, part, "Supplier", "Acme Sheet Metal");
-                new CustomUserAttribute(document, part, "Purchased", false);
+                new CustomUserAttribute(document, sheetPart, "Supplier", "Acme Sheet Metal");
+                new CustomUserAttribute(document, sheetPart, "Purchased", false);
             }
             new CustomUserAttribute(document, bracket, "Unit Cost", 4.25);
             new CustomUserAttribute(document, box, "Unit Cost", 7.5);
             // Two components of the bracket, and two of a bolt from another document, in its
             // configuration "M8 x 20"; a configuration's operation sets the bolt's parameters.
             new Component(document, "Bracket (1)", design, bracket);
-            new Component(document, "Bracket (2)", design, bracket) { Transform = Matrix.CreateTranslation(0.1, 0, 0) };
+            new Component(document, "Bracket (2)", design, bracket) { Transform = Matrix.CreateTranslation(new Vector(0.1, 0, 0)) };
             var boltDocument = new Document { Path = "Bolt M8.scdoc" };
             ((Part)Design.Of(boltDocument).MasterPart).Name = "Bolt M8";
             IConfiguration shortBolt = null;
@@ -260,6 +485,38 @@ namespace OblaLio.Example
             var sensor = new CustomObject(document, "Sensor (add-in object)");
             sensor.Values["Supplier Code"] = "S-17";
             sensor.Values["Stock Level"] = "12";
+            // Patterns of a part's geometry: linear, circular and fill; and evaluated patterns.
+            new Pattern(document, "Linear Pattern (holes 4 x 1)", new LinearPatternGenerator(new Vector(0.01, 0, 0), 4, new Vector(0, 0.01, 0), 1, null), new Point3D(0, 0.05, 0));
+            new Pattern(document, "Linear Pattern (pins 4 x 2)", new LinearPatternGenerator(new Vector(0.01, 0, 0), 4, new Vector(0, 0.015, 0), 2, null), new Point3D(0, 0.08, 0));
+            new Pattern(document, "Linear Pattern (slots 3 x 2)", new LinearPatternGenerator(new Vector(0.012, 0, 0), 3, new Vector(0, 0.015, 0), 2, null), new Point3D(0, 0.11, 0));
+            new Pattern(document, "Circular Pattern (6 bolts)", new CircularPatternGenerator(new Line(new Point3D(0.2, 0, 0), z), Math.PI / 3, 6, new Vector(0.01, 0, 0), 1, null), new Point3D(0.23, 0, 0));
+            new Pattern(document, "Circular Pattern (8 bolts)", new CircularPatternGenerator(new Line(new Point3D(0.3, 0, 0), z), Math.PI / 4, 8, new Vector(0.01, 0, 0), 1, null), new Point3D(0.33, 0, 0));
+            new Pattern(document, "Circular Pattern (2 rings of 12)", new CircularPatternGenerator(new Line(new Point3D(0.4, 0, 0), z), Math.PI / 6, 12, new Vector(0.008, 0, 0), 2, null), new Point3D(0.42, 0, 0));
+            new Pattern(document, "Fill Pattern (grid)", new FillPatternGenerator(FillPatternType.Grid, 0.005, 0.005, null, null, null, null, 0.001), new Point3D(0.5, 0, 0));
+            new Pattern(document, "Fill Pattern (offset)", new FillPatternGenerator(FillPatternType.Offset, 0.005, 0.006, null, null, null, null, 0.001), new Point3D(0.6, 0, 0));
+            new Pattern(document, "Fill Pattern (skewed)", new FillPatternGenerator(FillPatternType.Skewed, 0.004, 0.004, 0.004, 0, 0.002, 0.0035, 0.0005), new Point3D(0.7, 0, 0));
+            new EvaluationPattern(document, "Component Pattern (3 brackets)", new LinearPatternGenerator(new Vector(0.02, 0, 0), 3, new Vector(0, 0.02, 0), 1, null), new Point3D(0, 0.2, 0));
+            new EvaluationPattern(document, "Component Pattern (5 brackets)", new LinearPatternGenerator(new Vector(0.02, 0, 0), 5, new Vector(0, 0.02, 0), 1, null), new Point3D(0, 0.25, 0));
+            new EvaluationPattern(document, "Component Pattern (4 clamps)", new CircularPatternGenerator(new Line(new Point3D(0, 0.3, 0), z), Math.PI / 2, 4, new Vector(0.01, 0, 0), 1, null), new Point3D(0.025, 0.3, 0));
+            new EvaluationPattern(document, "Component Pattern (6 clamps)", new CircularPatternGenerator(new Line(new Point3D(0.1, 0.3, 0), z), Math.PI / 3, 6, new Vector(0.01, 0, 0), 1, null), new Point3D(0.125, 0.3, 0));
+
+            // Datum target points; the document's settings give point size, hatch spacing and angle where a target sets none.
+            new DatumTargetPoint(document, "Target Point A1 (circular)", DatumTargetPointType.Circular) { Radius = 0.002 };
+            var a2 = new DatumTargetPoint(document, "Target Point A2 (circular)", DatumTargetPointType.Circular) { Radius = 0.002 };
+            a2.Definition.HatchSpacing = 0.0005;
+            new DatumTargetPoint(document, "Target Point B1 (rectangular)", DatumTargetPointType.Rectangular) { Width = 0.004, Height = 0.002, Rotation = Math.PI / 6 };
+            new DatumTargetPoint(document, "Target Point C1 (point)", DatumTargetPointType.Point);
+
+            // Mesh points on two meshes of the blue Scans layer; the casting mesh has its own colour and no fill.
+            var scans = new Layer("Scans", Color.Blue);
+            var scan = new MeshBody(document, "Scan Mesh", scans);
+            var casting = new MeshBody(document, "Casting Mesh", scans);
+            AppearanceHelper.SetColor(casting, Color.Red, null);
+            AppearanceHelper.SetFillStyle(casting, FillStyle.None);
+            new MeshPoint(document, "Mesh Point (scan, entire)", scan, MeshPointCode.Entire);
+            new MeshPoint(document, "Mesh Point (scan, body)", scan, MeshPointCode.Body);
+            new MeshPoint(document, "Mesh Point (casting, body)", casting, MeshPointCode.Body);
+            new MeshPoint(document, "Mesh Point (casting, marked)", casting, MeshPointCode.Body) { IsColorOverridden = true, OverrideColor = Color.Orange };
             return document;
         }
 

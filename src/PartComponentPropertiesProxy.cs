@@ -766,10 +766,10 @@ namespace OblaLio {
     }
 
     private object GetTransform() {
-      Matrix m = (Matrix)GetCommonValue(TargetComponents, (component) => component.Transform);
+      Matrix? m = (Matrix?)GetCommonValue(TargetComponents, (component) => component.Transform);
       // An identity transform is shown as text; a non-identity or mixed (null) transform is
       // returned as is.
-      return m != null && m.IsIdentity ? (object)Resources.Identity : m;
+      return m != null && m.Value.IsIdentity ? (object)Resources.Identity : m;
     }
 
     private object GetPartType() {

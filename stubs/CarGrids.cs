@@ -291,21 +291,7 @@ namespace OblaLio.Drawing
 // Also used by drawing views and sections: merged by the lead
 namespace OblaLio.Drawing
 {
-    public interface IDrawingSheet : IEvaluation
-    {
-        IPlane Plane { get; }
-    }
-
-    public class DrawingSheet : Evaluation, IDrawingSheet
-    {
-        public DrawingSheet(Document document, string name, Plane plane)
-            : base(document, name)
-        {
-            Plane = plane;
-        }
-
-        public IPlane Plane { get; private set; }
-    }
+    // IDrawingSheet and DrawingSheet stand in Drawing.cs.
 
     /// <summary>Which car grid a drawing view makes by itself; the two names of each value are the same value.</summary>
     public enum CarGridAutoCreateMode

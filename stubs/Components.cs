@@ -157,13 +157,6 @@ namespace OblaLio
         public Document SourceDocument { get; private set; }
     }
 
-    /// <summary>The context a part is evaluated in, with the parameters overridden there.</summary>
-    public interface IEvalContext
-    {
-        /// <summary>The value overriding the parameter, or null when it is not overridden.</summary>
-        object GetOverrideParameter(IParameter parameter);
-    }
-
     /// <summary>A configuration of a document, as the components that use it see it: with its own parameter overrides.</summary>
     public class ConfigurationDerivedDocument : DerivedDocument, IDesignContext, IEvalContext
     {
@@ -707,94 +700,9 @@ namespace OblaLio
     }
 }
 
-// Also used by bodies (the out helper of Try methods, the share topology of parts, the window's
-// root part): merged by the lead
-namespace OblaLio
-{
-    /// <summary>How the bodies of a part share their topology for analysis.</summary>
-    public enum ShareTopologyType
-    {
-        None,
-        Groups,
-        Share,
-        Merge,
-        SingleBody,
-        MultiBodyParts
-    }
-
-    public static class CurrentPartHelper
-    {
-        /// <summary>The root part of the window's document, or null without a window.</summary>
-        public static IPart GetRootPart(InteractionWindow window)
-        {
-            return window == null ? null : Design.Of(window.Document).MasterPart;
-        }
-    }
-
-    public static class TryGetHelper
-    {
-        /// <summary>Sets the out value to its default and returns false.</summary>
-        public static bool Failed<T>(out T value)
-        {
-            value = default(T);
-            return false;
-        }
-    }
-}
-
-// Also used by bodies and faces (placements, vectors and boxes): merged by the lead
+// Also used by bodies and faces (boxes): merged by the lead
 namespace OblaLio.Geometry
 {
-    /// <summary>A placement: the stand-in's components are placed by translation only.</summary>
-    public class Matrix
-    {
-        public static readonly Matrix Identity = new Matrix(0, 0, 0);
-
-        private Matrix(double x, double y, double z)
-        {
-            Translation = new Vector(x, y, z);
-        }
-
-        public static Matrix CreateTranslation(double x, double y, double z)
-        {
-            return new Matrix(x, y, z);
-        }
-
-        public Vector Translation { get; private set; }
-
-        public bool IsIdentity
-        {
-            get { return Translation.X == 0 && Translation.Y == 0 && Translation.Z == 0; }
-        }
-
-        public override string ToString()
-        {
-            return "Translation " + Translation;
-        }
-    }
-
-    public struct Vector
-    {
-        public Vector(double x, double y, double z)
-            : this()
-        {
-            X = x;
-            Y = y;
-            Z = z;
-        }
-
-        public double X { get; private set; }
-
-        public double Y { get; private set; }
-
-        public double Z { get; private set; }
-
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.CurrentCulture, "({0}, {1}, {2})", X, Y, Z);
-        }
-    }
-
     /// <summary>An axis-aligned box.</summary>
     public struct Box
     {

@@ -150,7 +150,7 @@ namespace OblaLio.UserInterface
     using OblaLio.UICommands;
 
     /// <summary>Keeps each datum plane's graphics attribute.</summary>
-    public static class AppearanceHelper
+    public static partial class AppearanceHelper
     {
         /// <summary>The colour an object shows: its override colour where it has one.</summary>
         public static Color GetColor(IEvaluation eval)
@@ -194,14 +194,20 @@ namespace OblaLio.UserInterface
 
         private static readonly ConditionalWeakTable<IEvaluation, StrongBox<Color>> colors = new ConditionalWeakTable<IEvaluation, StrongBox<Color>>();
 
-        /// <summary>The window's colour for the object when it overrides one, else the object's own (Empty when unset).</summary>
+        /// <summary>The window's colour for the object when it overrides one, else the object's own, else a mesh's or body's layer colour (Empty when unset).</summary>
         public static Color GetColor(IEvaluation eval, VisualOverrides overrides)
         {
             Color color;
             if (overrides != null && overrides.Colors.TryGetValue(eval, out color))
                 return color;
             StrongBox<Color> own;
-            return colors.TryGetValue(eval, out own) ? own.Value : Color.Empty;
+            if (colors.TryGetValue(eval, out own))
+                return own.Value;
+            var mesh = eval as IMesh;
+            if (mesh != null && mesh.Layer != null)
+                return mesh.Layer.Color;
+            var body = eval as INominalBody;
+            return body != null && body.Layer != null ? body.Layer.Color : Color.Empty;
         }
 
         /// <summary>Gives the object its own colour, and drops the window's override of it so the colour shows.</summary>

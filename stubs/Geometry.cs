@@ -5,7 +5,7 @@ using System.Globalization;
 
 namespace OblaLio.Geometry
 {
-    public struct Point3D
+    public partial struct Point3D
     {
         public Point3D(double x, double y, double z)
             : this()
@@ -21,6 +21,26 @@ namespace OblaLio.Geometry
 
         public double Z { get; private set; }
 
+        public static bool operator ==(Point3D a, Point3D b)
+        {
+            return a.X == b.X && a.Y == b.Y && a.Z == b.Z;
+        }
+
+        public static bool operator !=(Point3D a, Point3D b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Point3D && this == (Point3D)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return X.GetHashCode() ^ (Y.GetHashCode() * 31) ^ (Z.GetHashCode() * 961);
+        }
+
         /// <summary>"(x, y, z)" in metres, as the grid shows a point that has no converter.</summary>
         public override string ToString()
         {
@@ -29,7 +49,7 @@ namespace OblaLio.Geometry
     }
 
     /// <summary>A unit vector.</summary>
-    public struct Direction
+    public partial struct Direction
     {
         public Direction(double x, double y, double z)
             : this()
@@ -84,6 +104,13 @@ namespace OblaLio.Geometry
         public Direction DirY { get; private set; }
 
         public Direction DirZ { get; private set; }
+
+        /// <summary>The origin in metres and the normal.</summary>
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "Origin = ({0}, {1}, {2}) m, Normal = {3}",
+                Origin.X, Origin.Y, Origin.Z, DirZ.ToString("0.#####"));
+        }
     }
 
     public class Line : ILine
@@ -105,6 +132,9 @@ namespace OblaLio.Geometry
         public const double LengthAccuracy = 1e-8;
         public const double AngleAccuracy = 1e-6;
         public const double DoubleAccuracy = 1e-12;
+
+        /// <summary>How far apart, in metres, two values the host fits to each other may lie.</summary>
+        public const double FitTolerance = 1e-6;
 
         public static bool LengthIsPositive(double length)
         {

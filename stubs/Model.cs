@@ -63,7 +63,7 @@ namespace OblaLio
     public static class Occurrence
     {
         /// <summary>The master of an occurrence, or the object itself.</summary>
-        public static T GetMaster<T>(T eval) where T : class
+        public static T GetMaster<T>(this T eval) where T : class
         {
             var occurrence = eval as IOccurrence;
             return occurrence == null ? eval : (T)occurrence.Master;
@@ -108,6 +108,14 @@ namespace OblaLio
         public MaterialSettings Materials { get; } = new MaterialSettings();
 
         public List<IEvaluation> Objects { get; } = new List<IEvaluation>();
+
+        /// <summary>Whether the document has changes not saved yet.</summary>
+        public bool IsModified { get; private set; }
+
+        public void SetModifiedUndoable(bool modified)
+        {
+            IsModified = modified;
+        }
 
         IDocument IDesignContext.Document
         {
@@ -175,9 +183,13 @@ namespace OblaLio
 
     public interface IDetailSettings
     {
+        /// <summary>The size datum target points are drawn with, in metres.</summary>
+        double DatumTargetPointSize { get; }
+
+        bool DatumTargetShowLineEndPoints { get; }
     }
 
-    public class DetailSettings : IDetailSettings
+    public partial class DetailSettings : IDetailSettings
     {
     }
 
@@ -187,6 +199,11 @@ namespace OblaLio
         {
             var document = context == null ? null : context.Document as Document;
             return document == null ? null : document.DetailSettings;
+        }
+
+        public static IDetailSettings GetSettings(IEvaluation eval)
+        {
+            return GetSettings(eval.Context);
         }
     }
 
@@ -240,9 +257,13 @@ namespace OblaLio
 
         public static bool AnsysMeshingIntegration { get; set; }
 
-        public static bool FilletWeldModifications { get; set; }
+        public static bool IcepakTools { get; set; }
+
+        public static bool MelmedexModelingIntegration { get; set; }
 
         public static bool MelmedexMeshingIntegration { get; set; }
+
+        public static bool FilletWeldModifications { get; set; }
 
         /// <summary>The newer share topology of parts (single body or multi-body parts).</summary>
         public static bool ShareTopo { get; set; }
@@ -275,6 +296,16 @@ namespace OblaLio
 
         /// <summary>Whether the host runs as its reduced mechanical edition; the stand-in is the full product.</summary>
         public bool IsMechSpark
+        {
+            get { return false; }
+        }
+
+        public bool IsMelmedex
+        {
+            get { return false; }
+        }
+
+        public bool IsEngineer
         {
             get { return false; }
         }

@@ -15,7 +15,7 @@ namespace OblaLio.Numeric
         /// <summary>Whether the length unit is metric (a power of ten of the metre).</summary>
         bool IsMetric { get; }
 
-        OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; }
+        TextHeightUnits TextHeightUnits { get; }
 
         Units CreateLocalCopy();
     }
@@ -38,6 +38,11 @@ namespace OblaLio.Numeric
         public double MetersPerUnit { get; set; }
 
         public int Decimals { get; set; }
+
+        public int DecimalPlaces
+        {
+            get { return Decimals; }
+        }
     }
 
     public class Units : IUnits
@@ -45,7 +50,7 @@ namespace OblaLio.Numeric
         public Units(string symbol, double metersPerUnit, int decimals)
         {
             LengthProperties = new LengthProperties(symbol, metersPerUnit, decimals);
-            TextHeightUnits = IsMetric ? OblaLio.Annotations.TextHeightUnits.Millimeters : OblaLio.Annotations.TextHeightUnits.Inches;
+            TextHeightUnits = IsMetric ? TextHeightUnits.Millimeters : TextHeightUnits.Inches;
         }
 
         /// <summary>Millimetres with two decimals.</summary>
@@ -79,7 +84,13 @@ namespace OblaLio.Numeric
             }
         }
 
-        public OblaLio.Annotations.TextHeightUnits TextHeightUnits { get; set; }
+        public TextHeightUnits TextHeightUnits { get; set; }
+
+        /// <summary>Makes these units those of a volume, the length unit cubed, and returns them.</summary>
+        public Units Cubed
+        {
+            get { return RaiseToPower(3); }
+        }
 
         public Units CreateLocalCopy()
         {
@@ -109,6 +120,12 @@ namespace OblaLio.Numeric
                 ShowPlus = showPlus;
                 TrimZeros = trimZeros;
                 Decimals = decimals;
+            }
+
+            /// <summary>The last flag asks for inch lengths as fractions; the stand-in writes decimals only.</summary>
+            public FormatOptions(bool allowNegative, bool showPlus, bool trimZeros, int decimals, bool fractions)
+                : this(allowNegative, showPlus, trimZeros, decimals)
+            {
             }
 
             public bool AllowNegative { get; private set; }
@@ -175,6 +192,18 @@ namespace OblaLio.Numeric
             return text;
         }
 
+        public static string Format(double meters, IUnits units, FormatOptions options, bool showPlus, bool round,
+            string fixedFormat, bool trimZeros, bool localize)
+        {
+            return Format(meters, units, options, showPlus, round, fixedFormat, trimZeros, localize, false);
+        }
+
+        /// <summary>A length given in metres, with the symbol, rounded to the units' decimals or in full.</summary>
+        public static string Format(double meters, IUnits units, bool round, FormatOptions options)
+        {
+            return Format(meters, units, options, false, round, null, true, true);
+        }
+
         /// <summary>Reads a number in the units' length unit, with or without its symbol, as metres.</summary>
         public static bool Parse(string text, IUnits units, out double meters)
         {
@@ -234,6 +263,21 @@ namespace OblaLio.Numeric
                 return false;
             radians = degrees * Math.PI / 180;
             return true;
+        }
+
+        /// <summary>Reads degrees as Parse does, as radians when toRadians is set, else as degrees.</summary>
+        public static bool Parse(string text, out double value, bool toRadians)
+        {
+            if (!Parse(text, out value))
+                return false;
+            if (!toRadians)
+                value = OblaLio.Geometry.AngleHelper.ToDegrees(value);
+            return true;
+        }
+
+        public static double ToRadians(double degrees)
+        {
+            return OblaLio.Geometry.AngleHelper.ToRadians(degrees);
         }
     }
 

@@ -60,7 +60,7 @@ namespace OblaLio
     }
 
     /// <summary>A part of a document's design, such as a beam profile with its section.</summary>
-    public class Part : Evaluation, IPart
+    public partial class Part : Evaluation, IPart
     {
         public Part(Document document, string name)
             : this(document, name, PartType.Standard)
@@ -134,11 +134,6 @@ namespace OblaLio
         public static bool IsRootPart(IPart part)
         {
             return part == Design.Of((Document)part.Context.Document).MasterPart;
-        }
-
-        public static string GetPartName(IPart part, bool includeDefault)
-        {
-            return ((Evaluation)part).Name;
         }
     }
 }

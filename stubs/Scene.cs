@@ -12,7 +12,8 @@ namespace OblaLio.UserInterface
         None = 0,
         ModelTree = 1,
         ViewObjects = 2,
-        Update = ModelTree | ViewObjects
+        Update = ModelTree | ViewObjects,
+        RenderOnly = 4
     }
 
     public partial class InteractionWindow
@@ -27,7 +28,7 @@ namespace OblaLio.UserInterface
     /// What the scene draws differently for a preview: the reference images listed here are drawn
     /// with the override transparency instead of their own, until the list is cleared.
     /// </summary>
-    public class GraphicsSceneContext
+    public partial class GraphicsSceneContext
     {
         public static List<IRefImage> RefImagesToOverrideTransparencyForPreview { get; } = new List<IRefImage>();
 

@@ -472,7 +472,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMSketchCurveProxyHelper
+    public static partial class DCMSketchCurveProxyHelper
     {
         /// <summary>
         /// How many constraints or dimensions the curve still needs to be well defined (its
@@ -490,7 +490,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMConstraintHelper
+    public static partial class DCMConstraintHelper
     {
         public static IList<ConstraintType> GetAssociatedConstraintTypes(IDatum datum, ISketchCurve curve)
         {
@@ -503,7 +503,7 @@ namespace OblaLio.Sketch
         }
     }
 
-    public static class DCMDimensionHelper
+    public static partial class DCMDimensionHelper
     {
         public static IList<ConstraintType> GetAssociatedDimensionTypes(IDatum datum, ISketchCurve curve)
         {
@@ -588,6 +588,8 @@ namespace OblaLio.UserInterface
     {
         ICollection<IEvaluation> Selection { get; }
 
+        ICollection<IEvaluation> SecondarySelection { get; }
+
         /// <summary>The objects picked for a tool's secondary roles, such as a mirror line.</summary>
         IDictionary<SelectionBucket, ICollection<IEvaluation>> BucketSelections { get; }
 
@@ -605,6 +607,10 @@ namespace OblaLio.UserInterface
         IInteractionContext RootContext { get; }
 
         void UpdateScenes(UpdateSceneType updateType, bool immediate, bool allViews);
+
+        VisualOverrides VisualOverrides { get; }
+
+        ITool ActiveTool { get; }
     }
 
     /// <summary>A window's own display colours; the stand-in's windows keep none.</summary>
@@ -767,6 +773,7 @@ namespace OblaLio
 
 namespace OblaLio.Drawing
 {
+    // IDrawingSheet and DrawingSheet stand in Drawing.cs.
     public interface IDrawingSheetContext
     {
         IDrawingSheet Sheet { get; }

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using OblaLio.Numeric;
 
 namespace OblaLio.Annotations
 {
@@ -128,7 +129,7 @@ namespace OblaLio.UICommands
 
         public string Text { get; private set; }
 
-        /// <summary>Whether a mode that the command switches is on.</summary>
+        /// <summary>Whether a mode command is on.</summary>
         public bool Checked { get; set; }
 
         public event EventHandler Executed;
@@ -150,8 +151,17 @@ namespace OblaLio.UICommands
         {
             foreach (string name in new[] { "SurfaceFinishMaterialRemovalProhibited", "SurfaceFinishMaterialRemovalRequired", "SurfaceFinishMaterialRemovalUndefined" })
                 commands.Add(name, new UICommand(new Bitmap(16, 16)));
-            // The analysis meshing mode, and the custom property commands of the properties panel's menu.
+            // Drawing views' display styles and the blocks' colour toggle.
+            foreach (string name in new[] { "Shaded", "Wireframe", "HiddenLine", "HiddenLineRemoved", "DrawingViewRenderModeDontCare" })
+                commands.Add(name, new UICommand(new Bitmap(16, 16)));
+            commands.Add("EditBlockUseOriginalColor", new UICommand(new Bitmap(16, 16), "Use Original Color"));
+            // The analysis mesh's mode, in which the bodies show their mesh settings.
             commands.Add("Ami.MeshingMode", new UICommand(new Bitmap(16, 16), "Meshing Mode"));
+            // The leader and dimension arrow styles.
+            foreach (string name in new[] { "ArrowStyleOblique", "DimArrowStyleClosed", "DimArrowStyleClosedBlank", "DimArrowStyleClosedFilled", "DimArrowStyleDotBlank",
+                "DimArrowStyleDotClosed", "DimArrowStyleDotFilled", "DimArrowStyleNone", "DimArrowStyleOpen", "DimArrowStyleSmart" })
+                commands.Add(name, new UICommand(new Bitmap(16, 16)));
+            // The custom property commands of the properties panel's menu.
             foreach (KeyValuePair<string, UICommand> command in CustomPropertyUICommands.Create())
                 commands.Add(command.Key, command.Value);
         }

@@ -355,14 +355,34 @@ namespace OblaLio
 
 namespace OblaLio.Annotation
 {
-    /// <summary>A hole feature; its faces name it.</summary>
-    public class NominalHole
+    /// <summary>A hole feature; its faces name it, and a dimension may measure it.</summary>
+    public class NominalHole : INominalHole
     {
+        private readonly Definition definition = new Definition();
+
         public static NominalHole GetNominalHole(INominalFace face)
         {
             var cylinder = face as CylindricalFace;
             return cylinder == null ? null : cylinder.Hole;
         }
+
+        public bool IsDeleted { get; set; }
+
+        public bool IsImplicit { get; set; }
+
+        public IDefinition Definition
+        {
+            get { return definition; }
+        }
+
+        public string Moniker
+        {
+            get { return "Hole:" + definition.Id.ToString("N"); }
+        }
+
+        public IEvaluation Parent { get; set; }
+
+        public IDesignContext Context { get; set; }
     }
 
     public abstract class NominalThreadSizeChoice
