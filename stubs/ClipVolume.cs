@@ -200,6 +200,11 @@ namespace OblaLio.Geometry
             return new Matrix(1, translation);
         }
 
+        public bool IsIdentity
+        {
+            get { return Scale == 1 && Translation.X == 0 && Translation.Y == 0 && Translation.Z == 0; }
+        }
+
         public static Point3D operator *(Matrix matrix, Point3D point)
         {
             return new Point3D(matrix.Scale * point.X, matrix.Scale * point.Y, matrix.Scale * point.Z) + matrix.Translation;

@@ -897,6 +897,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Analysis.
+        /// </summary>
+        internal static string Analysis {
+            get {
+                return ResourceManager.GetString("Analysis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Analysis Mesh.
         /// </summary>
         internal static string AnalysisMeshGroup {
@@ -2436,6 +2445,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Category.
+        /// </summary>
+        internal static string ChangeCategory {
+            get {
+                return ResourceManager.GetString("ChangeCategory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Cell Bottom Margin.
         /// </summary>
         internal static string ChangeCellBottomMargin {
@@ -2517,6 +2535,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Content Status.
+        /// </summary>
+        internal static string ChangeContentStatus {
+            get {
+                return ResourceManager.GetString("ChangeContentStatus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Content Type.
+        /// </summary>
+        internal static string ChangeContentType {
+            get {
+                return ResourceManager.GetString("ChangeContentType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Corner Relief Parameter.
         /// </summary>
         internal static string ChangeCornerReliefParameter {
@@ -2531,6 +2567,15 @@ namespace OblaLio.Properties {
         internal static string ChangeCosmeticSpaceType {
             get {
                 return ResourceManager.GetString("ChangeCosmeticSpaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Creator.
+        /// </summary>
+        internal static string ChangeCreator {
+            get {
+                return ResourceManager.GetString("ChangeCreator", resourceCulture);
             }
         }
         
@@ -2585,6 +2630,24 @@ namespace OblaLio.Properties {
         internal static string ChangeDegreesOfFreedomConstrainedByTertiary {
             get {
                 return ResourceManager.GetString("ChangeDegreesOfFreedomConstrainedByTertiary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Description.
+        /// </summary>
+        internal static string ChangeDescription {
+            get {
+                return ResourceManager.GetString("ChangeDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Display Name.
+        /// </summary>
+        internal static string ChangeDisplayName {
+            get {
+                return ResourceManager.GetString("ChangeDisplayName", resourceCulture);
             }
         }
         
@@ -2751,6 +2814,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Identifier.
+        /// </summary>
+        internal static string ChangeIdentifier {
+            get {
+                return ResourceManager.GetString("ChangeIdentifier", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Intervals per Grid Line.
         /// </summary>
         internal static string ChangeIntervalsPerGridLine {
@@ -2760,11 +2832,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Sheet Metal.
+        /// </summary>
+        internal static string ChangeIsSheetMetal {
+            get {
+                return ResourceManager.GetString("ChangeIsSheetMetal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Keep Aspect Ratio.
         /// </summary>
         internal static string ChangeKeepAspect {
             get {
                 return ResourceManager.GetString("ChangeKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Keywords.
+        /// </summary>
+        internal static string ChangeKeywords {
+            get {
+                return ResourceManager.GetString("ChangeKeywords", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Language.
+        /// </summary>
+        internal static string ChangeLanguage {
+            get {
+                return ResourceManager.GetString("ChangeLanguage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Last Modified By.
+        /// </summary>
+        internal static string ChangeLastModifiedBy {
+            get {
+                return ResourceManager.GetString("ChangeLastModifiedBy", resourceCulture);
             }
         }
         
@@ -2958,6 +3066,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Revision.
+        /// </summary>
+        internal static string ChangeRevision {
+            get {
+                return ResourceManager.GetString("ChangeRevision", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Reverse Rotation Direction.
         /// </summary>
         internal static string ChangeRotation {
@@ -2990,6 +3107,15 @@ namespace OblaLio.Properties {
         internal static string ChangeSectionDepth {
             get {
                 return ResourceManager.GetString("ChangeSectionDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Share Topology.
+        /// </summary>
+        internal static string ChangeShareTopology {
+            get {
+                return ResourceManager.GetString("ChangeShareTopology", resourceCulture);
             }
         }
         
@@ -3075,6 +3201,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Bend Table.
+        /// </summary>
+        internal static string ChangeSheetMetalBendTable {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendTable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Flatten Form Type.
+        /// </summary>
+        internal static string ChangeSheetMetalFlattenFormType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalFlattenFormType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Gusset Type.
         /// </summary>
         internal static string ChangeSheetMetalGussetType {
@@ -3125,6 +3269,15 @@ namespace OblaLio.Properties {
         internal static string ChangeSheetMetalHingeBendDeduction {
             get {
                 return ResourceManager.GetString("ChangeSheetMetalHingeBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Inner Radius.
+        /// </summary>
+        internal static string ChangeSheetMetalInnerRadius {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalInnerRadius", resourceCulture);
             }
         }
         
@@ -3183,6 +3336,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change K-Factor.
+        /// </summary>
+        internal static string ChangeSheetMetalKFactor {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalKFactor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change K-Factor Type.
+        /// </summary>
+        internal static string ChangeSheetMetalKFactorType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalKFactorType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Notch Type.
         /// </summary>
         internal static string ChangeSheetMetalNotchType {
@@ -3228,6 +3399,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Thickness.
+        /// </summary>
+        internal static string ChangeSheetMetalThickness {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalThickness", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Vee Die Width.
         /// </summary>
         internal static string ChangeSheetMetalVeeDieWidth {
@@ -3251,6 +3431,15 @@ namespace OblaLio.Properties {
         internal static string ChangeSubDivRenderStyle {
             get {
                 return ResourceManager.GetString("ChangeSubDivRenderStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Subject.
+        /// </summary>
+        internal static string ChangeSubject {
+            get {
+                return ResourceManager.GetString("ChangeSubject", resourceCulture);
             }
         }
         
@@ -3345,11 +3534,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Title.
+        /// </summary>
+        internal static string ChangeTitle {
+            get {
+                return ResourceManager.GetString("ChangeTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Transparency.
         /// </summary>
         internal static string ChangeTransparency {
             get {
                 return ResourceManager.GetString("ChangeTransparency", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Lock Name.
+        /// </summary>
+        internal static string ChangeUseFileName {
+            get {
+                return ResourceManager.GetString("ChangeUseFileName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Version.
+        /// </summary>
+        internal static string ChangeVersion {
+            get {
+                return ResourceManager.GetString("ChangeVersion", resourceCulture);
             }
         }
         
@@ -3606,6 +3822,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Component Name.
+        /// </summary>
+        internal static string ComponentName {
+            get {
+                return ResourceManager.GetString("ComponentName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Component Properties.
+        /// </summary>
+        internal static string ComponentProperties {
+            get {
+                return ResourceManager.GetString("ComponentProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Constrained Degrees of Freedom.
         /// </summary>
         internal static string ConstrainedDegreesOfFreedom {
@@ -3809,6 +4043,24 @@ namespace OblaLio.Properties {
         internal static string CushionZLow {
             get {
                 return ResourceManager.GetString("CushionZLow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Component Properties.
+        /// </summary>
+        internal static string CustomComponentProperties {
+            get {
+                return ResourceManager.GetString("CustomComponentProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Document Properties.
+        /// </summary>
+        internal static string CustomDocumentProperties {
+            get {
+                return ResourceManager.GetString("CustomDocumentProperties", resourceCulture);
             }
         }
         
@@ -4047,6 +4299,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Display Name.
+        /// </summary>
+        internal static string DisplayName {
+            get {
+                return ResourceManager.GetString("DisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document Path.
+        /// </summary>
+        internal static string DocumentPath {
+            get {
+                return ResourceManager.GetString("DocumentPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document Properties.
+        /// </summary>
+        internal static string DocumentProperties {
+            get {
+                return ResourceManager.GetString("DocumentProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Same as Parent.
         /// </summary>
         internal static string Dontcare {
@@ -4187,6 +4466,15 @@ namespace OblaLio.Properties {
         internal static string Feedrate {
             get {
                 return ResourceManager.GetString("Feedrate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to File Properties.
+        /// </summary>
+        internal static string FileProperties {
+            get {
+                return ResourceManager.GetString("FileProperties", resourceCulture);
             }
         }
         
@@ -4781,6 +5069,15 @@ namespace OblaLio.Properties {
         internal static string Gap {
             get {
                 return ResourceManager.GetString("Gap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Gauge {0}.
+        /// </summary>
+        internal static string GaugeValue {
+            get {
+                return ResourceManager.GetString("GaugeValue", resourceCulture);
             }
         }
         
@@ -5388,6 +5685,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Identity.
+        /// </summary>
+        internal static string Identity {
+            get {
+                return ResourceManager.GetString("Identity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Increment.
         /// </summary>
         internal static string Increment {
@@ -5447,6 +5753,15 @@ namespace OblaLio.Properties {
         internal static string IsFluid {
             get {
                 return ResourceManager.GetString("IsFluid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sheet Metal.
+        /// </summary>
+        internal static string IsSheetMetal {
+            get {
+                return ResourceManager.GetString("IsSheetMetal", resourceCulture);
             }
         }
         
@@ -5546,6 +5861,24 @@ namespace OblaLio.Properties {
         internal static string LinkedToSheet {
             get {
                 return ResourceManager.GetString("LinkedToSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Lock Name.
+        /// </summary>
+        internal static string LockDocumentName {
+            get {
+                return ResourceManager.GetString("LockDocumentName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Locked.
+        /// </summary>
+        internal static string Locked {
+            get {
+                return ResourceManager.GetString("Locked", resourceCulture);
             }
         }
         
@@ -6981,6 +7314,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Share Topology.
+        /// </summary>
+        internal static string ShareTopology {
+            get {
+                return ResourceManager.GetString("ShareTopology", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Groups.
         /// </summary>
         internal static string ShareTopologyGroups {
@@ -7094,6 +7436,24 @@ namespace OblaLio.Properties {
         internal static string SheetMetalBendSteps {
             get {
                 return ResourceManager.GetString("SheetMetalBendSteps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Table.
+        /// </summary>
+        internal static string SheetMetalBendTablePropertyLabel {
+            get {
+                return ResourceManager.GetString("SheetMetalBendTablePropertyLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flatten Form Type.
+        /// </summary>
+        internal static string SheetMetalFlattenFormPropertyLabel {
+            get {
+                return ResourceManager.GetString("SheetMetalFlattenFormPropertyLabel", resourceCulture);
             }
         }
         
@@ -7260,6 +7620,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The K-factor should be greater than 0 and at most 0.5..
+        /// </summary>
+        internal static string SheetMetalInvalidKFactorValue {
+            get {
+                return ResourceManager.GetString("SheetMetalInvalidKFactorValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Angle.
         /// </summary>
         internal static string SheetMetalJoggleAngle {
@@ -7292,6 +7661,24 @@ namespace OblaLio.Properties {
         internal static string SheetMetalJunctionType {
             get {
                 return ResourceManager.GetString("SheetMetalJunctionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to K-Factor (for R=T).
+        /// </summary>
+        internal static string SheetMetalKFactor {
+            get {
+                return ResourceManager.GetString("SheetMetalKFactor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to K-Factor Type.
+        /// </summary>
+        internal static string SheetMetalKFactorType {
+            get {
+                return ResourceManager.GetString("SheetMetalKFactorType", resourceCulture);
             }
         }
         
@@ -7436,6 +7823,15 @@ namespace OblaLio.Properties {
         internal static string SheetMetalTabSpace {
             get {
                 return ResourceManager.GetString("SheetMetalTabSpace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thickness.
+        /// </summary>
+        internal static string SheetMetalThickness {
+            get {
+                return ResourceManager.GetString("SheetMetalThickness", resourceCulture);
             }
         }
         
@@ -8057,6 +8453,15 @@ namespace OblaLio.Properties {
         internal static string UseOriginalColorInInserts {
             get {
                 return ResourceManager.GetString("UseOriginalColorInInserts", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value.
+        /// </summary>
+        internal static string ValueProperty {
+            get {
+                return ResourceManager.GetString("ValueProperty", resourceCulture);
             }
         }
         
