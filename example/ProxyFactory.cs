@@ -75,6 +75,9 @@ namespace OblaLio.Example
             AddProxy<ISpotWeld>(selected, proxies, items => new SpotWeldPropertiesProxy(items, true));
             AddProxy<IWeldPoint>(selected, proxies, items => new WeldPointPropertiesProxy(items, true));
             AddProxy<IPenStroke>(selected, proxies, items => new PenStrokePropertiesProxy(items, true));
+            // Parts and components share one proxy.
+            AddProxy<IEvaluation>(selected.Where(o => o is IPart || o is IComponent).ToList(), proxies, items => new PartComponentPropertiesProxy(items, true));
+            AddProxy<ICustomObject>(selected, proxies, items => new CustomObjectPropertiesProxy(items, true));
             AddProxy<IPattern>(selected, proxies, items => new PatternPropertiesProxy(items, true));
             AddProxy<IEvaluationPattern>(selected, proxies, items => new EvalPatternPropertiesProxy(items, true));
             AddProxy<IDatumTargetPoint>(selected, proxies, items => new DatumTargetPointPropertiesProxy(items, true));

@@ -559,6 +559,12 @@ namespace OblaLio.UserInterface
             var interactionWindow = window as InteractionWindow;
             return interactionWindow == null ? null : Design.Of(interactionWindow.Document).MasterPart;
         }
+
+        /// <summary>The root part of the window's document, or null without a window.</summary>
+        public static IPart GetRootPart(InteractionWindow window)
+        {
+            return GetCurrentPart(window);
+        }
     }
 
     /// <summary>What the tessellation command asks of the scene, and what the scene reports back.</summary>
@@ -885,15 +891,18 @@ namespace OblaLio.Commands
     }
 }
 
-namespace OblaLio.Api.V18.Modeler
+// In OblaLio, where the part rows (which import no Api namespace) find it too.
+namespace OblaLio
 {
-    /// <summary>How the bodies of a part share their topology for analysis.</summary>
+    /// <summary>How the bodies of a part share their topology for analysis (the last two: the newer share topology).</summary>
     public enum ShareTopologyType
     {
         None,
         Groups,
         Share,
-        Merge
+        Merge,
+        SingleBody,
+        MultiBodyParts
     }
 }
 

@@ -13,9 +13,11 @@ using OblaLio.UserInterface;
 
 namespace OblaLio
 {
-    /// <summary>The context an object is evaluated in; the stand-in has none, so it is always null.</summary>
+    /// <summary>The context an object is evaluated in, such as a configuration of a document that components use.</summary>
     public interface IEvalContext
     {
+        /// <summary>The value overriding the parameter, or null when it is not overridden.</summary>
+        object GetOverrideParameter(OblaLio.Configurations.IParameter parameter);
     }
 
     /// <summary>What a named view shows the parts through.</summary>

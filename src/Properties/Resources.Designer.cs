@@ -2490,6 +2490,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Category.
+        /// </summary>
+        internal static string ChangeCategory {
+            get {
+                return ResourceManager.GetString("ChangeCategory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Cell Bottom Margin.
         /// </summary>
         internal static string ChangeCellBottomMargin {
@@ -2571,6 +2580,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Content Status.
+        /// </summary>
+        internal static string ChangeContentStatus {
+            get {
+                return ResourceManager.GetString("ChangeContentStatus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Content Type.
+        /// </summary>
+        internal static string ChangeContentType {
+            get {
+                return ResourceManager.GetString("ChangeContentType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Corner Relief Parameter.
         /// </summary>
         internal static string ChangeCornerReliefParameter {
@@ -2585,6 +2612,15 @@ namespace OblaLio.Properties {
         internal static string ChangeCosmeticSpaceType {
             get {
                 return ResourceManager.GetString("ChangeCosmeticSpaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Creator.
+        /// </summary>
+        internal static string ChangeCreator {
+            get {
+                return ResourceManager.GetString("ChangeCreator", resourceCulture);
             }
         }
         
@@ -2639,6 +2675,24 @@ namespace OblaLio.Properties {
         internal static string ChangeDegreesOfFreedomConstrainedByTertiary {
             get {
                 return ResourceManager.GetString("ChangeDegreesOfFreedomConstrainedByTertiary", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Description.
+        /// </summary>
+        internal static string ChangeDescription {
+            get {
+                return ResourceManager.GetString("ChangeDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Display Name.
+        /// </summary>
+        internal static string ChangeDisplayName {
+            get {
+                return ResourceManager.GetString("ChangeDisplayName", resourceCulture);
             }
         }
         
@@ -2823,6 +2877,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Identifier.
+        /// </summary>
+        internal static string ChangeIdentifier {
+            get {
+                return ResourceManager.GetString("ChangeIdentifier", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Intervals per Grid Line.
         /// </summary>
         internal static string ChangeIntervalsPerGridLine {
@@ -2832,11 +2895,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Sheet Metal.
+        /// </summary>
+        internal static string ChangeIsSheetMetal {
+            get {
+                return ResourceManager.GetString("ChangeIsSheetMetal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Keep Aspect Ratio.
         /// </summary>
         internal static string ChangeKeepAspect {
             get {
                 return ResourceManager.GetString("ChangeKeepAspect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Keywords.
+        /// </summary>
+        internal static string ChangeKeywords {
+            get {
+                return ResourceManager.GetString("ChangeKeywords", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Language.
+        /// </summary>
+        internal static string ChangeLanguage {
+            get {
+                return ResourceManager.GetString("ChangeLanguage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Last Modified By.
+        /// </summary>
+        internal static string ChangeLastModifiedBy {
+            get {
+                return ResourceManager.GetString("ChangeLastModifiedBy", resourceCulture);
             }
         }
         
@@ -3039,6 +3138,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Revision.
+        /// </summary>
+        internal static string ChangeRevision {
+            get {
+                return ResourceManager.GetString("ChangeRevision", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Reverse Rotation Direction.
         /// </summary>
         internal static string ChangeRotation {
@@ -3071,6 +3179,15 @@ namespace OblaLio.Properties {
         internal static string ChangeSectionDepth {
             get {
                 return ResourceManager.GetString("ChangeSectionDepth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Share Topology.
+        /// </summary>
+        internal static string ChangeShareTopology {
+            get {
+                return ResourceManager.GetString("ChangeShareTopology", resourceCulture);
             }
         }
         
@@ -3156,6 +3273,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Bend Table.
+        /// </summary>
+        internal static string ChangeSheetMetalBendTable {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalBendTable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Flatten Form Type.
+        /// </summary>
+        internal static string ChangeSheetMetalFlattenFormType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalFlattenFormType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Gusset Type.
         /// </summary>
         internal static string ChangeSheetMetalGussetType {
@@ -3206,6 +3341,15 @@ namespace OblaLio.Properties {
         internal static string ChangeSheetMetalHingeBendDeduction {
             get {
                 return ResourceManager.GetString("ChangeSheetMetalHingeBendDeduction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Inner Radius.
+        /// </summary>
+        internal static string ChangeSheetMetalInnerRadius {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalInnerRadius", resourceCulture);
             }
         }
         
@@ -3264,6 +3408,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change K-Factor.
+        /// </summary>
+        internal static string ChangeSheetMetalKFactor {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalKFactor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change K-Factor Type.
+        /// </summary>
+        internal static string ChangeSheetMetalKFactorType {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalKFactorType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Notch Type.
         /// </summary>
         internal static string ChangeSheetMetalNotchType {
@@ -3309,6 +3471,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Thickness.
+        /// </summary>
+        internal static string ChangeSheetMetalThickness {
+            get {
+                return ResourceManager.GetString("ChangeSheetMetalThickness", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Vee Die Width.
         /// </summary>
         internal static string ChangeSheetMetalVeeDieWidth {
@@ -3332,6 +3503,15 @@ namespace OblaLio.Properties {
         internal static string ChangeSubDivRenderStyle {
             get {
                 return ResourceManager.GetString("ChangeSubDivRenderStyle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Subject.
+        /// </summary>
+        internal static string ChangeSubject {
+            get {
+                return ResourceManager.GetString("ChangeSubject", resourceCulture);
             }
         }
         
@@ -3426,11 +3606,38 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Title.
+        /// </summary>
+        internal static string ChangeTitle {
+            get {
+                return ResourceManager.GetString("ChangeTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Transparency.
         /// </summary>
         internal static string ChangeTransparency {
             get {
                 return ResourceManager.GetString("ChangeTransparency", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Lock Name.
+        /// </summary>
+        internal static string ChangeUseFileName {
+            get {
+                return ResourceManager.GetString("ChangeUseFileName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Version.
+        /// </summary>
+        internal static string ChangeVersion {
+            get {
+                return ResourceManager.GetString("ChangeVersion", resourceCulture);
             }
         }
         
@@ -3687,6 +3894,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Component Name.
+        /// </summary>
+        internal static string ComponentName {
+            get {
+                return ResourceManager.GetString("ComponentName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Component Properties.
+        /// </summary>
+        internal static string ComponentProperties {
+            get {
+                return ResourceManager.GetString("ComponentProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Cone.
         /// </summary>
         internal static string Cone {
@@ -3899,6 +4124,24 @@ namespace OblaLio.Properties {
         internal static string CushionZLow {
             get {
                 return ResourceManager.GetString("CushionZLow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Component Properties.
+        /// </summary>
+        internal static string CustomComponentProperties {
+            get {
+                return ResourceManager.GetString("CustomComponentProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Custom Document Properties.
+        /// </summary>
+        internal static string CustomDocumentProperties {
+            get {
+                return ResourceManager.GetString("CustomDocumentProperties", resourceCulture);
             }
         }
         
@@ -4191,6 +4434,33 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Display Name.
+        /// </summary>
+        internal static string DisplayName {
+            get {
+                return ResourceManager.GetString("DisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document Path.
+        /// </summary>
+        internal static string DocumentPath {
+            get {
+                return ResourceManager.GetString("DocumentPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Document Properties.
+        /// </summary>
+        internal static string DocumentProperties {
+            get {
+                return ResourceManager.GetString("DocumentProperties", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Same as Parent.
         /// </summary>
         internal static string Dontcare {
@@ -4385,6 +4655,15 @@ namespace OblaLio.Properties {
         internal static string Feedrate {
             get {
                 return ResourceManager.GetString("Feedrate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to File Properties.
+        /// </summary>
+        internal static string FileProperties {
+            get {
+                return ResourceManager.GetString("FileProperties", resourceCulture);
             }
         }
         
@@ -4979,6 +5258,15 @@ namespace OblaLio.Properties {
         internal static string Gap {
             get {
                 return ResourceManager.GetString("Gap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Gauge {0}.
+        /// </summary>
+        internal static string GaugeValue {
+            get {
+                return ResourceManager.GetString("GaugeValue", resourceCulture);
             }
         }
         
@@ -5586,6 +5874,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Identity.
+        /// </summary>
+        internal static string Identity {
+            get {
+                return ResourceManager.GetString("Identity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Increment.
         /// </summary>
         internal static string Increment {
@@ -5645,6 +5942,15 @@ namespace OblaLio.Properties {
         internal static string IsFluid {
             get {
                 return ResourceManager.GetString("IsFluid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sheet Metal.
+        /// </summary>
+        internal static string IsSheetMetal {
+            get {
+                return ResourceManager.GetString("IsSheetMetal", resourceCulture);
             }
         }
         
@@ -5744,6 +6050,24 @@ namespace OblaLio.Properties {
         internal static string LinkedToSheet {
             get {
                 return ResourceManager.GetString("LinkedToSheet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Lock Name.
+        /// </summary>
+        internal static string LockDocumentName {
+            get {
+                return ResourceManager.GetString("LockDocumentName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Locked.
+        /// </summary>
+        internal static string Locked {
+            get {
+                return ResourceManager.GetString("Locked", resourceCulture);
             }
         }
         
@@ -7242,6 +7566,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Share Topology.
+        /// </summary>
+        internal static string ShareTopology {
+            get {
+                return ResourceManager.GetString("ShareTopology", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Groups.
         /// </summary>
         internal static string ShareTopologyGroups {
@@ -7355,6 +7688,24 @@ namespace OblaLio.Properties {
         internal static string SheetMetalBendSteps {
             get {
                 return ResourceManager.GetString("SheetMetalBendSteps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bend Table.
+        /// </summary>
+        internal static string SheetMetalBendTablePropertyLabel {
+            get {
+                return ResourceManager.GetString("SheetMetalBendTablePropertyLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flatten Form Type.
+        /// </summary>
+        internal static string SheetMetalFlattenFormPropertyLabel {
+            get {
+                return ResourceManager.GetString("SheetMetalFlattenFormPropertyLabel", resourceCulture);
             }
         }
         
@@ -7521,6 +7872,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The K-factor should be greater than 0 and at most 0.5..
+        /// </summary>
+        internal static string SheetMetalInvalidKFactorValue {
+            get {
+                return ResourceManager.GetString("SheetMetalInvalidKFactorValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Angle.
         /// </summary>
         internal static string SheetMetalJoggleAngle {
@@ -7553,6 +7913,24 @@ namespace OblaLio.Properties {
         internal static string SheetMetalJunctionType {
             get {
                 return ResourceManager.GetString("SheetMetalJunctionType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to K-Factor (for R=T).
+        /// </summary>
+        internal static string SheetMetalKFactor {
+            get {
+                return ResourceManager.GetString("SheetMetalKFactor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to K-Factor Type.
+        /// </summary>
+        internal static string SheetMetalKFactorType {
+            get {
+                return ResourceManager.GetString("SheetMetalKFactorType", resourceCulture);
             }
         }
         
@@ -7697,6 +8075,15 @@ namespace OblaLio.Properties {
         internal static string SheetMetalTabSpace {
             get {
                 return ResourceManager.GetString("SheetMetalTabSpace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thickness.
+        /// </summary>
+        internal static string SheetMetalThickness {
+            get {
+                return ResourceManager.GetString("SheetMetalThickness", resourceCulture);
             }
         }
         
@@ -8345,6 +8732,15 @@ namespace OblaLio.Properties {
         internal static string UseOriginalColorInInserts {
             get {
                 return ResourceManager.GetString("UseOriginalColorInInserts", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value.
+        /// </summary>
+        internal static string ValueProperty {
+            get {
+                return ResourceManager.GetString("ValueProperty", resourceCulture);
             }
         }
         
