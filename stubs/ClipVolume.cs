@@ -90,18 +90,23 @@ namespace OblaLio.Commands
     }
 }
 
-namespace OblaLio.Utilities
+namespace OblaLio
 {
     public static class InvokeHelper
     {
         /// <summary>Runs the method on a later pass of the thread's message loop, or at once on a thread without one.</summary>
         public static void BeginInvoke(MethodInvoker method)
         {
-            SynchronizationContext context = SynchronizationContext.Current;
-            if (context == null)
-                method();
+            BeginInvoke((Delegate)method);
+        }
+
+        public static void BeginInvoke(Delegate method)
+        {
+            var context = SynchronizationContext.Current as WindowsFormsSynchronizationContext;
+            if (context != null && System.Windows.Forms.Application.MessageLoop)
+                context.Post(state => method.DynamicInvoke(), null);
             else
-                context.Post(state => method(), null);
+                method.DynamicInvoke();
         }
     }
 }

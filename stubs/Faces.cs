@@ -1060,23 +1060,6 @@ namespace OblaLio.UserInterface
         bool TryGetMinMaxDihedral(InteractionView view, out double minDihedral, out double maxDihedral);
     }
 
-    /// <summary>Runs a delegate on the user interface's thread once the current event is done.</summary>
-    public static class InvokeHelper
-    {
-        /// <summary>
-        /// Posts the delegate to the window's message loop when one runs on this thread; without
-        /// one (as in a test) it runs at once.
-        /// </summary>
-        public static void BeginInvoke(Delegate method)
-        {
-            var context = System.Threading.SynchronizationContext.Current as System.Windows.Forms.WindowsFormsSynchronizationContext;
-            if (context != null && System.Windows.Forms.Application.MessageLoop)
-                context.Post(state => method.DynamicInvoke(), null);
-            else
-                method.DynamicInvoke();
-        }
-    }
-
     public partial class InteractionWindow
     {
         /// <summary>The design the window evaluates.</summary>
@@ -1175,64 +1158,10 @@ namespace OblaLio.AnsysModelingInterfaces.ComponentReferences
     }
 }
 
-namespace OblaLio.MelmedexModelingInterfaces
-{
-    using OblaLio.MelmedexModelingInterfaces.ComponentReferences;
-
-    /// <summary>Finds the Melmedex modeling integration's model of a document.</summary>
-    public class MelmedexSessionModelManager
-    {
-        private readonly Dictionary<Document, MelmedexDocModelManager> managers = new Dictionary<Document, MelmedexDocModelManager>();
-
-        public static MelmedexSessionModelManager Instance { get; } = new MelmedexSessionModelManager();
-
-        /// <summary>The document's model; null while the integration has none of it.</summary>
-        public MelmedexDocModelManager GetDocModelManager(Document document)
-        {
-            MelmedexDocModelManager manager;
-            return managers.TryGetValue(document, out manager) ? manager : null;
-        }
-
-        public void SetDocModelManager(Document document, MelmedexDocModelManager manager)
-        {
-            managers[document] = manager;
-        }
-    }
-
-    public class MelmedexDocModelManager
-    {
-        public MelmedexQueryHelper QueryHelper { get; } = new MelmedexQueryHelper();
-    }
-}
-
-namespace OblaLio.MelmedexModelingInterfaces.ComponentReferences
-{
-    /// <summary>The integration's references to the document's objects.</summary>
-    public class MelmedexQueryHelper
-    {
-        public Dictionary<IEvaluation, MelmedexTopologyReference> References { get; } = new Dictionary<IEvaluation, MelmedexTopologyReference>();
-
-        public MelmedexTopologyReference GetTopologyReferenceFromEvaluation(IEvaluation eval)
-        {
-            MelmedexTopologyReference reference;
-            return References.TryGetValue(eval, out reference) ? reference : null;
-        }
-
-        public int? GetTopoIdFromTopologyReference(MelmedexTopologyReference reference)
-        {
-            return reference.TopoId;
-        }
-    }
-
-    public class MelmedexTopologyReference
-    {
-        public int ReferenceId { get; set; }
-
-        public int PartId { get; set; }
-
-        public int? TopoId { get; set; }
-    }
-}
+// The Melmedex modeling integration's namespaces, which the edge proxy imports; its model lookup is
+// the bodies' (MelmedexSessionModelManager in Bodies.cs).
+namespace OblaLio.MelmedexModelingInterfaces { internal static class NamespaceMarker { } }
+namespace OblaLio.MelmedexModelingInterfaces.ComponentReferences { internal static class NamespaceMarker { } }
 
 namespace OblaLio
 {
