@@ -76,6 +76,7 @@ namespace OblaLio.Example
             AddProxy<IEvaluationPattern>(selected, proxies, items => new EvalPatternPropertiesProxy(items, true));
             AddProxy<IDatumTargetPoint>(selected, proxies, items => new DatumTargetPointPropertiesProxy(items, true));
             AddProxy<IMeshPoint>(selected, proxies, items => new MeshPointPropertiesProxy(items, true));
+            AddProxy<IMesh>(selected, proxies, items => new MeshBodyPropertiesProxy(items, true));
             return proxies.ToArray();
         }
 

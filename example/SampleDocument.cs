@@ -456,8 +456,9 @@ namespace OblaLio.Example
 
             // Mesh points on two meshes of the blue Scans layer; the casting mesh has its own colour and no fill.
             var scans = new Layer("Scans", Color.Blue);
-            var scan = new MeshBody(document, "Scan Mesh", scans);
-            var casting = new MeshBody(document, "Casting Mesh", scans);
+            // Both mesh bodies lie in the steel part: the scan takes the part's steel, the casting has steel of its own.
+            var scan = new MeshBody(document, "Scan Mesh", scans) { Parent = part, FacetCount = 12480 };
+            var casting = new MeshBody(document, "Casting Mesh", scans) { Parent = part, OverrideMaterial = steel, FacetCount = 3216 };
             AppearanceHelper.SetColor(casting, Color.Red, null);
             AppearanceHelper.SetFillStyle(casting, FillStyle.None);
             new MeshPoint(document, "Mesh Point (scan, entire)", scan, MeshPointCode.Entire);

@@ -37,6 +37,8 @@ namespace OblaLio
                 material = contextInstance.GetMaterial() as IMaterial;
                 units = contextInstance.ProxyUnits;
             }
+            // A mesh body's material rows take the mesh descriptors.
+            bool meshes = contextInstance is MeshBodyPropertiesProxy;
 
             foreach (PropertyDescriptor prop in baseProps)
             {
@@ -59,11 +61,11 @@ namespace OblaLio
                     // the material is unknown.
                     if ((material == null) || (material.Name == BodyMaterial.UnknownMaterialName))
                     {
-                        result.Add(new DensityPropertyDescriptorProxy(prop, Properties.Resources.MaterialDensity, newAttributes.ToArray().AppendOrCreate(ReadOnlyAttribute.Yes)));
+                        result.Add(meshes ? (PropertyDescriptor)new MeshDensityPropertyDescriptorProxy(prop, Properties.Resources.MaterialDensity, newAttributes.ToArray().AppendOrCreate(ReadOnlyAttribute.Yes)) : new DensityPropertyDescriptorProxy(prop, Properties.Resources.MaterialDensity, newAttributes.ToArray().AppendOrCreate(ReadOnlyAttribute.Yes)));
                     }
                     else
                     {
-                        result.Add(new DensityEditablePropertyDescriptiorProxy(prop, Properties.Resources.MaterialDensity, newAttributes.ToArray(), units));
+                        result.Add(meshes ? (PropertyDescriptor)new MeshDensityEditablePropertyDescriptiorProxy(prop, Properties.Resources.MaterialDensity, newAttributes.ToArray(), units) : new DensityEditablePropertyDescriptiorProxy(prop, Properties.Resources.MaterialDensity, newAttributes.ToArray(), units));
                     }
                     continue;
                 }
@@ -73,11 +75,11 @@ namespace OblaLio
                     {
                         // BooleanConverter gives the flag a true/false editor in both the
                         // read-only and editable forms.
-                        result.Add(new IsFluidPropertyDescriptorProxy(prop, Properties.Resources.IsFluid, newAttributes.ToArray().AppendOrCreate(ReadOnlyAttribute.Yes, new TypeConverterAttribute(typeof(BooleanConverter)))));
+                        result.Add(meshes ? (PropertyDescriptor)new MeshIsFluidPropertyDescriptorProxy(prop, Properties.Resources.IsFluid, newAttributes.ToArray().AppendOrCreate(ReadOnlyAttribute.Yes, new TypeConverterAttribute(typeof(BooleanConverter)))) : new IsFluidPropertyDescriptorProxy(prop, Properties.Resources.IsFluid, newAttributes.ToArray().AppendOrCreate(ReadOnlyAttribute.Yes, new TypeConverterAttribute(typeof(BooleanConverter)))));
                     }
                     else
                     {
-                        result.Add(new IsFluidEditablePropertyDescriptiorProxy(prop, Properties.Resources.IsFluid, newAttributes.ToArray().AppendOrCreate(new TypeConverterAttribute(typeof(BooleanConverter)))));
+                        result.Add(meshes ? (PropertyDescriptor)new MeshIsFluidEditablePropertyDescriptiorProxy(prop, Properties.Resources.IsFluid, newAttributes.ToArray().AppendOrCreate(new TypeConverterAttribute(typeof(BooleanConverter)))) : new IsFluidEditablePropertyDescriptiorProxy(prop, Properties.Resources.IsFluid, newAttributes.ToArray().AppendOrCreate(new TypeConverterAttribute(typeof(BooleanConverter)))));
                     }
                     continue;
                 }
@@ -89,32 +91,32 @@ namespace OblaLio
                 }
                 if (prop.Name == "TensileStrength")
                 {
-                    result.Add(new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Pressure, Properties.Resources.MaterialTensileStrength));
+                    result.Add(meshes ? (PropertyDescriptor)new MeshEditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Pressure, Properties.Resources.MaterialTensileStrength) : new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Pressure, Properties.Resources.MaterialTensileStrength));
                     continue;
                 }
                 if (prop.Name == "ElasticModulus")
                 {
-                    result.Add(new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Pressure, Properties.Resources.MaterialElasticModulus));
+                    result.Add(meshes ? (PropertyDescriptor)new MeshEditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Pressure, Properties.Resources.MaterialElasticModulus) : new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Pressure, Properties.Resources.MaterialElasticModulus));
                     continue;
                 }
                 if (prop.Name == "ShearModulus")
                 {
-                    result.Add(new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Pressure, Properties.Resources.MaterialShearModulus));
+                    result.Add(meshes ? (PropertyDescriptor)new MeshEditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Pressure, Properties.Resources.MaterialShearModulus) : new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Pressure, Properties.Resources.MaterialShearModulus));
                     continue;
                 }
                 if (prop.Name == "PoissonsRatio")
                 {
-                    result.Add(new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Unitless, Properties.Resources.MaterialPoissonsRatio));
+                    result.Add(meshes ? (PropertyDescriptor)new MeshEditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Unitless, Properties.Resources.MaterialPoissonsRatio) : new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.Unitless, Properties.Resources.MaterialPoissonsRatio));
                     continue;
                 }
                 if (prop.Name == "ThermalConductivity")
                 {
-                    result.Add(new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.ThermalConductivity, Properties.Resources.MaterialThermalConductivity));
+                    result.Add(meshes ? (PropertyDescriptor)new MeshEditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.ThermalConductivity, Properties.Resources.MaterialThermalConductivity) : new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.ThermalConductivity, Properties.Resources.MaterialThermalConductivity));
                     continue;
                 }
                 if (prop.Name == "SpecificHeat")
                 {
-                    result.Add(new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.SpecificHeat, Properties.Resources.MaterialSpecificHeat));
+                    result.Add(meshes ? (PropertyDescriptor)new MeshEditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.SpecificHeat, Properties.Resources.MaterialSpecificHeat) : new EditableMaterialPropertyDescriptorProxy(prop, MaterialUnitType.SpecificHeat, Properties.Resources.MaterialSpecificHeat));
                     continue;
                 }
             }

@@ -86,7 +86,7 @@ namespace OblaLio
 				{
 					if (material != null)
 					{
-						return new MaterialProxy(Name, material.Density, material.MaterialProperties);
+						return new MaterialProxy(Name, material.Density, material.MaterialProperties, false, material.IsFluid);
 					}
 					// Entries without an IMaterial fall back to the unknown material's density.
 					return new MaterialProxy(Name, BodyMaterial.UnknownMaterialDensity);

@@ -164,9 +164,9 @@ namespace OblaLio
                 if (layerColor.ToArgb() != curveColor.ToArgb())
                     prop = Resources.ByColor;
 
-                // Any fill style other than None adds the style label, giving for example
+                // A fill style set on the mesh adds the style label, giving for example
                 // "ByColor, ByStyle".
-                if (fillStyle != FillStyle.None)
+                if (fillStyle != FillStyle.UnChanged)
                     prop = prop + ", " + Resources.ByStyle;
 
                 return prop;

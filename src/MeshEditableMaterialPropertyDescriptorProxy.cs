@@ -20,7 +20,7 @@ namespace OblaLio
 
         public override object GetValue(object component)
         {
-            var value = (string)base.GetValue(component);
+            var value = MaterialPropertiesHelper.FormatPropertyValue((double?)base.GetValue(component));
             if (!string.IsNullOrEmpty(value))
             {
                 // A value of "7.8" is shown as "7.8 <symbol>"; an empty or null value is shown
@@ -51,11 +51,11 @@ namespace OblaLio
             }
 
             double newValue;
-            // Text that does not parse as a number is dropped silently. Parsed numbers are written
-            // back with ToString, so input typed with the unit symbol is rejected.
+            // Text that does not parse as a number is dropped silently, so input typed with the
+            // unit symbol is rejected.
             if(double.TryParse(str, out newValue))
             {
-                base.SetValue(component, newValue.ToString());
+                base.SetValue(component, newValue);
             }
         }
     }

@@ -651,49 +651,21 @@ namespace OblaLio
     }
 
     /// <summary>A mesh body.</summary>
-    public interface IMesh : IEvaluation
+    public partial interface IMesh : IEvaluation
     {
         ILayer Layer { get; }
     }
 
-    /// <summary>A mesh body on a layer. It is not one of the document's listed objects.</summary>
-    public class MeshBody : IMesh
+    /// <summary>A mesh body on a layer, listed in the document.</summary>
+    public partial class MeshBody : Evaluation, IMesh
     {
-        private readonly Definition definition = new Definition();
-
         public MeshBody(Document document, string name, ILayer layer)
+            : base(document, name)
         {
-            Context = document;
-            Name = name;
             Layer = layer;
         }
 
-        public string Name { get; private set; }
-
         public ILayer Layer { get; set; }
-
-        public bool IsDeleted { get; set; }
-
-        public bool IsImplicit { get; set; }
-
-        public IDefinition Definition
-        {
-            get { return definition; }
-        }
-
-        public string Moniker
-        {
-            get { return "MeshBody:" + definition.Id.ToString("N"); }
-        }
-
-        public IEvaluation Parent { get; set; }
-
-        public IDesignContext Context { get; private set; }
-
-        public override string ToString()
-        {
-            return Name;
-        }
     }
 
     /// <summary>A colour material: a named colour.</summary>

@@ -73,6 +73,9 @@ namespace OblaLio.UserInterface
 
         public static Session Current { get; set; }
 
+        /// <summary>The graphics scene of the session's windows.</summary>
+        public static GraphicsSceneContext GraphicsSceneContext { get; } = new GraphicsSceneContext();
+
         // Texts of the host's tessellation settings.
         public static string ImageQualityCustom { get; } = "Custom";
 
