@@ -18,7 +18,7 @@ namespace OblaLio.Tests
         [Fact]
         public void ViewsShowCommonValuesAndEditsChangeEveryView()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Front View", "Top View");
                 Assert.Equal("1:2", panel.Text("Scale"));
@@ -41,7 +41,7 @@ namespace OblaLio.Tests
         [Fact]
         public void ScaleGoesToTheViewThatDecidesItAndTypeLinksItBackToTheSheet()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Top View");
                 panel.SetText("Scale", "1:5");
@@ -64,7 +64,7 @@ namespace OblaLio.Tests
         [Fact]
         public void OrientationTypesAndAlignmentNameTheViewTheyDependOn()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Top View");
                 Assert.Equal("Top View from Front View", panel.Text("Orientation Type"));
@@ -93,7 +93,7 @@ namespace OblaLio.Tests
         [Fact]
         public void DisplayStyleIsAnImageDropDownAndSameAsParentLinksTheView()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Front View");
                 var editor = Assert.IsAssignableFrom<CustomImageComboTypeEditor>(panel.Row("Display Style").GetEditor(typeof(UITypeEditor)));
@@ -110,7 +110,7 @@ namespace OblaLio.Tests
         [Fact]
         public void ClippingAndSectionRowsOfferWhatTheViewsAllow()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Front View");
                 Assert.Equal(new[] { "None" }, panel.StandardTexts("Clipping Boundary"));
@@ -134,7 +134,7 @@ namespace OblaLio.Tests
         [Fact]
         public void ViewNameIsLockedForViewsNamedByTheirArrowAndIgnoresAnEmptyName()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Top View");
                 Assert.True(panel.Row("View Name").IsReadOnly);
@@ -184,7 +184,7 @@ namespace OblaLio.Tests
         [Fact]
         public void NewGeneralViewTakesItsRowsAndACustomScaleMakesItsOwn()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("New General View (linked scale)");
                 var view = panel.Get<NewGeneralDrawingView>("New General View (linked scale)");
@@ -223,7 +223,7 @@ namespace OblaLio.Tests
         [Fact]
         public void NewProjectedViewShowsItsParentsScaleAndChangesOnlyItsDisplay()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("New Projected View (right of A)");
                 Assert.Equal("1:2", panel.Text("Scale"));
@@ -239,7 +239,7 @@ namespace OblaLio.Tests
         [Fact]
         public void SectionArrowsShowTheirGridDescriptionWhereTheyCan()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Section Arrow A-A", "Section Arrow B-B");
                 Assert.Null(panel.Value("Description Label"));
@@ -264,7 +264,7 @@ namespace OblaLio.Tests
         [Fact]
         public void HatchEditsKeepTheOtherSettingsOfEveryIntersection()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Body Intersection (housing)", "Body Intersection (bushing)");
                 Assert.Equal("0.5mm", panel.Text("Offset"));
@@ -292,7 +292,7 @@ namespace OblaLio.Tests
         [Fact]
         public void InvalidHatchTextFailsTheCommandAndChangesNothing()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Body Intersection (broken out)");
                 var intersection = panel.Get<CrossSectionBodyIntersection>("Body Intersection (broken out)");
@@ -316,7 +316,7 @@ namespace OblaLio.Tests
         [Fact]
         public void PlanarSectionsAreRenamedButNotToAnEmptyName()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Section A-A");
                 panel.Set("Section Name", "");
@@ -330,7 +330,7 @@ namespace OblaLio.Tests
         [Fact]
         public void ClipVolumeRowsEditTheActiveWindow()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Clip View Sphere 1", "Clip View Sphere 2");
                 Assert.Equal("0mm, 0mm, 0mm", panel.Text("Center"));
@@ -358,7 +358,7 @@ namespace OblaLio.Tests
         [Fact]
         public void ClipSelectionIsAUserSettingThatRedrawsOnlyWhenItChanges()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Clip View Sphere 1");
                 int redraws = InteractionWindow.ActiveWindow.SceneUpdates;
@@ -382,7 +382,7 @@ namespace OblaLio.Tests
         [Fact]
         public void BlockRowsChangeTheSymbolsAndAnEmptyRulerHeightResetsIt()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Block (weld symbol)", "Block (surface symbol)");
                 Assert.NotNull(panel.Row("Use Original Color"));
@@ -404,7 +404,7 @@ namespace OblaLio.Tests
         [Fact]
         public void SymbolInstanceSpaceIsTextWithSameAsOriginalAndScaleMustBePositive()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Weld Symbol 1", "Weld Symbol 2");
                 Assert.Null(panel.Value("Space"));
@@ -428,7 +428,7 @@ namespace OblaLio.Tests
         [Fact]
         public void FlippedAttachmentShowsOnlyForInstancesOnADatumAndTogglesThem()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Weld Symbol 2");
                 Assert.Null(panel.Row("Flipped Attachment"));
@@ -444,7 +444,7 @@ namespace OblaLio.Tests
         [Fact]
         public void BreakHandlesChangeAngleAndDepth()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Break Line Handle 1", "Break Line Handle 2");
                 Assert.Equal("90°", panel.Text("Angle"));
@@ -475,7 +475,7 @@ namespace OblaLio.Tests
         [Fact]
         public void FaceCurvesArePeriodicThroughTheSketchOnSolidTool()
         {
-            using (var panel = new Panel())
+            using (var panel = new ExampleWindow())
             {
                 panel.Select("Face Curve 1", "Face Curve 2");
                 Assert.Equal("False", panel.Text("Periodic"));
@@ -530,75 +530,6 @@ namespace OblaLio.Tests
 
             [TypeConverter("OblaLio.DrawingViewAlignmentTypeConverter, PropertyPanel")]
             public DrawingViewAlignmentType Alignment { get; set; }
-        }
-
-        /// <summary>The example's window, to select objects and read and edit rows as a user does.</summary>
-        private sealed class Panel : IDisposable
-        {
-            private readonly MainForm form;
-
-            public Panel()
-            {
-                Document = TestHost.Open();
-                form = new MainForm(Session.Current, Document);
-                form.Show();
-            }
-
-            public Document Document { get; private set; }
-
-            private object Proxy
-            {
-                get { return form.Grid.SelectedObjects.Single(); }
-            }
-
-            public void Select(params string[] names)
-            {
-                form.ObjectList.ClearSelected();
-                foreach (string name in names)
-                    form.ObjectList.SetSelected(form.ObjectList.Items.Cast<Evaluation>().ToList().FindIndex(o => o.Name == name), true);
-            }
-
-            public T Get<T>(string name) where T : Evaluation
-            {
-                return TestHost.Get<T>(Document, name);
-            }
-
-            public PropertyDescriptor Row(string name)
-            {
-                return TestHost.Row(Proxy, name);
-            }
-
-            public object Value(string name)
-            {
-                return TestHost.Value(Proxy, name);
-            }
-
-            public string Text(string name)
-            {
-                return Row(name).Converter.ConvertToString(new Context(Proxy, Row(name)), Value(name));
-            }
-
-            public string[] StandardTexts(string name)
-            {
-                var context = new Context(Proxy, Row(name));
-                TypeConverter converter = Row(name).Converter;
-                return converter.GetStandardValues(context).Cast<object>().Select(v => converter.ConvertToString(context, v)).ToArray();
-            }
-
-            public void Set(string name, object value)
-            {
-                Row(name).SetValue(Proxy, value);
-            }
-
-            public void SetText(string name, string text)
-            {
-                Set(name, Row(name).Converter.ConvertFrom(new Context(Proxy, Row(name)), CultureInfo.CurrentCulture, text));
-            }
-
-            public void Dispose()
-            {
-                form.Dispose();
-            }
         }
     }
 }

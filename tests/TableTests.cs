@@ -18,7 +18,7 @@ namespace OblaLio.Tests
         [Fact]
         public void PartsListTypeAndGroupingShowAndChange()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Parts List Table (Gearbox)");
                 Assert.Equal("Top Level", window.Text("Type"));
@@ -39,7 +39,7 @@ namespace OblaLio.Tests
         [Fact]
         public void PartsListColumnValueChangesTheColumnAndItsDefaultTitle()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Parts List Table (Gearbox)");
                 Assert.Equal("Custom Property", window.Text("Column Type"));
@@ -66,7 +66,7 @@ namespace OblaLio.Tests
         [Fact]
         public void PartsListColumnTypeOffersTheStandardCategoriesAndDropsTheValueOfASingleton()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Parts List Table (Gearbox)");
                 var categories = window.Row("Column Type").Converter.GetStandardValues(window.Context("Column Type"));
@@ -90,7 +90,7 @@ namespace OblaLio.Tests
         [Fact]
         public void UnknownPartsListTypeIsShownButNeverWritten()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Parts List Table (Gearbox)");
                 var future = ExtensibleEnum<BillOfMaterialsType>.Deserialize("Flattened");
@@ -108,7 +108,7 @@ namespace OblaLio.Tests
         [Fact]
         public void RowWindowReadsDefaultKeepsItsCountAndRejectsBadNumbers()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Parts List Table (Gearbox)");
                 var table = window.Get<Table>("Parts List Table (Gearbox)");
@@ -139,7 +139,7 @@ namespace OblaLio.Tests
         [Fact]
         public void SeveralTablesShowCommonRowsOnlyAndViewDependentTablesAreReadOnly()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Parts List Table (Gearbox)", "Revision Table");
                 Assert.Null(window.Row("Type"));
@@ -166,7 +166,7 @@ namespace OblaLio.Tests
         [Fact]
         public void CellRowsTakeThePickedCellsOrTheWholeTable()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Parts List Table (Gearbox)");
                 window.SetText("Horizontal Alignment", "Right");
@@ -192,7 +192,7 @@ namespace OblaLio.Tests
         [Fact]
         public void HoleTableColumnTypeShowsTheTablesTitleAndOffersOnlyMissingColumns()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Hole Table");
                 Assert.Equal("Hole Depth", window.Text("Column Type"));
@@ -211,7 +211,7 @@ namespace OblaLio.Tests
         [Fact]
         public void HoleColumnConvertersFallBackToDefaultTitlesAndNumbers()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Hole Table");
                 var tableConverter = window.Row("Column Type").Converter;
@@ -231,7 +231,7 @@ namespace OblaLio.Tests
         [Fact]
         public void CarGridFormatAndFontChange()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Car Grid (Top View)", "Car Grid (Tilted)");
                 Assert.Equal("T ... T", window.Text("X Axis Label Format"));
@@ -257,7 +257,7 @@ namespace OblaLio.Tests
         [Fact]
         public void CarGridShowsOriginOnlyWhenAGridSpansTwoDirectionsAndRejectsABadInterval()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Car Grid (Tilted)");
                 Assert.Null(window.Row("Show Origin"));
@@ -277,7 +277,7 @@ namespace OblaLio.Tests
         [Fact]
         public void SurfaceFinishTypeShowsItsImageCaptionAndChanges()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Surface Finish (Ra 1.6)", "Surface Finish (Ra 3.2)");
                 Assert.Equal("Material Removal Required", window.Text("Type"));
@@ -295,7 +295,7 @@ namespace OblaLio.Tests
         [Fact]
         public void SurfaceFinishFontSizeAndTemplateIgnoreInvalidInput()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Surface Finish (Ra 1.6)");
                 var finish = window.Get<SurfaceFinish>("Surface Finish (Ra 1.6)");
@@ -313,7 +313,7 @@ namespace OblaLio.Tests
         [Fact]
         public void BarcodeTypeSizeAndErrorCorrectionChange()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("QR Code (Service Link)");
                 Assert.Equal(20.0, (double)window.Value("Width"), 9);
@@ -339,7 +339,7 @@ namespace OblaLio.Tests
         [Fact]
         public void BarcodeErrorsAreReportedAndTheChangeIsKept()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("Barcode (Part Number)", "Barcode (Serial)");
                 Assert.True(window.Row("Check Digits").IsReadOnly);
@@ -360,7 +360,7 @@ namespace OblaLio.Tests
         [Fact]
         public void SymbologyRowsOfferTheirOwnRanges()
         {
-            using (var window = new Window())
+            using (var window = new ExampleWindow())
             {
                 window.Select("PDF417 (Shipping)");
                 var columns = window.Row("PDF417 Columns").Converter;
@@ -375,77 +375,6 @@ namespace OblaLio.Tests
                 Assert.Equal("Runes", window.Text("Aztec Size"));
                 window.SetText("Aztec Rune", "None");
                 Assert.Equal("Automatic", window.Text("Aztec Size"));
-            }
-        }
-
-        /// <summary>The example's window on a new sample document; rows are read and edited as the grid does.</summary>
-        private sealed class Window : IDisposable
-        {
-            private readonly MainForm form;
-
-            public Window()
-            {
-                Document = TestHost.Open();
-                form = new MainForm(Session.Current, Document);
-                form.Show();
-            }
-
-            public Document Document { get; private set; }
-
-            /// <summary>The proxy the grid shows now; the grid makes a new one after each edit.</summary>
-            public object Proxy
-            {
-                get { return form.Grid.SelectedObjects.Single(); }
-            }
-
-            public object Select(params string[] names)
-            {
-                form.ObjectList.ClearSelected();
-                foreach (string name in names)
-                    form.ObjectList.SetSelected(form.ObjectList.Items.Cast<Evaluation>().ToList().FindIndex(o => o.Name == name), true);
-                return Proxy;
-            }
-
-            public T Get<T>(string name) where T : Evaluation
-            {
-                return TestHost.Get<T>(Document, name);
-            }
-
-            public PropertyDescriptor Row(string name)
-            {
-                return TestHost.Row(Proxy, name);
-            }
-
-            public ITypeDescriptorContext Context(string name)
-            {
-                return new Context(Proxy, Row(name));
-            }
-
-            public object Value(string name)
-            {
-                return TestHost.Value(Proxy, name);
-            }
-
-            public string Text(string name)
-            {
-                return Row(name).Converter.ConvertToString(Context(name), Value(name));
-            }
-
-            public void Set(string name, object value)
-            {
-                object proxy = Proxy;
-                TestHost.Row(proxy, name).SetValue(proxy, value);
-            }
-
-            /// <summary>Turns the text into a value as the row's converter does, and sets it.</summary>
-            public void SetText(string name, string text)
-            {
-                Set(name, Row(name).Converter.ConvertFrom(Context(name), CultureInfo.CurrentCulture, text));
-            }
-
-            public void Dispose()
-            {
-                form.Dispose();
             }
         }
     }
