@@ -34,9 +34,6 @@ namespace OblaLio.Example
             Controls.Add(dockItem.Control);
             Controls.Add(objectList);
             dockItem.ResetPropertyGrid();
-            // A row whose setter posts its command to the message loop (a round's radius, a
-            // chamfer's setbacks) shows the new value once the grid reads its rows again.
-            session.HandleUpdated(this, (sender, e) => { if (IsHandleCreated && !IsDisposed) BeginInvoke((Action)dockItem.Control.RefreshPropertyGrid); });
         }
 
         public ListBox ObjectList
