@@ -68,6 +68,9 @@ namespace OblaLio.Example
             AddProxy<ICarGridPresentation>(selected, proxies, items => new CarGridPropertiesProxy(items, true));
             AddProxy<ISurfaceFinish>(selected, proxies, items => new SurfaceFinishPropertiesProxy(items, true));
             AddProxy<IBarcodeLabel>(selected, proxies, items => new BarcodeLabelPropertiesProxy(items, true));
+            AddProxy<INominalFace>(selected, proxies, items => new NominalFacePropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<INominalEdge>(selected, proxies, items => new NominalEdgePropertiesProxy(UserInterface.Session.Current, items, true));
+            AddProxy<IEdgePoint>(selected, proxies, items => new EdgePointPropertiesProxy(items, true));
             AddProxy<IWeldObject>(selected, proxies, items => new WeldPropertiesProxy(items, true));
             AddProxy<ISpotWeld>(selected, proxies, items => new SpotWeldPropertiesProxy(items, true));
             AddProxy<IWeldPoint>(selected, proxies, items => new WeldPointPropertiesProxy(items, true));

@@ -13,7 +13,6 @@ using OblaLio.Geometry;
 using OblaLio.Modeler;
 using OblaLio.Reports;
 using OblaLio.Numeric;
-using OblaLio.Resources;
 using OblaLio.SheetMetal;
 using OblaLio.UserInterface;
 using OblaLio.UserInterface.Appearance;
@@ -703,7 +702,7 @@ namespace OblaLio
 
         object GetBaseline()
         {
-            return GetCommonValue(WalkLiveTargetMasters(), nomFace => BaselineOptionsConverter.GetBaselineOptionsFromRelationship(GetRelationship(nomFace), nomFace));
+            return GetCommonValue(WalkLiveTargetMasters(), nomFace => GetRelationship(nomFace) == null ? BaselineOptions.None : BaselineOptionsConverter.GetBaselineOptionsFromRelationship(GetRelationship(nomFace), nomFace));
         }
 
         /// <summary>

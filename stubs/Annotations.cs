@@ -1012,10 +1012,13 @@ namespace OblaLio.Geometry
 // Also used by faces, edges and chamfers: merged by the lead
 namespace OblaLio
 {
+    /// <summary>How a chamfer dimension measures. The host names each kind twice (Type1 is Linear, Type2 Normal).</summary>
     public enum ChamferDimensionType
     {
         Linear,
-        Normal
+        Type1 = Linear,
+        Normal,
+        Type2 = Normal
     }
 
     /// <summary>A hole feature (OblaLio.Annotation.NominalHole in Threads.cs).</summary>

@@ -24,12 +24,12 @@ namespace OblaLio
     /// <summary>The form of a body: the modeler body it is made of.</summary>
     public interface IBodyForm
     {
-        object Body { get; }
+        OblaLio.Modeler.ModelerBody Body { get; }
     }
 
     public class BodyForm : IBodyForm
     {
-        public object Body { get; set; } = new OblaLio.Modeler.ModelerBody();
+        public OblaLio.Modeler.ModelerBody Body { get; set; } = new OblaLio.Modeler.ModelerBody();
     }
 
     public enum DesignBodyType
@@ -106,6 +106,8 @@ namespace OblaLio
         MidSurfaceOffsetType BodyOffsetType { get; }
 
         bool TryGetCommonThickness(out double thickness);
+
+        bool TryGetFaceThickness(INominalFace face, out double thickness);
     }
 
     public class MidsurfaceBody : NominalBody, INominalMidsurfaceBody
@@ -124,6 +126,18 @@ namespace OblaLio
         {
             thickness = Thickness ?? 0;
             return Thickness.HasValue;
+        }
+
+        /// <summary>The thickness at the face: the body's one thickness.</summary>
+        public bool TryGetFaceThickness(INominalFace face, out double thickness)
+        {
+            return TryGetCommonThickness(out thickness);
+        }
+
+        /// <summary>The midsurface bodies given, and those of the faces given.</summary>
+        internal static IEnumerable<MidsurfaceBody> Of(IEnumerable<IEvaluation> evals)
+        {
+            return evals.Select(eval => eval as MidsurfaceBody ?? (eval as INominalFace)?.Parent as MidsurfaceBody).Where(body => body != null).Distinct().ToList();
         }
     }
 
@@ -540,7 +554,7 @@ namespace OblaLio.UserInterface
     public static class CurrentPartHelper
     {
         /// <summary>The part being edited in the window: its document's root part, or null.</summary>
-        public static IPart GetCurrentPart(IInteractionWindow window)
+        public static IPart GetCurrentPart(this IInteractionWindow window)
         {
             var interactionWindow = window as InteractionWindow;
             return interactionWindow == null ? null : Design.Of(interactionWindow.Document).MasterPart;
@@ -609,7 +623,7 @@ namespace OblaLio.Commands
         }
     }
 
-    /// <summary>Gives the selected midsurface bodies a thickness; null leaves them with none.</summary>
+    /// <summary>Gives the selected midsurface bodies (or the bodies of the selected faces) a thickness; null leaves them with none.</summary>
     public class ConvertMidsurfaceBodiesCommand : ICommand
     {
         private readonly ICollection<IEvaluation> bodies;
@@ -637,7 +651,7 @@ namespace OblaLio.Commands
 
         public void Apply()
         {
-            foreach (MidsurfaceBody body in bodies.OfType<MidsurfaceBody>())
+            foreach (MidsurfaceBody body in MidsurfaceBody.Of(bodies))
                 body.Thickness = thickness;
         }
 
@@ -677,7 +691,7 @@ namespace OblaLio.Commands
 
         public void Apply()
         {
-            foreach (MidsurfaceBody body in bodies.OfType<MidsurfaceBody>())
+            foreach (MidsurfaceBody body in MidsurfaceBody.Of(bodies))
                 body.BodyOffsetType = offsetType;
         }
 

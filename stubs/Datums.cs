@@ -210,6 +210,11 @@ namespace OblaLio.UserInterface
             return body != null && body.Layer != null ? body.Layer.Color : Color.Empty;
         }
 
+        public static Color GetColor(IEvaluation eval, IHasVisualOverride overrides)
+        {
+            return GetColor(eval, overrides as VisualOverrides);
+        }
+
         /// <summary>Gives the object its own colour, and drops the window's override of it so the colour shows.</summary>
         public static void SetColor(IEvaluation eval, Color color, VisualOverrides overrides)
         {

@@ -334,6 +334,9 @@ namespace OblaLio
 
         /// <summary>The top of the design the part lies in, whose configurations apply to it.</summary>
         IConfigurableRoot ConfigurableRoot { get; }
+
+        /// <summary>The rounds made on the part's edges.</summary>
+        IDictionary<INominalEdge, EdgeTreatment> EdgeTreatmentTable { get; }
     }
 
     public interface IPartOcc : IPart, IOccurrence

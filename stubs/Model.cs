@@ -145,6 +145,12 @@ namespace OblaLio
             document.Objects.Add(this);
         }
 
+        /// <summary>An object of the document that is not listed among its objects, such as a face of a body.</summary>
+        protected Evaluation(Document document)
+        {
+            Document = document;
+        }
+
         public Document Document { get; private set; }
 
         public string Name { get; set; }
@@ -267,11 +273,8 @@ namespace OblaLio
 
         /// <summary>The newer share topology of parts (single body or multi-body parts).</summary>
         public static bool ShareTopo { get; set; }
-    }
 
-    public interface INominalEdge : IEvaluation
-    {
-        object ModelerEdge { get; }
+        public static bool AnsysModelingIntegration { get; set; }
     }
 
     /// <summary>The licence of the host; the stand-in licenses no optional module.</summary>
@@ -306,6 +309,11 @@ namespace OblaLio
         }
 
         public bool IsEngineer
+        {
+            get { return false; }
+        }
+
+        public bool IsAnsys
         {
             get { return false; }
         }

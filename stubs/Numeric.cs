@@ -92,6 +92,18 @@ namespace OblaLio.Numeric
             get { return RaiseToPower(3); }
         }
 
+        /// <summary>Makes these units those of an area, such as mm^2, and returns them.</summary>
+        public Units Squared
+        {
+            get { return RaiseToPower(2); }
+        }
+
+        /// <summary>Whether the length unit is so small (under a micrometre) or large (over a kilometre) that formatted lengths hide digits.</summary>
+        public bool IsLengthScaleExtreme
+        {
+            get { return LengthProperties.MetersPerUnit < 1e-6 || LengthProperties.MetersPerUnit > 1e3; }
+        }
+
         public Units CreateLocalCopy()
         {
             var copy = new Units(LengthProperties.Symbol, LengthProperties.MetersPerUnit, LengthProperties.Decimals);

@@ -20,6 +20,7 @@ namespace OblaLio.Geometry
 
     public interface ILine : ICurve
     {
+        Direction Direction { get; }
     }
 
     public interface ISpline : ICurve
@@ -65,6 +66,12 @@ namespace OblaLio.Geometry
         bool IsGeometry<T>();
 
         T GetGeometry<T>() where T : class;
+
+        T GetCurve<T>() where T : class;
+
+        Point3D StartPoint { get; }
+
+        Point3D EndPoint { get; }
     }
 
     /// <summary>
@@ -102,6 +109,21 @@ namespace OblaLio.Geometry
         public T GetGeometry<T>() where T : class
         {
             return Curve as T;
+        }
+
+        public T GetCurve<T>() where T : class
+        {
+            return Curve as T;
+        }
+
+        public Point3D StartPoint
+        {
+            get { return PointAt(Interval.Start); }
+        }
+
+        public Point3D EndPoint
+        {
+            get { return PointAt(Interval.End); }
         }
 
         internal Point3D PointAt(double t)
@@ -614,7 +636,7 @@ namespace OblaLio.UserInterface
     }
 
     /// <summary>A window's own display colours; the stand-in's windows keep none.</summary>
-    public class VisualOverrides
+    public class VisualOverrides : IHasVisualOverride
     {
         public Dictionary<IEvaluation, System.Drawing.Color> Colors { get; } = new Dictionary<IEvaluation, System.Drawing.Color>();
     }

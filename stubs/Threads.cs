@@ -278,6 +278,11 @@ namespace OblaLio
 
         public IEvaluation Parent { get; set; }
 
+        INominalBody INominalFace.Parent
+        {
+            get { return Parent as INominalBody; }
+        }
+
         public IDesignContext Context { get; private set; }
 
         internal void SetRadius(double radius)

@@ -1545,6 +1545,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Baseline.
+        /// </summary>
+        internal static string Baseline {
+            get {
+                return ResourceManager.GetString("Baseline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Basic.
         /// </summary>
         internal static string Basic {
@@ -2004,6 +2013,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to By Body.
+        /// </summary>
+        internal static string ByBody {
+            get {
+                return ResourceManager.GetString("ByBody", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to By Color.
         /// </summary>
         internal static string ByColor {
@@ -2319,6 +2337,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Center.
+        /// </summary>
+        internal static string Center {
+            get {
+                return ResourceManager.GetString("Center", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Chamfer.
+        /// </summary>
+        internal static string Chamfer {
+            get {
+                return ResourceManager.GetString("Chamfer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Anchor Position.
         /// </summary>
         internal static string ChangeAnchorPosition {
@@ -2342,6 +2378,15 @@ namespace OblaLio.Properties {
         internal static string ChangeAttachmentFlip {
             get {
                 return ResourceManager.GetString("ChangeAttachmentFlip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Baseline.
+        /// </summary>
+        internal static string ChangeBaseLine {
+            get {
+                return ResourceManager.GetString("ChangeBaseLine", resourceCulture);
             }
         }
         
@@ -2652,11 +2697,29 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Change Distance.
+        /// </summary>
+        internal static string ChangeDistance {
+            get {
+                return ResourceManager.GetString("ChangeDistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Change Enclosure Type.
         /// </summary>
         internal static string ChangeEnclosureType {
             get {
                 return ResourceManager.GetString("ChangeEnclosureType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Face Type.
+        /// </summary>
+        internal static string ChangeFaceType {
+            get {
+                return ResourceManager.GetString("ChangeFaceType", resourceCulture);
             }
         }
         
@@ -2972,6 +3035,15 @@ namespace OblaLio.Properties {
         internal static string ChangeNumberOfSides {
             get {
                 return ResourceManager.GetString("ChangeNumberOfSides", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Change Offset.
+        /// </summary>
+        internal static string ChangeOffset {
+            get {
+                return ResourceManager.GetString("ChangeOffset", resourceCulture);
             }
         }
         
@@ -3840,6 +3912,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Cone.
+        /// </summary>
+        internal static string Cone {
+            get {
+                return ResourceManager.GetString("Cone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Constrained Degrees of Freedom.
         /// </summary>
         internal static string ConstrainedDegreesOfFreedom {
@@ -4281,6 +4362,60 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Centroid.
+        /// </summary>
+        internal static string DiscoCentroid {
+            get {
+                return ResourceManager.GetString("DiscoCentroid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Edge Length.
+        /// </summary>
+        internal static string DiscoEdgeLength {
+            get {
+                return ResourceManager.GetString("DiscoEdgeLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Face Area.
+        /// </summary>
+        internal static string DiscoFaceArea {
+            get {
+                return ResourceManager.GetString("DiscoFaceArea", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Face Midpoint.
+        /// </summary>
+        internal static string DiscoFaceMidPoint {
+            get {
+                return ResourceManager.GetString("DiscoFaceMidPoint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Face Normal.
+        /// </summary>
+        internal static string DiscoFaceNormal {
+            get {
+                return ResourceManager.GetString("DiscoFaceNormal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Midpoint.
+        /// </summary>
+        internal static string DiscoMidpoint {
+            get {
+                return ResourceManager.GetString("DiscoMidpoint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Discovery.
         /// </summary>
         internal static string DiscoPropertiesGroup {
@@ -4371,6 +4506,24 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Maximum Dihedral Angle.
+        /// </summary>
+        internal static string EdgeDihedralMax {
+            get {
+                return ResourceManager.GetString("EdgeDihedralMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Minimum Dihedral Angle.
+        /// </summary>
+        internal static string EdgeDihedralMin {
+            get {
+                return ResourceManager.GetString("EdgeDihedralMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Edge Offset.
         /// </summary>
         internal static string EdgeOffset {
@@ -4452,11 +4605,47 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Maximum Curvature.
+        /// </summary>
+        internal static string FaceCurvatureMax {
+            get {
+                return ResourceManager.GetString("FaceCurvatureMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Minimum Curvature.
+        /// </summary>
+        internal static string FaceCurvatureMin {
+            get {
+                return ResourceManager.GetString("FaceCurvatureMin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Face Type.
+        /// </summary>
+        internal static string FaceType {
+            get {
+                return ResourceManager.GetString("FaceType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Failed to set the beam type of beams whose path is not a straight line..
         /// </summary>
         internal static string FailedToSetBeamType {
             get {
                 return ResourceManager.GetString("FailedToSetBeamType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to False.
+        /// </summary>
+        internal static string False {
+            get {
+                return ResourceManager.GetString("False", resourceCulture);
             }
         }
         
@@ -6198,6 +6387,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Modeler.
+        /// </summary>
+        internal static string Modeler {
+            get {
+                return ResourceManager.GetString("Modeler", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Model Space.
         /// </summary>
         internal static string ModelSpace {
@@ -6909,6 +7107,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The radius of the round, or the setback of the chamfer, in the document&#x27;s length units..
+        /// </summary>
+        internal static string RadiusHelp {
+            get {
+                return ResourceManager.GetString("RadiusHelp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Rectangular.
         /// </summary>
         internal static string Rectangular {
@@ -7062,6 +7269,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Round.
+        /// </summary>
+        internal static string Round {
+            get {
+                return ResourceManager.GetString("Round", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Rounded.
         /// </summary>
         internal static string Rounded {
@@ -7112,6 +7328,15 @@ namespace OblaLio.Properties {
         internal static string RulerTextHeight {
             get {
                 return ResourceManager.GetString("RulerTextHeight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Same as first.
+        /// </summary>
+        internal static string SameAsFirst {
+            get {
+                return ResourceManager.GetString("SameAsFirst", resourceCulture);
             }
         }
         
@@ -7175,6 +7400,24 @@ namespace OblaLio.Properties {
         internal static string SectionName {
             get {
                 return ResourceManager.GetString("SectionName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Setback #1.
+        /// </summary>
+        internal static string Setback1 {
+            get {
+                return ResourceManager.GetString("Setback1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Setback #2.
+        /// </summary>
+        internal static string Setback2 {
+            get {
+                return ResourceManager.GetString("Setback2", resourceCulture);
             }
         }
         
@@ -7310,6 +7553,15 @@ namespace OblaLio.Properties {
         internal static string Shaded {
             get {
                 return ResourceManager.GetString("Shaded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shape.
+        /// </summary>
+        internal static string Shape {
+            get {
+                return ResourceManager.GetString("Shape", resourceCulture);
             }
         }
         
@@ -8250,6 +8502,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Thin.
+        /// </summary>
+        internal static string ThinGroup {
+            get {
+                return ResourceManager.GetString("ThinGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to 1/32.
         /// </summary>
         internal static string ThirtySecond {
@@ -8376,6 +8637,15 @@ namespace OblaLio.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Torus.
+        /// </summary>
+        internal static string Torus {
+            get {
+                return ResourceManager.GetString("Torus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Total Section.
         /// </summary>
         internal static string TotalCrossSection {
@@ -8435,6 +8705,15 @@ namespace OblaLio.Properties {
         internal static string Triangular {
             get {
                 return ResourceManager.GetString("Triangular", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to True.
+        /// </summary>
+        internal static string True {
+            get {
+                return ResourceManager.GetString("True", resourceCulture);
             }
         }
         
