@@ -1009,7 +1009,7 @@ namespace OblaLio.Geometry
     }
 }
 
-// Also used by faces, edges and chamfers: merged by the lead
+// Also used by faces, edges and chamfers.
 namespace OblaLio
 {
     /// <summary>How a chamfer dimension measures. The host names each kind twice (Type1 is Linear, Type2 Normal).</summary>

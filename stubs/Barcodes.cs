@@ -562,5 +562,5 @@ namespace OblaLio.Annotations
     }
 }
 
-// Also used by notes, drawing views and blocks: merged by the lead
+// Also used by notes, drawing views and blocks.
 // CosmeticSpaceType stands in Blocks.cs.

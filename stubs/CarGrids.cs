@@ -288,7 +288,7 @@ namespace OblaLio.Drawing
     }
 }
 
-// Also used by drawing views and sections: merged by the lead
+// Also used by drawing views and sections.
 namespace OblaLio.Drawing
 {
     // IDrawingSheet and DrawingSheet stand in Drawing.cs.

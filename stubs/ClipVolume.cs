@@ -111,7 +111,7 @@ namespace OblaLio
     }
 }
 
-// Also used by geometry: merged by the lead
+// Also used by geometry.
 namespace OblaLio.Geometry
 {
     /// <summary>The host's point helpers; the panel calls none of them.</summary>

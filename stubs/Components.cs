@@ -700,7 +700,7 @@ namespace OblaLio
     }
 }
 
-// Also used by bodies and faces (boxes): merged by the lead
+// Also used by bodies and faces (boxes).
 namespace OblaLio.Geometry
 {
     /// <summary>An axis-aligned box.</summary>

@@ -497,7 +497,7 @@ namespace OblaLio.AnsysNominal { internal static class PatternsNamespaceMarker {
 namespace OblaLio.Presentation { internal static class PatternsNamespaceMarker { } }
 namespace OblaLio.Custom { internal static class PatternsNamespaceMarker { } }
 
-// Also used by notes, leaders, dimensions and datum annotations (datum targets, detail settings): merged by the lead
+// Also used by notes, leaders, dimensions and datum annotations (datum targets, detail settings).
 namespace OblaLio
 {
     public enum DatumTargetPointType
@@ -543,7 +543,7 @@ namespace OblaLio
     }
 }
 
-// Also used by most areas (vectors, angles): merged by the lead
+// Also used by most areas (vectors, angles).
 namespace OblaLio.Geometry
 {
     public partial struct Vector
@@ -624,7 +624,7 @@ namespace OblaLio.Geometry
     }
 }
 
-// Also used by bodies, mesh bodies and faces (meshes, layers, colours, appearance): merged by the lead
+// Also used by bodies, mesh bodies and faces (meshes, layers, colours, appearance).
 namespace OblaLio
 {
     public interface ILayer

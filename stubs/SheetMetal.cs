@@ -1098,7 +1098,7 @@ namespace OblaLio.Commands.SheetMetal
 }
 
 // Also used by analysis mesh (IPart) and by other areas (model, selection, numbers, collections,
-// geometry, geometry commands, modeler wrappers): merged by the lead
+// geometry, geometry commands, modeler wrappers).
 namespace OblaLio
 {
     using OblaLio.SheetMetal;

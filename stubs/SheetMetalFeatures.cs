@@ -1125,7 +1125,7 @@ namespace OblaLio.Timeline.SheetMetal { internal static class SheetMetalFeatures
 namespace OblaLio.Graphics.Touch.Dragging { internal static class SheetMetalFeaturesNamespaceMarker { } }
 namespace OblaLio.InteractionContexts.Dragging { internal static class SheetMetalFeaturesNamespaceMarker { } }
 
-// Also used by bodies (OblaLio.AmiNominal), collections (EmptyDictionary) and geometry (directions): merged by the lead
+// Also used by bodies (OblaLio.AmiNominal), collections (EmptyDictionary) and geometry (directions).
 namespace OblaLio.AmiNominal { internal static class SheetMetalFeaturesNamespaceMarker { } }
 
 namespace OblaLio.Collections

@@ -766,7 +766,7 @@ namespace OblaLio.Attributes
     }
 }
 
-// Also used by other families (GetChildren, GetParent), drawing views (sheets) and tables: merged by the lead
+// Also used by other families (GetChildren, GetParent), drawing views (sheets) and tables.
 namespace OblaLio
 {
     public static class EvaluationExtensions

@@ -948,7 +948,7 @@ namespace OblaLio.Commands
 }
 
 // Also used by several areas (enum values of newer versions, liveness, document units, text
-// heights, accuracy, collections, scene updates, document properties): merged by the lead
+// heights, accuracy, collections, scene updates, document properties).
 namespace OblaLio
 {
     using OblaLio.Numeric;

@@ -768,7 +768,7 @@ namespace OblaLio.Commands
     }
 }
 
-// Also used by other areas: merged by the lead
+// Also used by other areas.
 namespace OblaLio.Collections
 {
     public class ReadOnlyCollection<T> : IEnumerable<T>
