@@ -380,7 +380,7 @@ namespace OblaLio.Example
 
             // Car grids on a sheet in the XY plane: one whose X and Y axes lie in the sheet, and
             // one tilted about X, of which only the X lines show.
-            var sheet = new DrawingSheet(document, "Sheet 1", new Plane(new Point3D(0, 0, 0), x, y));
+            var sheet = new DrawingSheet(document, "Sheet 3 (car grids)", new Plane(new Point3D(0, 0, 0), x, y));
             new CarGrid(document, "Car Grid (Top View)", sheet, new Plane(new Point3D(0, 0, 0), x, y));
             new CarGrid(document, "Car Grid (Tilted)", sheet, new Plane(new Point3D(0, 0, 0), x, new Direction(0, 1, 1))) { Interval = 0.2, DrawBalloon = true };
 
