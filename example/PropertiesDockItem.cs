@@ -14,7 +14,11 @@ namespace OblaLio.Example
         public void SetPropertyGrid(object[] properties, ICollection<ICommonProperties> commonProxies)
         {
             foreach (DynamicPropertyList list in Walk.Filter<DynamicPropertyList>(properties))
+            {
+                // A refreshed proxy can be the same list again; it runs each edit once.
+                list.SetValue -= RunAsCommand;
                 list.SetValue += RunAsCommand;
+            }
             Control.SetSelectedObjects(properties, commonProxies);
         }
 

@@ -196,7 +196,7 @@ namespace OblaLio
                     // Density, fluid flag and properties are edited only when the master already
                     // carries the named material, so picking a different existing material never
                     // rewrites that material's values.
-                    if (material.Name == matProx.Material)
+                    if (material != null && material.Name == matProx.Material)
                     {
                         if (matProx.Density != null)
                         {

@@ -215,6 +215,7 @@ namespace OblaLio
 			if (this.docSettings == null)
 			{
 				windowEditorService.CloseDropDown();
+				return;
 			}
 			this.LoadLocalMaterials();
 			this.LoadLibraryMaterials();

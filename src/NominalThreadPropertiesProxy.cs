@@ -711,9 +711,9 @@ namespace OblaLio
 
         /// <summary>
         /// Size drop-down entries. With no standard threads selected, the list is empty. With one
-        /// series, all of its size names are listed in table order. With several series, only the
-        /// names every series has are listed (the Set &amp; operator), in the order of the first
-        /// table. Tables with no sizes are ignored.
+        /// series, all of its size names are listed in table order. With several series, their name
+        /// sets are combined with the Set ^ operator, and the result is listed in the order of the
+        /// first table. Tables with no sizes are ignored.
         /// </summary>
         ICollection IStringValidValuesProvider<NominalThreadStandardSizeStringConverter>.ValidValues
 		{
@@ -753,7 +753,7 @@ namespace OblaLio
                     }
                     else
                     {
-                        union = union & new Set<string>(candidateTable.WalkSizeNames);
+                        union = union ^ new Set<string>(candidateTable.WalkSizeNames);
                     }
                 }
                 if (union.Count < 1)

@@ -486,7 +486,7 @@ namespace OblaLio
 
 namespace OblaLio.Collections
 {
-    /// <summary>A set whose &amp; operator gives the items both sets hold.</summary>
+    /// <summary>A set whose ^ operator gives the items both sets hold.</summary>
     public class Set<T> : HashSet<T>
     {
         public Set()
@@ -504,7 +504,7 @@ namespace OblaLio.Collections
                 Add(item);
         }
 
-        public static Set<T> operator &(Set<T> first, Set<T> second)
+        public static Set<T> operator ^(Set<T> first, Set<T> second)
         {
             var result = new Set<T>(first);
             result.IntersectWith(second);

@@ -486,5 +486,20 @@ namespace OblaLio.Tests
                 ApplicationManager.Application.CustomProperties.Remove(note);
             }
         }
+
+        [Fact]
+        public void BodyWithNoMaterialOpensTheDropDownAndTakesATypedMaterial()
+        {
+            using (var panel = new ExampleWindow())
+            {
+                Edit(panel.Select("Bracket (body)"), "Material Name", control => { });
+                panel.SetText("Material Name", "Steel");
+
+                Assert.Equal("Steel", panel.Get<NominalBody>("Bracket (body)").EffectiveMaterial.Name);
+                Assert.Equal("Steel", panel.Text("Material Name"));
+                object material = panel.Value("Material Name");
+                Assert.Equal("7850.00 kg/m³", panel.Row("Material Name").Converter.GetProperties(panel.Context("Material Name"), material)["Density"].GetValue(material));
+            }
+        }
     }
 }

@@ -151,6 +151,23 @@ namespace OblaLio.Tests
         }
 
         [Fact]
+        public void EachEditOfAViewRunsOneCommandHoweverManyCameBefore()
+        {
+            using (var panel = new ExampleWindow())
+            {
+                panel.Select("Front View");
+                foreach (string name in new[] { "Q1", "Q2", "Q3", "Q4", "Q5" })
+                {
+                    panel.Set("View Name", name);
+                    System.Windows.Forms.Application.DoEvents();
+                }
+
+                Assert.Equal(5, Session.Current.History.Count);
+                Assert.Equal("Q5", panel.Get<DrawingView>("Front View").ViewName);
+            }
+        }
+
+        [Fact]
         public void ProjectionRowsShowOnlyWhileNoViewIsUnableToCarryThem()
         {
             Document document = TestHost.Open();
