@@ -88,7 +88,8 @@ namespace OblaLio
                 {
                     continue;
                 }
-                var scalarValue = Convert.ToDouble(value);
+                var text = value as string;
+                var scalarValue = text != null ? Convert.ToDouble(text.Replace("°F", string.Empty).Trim()) : Convert.ToDouble(value);
                 bcs.Value = scalarValue;
             }
 

@@ -152,6 +152,8 @@ namespace OblaLio.Tests
             Assert.Equal("68 °F", TestHost.Value(proxy, "Temperature"));
             TestHost.Row(proxy, "Temperature").SetValue(proxy, "72");
             Assert.Equal(72, outlet.Value);
+            TestHost.Row(proxy, "Temperature").SetValue(proxy, "75 °F");
+            Assert.Equal(75, outlet.Value);
 
             object mixed = ProxyOf(document, outlet.Name, "Force");
             Assert.Null(TestHost.Value(mixed, "Varies"));
