@@ -82,9 +82,8 @@ namespace OblaLio
 
         public override int GetHashCode()
         {
-            // Mixes in the base hash, which is per instance, so two equal helpers usually get
-            // different hash codes.
-            return base.GetHashCode() ^ color.GetHashCode();
+            // Uses only the wrapped value's hash, so two equal helpers get the same hash code.
+            return color.GetHashCode();
         }
     }
 }
