@@ -65,7 +65,7 @@ namespace OblaLio
             else
             {
                 //parse value
-                double? val = OblaLio.Numeric.Density.Parse(str, OblaLio.Numeric.Units.Default);
+                double? val = OblaLio.Numeric.Density.Parse(str, this.units ?? OblaLio.Numeric.Units.Default);
                 // Text that fails to parse is dropped and the stored value is left unchanged.
                 if (val != null)
                 {
