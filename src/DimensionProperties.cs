@@ -291,8 +291,8 @@ namespace OblaLio
 			string str = null;
 			// The cast runs before the null test, so a null value throws here instead of reaching
 			// the check below; the check only guards the lookup. A cached display string from an
-			// earlier call is returned without rebuilding previews.
-			if (value != null && Map.Count > 0 && Map.TryGetValue(method, out str))
+			// earlier call is returned only when no dimension proxy is being edited.
+			if (value != null && Map.Count > 0 && !(context != null && context.Instance is IDimensionPropertiesProxy) && Map.TryGetValue(method, out str))
 				return str;
 
 			//If user wants to another method of designation he need to click some dimension before using property panel
@@ -319,8 +319,9 @@ namespace OblaLio
 							if (determinants.Count == 1 && determinants[0] is INominalHole)
 								diameter = true;
 						}
-						// Mappings are added to Map on first successful conversion and kept, so
-						// later calls return these cached strings even if the selection changes.
+						// Mappings are rebuilt on each successful conversion, so they follow the
+						// currently selected dimension.
+						Map.Clear();
 						AddMapping(MethodOfDesignating.DimensionToleranceLimitsAndFits, nominal + tol);
 						// For a diameter only the nominal plus tolerance form is offered; the
 						// lower/upper and fits-only forms are left out of the list.

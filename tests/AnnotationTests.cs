@@ -302,6 +302,8 @@ namespace OblaLio.Tests
             Assert.Equal(5, converter.GetStandardValues().Count);
             Assert.Equal("20H7", diameterConverter.ConvertTo(new Context(diameter), null, MethodOfDesignating.DimensionToleranceLimitsAndFits, typeof(string)));
             Assert.Equal(new object[] { MethodOfDesignating.DimensionToleranceLimitsAndFits }, diameterConverter.GetStandardValues().Cast<object>());
+            Assert.Equal("20H7", converter.ConvertTo(new Context(diameter), null, MethodOfDesignating.DimensionToleranceLimitsAndFits, typeof(string)));
+            Assert.Single(converter.GetStandardValues());
             Assert.Equal("DimensionAndFits", new MethodOfDesignatingConverter().ConvertTo(new Context(new DimensionPanel()), null, MethodOfDesignating.DimensionAndFits, typeof(string)));
         }
 
