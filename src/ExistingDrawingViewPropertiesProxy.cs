@@ -764,6 +764,10 @@ namespace OblaLio
 			}
 
 			IDrawingView determinant = DrawingViewHelper.FindDeterminantViewOnSameSheet(drawingView);
+			if (determinant == null)
+			{
+				return;
+			}
 			if (options == ViewScaleOptions.Independent)
 			{
 				DrawingViewHelper.SetDrawingViewScaleIndependentCommand(determinant, new ScaleValuePair(determinant));
