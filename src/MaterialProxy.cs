@@ -78,6 +78,13 @@ namespace OblaLio
 			return false;
 		}
 
+        private Dictionary<MaterialPropertyType, double?> ComplexProperties()
+        {
+            if (complexProperties == null)
+                complexProperties = new Dictionary<MaterialPropertyType, double?>();
+            return complexProperties;
+        }
+
         public string Material
         {
             get { return material; }
@@ -102,9 +109,8 @@ namespace OblaLio
             {
                 double? value;
                 // A struct created with default or new MaterialProxy() skips the constructors and
-                // leaves the dictionary null. These getters need a proxy built through a
-                // constructor.
-                if (complexProperties.TryGetValue(MaterialPropertyType.TensileStrength, out value))
+                // leaves the dictionary null. These getters then return null.
+                if (complexProperties != null && complexProperties.TryGetValue(MaterialPropertyType.TensileStrength, out value))
                 {
                     return value;
                 }
@@ -113,7 +119,7 @@ namespace OblaLio
             // Assigning null still stores the key. A proxy whose TensileStrength was set to null
             // holds one more entry than one where it was never set, so Equals treats the two as
             // different.
-            set { complexProperties[MaterialPropertyType.TensileStrength] = value; }
+            set { ComplexProperties()[MaterialPropertyType.TensileStrength] = value; }
         }
 
         public double? ElasticModulus
@@ -121,13 +127,13 @@ namespace OblaLio
             get
             {
                 double? value;
-                if (complexProperties.TryGetValue(MaterialPropertyType.ElasticModulus, out value))
+                if (complexProperties != null && complexProperties.TryGetValue(MaterialPropertyType.ElasticModulus, out value))
                 {
                     return value;
                 }
                 return null;
             }
-            set { complexProperties[MaterialPropertyType.ElasticModulus] = value; }
+            set { ComplexProperties()[MaterialPropertyType.ElasticModulus] = value; }
         }
 
         public double? ShearModulus
@@ -135,13 +141,13 @@ namespace OblaLio
             get
             {
                 double? value;
-                if (complexProperties.TryGetValue(MaterialPropertyType.ShearModulus, out value))
+                if (complexProperties != null && complexProperties.TryGetValue(MaterialPropertyType.ShearModulus, out value))
                 {
                     return value;
                 }
                 return null;
             }
-            set { complexProperties[MaterialPropertyType.ShearModulus] = value; }
+            set { ComplexProperties()[MaterialPropertyType.ShearModulus] = value; }
         }
 
         public double? PoissonsRatio
@@ -149,13 +155,13 @@ namespace OblaLio
             get
             {
                 double? value;
-                if (complexProperties.TryGetValue(MaterialPropertyType.PoissonsRatio, out value))
+                if (complexProperties != null && complexProperties.TryGetValue(MaterialPropertyType.PoissonsRatio, out value))
                 {
                     return value;
                 }
                 return null;
             }
-            set { complexProperties[MaterialPropertyType.PoissonsRatio] = value; }
+            set { ComplexProperties()[MaterialPropertyType.PoissonsRatio] = value; }
         }
 
         public double? ThermalConductivity
@@ -163,13 +169,13 @@ namespace OblaLio
             get
             {
                 double? value;
-                if (complexProperties.TryGetValue(MaterialPropertyType.ThermalConductivity, out value))
+                if (complexProperties != null && complexProperties.TryGetValue(MaterialPropertyType.ThermalConductivity, out value))
                 {
                     return value;
                 }
                 return null;
             }
-            set { complexProperties[MaterialPropertyType.ThermalConductivity] = value; }
+            set { ComplexProperties()[MaterialPropertyType.ThermalConductivity] = value; }
         }
 
         public double? SpecificHeat
@@ -177,13 +183,13 @@ namespace OblaLio
             get
             {
                 double? value;
-                if (complexProperties.TryGetValue(MaterialPropertyType.SpecificHeat, out value))
+                if (complexProperties != null && complexProperties.TryGetValue(MaterialPropertyType.SpecificHeat, out value))
                 {
                     return value;
                 }
                 return null;
             }
-            set { complexProperties[MaterialPropertyType.SpecificHeat] = value; }
+            set { ComplexProperties()[MaterialPropertyType.SpecificHeat] = value; }
         }
 
         public override bool Equals(object obj)
