@@ -45,9 +45,9 @@ namespace OblaLio
                 return;
             }
 
-            // Input is parsed with the default units rather than the display units. Text that
-            // cannot be parsed leaves the value unchanged.
-            var newValue = Density.Parse(val, Units.Default);
+            // Input is parsed with the display units, or the default units when none are supplied.
+            // Text that cannot be parsed leaves the value unchanged.
+            var newValue = Density.Parse(val, units ?? Units.Default);
             if(newValue.HasValue)
             {
                 base.SetValue(component, newValue.Value);
