@@ -57,6 +57,8 @@ namespace OblaLio
         }
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
+            windowsFormsService = null;
+            listView.SelectedItems.Clear();
             // The service is kept so the selection handler can close the drop-down.
             windowsFormsService = provider.GetService(
                        typeof(IWindowsFormsEditorService))
