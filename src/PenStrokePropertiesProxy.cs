@@ -56,10 +56,10 @@ namespace OblaLio
 
 		private void SetColor( object value )
 		{
-			// Unlike the getter, this dereferences the active window without a null check, and
+			// Like the getter, this falls back to null overrides when no window is active, and
 			// casts each stroke to ISketchCurve.
 			foreach( IPenStroke curve in Targets )
-                global::OblaLio.UserInterface.AppearanceHelper.SetColor((ISketchCurve)curve, (Color)value, InteractionWindow.ActiveWindow.VisualOverrides);
+                global::OblaLio.UserInterface.AppearanceHelper.SetColor((ISketchCurve)curve, (Color)value, InteractionWindow.ActiveWindow is null ? null : InteractionWindow.ActiveWindow.VisualOverrides);
 		}
 
 		private object GetConstruction()

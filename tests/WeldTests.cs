@@ -293,6 +293,8 @@ namespace OblaLio.Tests
 
             InteractionWindow.ActiveWindow = null;
             Assert.Equal(Color.Red, TestHost.Value(proxy, "Color"));
+            Set(proxy, "Color", Color.Blue);
+            Assert.Equal(Color.Blue, TestHost.Value(proxy, "Color"));
         }
     }
 }
