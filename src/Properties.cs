@@ -174,6 +174,8 @@ namespace OblaLio
 
         public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
         {
+            this.windowsFormsService = null;
+            this.listBox.ClearSelected();
             this.windowsFormsService = provider.GetService(typeof(System.Windows.Forms.Design.IWindowsFormsEditorService)) as System.Windows.Forms.Design.IWindowsFormsEditorService;
             if (this.windowsFormsService != null)
             {
@@ -269,6 +271,8 @@ namespace OblaLio
 
         public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
         {
+            this.windowsFormsService = null;
+            this.listBox.ClearSelected();
             this.windowsFormsService = provider.GetService(typeof(System.Windows.Forms.Design.IWindowsFormsEditorService)) as System.Windows.Forms.Design.IWindowsFormsEditorService;
             if (this.windowsFormsService != null)
             {
@@ -332,6 +336,8 @@ namespace OblaLio
 
         public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
         {
+            this.windowsFormsService = null;
+            this.listBox.ClearSelected();
             this.windowsFormsService = provider.GetService(typeof(System.Windows.Forms.Design.IWindowsFormsEditorService)) as System.Windows.Forms.Design.IWindowsFormsEditorService;
             if (this.windowsFormsService != null)
             {
@@ -410,13 +416,15 @@ namespace OblaLio
 
         public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
         {
+            this.windowsFormsService = null;
+            this.listBox.ClearSelected();
             this.windowsFormsService = provider.GetService(typeof(System.Windows.Forms.Design.IWindowsFormsEditorService)) as System.Windows.Forms.Design.IWindowsFormsEditorService;
             if (this.windowsFormsService != null)
             {
                 this.windowsFormsService.DropDownControl(this.listBox);
-                // The selected item is returned as is, so closing without a selection yields null
-                // rather than the previous value.
-                return listBox.SelectedItem;
+                // The selected item is returned as is, and closing without a selection keeps the
+                // previous value.
+                return listBox.SelectedItem ?? value;
             }
             return base.EditValue(context, provider, value);
         }
