@@ -12,7 +12,7 @@ namespace OblaLio {
     {
         ContextMenuStrip contextMenu;
         readonly IPropertiesDockItem parent;
-        ICollection<ICommonProperties> commonProperties;
+        ICollection<ICommonProperties> commonProperties = new List<ICommonProperties>();
 
         public PropertyGridControl(Session session, IPropertiesDockItem parent) {
             InitializeComponent();
@@ -156,8 +156,8 @@ namespace OblaLio {
             }
 
             List<ICommonProperties> commonProxies = new List<ICommonProperties>();
-            // commonProperties is set only by SetSelectedObjects; before that it is null and this
-            // loop throws.
+            // commonProperties is set only by SetSelectedObjects; before that it is empty and this
+            // loop does nothing.
             foreach (ICommonProperties commonProperties in this.commonProperties) {
                 ICommonProperties commonProxy = commonProperties.CreateRefreshedCopy();
                 if (commonProxy != null) {
