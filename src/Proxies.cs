@@ -483,7 +483,7 @@ namespace OblaLio
                 // The value argument is not read here. Choosing either true or false toggles every
                 // target that is reached.
                 if (!(instance.EvaluatedFrame is AnnotationOnDatumAndGeometryFrame frame) || frame.ReverseFlip == null)
-                    return;
+                    continue;
 
                 // The frame is replaced rather than mutated, passing the inverted ReverseFlip
                 // together with the old frame. Each target is toggled from its own current state,

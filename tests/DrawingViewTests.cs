@@ -455,6 +455,10 @@ namespace OblaLio.Tests
                 var frame = panel.Get<BlockInstance>("Weld Symbol 1").EvaluatedFrame;
                 Assert.Equal(true, frame.ReverseFlip);
                 Assert.Equal("True", panel.Text("Flipped Attachment"));
+
+                object both = ProxyFactory.CreateProxies(new[] { panel.Get<BlockInstance>("Weld Symbol 2"), panel.Get<BlockInstance>("Weld Symbol 1") }).Single();
+                TestHost.Row(both, "Flipped Attachment").SetValue(both, false);
+                Assert.Equal(false, panel.Get<BlockInstance>("Weld Symbol 1").EvaluatedFrame.ReverseFlip);
             }
         }
 
