@@ -22,6 +22,7 @@ namespace OblaLio
             // The cast truncates, so adding 0.5 rounds to the nearest percent: 0.257 gives 26.2,
             // then 26.
             refImageTransparencySlider.Value = (int)(transparency * 100 + 0.5);
+            transparencyLabel.Text = string.Format("{0:P0}", transparency);
         }
         public bool CanApplyChange
         {
