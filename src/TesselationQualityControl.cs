@@ -12,8 +12,8 @@ namespace OblaLio
     public class TesselationQualityControl : UserControl
     {
         /// <summary>
-        /// okButton_Click checks this flag, not CheckSettings' return value. It is set only by a
-        /// successful CheckSettings or by a preset double-click.
+        /// okButton_Click checks this flag, not CheckSettings' return value. CheckSettings clears
+        /// it first; it is set only by a successful CheckSettings or by a preset double-click.
         /// </summary>
         internal bool CanUpdateQuality;
         internal TessellationQualityProxy tProxy;
@@ -196,6 +196,7 @@ namespace OblaLio
         /// </summary>
         private bool CheckSettings()
         {
+            CanUpdateQuality = false;
             if (tProxy.quality == Geometry.TessellationInfo.CustomTessellationQuality && qualityChanged)
             {
                 if (surfaceTolTextBox.Text.Length == 0 || !Numeric.Length.Parse(surfaceTolTextBox.Text, Numeric.Units.Default, out tProxy.surfaceTol))
