@@ -11,14 +11,14 @@ namespace OblaLio
   public class WeldPointPropertiesProxy : MultiObjectProxy<IWeldPoint>
   {
     /// <summary>
-    /// Each item in evals adds another "Position" entry, so a selection of several weld points
-    /// yields that many identical entries, all reading the common value.
+    /// A single "Position" entry is added for the whole selection, reading the common value
+    /// of all weld points in evals.
     /// </summary>
     public WeldPointPropertiesProxy(ICollection<IWeldPoint> evals, bool modifiesDocument,
 bool showDebugProps = true, bool isSubProxy = false) : base(evals, modifiesDocument, showDebugProps, isSubProxy)
     {
-      // Iterate through each IWeldPoint in the collection.
-      foreach (IWeldPoint weldPoint in evals)
+      // Add one shared entry when the collection holds any IWeldPoint.
+      if (evals.Count > 0)
       {
         // Set up a getter to return the position of the IWeldPoint.
         SetterDelegate setter = null;  // Left null because the position is read-only here.
@@ -26,8 +26,8 @@ bool showDebugProps = true, bool isSubProxy = false) : base(evals, modifiesDocum
         // position as it is when displayed.
         GetterDelegate getter = new GetterDelegate(GetWeldPointPosition);
 
-        // The initial value comes from the same common-value lookup as the getter, not from the
-        // weldPoint of this iteration.
+        // The initial value comes from the same common-value lookup as the getter, not from any
+        // single weldPoint.
         object value = GetWeldPointPosition();
 
         // Create the PropertyData for the position.
