@@ -11,7 +11,7 @@ namespace OblaLio
 {
     /// <summary>
     /// Property panel proxy over one or more welds. Each row reads the value the live targets
-    /// share, and edits go through setters bound to a particular weld.
+    /// share, and edits go to every live target.
     /// </summary>
     public class WeldPropertiesProxy : MultiObjectProxy<IWeldObject>
     {
@@ -19,14 +19,14 @@ namespace OblaLio
 
         /// <summary>
         /// Builds the property rows and then sorts them. Row values come from
-        /// GetCommonValueInLiveTargets, so they reflect the whole selection, while each setter is
-        /// bound to the weldData of its loop pass.
+        /// GetCommonValueInLiveTargets, so they reflect the whole selection, and each setter
+        /// writes to every live target.
         /// </summary>
         public WeldPropertiesProxy(ICollection<IWeldObject> filletWelds, bool modifiesDocument)
           : base(filletWelds, modifiesDocument, true, false)
         {
-             // Each pass binds its setters to this weldData through SetWeldProperty, which is why
-             // the rows are built inside the loop rather than once.
+             // The rows are built in a single pass, and setters made through SetWeldProperty write
+             // to every live target.
              foreach (IWeldObject weldData in filletWelds)
             {
                 #region Common Properties
@@ -176,6 +176,7 @@ namespace OblaLio
                     IncubatorOptions.FilletWeldModifications ?
                     new ReadOnlyAttribute(false) :
                     new ReadOnlyAttribute(true));
+                break;
             }
 
                 #endregion
@@ -416,12 +417,15 @@ namespace OblaLio
         }
 
         /// <summary>
-        /// Captures the weld in a closure, so the returned SetterDelegate always writes to this
-        /// weld, whatever the panel's current selection is.
+        /// Returns a SetterDelegate that writes the value to every live target of the panel.
         /// </summary>
         private SetterDelegate SetWeldProperty(IWeldObject filletWeld, SetFilletWeldPropertyDelegate setter)
         {
-            return obj => setter(obj, filletWeld);
+            return obj =>
+            {
+                foreach (IWeldObject weld in GetLiveTargets())
+                    setter(obj, weld);
+            };
         }
         /// <summary>
         /// Expects value to be a boxed int; any other type throws on the cast. Unchanged counts

@@ -62,7 +62,7 @@ namespace OblaLio.Tests
         }
 
         [Fact]
-        public void IntermittentSegmentsChangeThroughTheSessionOnTheWeldOfTheirRow()
+        public void IntermittentSegmentsChangeThroughTheSessionOnEverySelectedWeld()
         {
             object proxy = Show(Fillet1);
             Assert.False(TestHost.Row(proxy, "Number of Welds").IsReadOnly);
@@ -76,7 +76,7 @@ namespace OblaLio.Tests
 
             object both = Show(Fillet1, Fillet2);
             Set(both, "Number of Welds", 8);
-            Assert.Single(new[] { Get<Weld>(Fillet1), Get<Weld>(Fillet2) }, w => w.Parameters.InterData.NumberOfWelds == 8);
+            Assert.All(new[] { Get<Weld>(Fillet1), Get<Weld>(Fillet2) }, w => Assert.Equal(8, w.Parameters.InterData.NumberOfWelds));
         }
 
         [Fact]
