@@ -107,6 +107,8 @@ namespace OblaLio
         /// <returns>The new value of the object. If the value of the object has not changed, this should return the same object it was passed.</returns>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
+            this.windowsFormsService = null;
+            this.listBox.ClearSelected();
             // The service is kept in a field so the selection handler can close the drop-down.
             this.windowsFormsService = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;
 
