@@ -311,9 +311,8 @@ namespace OblaLio
         {
             foreach (ISketchCurve curve in Targets)
             {
-                // Unlike GetColor, this dereferences the active window without a null check, so it
-                // needs a window to be open.
-                AppearanceHelper.SetColor(curve, (Color)value, InteractionWindow.ActiveWindow.VisualOverrides);
+                // Like GetColor, this falls back to null overrides when no window is active.
+                AppearanceHelper.SetColor(curve, (Color)value, InteractionWindow.ActiveWindow?.VisualOverrides);
             }
         }
 
