@@ -628,10 +628,9 @@ namespace OblaLio
 
             public override int GetHashCode()
             {
-                int hash = base.GetHashCode();
+                int hash = 0;
 
-                // A single key is not mixed into the hash. base.GetHashCode is the per-instance
-                // hash, so two equal helpers normally hash differently.
+                // A single key is not mixed into the hash.
                 if (this.colors.Length > 1)
                 {
                     foreach (int color in this.colors)
