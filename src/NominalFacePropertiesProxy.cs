@@ -1078,11 +1078,11 @@ namespace OblaLio
         /// if every face qualifies. One deleted face or one non-chamfer face aborts the whole call
         /// before anything is changed.
         /// </summary>
-        bool ConvertToChamfer(FaceType targetTaceType)
+        bool ConvertToChamfer(FaceType targetFaceType)
         {
             var faceTypeO = GetFaceType();
             var originFaceType = (faceTypeO == null) ? FaceType.Other : (FaceType)faceTypeO;
-            if (targetTaceType == originFaceType)
+            if (targetFaceType == originFaceType)
             {
                 return true;
             }
