@@ -36,8 +36,7 @@ namespace OblaLio
             else
             {
                 //return formated string with units
-                string str = OblaLio.Numeric.Density.Format(value_From_Parent, this.units);
-                return str;
+                return OblaLio.Numeric.Density.Format(value_From_Parent, this.units);
             }
         }
 

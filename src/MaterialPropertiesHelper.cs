@@ -31,8 +31,7 @@ namespace OblaLio
             // Null when the remaining entries disagree on material or none has one, so nothing is
             // shown.
             if (material == null) return null;
-            var materialProxy = new MaterialProxy(material.Name, material.Density, material.MaterialProperties, false, material.IsFluid);
-            return materialProxy;
+            return new MaterialProxy(material.Name, material.Density, material.MaterialProperties, false, material.IsFluid);
         }
 
         private static bool IsNotDeleted<TEvaluation>(TEvaluation eval)
@@ -55,8 +54,7 @@ namespace OblaLio
             // null.
             string materialName = material == null ? BodyMaterial.UnknownMaterialName : material.Name;
             double? density = material == null ? (double?)BodyMaterial.UnknownMaterialDensity : material.Density;
-            var materialProxy = new MaterialProxy(materialName, density, material == null ? null : material.MaterialProperties);
-            return materialProxy;
+            return new MaterialProxy(materialName, density, material == null ? null : material.MaterialProperties);
         }
 
         /// <summary>

@@ -108,8 +108,7 @@ namespace OblaLio
 
         private object GetAttachmentMethod()
         {
-            object value = GetCommonValueInLiveTargets(note => note.AttachmentPreference);
-            return value;
+            return GetCommonValueInLiveTargets(note => note.AttachmentPreference);
         }
 
         private void SetAttachmentMethod(object value)
@@ -122,8 +121,7 @@ namespace OblaLio
 
         private object GetUseOriginalColor()
         {
-            object value = GetCommonValueInLiveTargets(curve => curve.UseOriginalColor);
-            return value;
+            return GetCommonValueInLiveTargets(curve => curve.UseOriginalColor);
         }
 
         private void SetUseOriginalColor(object value)
@@ -136,8 +134,7 @@ namespace OblaLio
 
         private object GetCosmeticSpace()
         {
-            object value = GetCommonValueInLiveTargets(note => note.CosmeticSpace);
-            return value;
+            return GetCommonValueInLiveTargets(note => note.CosmeticSpace);
         }
 
         private void SetCosmeticSpace(object value)
@@ -150,8 +147,7 @@ namespace OblaLio
 
         private object GetTextHeight()
         {
-            object value = GetCommonValueInLiveTargets(carGrid => Length.Format(carGrid.RulerTextHeight, Units, false));
-            return value;
+            return GetCommonValueInLiveTargets(carGrid => Length.Format(carGrid.RulerTextHeight, Units, false));
         }
 
         private void SetTextHeight(object value)
@@ -354,8 +350,7 @@ namespace OblaLio
 
         private object GetAttachmentMethod()
         {
-            object value = GetCommonValueInLiveTargets(note => note.AttachmentPreference);
-            return value;
+            return GetCommonValueInLiveTargets(note => note.AttachmentPreference);
         }
 
         private void SetAttachmentMethod(object value)
@@ -436,8 +431,7 @@ namespace OblaLio
 
         private object GetUseOriginalColor()
         {
-            object value = GetCommonValueInLiveTargets(curve => curve.UseOriginalColor);
-            return value;
+            return GetCommonValueInLiveTargets(curve => curve.UseOriginalColor);
         }
 
         private void SetUseOriginalColor(object value)
@@ -450,8 +444,7 @@ namespace OblaLio
 
         private object GetFlipped()
         {
-            object value = GetCommonValueInLiveTargets(curve => curve.Flipped);
-            return value;
+            return GetCommonValueInLiveTargets(curve => curve.Flipped);
         }
 
         private void SetFlipped(object value)
@@ -506,8 +499,7 @@ namespace OblaLio
 
         private object GetTextHeight()
         {
-            object value = GetCommonValueInLiveTargets(carGrid => Length.Format(carGrid.TextHeight, Units, false));
-            return value;
+            return GetCommonValueInLiveTargets(carGrid => Length.Format(carGrid.TextHeight, Units, false));
         }
 
         private void SetTextHeight(object value)
@@ -527,8 +519,7 @@ namespace OblaLio
         {
             // Scale is shown with ToString under the current culture, and parsed back the same
             // way, so the display and the edit agree.
-            object value = GetCommonValueInLiveTargets(instance => instance.Scale.ToString());
-            return value;
+            return GetCommonValueInLiveTargets(instance => instance.Scale.ToString());
         }
 
         private void Scale(object value)
@@ -558,8 +549,7 @@ namespace OblaLio
 
         private object GetRotation()
         {
-            object value = GetCommonValueInLiveTargets(instance => Angle.Format(instance.Rotation, Units));
-            return value;
+            return GetCommonValueInLiveTargets(instance => Angle.Format(instance.Rotation, Units));
         }
 
         private void Rotation(object value)
@@ -601,8 +591,7 @@ namespace OblaLio
         {
             // A null handle contributes 0 rather than formatted text, so it compares unequal to
             // any real angle string.
-            object value = GetCommonValueInLiveTargets(handle => handle == null ? (object)0 : Angle.Format(handle.Angle, Units));
-            return value;
+            return GetCommonValueInLiveTargets(handle => handle == null ? (object)0 : Angle.Format(handle.Angle, Units));
         }
 
         private void SetHatchAngle(object value)
@@ -662,8 +651,7 @@ namespace OblaLio
         {
             // The negative-allowing format options let a depth below zero be displayed. SetDepth
             // accepts any parsed length, sign included.
-            object value = GetCommonValueInLiveTargets(handle => handle is null ? null : Length.Format(handle.Depth, Units, Length.FormatOptions.DefaultAllowNegative, false, true, null, true, true, false));
-            return value;
+            return GetCommonValueInLiveTargets(handle => handle is null ? null : Length.Format(handle.Depth, Units, Length.FormatOptions.DefaultAllowNegative, false, true, null, true, true, false));
         }
 
         private void SetDepth(object value)

@@ -66,8 +66,7 @@ namespace OblaLio
         {
             // Reads come from the wrapped descriptor, so the shown units follow the component's
             // real value.
-            object retvalue = original.GetValue(component);
-            return retvalue;
+            return original.GetValue(component);
         }
 
         public override void ResetValue(object component)
