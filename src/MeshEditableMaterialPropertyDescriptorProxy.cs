@@ -51,8 +51,13 @@ namespace OblaLio
             }
 
             double newValue;
-            // Text that does not parse as a number is dropped silently, so input typed with the
-            // unit symbol is rejected.
+            // The row's own unit symbol, as GetValue appends it, is dropped; text that then does
+            // not parse as a number is ignored.
+            var symbol = MaterialProperty.UnitSymbols[unitType];
+            if(symbol.Length > 0 && str.EndsWith(symbol))
+            {
+                str = str.Substring(0, str.Length - symbol.Length);
+            }
             if(double.TryParse(str, out newValue))
             {
                 base.SetValue(component, newValue);

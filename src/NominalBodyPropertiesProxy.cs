@@ -105,9 +105,8 @@ namespace OblaLio
 
                 IHostWindow window1 = InteractionWindow.ActiveWindow;
                 // The driving-dimension row is added only under this licence and only while a
-                // selection tool is active. The window is not checked for null here, unlike in the
-                // getter.
-                if (License.Instance.IsMelmedex && window1.ActiveTool is ISelectionTool)
+                // selection tool is active; with no active window there is no row, as in the getter.
+                if (License.Instance.IsMelmedex && window1?.ActiveTool is ISelectionTool)
                 {
                     object hasMidsurfaceDrivingDim = GetHasMidsurfaceDrivingDim();
                     PropertyData midsurfaceDrivingDimPropertyData = new PropertyData("Driving Dimension", OblaLio.Properties.Resources.MidSurfaceDrivingDim, typeof(bool),

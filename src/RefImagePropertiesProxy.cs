@@ -417,9 +417,8 @@ namespace OblaLio
 
             public override int GetHashCode()
             {
-                // base.GetHashCode is the per-instance hash, so two equal helpers normally hash
-                // differently.
-                return base.GetHashCode() ^ transparency.GetHashCode();
+                // The hash comes from the transparency alone, as Equals compares it.
+                return transparency.GetHashCode();
             }
         }
 

@@ -152,7 +152,7 @@ namespace OblaLio.Tests
         }
 
         [Fact]
-        public void MaterialRowsIgnoreTextThatIsNoNumber()
+        public void MaterialRowsTakeTextWithTheirUnitAndIgnoreTextThatIsNoNumber()
         {
             Document document = TestHost.Open();
             object proxy = ProxyOf(document, Scan);
@@ -164,7 +164,7 @@ namespace OblaLio.Tests
             rows["Tensile Strength"].SetValue(material, "4e8 Pa");
 
             Assert.Equal(7850, ((MaterialProxy)material).Density);
-            Assert.Null(((MaterialProxy)material).TensileStrength);
+            Assert.Equal(4e8, ((MaterialProxy)material).TensileStrength);
         }
 
         [Fact]
