@@ -54,7 +54,7 @@ namespace OblaLio
             // The row's own unit symbol, as GetValue appends it, is dropped; text that then does
             // not parse as a number is ignored.
             var symbol = MaterialProperty.UnitSymbols[unitType];
-            if(symbol.Length > 0 && str.EndsWith(symbol))
+            if(str.EndsWith(symbol))
             {
                 str = str.Substring(0, str.Length - symbol.Length);
             }
