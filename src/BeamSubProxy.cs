@@ -192,9 +192,8 @@ namespace OblaLio
 					throw CommandException.Create(OblaLio.Properties.Resources.InvalidProperty);
 				}
 
-				// Negative angles are clamped to at least zero before the command runs.
 				Session.Current.ExecuteCommand(SetBeamOrientationCommand.Create(WalkLiveTargets().ToList(),
-					 AngleHelper.ClampMin(orientationDegrees, 0)));
+					 orientationDegrees));
 			}
 
 			private object GetReversed()
@@ -366,6 +365,7 @@ namespace OblaLio
 				// The found profile is reused while beams share a context and searched again when
 				// the context changes.
 				IPart beamProfile = null;
+				var beamsByProfile = new Dictionary<IPart, List<IBeam>>();
 				foreach (var beam in WalkLiveTargetMasters())
 				{
 					if (null != beamProfile && beamProfile.Context != beam.Context)
@@ -379,12 +379,16 @@ namespace OblaLio
                     if (beamProfile != null)
 					{
 						beam.SectionSource = beamProfile;
+						if (!beamsByProfile.ContainsKey(beamProfile))
+							beamsByProfile[beamProfile] = new List<IBeam>();
+						beamsByProfile[beamProfile].Add(beam);
 					}
 				}
 
-				// The command receives the last profile found, which may be null if the final
-				// beam's design has no matching name.
-				OblaLio.UserInterface.Session.Current.ExecuteCommand(SetBeamProfileCommand.Create(WalkLiveTargetMasters().ToList(), beamProfile));
+				// Each profile found goes to the beams of its own design; beams whose design has
+				// no profile of that name keep theirs.
+				foreach (var pair in beamsByProfile)
+					OblaLio.UserInterface.Session.Current.ExecuteCommand(SetBeamProfileCommand.Create(pair.Value, pair.Key));
 			}
 
 			public object GetMaterialProps()

@@ -616,11 +616,6 @@ namespace OblaLio.Geometry
         {
             return degrees * Math.PI / 180;
         }
-
-        public static double ClampMin(double value, double min)
-        {
-            return Math.Max(value, min);
-        }
     }
 }
 

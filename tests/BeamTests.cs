@@ -57,7 +57,7 @@ namespace OblaLio.Tests
         }
 
         [Fact]
-        public void OrientationRejectsTextThatIsNoAngleAndClampsNegativeAngles()
+        public void OrientationRejectsTextThatIsNoAngleAndTakesNegativeAngles()
         {
             Document document = TestHost.Open();
             object proxy = Proxy(document, "Beam 2");
@@ -65,7 +65,7 @@ namespace OblaLio.Tests
             Assert.Throws<CommandException>(() => TestHost.Row(proxy, "Orientation").SetValue(proxy, "steep"));
             Assert.Equal(System.Math.PI / 2, TestHost.Get<Beam>(document, "Beam 2").Orientation, 9);
             TestHost.Row(proxy, "Orientation").SetValue(proxy, "-10");
-            Assert.Equal("0°", TestHost.Value(proxy, "Orientation"));
+            Assert.Equal("-10°", TestHost.Value(proxy, "Orientation"));
         }
 
         [Fact]
@@ -84,6 +84,18 @@ namespace OblaLio.Tests
             int commands = Session.Current.History.Count;
             profile.SetValue(proxy, "");
             Assert.Equal(commands, Session.Current.History.Count);
+
+            // A beam of another design takes that design's profile of the name; the others keep theirs.
+            var other = new Document();
+            var otherTube = new Part(other, "Square Tube 80x80", PartType.BeamProfile);
+            var otherBeam = new Beam(other, "Beam 3", null, null);
+            var beams = new BeamPropertiesProxy(new IBeam[] { TestHost.Get<Beam>(document, "Beam 2"), otherBeam }, true);
+            TestHost.Row(beams, "Profile").SetValue(beams, "I-Profile 200x100");
+            Assert.Same(TestHost.Get<Part>(document, "I-Profile 200x100"), TestHost.Get<Beam>(document, "Beam 2").SectionSource);
+            Assert.Null(otherBeam.SectionSource);
+            TestHost.Row(beams, "Profile").SetValue(beams, "Square Tube 80x80");
+            Assert.Same(TestHost.Get<Part>(document, "Square Tube 80x80"), TestHost.Get<Beam>(document, "Beam 2").SectionSource);
+            Assert.Same(otherTube, otherBeam.SectionSource);
         }
 
         [Fact]
