@@ -365,7 +365,7 @@ namespace OblaLio
 				// The found profile is reused while beams share a context and searched again when
 				// the context changes.
 				IPart beamProfile = null;
-				var beamsByProfile = new Dictionary<IPart, List<IBeam>>();
+				var beamsByProfile = new MultiValueDictionary<IPart, IBeam>();
 				foreach (var beam in WalkLiveTargetMasters())
 				{
 					if (null != beamProfile && beamProfile.Context != beam.Context)
@@ -379,9 +379,7 @@ namespace OblaLio
                     if (beamProfile != null)
 					{
 						beam.SectionSource = beamProfile;
-						if (!beamsByProfile.ContainsKey(beamProfile))
-							beamsByProfile[beamProfile] = new List<IBeam>();
-						beamsByProfile[beamProfile].Add(beam);
+						beamsByProfile.Add(beamProfile, beam);
 					}
 				}
 
